@@ -1,0 +1,10 @@
+using System;
+
+public class AchievementStatus
+{
+	public uint Tier;
+
+	public uint Claimed;
+
+	public ulong Progress;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain dialog subclass with no behaviour of its own.
+/// </summary>
+public class AchievementsDialog : Dialog
+{
+    public AchievementsDialog()
+    {
+    }
+}

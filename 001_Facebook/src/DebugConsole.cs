@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members, so attaching it to a GameObject adds no behaviour.
+/// </summary>
+public class DebugConsole : MonoBehaviour
+{
+}

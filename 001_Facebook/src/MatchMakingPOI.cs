@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MatchMakingPOI : MonoBehaviour {
+
+	/// <summary>
+	/// Animation event hook. It needs a MatchMakingView somewhere among its parents.
+	/// </summary>
+	public void AnimationEnd() {
+		GetComponentInParent<MatchMakingView>().SetAnimationDone();
+	}
+}

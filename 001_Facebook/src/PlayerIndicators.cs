@@ -1,0 +1,6 @@
+/// <summary>
+/// Shared parent under which all indicator objects are placed.
+/// </summary>
+public class PlayerIndicators : SingletonBehaviour<PlayerIndicators>
+{
+}

@@ -1,0 +1,9 @@
+using Fabric;
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour.
+/// </summary>
+public class WASDControls : MonoBehaviour
+{
+}

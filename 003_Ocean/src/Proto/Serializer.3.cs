@@ -1,0 +1,836 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+namespace Ocean.Proto {
+public sealed partial class Serializer : TypeModel {
+	/// <summary>
+	/// Reads an ItemSlotCategory message. The passed-in value is only filled when it is null.
+	/// </summary>
+	private static global::Ocean.Data.ItemSlotCategory Read(global::Ocean.Data.ItemSlotCategory value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		// ReadFieldHeader returns 0 at the end of the message, which ends the loop.
+		while((num = source.ReadFieldHeader()) > 0) {
+			// The instance is created on the first field, so a message with fields gets exactly
+			// one new object.
+			if(value == null) {
+				global::Ocean.Data.ItemSlotCategory val = new global::Ocean.Data.ItemSlotCategory();
+				// The new object is registered with the reader before any of its data is stored.
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			// Every field of this message is kept as raw extension data rather than decoded, so a
+			// later write can emit the same fields again.
+			source.AppendExtensionData((IExtensible)value);
+		}
+		// An empty message (no field headers) still yields a fresh instance, so this reader never
+		// returns null.
+		if(value == null) {
+			global::Ocean.Data.ItemSlotCategory val2 = new global::Ocean.Data.ItemSlotCategory();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	private static void Write(global::Ocean.Data.ItemSlotCategory.Ctg value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		// The field header (field 1, varint) is written before the value is checked, so an
+		// unmapped value throws after the header is already in dest.
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		// These codes are powers of two (1, 2, 4, 8, 16, 32). Only a single exact member is
+		// accepted. A combined value such as WEAPON and ARMOR together (2 + 4 = 6) matches no
+		// branch and throws here.
+		if(value == global::Ocean.Data.ItemSlotCategory.Ctg.NONE)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.WEAPON)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.ARMOR)
+		{
+			ProtoWriter.WriteInt32(4, dest);
+		}
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.BADGE)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.COLLECTIBLE)
+		{
+			ProtoWriter.WriteInt32(16, dest);
+		}
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.COSTUME)
+		{
+			ProtoWriter.WriteInt32(32, dest);
+		}
+		else
+		{
+			// Any value not listed above is rejected instead of being written as a raw number.
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Maps a wire code back to a category. Only 1, 2, 4, 8, 16 and 32 are accepted. A code such as
+	/// 6 or 0 throws.
+	/// </summary>
+	private static global::Ocean.Data.ItemSlotCategory.Ctg Read(global::Ocean.Data.ItemSlotCategory.Ctg value, ProtoBuf.ProtoReader/*!*/ source) {
+		// This default is returned only when a branch below has matched, because the unknown-code
+		// branch throws.
+		global::Ocean.Data.ItemSlotCategory.Ctg result = default(global::Ocean.Data.ItemSlotCategory.Ctg);
+		int num = source.ReadInt32();
+		if(num == 1)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.NONE;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.WEAPON;
+		}
+		else if(num == 4)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.ARMOR;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.BADGE;
+		}
+		else if(num == 16)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.COLLECTIBLE;
+		}
+		else if(num == 32)
+		{
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.COSTUME;
+		}
+		else
+		{
+			// Throws, so an unknown code never turns into a default value.
+			source.ThrowEnumException(typeof(global::Ocean.Data.ItemSlotCategory.Ctg), num);
+		}
+		return result;
+	}
+	private static void Write(global::Ocean.Data.ItemType value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		// Only the exact type is accepted. A subclass instance throws instead of being written as
+		// its base.
+		if(((object)value).GetType() != typeof(global::Ocean.Data.ItemType)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.ItemType), ((object)value).GetType());
+		// Only the captured extension data is written, so the output holds just what was read into
+		// this object.
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads an ItemType message the same way as the ItemSlotCategory reader: fields go to
+	/// extension data, and the result is never null.
+	/// </summary>
+	private static global::Ocean.Data.ItemType Read(global::Ocean.Data.ItemType value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.ItemType val = new global::Ocean.Data.ItemType();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.ItemType val2 = new global::Ocean.Data.ItemType();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// Codes run from 1 to 6 in declaration order, NONE first. Zero is not a valid code.
+	/// </summary>
+	private static void Write(global::Ocean.Data.ItemType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.ItemType.Type.NONE)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.ItemType.Type.WEAPON)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.ItemType.Type.ARMOR)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else if(value == global::Ocean.Data.ItemType.Type.ACCESSORY)
+		{
+			ProtoWriter.WriteInt32(4, dest);
+		}
+		else if(value == global::Ocean.Data.ItemType.Type.COLLECTIBLE)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.ItemType.Type.COSTUME)
+		{
+			ProtoWriter.WriteInt32(6, dest);
+		}
+		else
+		{
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Accepts only 1 to 6. Any other code, including 0, throws.
+	/// </summary>
+	private static global::Ocean.Data.ItemType.Type Read(global::Ocean.Data.ItemType.Type value, ProtoBuf.ProtoReader/*!*/ source) {
+		global::Ocean.Data.ItemType.Type result = default(global::Ocean.Data.ItemType.Type);
+		int num = source.ReadInt32();
+		if(num == 1)
+		{
+			result = global::Ocean.Data.ItemType.Type.NONE;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.ItemType.Type.WEAPON;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.ItemType.Type.ARMOR;
+		}
+		else if(num == 4)
+		{
+			result = global::Ocean.Data.ItemType.Type.ACCESSORY;
+		}
+		else if(num == 5)
+		{
+			result = global::Ocean.Data.ItemType.Type.COLLECTIBLE;
+		}
+		else if(num == 6)
+		{
+			result = global::Ocean.Data.ItemType.Type.COSTUME;
+		}
+		else
+		{
+			source.ThrowEnumException(typeof(global::Ocean.Data.ItemType.Type), num);
+		}
+		return result;
+	}
+	private static void Write(global::Ocean.Data.LootType value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		// Only the exact type is accepted. A subclass instance throws.
+		if(((object)value).GetType() != typeof(global::Ocean.Data.LootType)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.LootType), ((object)value).GetType());
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads a LootType message. An empty message still returns a new instance.
+	/// </summary>
+	private static global::Ocean.Data.LootType Read(global::Ocean.Data.LootType value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.LootType val = new global::Ocean.Data.LootType();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.LootType val2 = new global::Ocean.Data.LootType();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// Three codes, 1 to 3: ITEM, MATERIAL and FIXED_ITEM. Any other value throws.
+	/// </summary>
+	private static void Write(global::Ocean.Data.LootType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.LootType.Type.ITEM)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.LootType.Type.MATERIAL)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.LootType.Type.FIXED_ITEM)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else
+		{
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Accepts only 1, 2 or 3. Anything else throws.
+	/// </summary>
+	private static global::Ocean.Data.LootType.Type Read(global::Ocean.Data.LootType.Type value, ProtoBuf.ProtoReader/*!*/ source) {
+		global::Ocean.Data.LootType.Type result = default(global::Ocean.Data.LootType.Type);
+		int num = source.ReadInt32();
+		if(num == 1)
+		{
+			result = global::Ocean.Data.LootType.Type.ITEM;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.LootType.Type.MATERIAL;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.LootType.Type.FIXED_ITEM;
+		}
+		else
+		{
+			source.ThrowEnumException(typeof(global::Ocean.Data.LootType.Type), num);
+		}
+		return result;
+	}
+	private static void Write(global::Ocean.Data.MapLayers value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		if(((object)value).GetType() != typeof(global::Ocean.Data.MapLayers)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.MapLayers), ((object)value).GetType());
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads a MapLayers message. Every field is kept as extension data, and the result is never
+	/// null.
+	/// </summary>
+	private static global::Ocean.Data.MapLayers Read(global::Ocean.Data.MapLayers value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.MapLayers val = new global::Ocean.Data.MapLayers();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.MapLayers val2 = new global::Ocean.Data.MapLayers();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// Unlike the other kinds, this one uses 0 as a real code (NONE). Codes run from 0 to 3.
+	/// </summary>
+	private static void Write(global::Ocean.Data.MapLayers.Dummy value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.MapLayers.Dummy.NONE)
+		{
+			ProtoWriter.WriteInt32(0, dest);
+		}
+		else if(value == global::Ocean.Data.MapLayers.Dummy.COVER)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.MapLayers.Dummy.SPAWN)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.MapLayers.Dummy.BLOCK)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else
+		{
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Accepts only 0 to 3. Code 0 is a valid value here and reads as NONE.
+	/// </summary>
+	private static global::Ocean.Data.MapLayers.Dummy Read(global::Ocean.Data.MapLayers.Dummy value, ProtoBuf.ProtoReader/*!*/ source) {
+		global::Ocean.Data.MapLayers.Dummy result = default(global::Ocean.Data.MapLayers.Dummy);
+		int num = source.ReadInt32();
+		if(num == 0)
+		{
+			result = global::Ocean.Data.MapLayers.Dummy.NONE;
+		}
+		else if(num == 1)
+		{
+			result = global::Ocean.Data.MapLayers.Dummy.COVER;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.MapLayers.Dummy.SPAWN;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.MapLayers.Dummy.BLOCK;
+		}
+		else
+		{
+			source.ThrowEnumException(typeof(global::Ocean.Data.MapLayers.Dummy), num);
+		}
+		return result;
+	}
+	/// <summary>
+	/// Only the exact type is accepted. A subclass instance throws.
+	/// </summary>
+	private static void Write(global::Ocean.Data.MapType value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		if(((object)value).GetType() != typeof(global::Ocean.Data.MapType)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.MapType), ((object)value).GetType());
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads a MapType message. Every field is kept as extension data, and the result is never
+	/// null.
+	/// </summary>
+	private static global::Ocean.Data.MapType Read(global::Ocean.Data.MapType value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.MapType val = new global::Ocean.Data.MapType();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.MapType val2 = new global::Ocean.Data.MapType();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// Codes 1 to 6 map to FIELD, DUNGEON, BOSS, BATTLE_ROYAL, VILLAGE and RAID in that order.
+	/// </summary>
+	private static void Write(global::Ocean.Data.MapType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.MapType.Type.FIELD)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.DUNGEON)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.BOSS)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.BATTLE_ROYAL)
+		{
+			ProtoWriter.WriteInt32(4, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.VILLAGE)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.RAID)
+		{
+			ProtoWriter.WriteInt32(6, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.NONE)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else
+		{
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Code 0 and codes above 6 match no branch and throw.
+	/// </summary>
+	private static global::Ocean.Data.MapType.Type Read(global::Ocean.Data.MapType.Type value, ProtoBuf.ProtoReader/*!*/ source) {
+		global::Ocean.Data.MapType.Type result = default(global::Ocean.Data.MapType.Type);
+		int num = source.ReadInt32();
+		if(num == 1)
+		{
+			result = global::Ocean.Data.MapType.Type.FIELD;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.MapType.Type.DUNGEON;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.MapType.Type.BOSS;
+		}
+		else if(num == 4)
+		{
+			result = global::Ocean.Data.MapType.Type.BATTLE_ROYAL;
+		}
+		else if(num == 5)
+		{
+			result = global::Ocean.Data.MapType.Type.VILLAGE;
+		}
+		else if(num == 6)
+		{
+			result = global::Ocean.Data.MapType.Type.RAID;
+		}
+		else if(num == 1)
+		{
+			result = global::Ocean.Data.MapType.Type.NONE;
+		}
+		else
+		{
+			source.ThrowEnumException(typeof(global::Ocean.Data.MapType.Type), num);
+		}
+		return result;
+	}
+	/// <summary>
+	/// Only the exact type is accepted. A subclass instance throws.
+	/// </summary>
+	private static void Write(global::Ocean.Data.PerksAttribute value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		if(((object)value).GetType() != typeof(global::Ocean.Data.PerksAttribute)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.PerksAttribute), ((object)value).GetType());
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads a PerksAttribute message. Every field is kept as extension data, and the result is
+	/// never null.
+	/// </summary>
+	private static global::Ocean.Data.PerksAttribute Read(global::Ocean.Data.PerksAttribute value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.PerksAttribute val = new global::Ocean.Data.PerksAttribute();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.PerksAttribute val2 = new global::Ocean.Data.PerksAttribute();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// NONE is written as 99 and HP as 0, so zero on the wire stands for a real attribute rather
+	/// than an unset one.
+	/// </summary>
+	private static void Write(global::Ocean.Data.PerksAttribute.Attribute value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.PerksAttribute.Attribute.NONE)
+		{
+			ProtoWriter.WriteInt32(99, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.HP)
+		{
+			ProtoWriter.WriteInt32(0, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.STR)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.INT)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DEF)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.RES)
+		{
+			ProtoWriter.WriteInt32(4, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.CRT)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ACC)
+		{
+			ProtoWriter.WriteInt32(6, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EVA)
+		{
+			ProtoWriter.WriteInt32(7, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MOV)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SKILLCHANGE_COUNT)
+		{
+			ProtoWriter.WriteInt32(9, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.JUMP_HEIGHT)
+		{
+			ProtoWriter.WriteInt32(10, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_DAMAGE_MULTIPLIER)
+		{
+			ProtoWriter.WriteInt32(11, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.LUK)
+		{
+			ProtoWriter.WriteInt32(12, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.TEC)
+		{
+			ProtoWriter.WriteInt32(13, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.KILLSTREAK)
+		{
+			ProtoWriter.WriteInt32(14, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DODGE)
+		{
+			ProtoWriter.WriteInt32(15, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.HP_REGEN)
+		{
+			ProtoWriter.WriteInt32(16, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.LIMIT_BREAK)
+		{
+			ProtoWriter.WriteInt32(17, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.GOLD)
+		{
+			ProtoWriter.WriteInt32(99, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MOND)
+		{
+			ProtoWriter.WriteInt32(0, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EXP)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EXP_BONUS)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.V_EXP)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MERIT)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ITEM)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ITEM_BONUS)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.BP_EXCHANGE)
+		{
+			ProtoWriter.WriteInt32(16, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.IT)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else
+		{
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+	/// <summary>
+	/// Maps a wire code back to an attribute. The branches are tested top to bottom, and the first
+	/// matching code decides the result.
+	/// </summary>
+	private static global::Ocean.Data.PerksAttribute.Attribute Read(global::Ocean.Data.PerksAttribute.Attribute value, ProtoBuf.ProtoReader/*!*/ source) {
+		global::Ocean.Data.PerksAttribute.Attribute result = default(global::Ocean.Data.PerksAttribute.Attribute);
+		int num = source.ReadInt32();
+		// Code 99 reads as NONE and code 0 reads as HP.
+		if(num == 99)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.NONE;
+		}
+		else if(num == 0)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.HP;
+		}
+		else if(num == 1)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.STR;
+		}
+		else if(num == 2)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.INT;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.DEF;
+		}
+		else if(num == 4)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.RES;
+		}
+		else if(num == 5)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.CRT;
+		}
+		else if(num == 6)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.ACC;
+		}
+		else if(num == 7)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.EVA;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.MOV;
+		}
+		else if(num == 9)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.SKILLCHANGE_COUNT;
+		}
+		else if(num == 10)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.JUMP_HEIGHT;
+		}
+		else if(num == 11)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_DAMAGE_MULTIPLIER;
+		}
+		else if(num == 12)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.LUK;
+		}
+		else if(num == 13)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.TEC;
+		}
+		else if(num == 14)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.KILLSTREAK;
+		}
+		else if(num == 15)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.DODGE;
+		}
+		else if(num == 16)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.HP_REGEN;
+		}
+		else if(num == 17)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.LIMIT_BREAK;
+		}
+		else if(num == 99)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.GOLD;
+		}
+		else if(num == 0)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.MOND;
+		}
+		else if(num == 5)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.EXP;
+		}
+		else if(num == 6)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.EXP_BONUS;
+		}
+		else if(num == 7)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.V_EXP;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.MERIT;
+		}
+		else if(num == 3)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.ITEM;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.ITEM_BONUS;
+		}
+		else if(num == 16)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.BP_EXCHANGE;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.IT;
+		}
+		else
+		{
+			// Codes outside the listed set, for example 18 or a negative number, throw.
+			source.ThrowEnumException(typeof(global::Ocean.Data.PerksAttribute.Attribute), num);
+		}
+		return result;
+	}
+	/// <summary>
+	/// Only the exact type is accepted. A subclass instance throws.
+	/// </summary>
+	private static void Write(global::Ocean.Data.PerksAttributeOperation value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		if(((object)value).GetType() != typeof(global::Ocean.Data.PerksAttributeOperation)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Data.PerksAttributeOperation), ((object)value).GetType());
+		ProtoWriter.AppendExtensionData((IExtensible)value, dest);
+	}
+	/// <summary>
+	/// Reads a PerksAttributeOperation message. Every field is kept as extension data, and the
+	/// result is never null.
+	/// </summary>
+	private static global::Ocean.Data.PerksAttributeOperation Read(global::Ocean.Data.PerksAttributeOperation value, ProtoBuf.ProtoReader/*!*/ source) {
+		int num;
+		while((num = source.ReadFieldHeader()) > 0) {
+			if(value == null) {
+				global::Ocean.Data.PerksAttributeOperation val = new global::Ocean.Data.PerksAttributeOperation();
+				ProtoReader.NoteObject((object)val, source);
+				value = val;
+			}
+			source.AppendExtensionData((IExtensible)value);
+		}
+		if(value == null) {
+			global::Ocean.Data.PerksAttributeOperation val2 = new global::Ocean.Data.PerksAttributeOperation();
+			ProtoReader.NoteObject((object)val2, source);
+			value = val2;
+		}
+		return value;
+	}
+	/// <summary>
+	/// Operation codes start at 0. ADD is 0, and LVX through SET take 1 to 9 in the order listed.
+	/// </summary>
+	private static void Write(global::Ocean.Data.PerksAttributeOperation.Operation value, ProtoBuf.ProtoWriter/*!*/ dest) {
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD)
+		{
+			ProtoWriter.WriteInt32(0, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX)
+		{
+			ProtoWriter.WriteInt32(1, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_OVERRIDABLE)
+		{
+			ProtoWriter.WriteInt32(2, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_MIN)
+		{
+			ProtoWriter.WriteInt32(3, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_MAX)
+		{
+			ProtoWriter.WriteInt32(4, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.X_LVX)
+		{
+			ProtoWriter.WriteInt32(5, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.RATE)
+		{
+			ProtoWriter.WriteInt32(6, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.CUST)
+		{
+			ProtoWriter.WriteInt32(7, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD_CHANCE)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.SET)
+		{
+			ProtoWriter.WriteInt32(9, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD)
+		{
+			ProtoWriter.WriteInt32(0, dest);
+		}
+		else
+		{
+			// Any operation value not listed above throws rather than being written.
+			ProtoWriter.ThrowEnumException(dest, value);
+		}
+	}
+}
+}
