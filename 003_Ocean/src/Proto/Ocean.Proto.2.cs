@@ -14,14 +14,14 @@ namespace Ocean.Proto {
         foreach (global::Ocean.Data.ResourceType.Type elem in arr) {
           // Every element gets its own header, so a list of n items costs n headers. The header
           // byte for field 2 as varint is (2 << 3) | 0 = 0x10.
-          pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
           switch (elem) {
-            case global::Ocean.Data.ResourceType.Type.REFINED_ORE: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.REFINED_ORE, writer); break;
-            case global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM, writer); break;
-            case global::Ocean.Data.ResourceType.Type.ORE: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.ORE, writer); break;
-            case global::Ocean.Data.ResourceType.Type.DILITHIUM: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.DILITHIUM, writer); break;
-            case global::Ocean.Data.ResourceType.Type.METAL: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.METAL, writer); break;
-            case global::Ocean.Data.ResourceType.Type.PLAYER_CAP: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.PLAYER_CAP, writer); break;
+            case global::Ocean.Data.ResourceType.Type.SC_CREW: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.SC_CREW, writer); break;
+            case global::Ocean.Data.ResourceType.Type.SC_ITEM: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.SC_ITEM, writer); break;
+            case global::Ocean.Data.ResourceType.Type.HC: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.HC, writer); break;
+            case global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN, writer); break;
+            case global::Ocean.Data.ResourceType.Type.SC_AD: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.SC_AD, writer); break;
+            case global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE: pb::ProtoWriter.WriteInt32((int)global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE, writer); break;
             default: pb::ProtoWriter.ThrowEnumException(writer, elem); break;
           }
         }
@@ -33,7 +33,7 @@ namespace Ocean.Proto {
         if (value_ == null) break;
         global::System.Collections.Generic.List<int> arr = value_;
         foreach (int elem in arr) {
-          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
           // WriteInt32 sign-extends negative values, so -1 takes ten bytes on the wire, while 0 to
           // 127 take one byte.
           pb::ProtoWriter.WriteInt32(elem, writer);
@@ -71,12 +71,12 @@ namespace Ocean.Proto {
                 int bits = reader.FieldNumber;
                 do
                   switch (intEnumValue = reader.ReadInt32()) {
-                    case (int)global::Ocean.Data.ResourceType.Type.REFINED_ORE: readValue = global::Ocean.Data.ResourceType.Type.REFINED_ORE; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM: readValue = global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.ORE: readValue = global::Ocean.Data.ResourceType.Type.ORE; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.DILITHIUM: readValue = global::Ocean.Data.ResourceType.Type.DILITHIUM; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.METAL: readValue = global::Ocean.Data.ResourceType.Type.METAL; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.PLAYER_CAP: readValue = global::Ocean.Data.ResourceType.Type.PLAYER_CAP; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_CREW: readValue = global::Ocean.Data.ResourceType.Type.SC_CREW; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_ITEM: readValue = global::Ocean.Data.ResourceType.Type.SC_ITEM; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.HC: readValue = global::Ocean.Data.ResourceType.Type.HC; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN: readValue = global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_AD: readValue = global::Ocean.Data.ResourceType.Type.SC_AD; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE: readValue = global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE; arr.Add(readValue); break;
                     // Any number outside the six known members throws, so the list never holds an
                     // undefined enum value. An unknown entry in the middle of a run aborts the
                     // whole message.
@@ -87,16 +87,16 @@ namespace Ocean.Proto {
                 pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
                 // Reads varints until the packed block's declared length is used up. EndSubItem
                 // then checks that the block ended exactly on that boundary.
-                while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+                while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
                   int intEnumValue;
                   global::Ocean.Data.ResourceType.Type readValue;
                   switch (intEnumValue = reader.ReadInt32()) {
-                    case (int)global::Ocean.Data.ResourceType.Type.REFINED_ORE: readValue = global::Ocean.Data.ResourceType.Type.REFINED_ORE; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM: readValue = global::Ocean.Data.ResourceType.Type.REFINED_DILITHIUM; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.ORE: readValue = global::Ocean.Data.ResourceType.Type.ORE; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.DILITHIUM: readValue = global::Ocean.Data.ResourceType.Type.DILITHIUM; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.METAL: readValue = global::Ocean.Data.ResourceType.Type.METAL; arr.Add(readValue); break;
-                    case (int)global::Ocean.Data.ResourceType.Type.PLAYER_CAP: readValue = global::Ocean.Data.ResourceType.Type.PLAYER_CAP; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_CREW: readValue = global::Ocean.Data.ResourceType.Type.SC_CREW; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_ITEM: readValue = global::Ocean.Data.ResourceType.Type.SC_ITEM; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.HC: readValue = global::Ocean.Data.ResourceType.Type.HC; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN: readValue = global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_AD: readValue = global::Ocean.Data.ResourceType.Type.SC_AD; arr.Add(readValue); break;
+                    case (int)global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE: readValue = global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE; arr.Add(readValue); break;
                     default: reader.ThrowEnumException(typeof(global::Ocean.Data.ResourceType.Type), intEnumValue); break;
                   }
                 }
@@ -124,7 +124,7 @@ namespace Ocean.Proto {
                 } while (reader.TryReadFieldHeader(bits));
               } else {
                 pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-                while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+                while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
                   arr.Add(reader.ReadInt32());
                 }
                 pb::ProtoReader.EndSubItem(token, reader);
@@ -156,9 +156,9 @@ namespace Ocean.Proto {
     /// accepted, and anything else throws.
     /// </summary>
     private static void Write(Resources.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case Resources.Opcode.EXTRACT: pb::ProtoWriter.WriteInt32((int)Resources.Opcode.EXTRACT, writer); break;
+        case Resources.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)Resources.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
@@ -169,7 +169,7 @@ namespace Ocean.Proto {
     private static Resources.Opcode Read(Resources.Opcode obj, pb::ProtoReader reader) {
       Resources.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)Resources.Opcode.EXTRACT: enumVal = Resources.Opcode.EXTRACT; return enumVal;
+        case (int)Resources.Opcode.OPCODE: enumVal = Resources.Opcode.OPCODE; return enumVal;
         // ThrowEnumException throws, so this return is never reached. It is there only because
         // every path of a non-void method must return a value.
         default: reader.ThrowEnumException(typeof(Resources.Opcode), enumTmp); return default(Resources.Opcode);
@@ -180,7 +180,7 @@ namespace Ocean.Proto {
       do {
         uint value_ = obj.crew_member_id;
         // crew_member_id has no Specified flag, so it is always written, even when zero.
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
@@ -188,7 +188,7 @@ namespace Ocean.Proto {
         if (value_ == null) break;
         global::System.Collections.Generic.List<uint> arr = value_;
         foreach (uint elem in arr) {
-          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteUInt32(elem, writer);
         }
       } while (false);
@@ -229,7 +229,7 @@ namespace Ocean.Proto {
                 } while (reader.TryReadFieldHeader(bits));
               } else {
                 pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-                while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+                while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
                   arr.Add(reader.ReadUInt32());
                 }
                 pb::ProtoReader.EndSubItem(token, reader);
@@ -252,16 +252,16 @@ namespace Ocean.Proto {
       return obj;
     }
     private static void Write(RespecTalents.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case RespecTalents.Opcode.CREW_MUTATION_UPDATE: pb::ProtoWriter.WriteInt32((int)RespecTalents.Opcode.CREW_MUTATION_UPDATE, writer); break;
+        case RespecTalents.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)RespecTalents.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
     private static RespecTalents.Opcode Read(RespecTalents.Opcode obj, pb::ProtoReader reader) {
       RespecTalents.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)RespecTalents.Opcode.CREW_MUTATION_UPDATE: enumVal = RespecTalents.Opcode.CREW_MUTATION_UPDATE; return enumVal;
+        case (int)RespecTalents.Opcode.OPCODE: enumVal = RespecTalents.Opcode.OPCODE; return enumVal;
         default: reader.ThrowEnumException(typeof(RespecTalents.Opcode), enumTmp); return default(RespecTalents.Opcode);
       }
     }
@@ -283,7 +283,7 @@ namespace Ocean.Proto {
         // item_id is optional. It is written only when item_idSpecified is set, so an unset id and
         // an explicit 0 stay distinct on the wire.
         if (!obj.item_idSpecified) break;
-        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;
@@ -343,12 +343,12 @@ namespace Ocean.Proto {
         uint value_ = obj.rope_id;
         // rope_id and destroy_frame are always written, even as 0, because neither has a Specified
         // flag.
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
         uint value_ = obj.destroy_frame;
-        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;
@@ -394,16 +394,16 @@ namespace Ocean.Proto {
       return obj;
     }
     private static void Write(RopeDestroyed.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case RopeDestroyed.Opcode.NOTIFY_ROPE_DESTROYED: pb::ProtoWriter.WriteInt32((int)RopeDestroyed.Opcode.NOTIFY_ROPE_DESTROYED, writer); break;
+        case RopeDestroyed.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)RopeDestroyed.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
     private static RopeDestroyed.Opcode Read(RopeDestroyed.Opcode obj, pb::ProtoReader reader) {
       RopeDestroyed.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)RopeDestroyed.Opcode.NOTIFY_ROPE_DESTROYED: enumVal = RopeDestroyed.Opcode.NOTIFY_ROPE_DESTROYED; return enumVal;
+        case (int)RopeDestroyed.Opcode.OPCODE: enumVal = RopeDestroyed.Opcode.OPCODE; return enumVal;
         default: reader.ThrowEnumException(typeof(RopeDestroyed.Opcode), enumTmp); return default(RopeDestroyed.Opcode);
       }
     }
@@ -413,12 +413,12 @@ namespace Ocean.Proto {
         uint value_ = obj.item_id;
         // item_id and perk_index are both always written. A zero value therefore still costs a
         // header and a one-byte varint.
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
         uint value_ = obj.perk_index;
-        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;
@@ -463,16 +463,16 @@ namespace Ocean.Proto {
       return obj;
     }
     private static void Write(SalvagePerk.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case SalvagePerk.Opcode.GAIN_PERK: pb::ProtoWriter.WriteInt32((int)SalvagePerk.Opcode.GAIN_PERK, writer); break;
+        case SalvagePerk.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)SalvagePerk.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
     private static SalvagePerk.Opcode Read(SalvagePerk.Opcode obj, pb::ProtoReader reader) {
       SalvagePerk.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)SalvagePerk.Opcode.GAIN_PERK: enumVal = SalvagePerk.Opcode.GAIN_PERK; return enumVal;
+        case (int)SalvagePerk.Opcode.OPCODE: enumVal = SalvagePerk.Opcode.OPCODE; return enumVal;
         default: reader.ThrowEnumException(typeof(SalvagePerk.Opcode), enumTmp); return default(SalvagePerk.Opcode);
       }
     }
@@ -481,7 +481,7 @@ namespace Ocean.Proto {
       do {
         uint value_ = obj.item_id;
         // item_id is the only known field and is always written.
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;
@@ -516,16 +516,16 @@ namespace Ocean.Proto {
       return obj;
     }
     private static void Write(SalvageResult.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case SalvageResult.Opcode.SALVAGE_RESULT: pb::ProtoWriter.WriteInt32((int)SalvageResult.Opcode.SALVAGE_RESULT, writer); break;
+        case SalvageResult.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)SalvageResult.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
     private static SalvageResult.Opcode Read(SalvageResult.Opcode obj, pb::ProtoReader reader) {
       SalvageResult.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)SalvageResult.Opcode.SALVAGE_RESULT: enumVal = SalvageResult.Opcode.SALVAGE_RESULT; return enumVal;
+        case (int)SalvageResult.Opcode.OPCODE: enumVal = SalvageResult.Opcode.OPCODE; return enumVal;
         default: reader.ThrowEnumException(typeof(SalvageResult.Opcode), enumTmp); return default(SalvageResult.Opcode);
       }
     }
@@ -535,10 +535,10 @@ namespace Ocean.Proto {
         // scope is always written, so an unknown scope value throws here and nothing partial is
         // emitted for this field.
         ServerMaintenance.Scope value_ = obj.scope;
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         switch (value_) {
-          case ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_REALTIME: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_REALTIME, writer); break;
-          case ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_SIMULATION: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_SIMULATION, writer); break;
+          case ServerMaintenance.Scope.Region: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Region, writer); break;
+          case ServerMaintenance.Scope.Datacenter: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Datacenter, writer); break;
           default: pb::ProtoWriter.ThrowEnumException(writer, value_); break;
         }
       } while (false);
@@ -546,12 +546,12 @@ namespace Ocean.Proto {
         // Both timers are unsigned, so a negative delay cannot be expressed on the wire. Zero is
         // written like any other value.
         uint value_ = obj.lockdown_after_seconds;
-        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
         uint value_ = obj.shutdown_after_seconds;
-        pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
@@ -567,13 +567,13 @@ namespace Ocean.Proto {
         // The next three fields are optional. Each is written only when its Specified flag is set,
         // which keeps "not sent" distinct from 0 or false.
         if (!obj.realtime_idSpecified) break;
-        pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
         uint value_ = obj.estimated_downtime;
         if (!obj.estimated_downtimeSpecified) break;
-        pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
@@ -582,7 +582,7 @@ namespace Ocean.Proto {
         // 0x38.
         bool value_ = obj.restart;
         if (!obj.restartSpecified) break;
-        pb::ProtoWriter.WriteFieldHeader(7, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(7, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteBoolean(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;
@@ -602,8 +602,8 @@ namespace Ocean.Proto {
             // is ever stored in obj.scope.
             ServerMaintenance.Scope value_ = default(ServerMaintenance.Scope); int intEnumValue;
             switch (intEnumValue = reader.ReadInt32()) {
-              case (int)ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_REALTIME: value_ = ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_REALTIME; break;
-              case (int)ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_SIMULATION: value_ = ServerMaintenance.Scope.SERVER_MAINTENANCE_SCOPE_SIMULATION; break;
+              case (int)ServerMaintenance.Scope.Region: value_ = ServerMaintenance.Scope.Region; break;
+              case (int)ServerMaintenance.Scope.Datacenter: value_ = ServerMaintenance.Scope.Datacenter; break;
               default: reader.ThrowEnumException(typeof(ServerMaintenance.Scope), intEnumValue); break;
             }
             obj.scope = value_;
@@ -691,16 +691,16 @@ namespace Ocean.Proto {
       return obj;
     }
     private static void Write(ScheduleServerMaintenance.Opcode obj, pb::ProtoWriter writer) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
       switch (obj) {
-        case ScheduleServerMaintenance.Opcode.OPCODE_SERVER_MAINTENANCE: pb::ProtoWriter.WriteInt32((int)ScheduleServerMaintenance.Opcode.OPCODE_SERVER_MAINTENANCE, writer); break;
+        case ScheduleServerMaintenance.Opcode.OPCODE: pb::ProtoWriter.WriteInt32((int)ScheduleServerMaintenance.Opcode.OPCODE, writer); break;
         default: pb::ProtoWriter.ThrowEnumException(writer, obj); break;
       }
     }
     private static ScheduleServerMaintenance.Opcode Read(ScheduleServerMaintenance.Opcode obj, pb::ProtoReader reader) {
       ScheduleServerMaintenance.Opcode enumVal; int enumTmp;
       switch (enumTmp = reader.ReadInt32()) {
-        case (int)ScheduleServerMaintenance.Opcode.OPCODE_SERVER_MAINTENANCE: enumVal = ScheduleServerMaintenance.Opcode.OPCODE_SERVER_MAINTENANCE; return enumVal;
+        case (int)ScheduleServerMaintenance.Opcode.OPCODE: enumVal = ScheduleServerMaintenance.Opcode.OPCODE; return enumVal;
         default: reader.ThrowEnumException(typeof(ScheduleServerMaintenance.Opcode), enumTmp); return default(ScheduleServerMaintenance.Opcode);
       }
     }
@@ -710,13 +710,13 @@ namespace Ocean.Proto {
         // index is always written. player_id, which follows, is written only when
         // player_idSpecified is set.
         uint value_ = obj.index;
-        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       do {
         uint value_ = obj.player_id;
         if (!obj.player_idSpecified) break;
-        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+        pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
         pb::ProtoWriter.WriteUInt32(value_, writer);
       } while (false);
       ProtoBuf.IExtensible extensionObj = obj;

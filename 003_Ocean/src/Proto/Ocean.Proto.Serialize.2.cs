@@ -136,7 +136,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch (value)
       {
-        case CaptureState.Opcode.OP_CaptureState:
+        case CaptureState.Opcode.OPCODE:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -154,8 +154,8 @@ namespace Ocean.Proto
       int raw = reader.ReadInt32();
       switch (raw)
       {
-        case (int)CaptureState.Opcode.OP_CaptureState:
-          return CaptureState.Opcode.OP_CaptureState;
+        case (int)CaptureState.Opcode.OPCODE:
+          return CaptureState.Opcode.OPCODE;
         default:
           reader.ThrowEnumException(typeof(CaptureState.Opcode), raw);
           // ThrowEnumException throws; this return exists only because the compiler cannot see
@@ -251,7 +251,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch (value)
       {
-        case ChangeServer.Opcode.OP_ChangeServer:
+        case ChangeServer.Opcode.OPCODE:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -265,8 +265,8 @@ namespace Ocean.Proto
       int raw = reader.ReadInt32();
       switch (raw)
       {
-        case (int)ChangeServer.Opcode.OP_ChangeServer:
-          return ChangeServer.Opcode.OP_ChangeServer;
+        case (int)ChangeServer.Opcode.OPCODE:
+          return ChangeServer.Opcode.OPCODE;
         default:
           reader.ThrowEnumException(typeof(ChangeServer.Opcode), raw);
           return default(ChangeServer.Opcode);
@@ -573,7 +573,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch (value)
       {
-        case Chat.Opcode.OP_ChatJoinGroup:
+        case Chat.Opcode.OPCODE:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -587,8 +587,8 @@ namespace Ocean.Proto
       int raw = reader.ReadInt32();
       switch (raw)
       {
-        case (int)Chat.Opcode.OP_ChatJoinGroup:
-          return Chat.Opcode.OP_ChatJoinGroup;
+        case (int)Chat.Opcode.OPCODE:
+          return Chat.Opcode.OPCODE;
         default:
           reader.ThrowEnumException(typeof(Chat.Opcode), raw);
           return default(Chat.Opcode);
@@ -641,7 +641,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch (value)
       {
-        case CheckAchievement.Opcode.OP_CheckAchivementRequest:
+        case CheckAchievement.Opcode.OPCODE:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -655,8 +655,8 @@ namespace Ocean.Proto
       int raw = reader.ReadInt32();
       switch (raw)
       {
-        case (int)CheckAchievement.Opcode.OP_CheckAchivementRequest:
-          return CheckAchievement.Opcode.OP_CheckAchivementRequest;
+        case (int)CheckAchievement.Opcode.OPCODE:
+          return CheckAchievement.Opcode.OPCODE;
         default:
           reader.ThrowEnumException(typeof(CheckAchievement.Opcode), raw);
           return default(CheckAchievement.Opcode);
@@ -746,7 +746,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch (value)
       {
-        case CheckGuildNameAvailability.Opcode.OP_CheckGuildNameAvailabilityRequest:
+        case CheckGuildNameAvailability.Opcode.OPCODE:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -760,8 +760,8 @@ namespace Ocean.Proto
       int raw = reader.ReadInt32();
       switch (raw)
       {
-        case (int)CheckGuildNameAvailability.Opcode.OP_CheckGuildNameAvailabilityRequest:
-          return CheckGuildNameAvailability.Opcode.OP_CheckGuildNameAvailabilityRequest;
+        case (int)CheckGuildNameAvailability.Opcode.OPCODE:
+          return CheckGuildNameAvailability.Opcode.OPCODE;
         default:
           reader.ThrowEnumException(typeof(CheckGuildNameAvailability.Opcode), raw);
           return default(CheckGuildNameAvailability.Opcode);

@@ -4,7 +4,7 @@ namespace Ocean.Proto {
 		private static void Write(GetMatchmakingParams.Opcode value, ProtoBuf.ProtoWriter writer) {
 			// The header is written before the switch. An unmapped value therefore throws after
 			// the header is already in the output, leaving it there.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GetMatchmakingParams.Opcode.OPCODE:
 				// 5005 takes two varint bytes, so with the header the whole field reads 08 8D 27.
@@ -37,7 +37,7 @@ namespace Ocean.Proto {
 				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GetPlayerProfile), ((object)obj).GetType());
 			}
 			uint userId = obj.user_id;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(userId, writer);
 			// Unknown fields captured on read are appended after the known ones, so fields this
 			// layout does not name survive a read and write round trip.
@@ -83,7 +83,7 @@ namespace Ocean.Proto {
 			return obj;
 		}
 		private static void Write(GetPlayerProfile.Opcode value, ProtoBuf.ProtoWriter writer) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GetPlayerProfile.Opcode.OPCODE:
 				// 185 also needs two varint bytes, so the field reads 08 B9 01.
@@ -112,7 +112,7 @@ namespace Ocean.Proto {
 				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GroupError), ((object)obj).GetType());
 			}
 			GroupError.Code error = obj.error;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// The mapping from enum member to number appears here, in the Read below, and in the
 			// standalone Write and Read for GroupError.Code. All four copies must change together,
 			// or values will not round-trip.
@@ -243,7 +243,7 @@ namespace Ocean.Proto {
 			return obj;
 		}
 		private static void Write(GroupError.Code value, ProtoBuf.ProtoWriter writer) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GroupError.Code.INVALID:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
@@ -316,7 +316,7 @@ namespace Ocean.Proto {
 			return result;
 		}
 		private static void Write(GroupError.Opcode value, ProtoBuf.ProtoWriter writer) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GroupError.Opcode.OPCODE:
 				// 118 is below 128 and fits in one varint byte, so the field reads 08 76.
@@ -380,10 +380,10 @@ namespace Ocean.Proto {
 			// total_join_requests below are written separately from the lists, so each count need
 			// not equal the number of entries sent.
 			uint capacity = obj.capacity;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(capacity, writer);
 			uint rating = obj.rating;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(rating, writer);
 			System.Collections.Generic.List<MemberInfo> invites = obj.invites;
 			if (((object)(invites)) != null) {
@@ -410,13 +410,13 @@ namespace Ocean.Proto {
 			// latest_message_sequence is an unsigned varint: values up to 127 take one byte, and
 			// up to 16383 take two.
 			uint latestMessageSequence = obj.latest_message_sequence;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(latestMessageSequence, writer);
 			uint totalInvites = obj.total_invites;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(totalInvites, writer);
 			uint totalJoinRequests = obj.total_join_requests;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(totalJoinRequests, writer);
 			ProtoBuf.ProtoWriter.AppendExtensionData(((ProtoBuf.IExtensible)(obj)), writer);
 		}
@@ -592,7 +592,7 @@ namespace Ocean.Proto {
 			return obj;
 		}
 		private static void Write(GroupInfo.Opcode value, ProtoBuf.ProtoWriter writer) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GroupInfo.Opcode.OPCODE:
 				// 114 fits in one varint byte, so the field reads 08 72.
@@ -671,7 +671,7 @@ namespace Ocean.Proto {
 			return obj;
 		}
 		private static void Write(GroupMembership.Opcode value, ProtoBuf.ProtoWriter writer) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch (value) {
 			case GroupMembership.Opcode.OPCODE:
 				// 195 needs two varint bytes, so the field reads 08 C3 01.
@@ -712,7 +712,7 @@ namespace Ocean.Proto {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed64, writer);
 			ProtoBuf.ProtoWriter.WriteUInt64(group, writer);
 			uint sequence = obj.sequence;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(sequence, writer);
 			// Same rule as GroupError.localization_id: the field needs both the Specified flag and
 			// a non-null string.
@@ -725,18 +725,18 @@ namespace Ocean.Proto {
 			}
 			// historical is written even when false, as header 28 followed by 00.
 			bool historical = obj.historical;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(historical, writer);
 			long timestampUtc = obj.timestamp_utc;
 			// timestamp_utc is a signed Int64 varint, not zigzag, so any negative value takes the
 			// full 10 bytes.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(timestampUtc, writer);
 			// The flag decides, not the value. False with the flag set is still written, and true
 			// without the flag is left out.
 			if (obj.allow_rich_textSpecified) {
 				bool allowRichText = obj.allow_rich_text;
-				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteBoolean(allowRichText, writer);
 			}
 			// Field numbers jump from 7 to 10, and 8 and 9 are not written by this method. Every

@@ -21,7 +21,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 218:
-                        value = CommandBotPosition.Opcode.KMSG_BOT_POSITION;
+                        value = CommandBotPosition.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(CommandBotPosition.Opcode), num);
@@ -39,7 +39,7 @@ namespace Ocean.Proto
                 }
                 // user_id has no presence flag and is always written, even when 0.
                 uint num = instance.user_id;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num, writer);
                 // Unknown fields captured on read are appended after the known ones. A message
                 // that passes through therefore keeps the fields this serializer does not read.
@@ -95,10 +95,10 @@ namespace Ocean.Proto
             {
                 // Opcode enums are written as field 1, varint. For example, 220 encodes as the two
                 // bytes DC 01.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case CommandBotResume.Opcode.KMSG_BOT_RESUME:
+                    case CommandBotResume.Opcode.OPCODE:
                         ProtoWriter.WriteInt32(220, dest);
                         break;
                     default:
@@ -113,7 +113,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 220:
-                        value = CommandBotResume.Opcode.KMSG_BOT_RESUME;
+                        value = CommandBotResume.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(CommandBotResume.Opcode), num);
@@ -128,61 +128,61 @@ namespace Ocean.Proto
             /// </summary>
             private static void Write(Constants x, ProtoWriter dest)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case Constants.MAX_ITEMS_SALE_SHOP_CLIENT:
+                    case Constants.MAX_SEQUENCE_JUMP:
                         ProtoWriter.WriteInt32(16384, dest);
                         break;
-                    case Constants.SALE_ITEMS_ARMOR:
+                    case Constants.SESSIONID_BYTES:
                         ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case Constants.SALE_ITEMS_ACCESSORIES:
+                    case Constants.PLAINTEXT_BYTES:
                         ProtoWriter.WriteInt32(8, dest);
                         break;
-                    case Constants.SALE_ITEMS_RARE_ITEMS:
+                    case Constants.CTR_SEQ_BITS:
                         ProtoWriter.WriteInt32(21, dest);
                         break;
-                    case Constants.SALE_ITEMS_CONSUMABLES:
+                    case Constants.CTR_SEM_BITS:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case Constants.SALE_ITEMS_BLINDERS:
+                    case Constants.OPCODE_BYTES:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case Constants.SALE_SCREEN_TIME_MINUTES:
+                    case Constants.OPCODE_BITS:
                         ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case Constants.MAX_CREW_TRAINING:
+                    case Constants.TICK_RATE:
                         ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case Constants.LEVEL_REQUIREMENT_TO_REMOVE_IDLE_FARM_SHIP_HEALTH:
+                    case Constants.TICK_USEC:
                         ProtoWriter.WriteInt32(33333, dest);
                         break;
-                    case Constants.IDLE_TIME_NEEDED_TO_RESPOND_TO_BOT:
+                    case Constants.TIMESYNC_INIT_INTERVAL:
                         ProtoWriter.WriteInt32(50000, dest);
                         break;
-                    case Constants.MAX_LOOT_BOX_DROP_TIME_DEFAULT:
+                    case Constants.TIMESYNC_INTERVAL:
                         ProtoWriter.WriteInt32(3000000, dest);
                         break;
-                    case Constants.MIN_LOOT_BOX_DROP_MINUTES_EQUIPMENT:
+                    case Constants.TIMESYNC_INIT_SAMPLES:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case Constants.MAX_IDLE_EPEEN_OP_ITEM_MARKET_BROADCAST:
+                    case Constants.CONNECTION_TIMEOUT_SECONDS:
                         ProtoWriter.WriteInt32(15, dest);
                         break;
-                    case Constants.MAX_IDLE_TIME_PERMITTED_TROLL_NAME_BC:
+                    case Constants.MESSAGE_BUFFER_SIZE:
                         ProtoWriter.WriteInt32(1500, dest);
                         break;
-                    case Constants.CONCUSSION_MISSILE_POWER_OUTPUT_DIVIDER_MINUTES:
+                    case Constants.WAVE_WRAP_SECONDS:
                         ProtoWriter.WriteInt32(86400, dest);
                         break;
-                    case Constants.REPAIR_ALL_BASE_COST_PER_LEVEL_MEGA:
+                    case Constants.WAVE_SIMPLEXNOISE_SEED:
                         ProtoWriter.WriteInt32(24301, dest);
                         break;
-                    case Constants.IDLE_TIME_PERMITTED_CHAT_MESSAGE_RESEND:
+                    case Constants.LARGE_PACKET_CHUNK_SIZE:
                         ProtoWriter.WriteInt32(1000, dest);
                         break;
-                    case Constants.MAX_IDLE_TIME_MULTIPLIER_REUSE_MODULE_NO_PENALTY:
+                    case Constants.LARGE_PACKET_MAX_SIZE:
                         ProtoWriter.WriteInt32(262144, dest);
                         break;
                     default:
@@ -202,70 +202,58 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 16384:
-                        value = Constants.MAX_ITEMS_SALE_SHOP_CLIENT;
+                        value = Constants.MAX_SEQUENCE_JUMP;
                         break;
                     case 4:
-                        value = Constants.SALE_ITEMS_ARMOR;
-                        break;
-                    case 5:
-                        value = Constants.SALE_ITEMS_WEAPONS;
-                        break;
-                    case 6:
-                        value = Constants.SALE_ITEMS_DEVICEGUNS;
+                        value = Constants.SESSIONID_BYTES;
                         break;
                     case 8:
-                        value = Constants.SALE_ITEMS_ACCESSORIES;
-                        break;
-                    case 9:
-                        value = Constants.SALE_ITEMS_GLOVES;
+                        value = Constants.PLAINTEXT_BYTES;
                         break;
                     case 21:
-                        value = Constants.SALE_ITEMS_RARE_ITEMS;
+                        value = Constants.CTR_SEQ_BITS;
                         break;
                     case 3:
-                        value = Constants.SALE_ITEMS_CONSUMABLES;
+                        value = Constants.CTR_SEM_BITS;
                         break;
                     case 2:
-                        value = Constants.SALE_ITEMS_BLINDERS;
+                        value = Constants.OPCODE_BYTES;
                         break;
                     case 16:
-                        value = Constants.SALE_SCREEN_TIME_MINUTES;
+                        value = Constants.OPCODE_BITS;
                         break;
-                    // Both 30 and 31 read as MAX_CREW_TRAINING, but the writer emits only 30 for
-                    // it. A value read as 31 is therefore written back as 30.
                     case 30:
-                    case 31:
-                        value = Constants.MAX_CREW_TRAINING;
+                        value = Constants.TICK_RATE;
                         break;
                     case 33333:
-                        value = Constants.LEVEL_REQUIREMENT_TO_REMOVE_IDLE_FARM_SHIP_HEALTH;
+                        value = Constants.TICK_USEC;
                         break;
                     case 50000:
-                        value = Constants.IDLE_TIME_NEEDED_TO_RESPOND_TO_BOT;
+                        value = Constants.TIMESYNC_INIT_INTERVAL;
                         break;
                     case 3000000:
-                        value = Constants.MAX_LOOT_BOX_DROP_TIME_DEFAULT;
+                        value = Constants.TIMESYNC_INTERVAL;
                         break;
                     case 20:
-                        value = Constants.MIN_LOOT_BOX_DROP_MINUTES_EQUIPMENT;
+                        value = Constants.TIMESYNC_INIT_SAMPLES;
                         break;
                     case 15:
-                        value = Constants.MAX_IDLE_EPEEN_OP_ITEM_MARKET_BROADCAST;
+                        value = Constants.CONNECTION_TIMEOUT_SECONDS;
                         break;
                     case 1500:
-                        value = Constants.MAX_IDLE_TIME_PERMITTED_TROLL_NAME_BC;
+                        value = Constants.MESSAGE_BUFFER_SIZE;
                         break;
                     case 86400:
-                        value = Constants.CONCUSSION_MISSILE_POWER_OUTPUT_DIVIDER_MINUTES;
+                        value = Constants.WAVE_WRAP_SECONDS;
                         break;
                     case 24301:
-                        value = Constants.REPAIR_ALL_BASE_COST_PER_LEVEL_MEGA;
+                        value = Constants.WAVE_SIMPLEXNOISE_SEED;
                         break;
                     case 1000:
-                        value = Constants.IDLE_TIME_PERMITTED_CHAT_MESSAGE_RESEND;
+                        value = Constants.LARGE_PACKET_CHUNK_SIZE;
                         break;
                     case 262144:
-                        value = Constants.MAX_IDLE_TIME_MULTIPLIER_REUSE_MODULE_NO_PENALTY;
+                        value = Constants.LARGE_PACKET_MAX_SIZE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(Constants), num);
@@ -358,10 +346,10 @@ namespace Ocean.Proto
             }
             private static void Write(Crew.Opcode x, ProtoWriter dest)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case Crew.Opcode.KMSG_CREW_INFO:
+                    case Crew.Opcode.OPCODE:
                         ProtoWriter.WriteInt32(146, dest);
                         break;
                     default:
@@ -376,7 +364,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 146:
-                        value = Crew.Opcode.KMSG_CREW_INFO;
+                        value = Crew.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(Crew.Opcode), num);
@@ -391,10 +379,10 @@ namespace Ocean.Proto
                     TypeModel.ThrowUnexpectedSubtype(typeof(CrewMember), instance.GetType());
                 }
                 uint num = instance.id;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num, writer);
                 uint num2 = instance.level;
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num2, writer);
                 // Field 3 is optional. It is written only when its Specified flag is set, so an
                 // unset value is absent from the wire rather than sent as 0. The id and level
@@ -402,7 +390,7 @@ namespace Ocean.Proto
                 if (instance.training_finishes_atSpecified)
                 {
                     uint num3 = instance.training_finishes_at;
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteUInt32(num3, writer);
                 }
                 // Talents are written unpacked, with one 0x20 header per value. The reader accepts
@@ -415,14 +403,14 @@ namespace Ocean.Proto
                     while (enumerator.MoveNext())
                     {
                         uint current = enumerator.Current;
-                        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                         ProtoWriter.WriteUInt32(current, writer);
                     }
                 }
                 if (instance.respec_finishes_atSpecified)
                 {
                     uint num4 = instance.respec_finishes_at;
-                    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                     ProtoWriter.WriteUInt32(num4, writer);
                 }
                 // Respec talents are written unpacked as field 6, with one header per value.
@@ -433,7 +421,7 @@ namespace Ocean.Proto
                     while (enumerator2.MoveNext())
                     {
                         uint current2 = enumerator2.Current;
-                        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                         ProtoWriter.WriteUInt32(current2, writer);
                     }
                 }
@@ -525,7 +513,7 @@ namespace Ocean.Proto
                             // length-prefixed region, so the loop stops exactly at the declared
                             // length. EndSubItem then moves the reader past the block.
                             SubItemToken token = ProtoReader.StartSubItem(source);
-                            while (ProtoReader.HasSubValue(WireType.Varint, source))
+                            while (ProtoReader.HasSubValue(WireType.Variant, source))
                             {
                                 list.Add(source.ReadUInt32());
                             }
@@ -574,7 +562,7 @@ namespace Ocean.Proto
                                 continue;
                             }
                             SubItemToken token2 = ProtoReader.StartSubItem(source);
-                            while (ProtoReader.HasSubValue(WireType.Varint, source))
+                            while (ProtoReader.HasSubValue(WireType.Variant, source))
                             {
                                 list2.Add(source.ReadUInt32());
                             }
@@ -608,10 +596,10 @@ namespace Ocean.Proto
                 // crew_member_id and finishes_at have no presence flags and are always written,
                 // even when 0.
                 uint num = instance.crew_member_id;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num, writer);
                 uint num2 = instance.finishes_at;
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num2, writer);
                 ProtoWriter.AppendExtensionData(instance, writer);
             }
@@ -666,10 +654,10 @@ namespace Ocean.Proto
             private static void Write(CrewTraining.Opcode x, ProtoWriter dest)
             {
                 // 148 encodes on the wire as the varint bytes 94 01.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case CrewTraining.Opcode.KMSG_CREW_TRAINING:
+                    case CrewTraining.Opcode.OPCODE:
                         ProtoWriter.WriteInt32(148, dest);
                         break;
                     default:
@@ -684,7 +672,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 148:
-                        value = CrewTraining.Opcode.KMSG_CREW_TRAINING;
+                        value = CrewTraining.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(CrewTraining.Opcode), num);
@@ -727,10 +715,10 @@ namespace Ocean.Proto
             }
             private static void Write(DailyQuestRerollAvailable.Opcode x, ProtoWriter dest)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case DailyQuestRerollAvailable.Opcode.KMSG_DAILY_QUEST_REROLL_AVAILABLE:
+                    case DailyQuestRerollAvailable.Opcode.OPCODE:
                         ProtoWriter.WriteInt32(214, dest);
                         break;
                     default:
@@ -745,7 +733,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 214:
-                        value = DailyQuestRerollAvailable.Opcode.KMSG_DAILY_QUEST_REROLL_AVAILABLE;
+                        value = DailyQuestRerollAvailable.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(DailyQuestRerollAvailable.Opcode), num);
@@ -785,13 +773,13 @@ namespace Ocean.Proto
                 // free_reroll_available, next_quest_frame and next_weekly_quest_frame have no
                 // presence flags and are always written, including false and 0.
                 bool num = instance.free_reroll_available;
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteBoolean(num, writer);
                 uint num2 = instance.next_quest_frame;
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num2, writer);
                 uint num3 = instance.next_weekly_quest_frame;
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(num3, writer);
                 ProtoWriter.AppendExtensionData(instance, writer);
             }
@@ -903,10 +891,10 @@ namespace Ocean.Proto
             }
             private static void Write(DailyQuestState.Opcode x, ProtoWriter dest)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 switch (x)
                 {
-                    case DailyQuestState.Opcode.KMSG_DAILY_QUEST_STATE:
+                    case DailyQuestState.Opcode.OPCODE:
                         ProtoWriter.WriteInt32(201, dest);
                         break;
                     default:
@@ -921,7 +909,7 @@ namespace Ocean.Proto
                 switch (num = source.ReadInt32())
                 {
                     case 201:
-                        value = DailyQuestState.Opcode.KMSG_DAILY_QUEST_STATE;
+                        value = DailyQuestState.Opcode.OPCODE;
                         break;
                     default:
                         source.ThrowEnumException(typeof(DailyQuestState.Opcode), num);
@@ -940,13 +928,13 @@ namespace Ocean.Proto
                 if (instance.open_connectionsSpecified)
                 {
                     uint num = instance.open_connections;
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteUInt32(num, writer);
                 }
                 if (instance.target_open_connectionsSpecified)
                 {
                     uint num2 = instance.target_open_connections;
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteUInt32(num2, writer);
                 }
                 ProtoWriter.AppendExtensionData(instance, writer);

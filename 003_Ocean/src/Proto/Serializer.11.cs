@@ -71,7 +71,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DatabaseInfo.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DatabaseInfo.Opcode.DatabaseInfo:
+                case global::Ocean.Proto.DatabaseInfo.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(174, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
@@ -87,7 +87,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DatabaseInfo.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 174: oc = global::Ocean.Proto.DatabaseInfo.Opcode.DatabaseInfo; break;
+                case 174: oc = global::Ocean.Proto.DatabaseInfo.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DatabaseInfo.Opcode), tmpValue); break;
             }
 
@@ -172,7 +172,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAddAchievementProgress.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAddAchievementProgress.Opcode.DebugAddAchievementProgress:
+                case global::Ocean.Proto.DebugAddAchievementProgress.Opcode.OPCODE:
                     // 10024 = 78 * 128 + 40, so after the 0x08 header the value encodes as 0xA8
                     // 0x4E.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10024, dest); break;
@@ -184,7 +184,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAddAchievementProgress.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10024: oc = global::Ocean.Proto.DebugAddAchievementProgress.Opcode.DebugAddAchievementProgress; break;
+                case 10024: oc = global::Ocean.Proto.DebugAddAchievementProgress.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAddAchievementProgress.Opcode), tmpValue); break;
             }
 
@@ -277,7 +277,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAddQuestProgress.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAddQuestProgress.Opcode.DebugAddQuestProgress:
+                case global::Ocean.Proto.DebugAddQuestProgress.Opcode.OPCODE:
                     // 10052 encodes as 0xC4 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10052, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -288,7 +288,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAddQuestProgress.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10052: oc = global::Ocean.Proto.DebugAddQuestProgress.Opcode.DebugAddQuestProgress; break;
+                case 10052: oc = global::Ocean.Proto.DebugAddQuestProgress.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAddQuestProgress.Opcode), tmpValue); break;
             }
 
@@ -353,7 +353,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAdInfo.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAdInfo.Opcode.DebugAdInfo:
+                case global::Ocean.Proto.DebugAdInfo.Opcode.OPCODE:
                     // 10034 encodes as 0xB2 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10034, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -364,7 +364,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAdInfo.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10034: oc = global::Ocean.Proto.DebugAdInfo.Opcode.DebugAdInfo; break;
+                case 10034: oc = global::Ocean.Proto.DebugAdInfo.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAdInfo.Opcode), tmpValue); break;
             }
 
@@ -432,7 +432,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode.AdjustServerTimeOffset:
+                case global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode.OPCODE:
                     // The enum member is AdjustServerTimeOffset, without the Debug prefix of the
                     // type. 10031 encodes as 0xAF 0x4E.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10031, dest); break;
@@ -444,7 +444,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10031: oc = global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode.AdjustServerTimeOffset; break;
+                case 10031: oc = global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAdjustServerTimeOffset.Opcode), tmpValue); break;
             }
 
@@ -506,7 +506,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAdPlacement.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAdPlacement.Opcode.DebugAdPlacement:
+                case global::Ocean.Proto.DebugAdPlacement.Opcode.OPCODE:
                     // 10032 encodes as 0xB0 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10032, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -517,7 +517,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAdPlacement.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10032: oc = global::Ocean.Proto.DebugAdPlacement.Opcode.DebugAdPlacement; break;
+                case 10032: oc = global::Ocean.Proto.DebugAdPlacement.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAdPlacement.Opcode), tmpValue); break;
             }
 
@@ -579,7 +579,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAdShow.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAdShow.Opcode.DebugAdShow:
+                case global::Ocean.Proto.DebugAdShow.Opcode.OPCODE:
                     // 10033 encodes as 0xB1 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10033, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -590,7 +590,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAdShow.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10033: oc = global::Ocean.Proto.DebugAdShow.Opcode.DebugAdShow; break;
+                case 10033: oc = global::Ocean.Proto.DebugAdShow.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAdShow.Opcode), tmpValue); break;
             }
 
@@ -639,7 +639,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAllItems.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAllItems.Opcode.DebugAllItems:
+                case global::Ocean.Proto.DebugAllItems.Opcode.OPCODE:
                     // 10041 encodes as 0xB9 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10041, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -650,7 +650,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAllItems.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10041: oc = global::Ocean.Proto.DebugAllItems.Opcode.DebugAllItems; break;
+                case 10041: oc = global::Ocean.Proto.DebugAllItems.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAllItems.Opcode), tmpValue); break;
             }
 
@@ -713,7 +713,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAnalyticsEvent.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAnalyticsEvent.Opcode.DebugAnalyticsEvent:
+                case global::Ocean.Proto.DebugAnalyticsEvent.Opcode.OPCODE:
                     // 10036 encodes as 0xB4 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10036, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -724,7 +724,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAnalyticsEvent.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10036: oc = global::Ocean.Proto.DebugAnalyticsEvent.Opcode.DebugAnalyticsEvent; break;
+                case 10036: oc = global::Ocean.Proto.DebugAnalyticsEvent.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAnalyticsEvent.Opcode), tmpValue); break;
             }
 
@@ -768,7 +768,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugAssert.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugAssert.Opcode.DebugAssert:
+                case global::Ocean.Proto.DebugAssert.Opcode.OPCODE:
                     // 10039 encodes as 0xB7 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10039, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -779,7 +779,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugAssert.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10039: oc = global::Ocean.Proto.DebugAssert.Opcode.DebugAssert; break;
+                case 10039: oc = global::Ocean.Proto.DebugAssert.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugAssert.Opcode), tmpValue); break;
             }
 
@@ -900,7 +900,7 @@ namespace Ocean.Proto {
         private static void Write(global::Ocean.Proto.DebugBulletTrajectory.Opcode value, global::ProtoBuf.ProtoWriter dest) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value) {
-                case global::Ocean.Proto.DebugBulletTrajectory.Opcode.DebugBulletTrajectory:
+                case global::Ocean.Proto.DebugBulletTrajectory.Opcode.OPCODE:
                     // 10037 encodes as 0xB5 0x4E after the header.
                     global::ProtoBuf.ProtoWriter.WriteInt32(10037, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -911,7 +911,7 @@ namespace Ocean.Proto {
             global::Ocean.Proto.DebugBulletTrajectory.Opcode oc = default;
             int tmpValue = source.ReadInt32();
             switch (tmpValue) {
-                case 10037: oc = global::Ocean.Proto.DebugBulletTrajectory.Opcode.DebugBulletTrajectory; break;
+                case 10037: oc = global::Ocean.Proto.DebugBulletTrajectory.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(Ocean.Proto.DebugBulletTrajectory.Opcode), tmpValue); break;
             }
 

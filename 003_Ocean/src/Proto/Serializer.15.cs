@@ -64,12 +64,12 @@ namespace Ocean.Proto
     {
       // The opcode is always written as field 1 with varint wire type. CREATE becomes 10048, which
       // is below 16384 and so fits in two varint bytes; with the header the bytes are 08 C0 4E.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
         // Write and Read must use the same number for each member, or a written opcode will not
         // decode.
-        case DebugSetInventory.Opcode.CREATE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10048, dest); break;
+        case DebugSetInventory.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10048, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -83,7 +83,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10048: return DebugSetInventory.Opcode.CREATE;
+        case 10048: return DebugSetInventory.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugSetInventory.Opcode), value); return result;
       }
     }
@@ -127,10 +127,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugSetName.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugSetName.Opcode.RENAME: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10016, dest); break;
+        case DebugSetName.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10016, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -142,7 +142,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10016: return DebugSetName.Opcode.RENAME;
+        case 10016: return DebugSetName.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugSetName.Opcode), value); return result;
       }
     }
@@ -156,7 +156,7 @@ namespace Ocean.Proto
       var enabled = instance.enabled;
       // Enabled is written even when false, so the receiver always gets an explicit value. False
       // costs two bytes: 08 00.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(enabled, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(enabled, dest);
       global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
   
@@ -183,10 +183,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugSetShipCollision.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugSetShipCollision.Opcode.SET_SHIP_COLLISION: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10023, dest); break;
+        case DebugSetShipCollision.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10023, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -198,7 +198,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10023: return DebugSetShipCollision.Opcode.SET_SHIP_COLLISION;
+        case 10023: return DebugSetShipCollision.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugSetShipCollision.Opcode), value); return result;
       }
     }
@@ -211,7 +211,7 @@ namespace Ocean.Proto
       if(instance.GetType() != typeof(DebugSetTalents)) ThrowUnexpectedSubtype(typeof(DebugSetTalents), instance.GetType());
       var crew_member_id = instance.crew_member_id;
       // The crew member id is always written, even when it is zero.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(crew_member_id, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(crew_member_id, dest);
       // Each index is written with its own field 2 header, which is the unpacked form, so {3, 5}
       // costs four bytes. Both a null list and an empty list write nothing.
       if(instance.talent_indexes != null)
@@ -219,7 +219,7 @@ namespace Ocean.Proto
         var talent_indexes = instance.talent_indexes;
         foreach (var item in talent_indexes)
         {
-          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
           global::ProtoBuf.ProtoWriter.WriteUInt32(item, dest);
         }
       }
@@ -245,7 +245,7 @@ namespace Ocean.Proto
             // The length prefix bounds the packed block, and HasSubValue stops at that bound.
             // EndSubItem must run afterwards to restore the outer message limit.
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-            while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) talent_indexes.Add(source.ReadUInt32());
+            while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) talent_indexes.Add(source.ReadUInt32());
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
           else do
@@ -270,10 +270,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugSetTalents.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugSetTalents.Opcode.SET_TALENTS: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10049, dest); break;
+        case DebugSetTalents.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10049, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -285,7 +285,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10049: return DebugSetTalents.Opcode.SET_TALENTS;
+        case 10049: return DebugSetTalents.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugSetTalents.Opcode), value); return result;
       }
     }
@@ -332,10 +332,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugSnap.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugSnap.Opcode.SNAP: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10010, dest); break;
+        case DebugSnap.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10010, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -347,7 +347,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10010: return DebugSnap.Opcode.SNAP;
+        case 10010: return DebugSnap.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugSnap.Opcode), value); return result;
       }
     }
@@ -364,7 +364,7 @@ namespace Ocean.Proto
       {
       var msec = instance.msec;
       // Varint size grows with the value: up to 127 takes one byte, and 1000 takes two.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(msec, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(msec, dest);
       }
       global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -392,10 +392,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugStallPersist.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugStallPersist.Opcode.STALL_PERSIST: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10051, dest); break;
+        case DebugStallPersist.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10051, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -407,7 +407,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10051: return DebugStallPersist.Opcode.STALL_PERSIST;
+        case 10051: return DebugStallPersist.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugStallPersist.Opcode), value); return result;
       }
     }
@@ -421,7 +421,7 @@ namespace Ocean.Proto
       // Target_id has no presence flag and is written even when zero, so zero and unset look the
       // same on the wire.
       var target_id = instance.target_id;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(target_id, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(target_id, dest);
       global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
   
@@ -448,10 +448,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugTeleport.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugTeleport.Opcode.TELEPORT: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10007, dest); break;
+        case DebugTeleport.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10007, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -463,7 +463,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10007: return DebugTeleport.Opcode.TELEPORT;
+        case 10007: return DebugTeleport.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugTeleport.Opcode), value); return result;
       }
     }
@@ -479,12 +479,12 @@ namespace Ocean.Proto
       if(instance.at_shipSpecified)
       {
       var at_ship = instance.at_ship;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(at_ship, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(at_ship, dest);
       }
       if(instance.check_losSpecified)
       {
       var check_los = instance.check_los;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(check_los, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteBoolean(check_los, dest);
       }
       global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -517,10 +517,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugTestBotShooting.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugTestBotShooting.Opcode.TEST_BOT_SHOOTING: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10060, dest); break;
+        case DebugTestBotShooting.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10060, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -532,7 +532,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10060: return DebugTestBotShooting.Opcode.TEST_BOT_SHOOTING;
+        case 10060: return DebugTestBotShooting.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugTestBotShooting.Opcode), value); return result;
       }
     }
@@ -570,10 +570,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugTestUsername.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugTestUsername.Opcode.TEST_USERNAME: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10050, dest); break;
+        case DebugTestUsername.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10050, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -585,7 +585,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10050: return DebugTestUsername.Opcode.TEST_USERNAME;
+        case 10050: return DebugTestUsername.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugTestUsername.Opcode), value); return result;
       }
     }
@@ -598,7 +598,7 @@ namespace Ocean.Proto
       if(instance.GetType() != typeof(DebugUpgrade)) ThrowUnexpectedSubtype(typeof(DebugUpgrade), instance.GetType());
       // Id is always written, even when it is zero.
       var id = instance.id;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(id, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteUInt32(id, dest);
       global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
   
@@ -625,10 +625,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugUpgrade.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugUpgrade.Opcode.UPGRADE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10020, dest); break;
+        case DebugUpgrade.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10020, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -640,7 +640,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10020: return DebugUpgrade.Opcode.UPGRADE;
+        case 10020: return DebugUpgrade.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugUpgrade.Opcode), value); return result;
       }
     }
@@ -702,10 +702,10 @@ namespace Ocean.Proto
   
     private static void Write(DebugVecs.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
-        case DebugVecs.Opcode.SET_VECTORS: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10012, dest); break;
+        case DebugVecs.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10012, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }
@@ -717,7 +717,7 @@ namespace Ocean.Proto
       int value = source.ReadInt32();
       switch(value)
       {
-        case 10012: return DebugVecs.Opcode.SET_VECTORS;
+        case 10012: return DebugVecs.Opcode.OPCODE;
         default: source.ThrowEnumException(typeof(DebugVecs.Opcode), value); return result;
       }
     }
@@ -754,11 +754,11 @@ namespace Ocean.Proto
   
     private static void Write(DebugView.Opcode x, global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(x)
       {
         // DEBUG_VIEW is written as 10013, which takes two varint bytes after the header byte 08.
-        case DebugView.Opcode.DEBUG_VIEW: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10013, dest); break;
+        case DebugView.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) 10013, dest); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, x); break;
       }
     }

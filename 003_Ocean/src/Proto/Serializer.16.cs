@@ -20,7 +20,7 @@ namespace Ocean.Proto {
       uint val = obj.frame;
       // frame is written even when zero. With frame 0 this still costs two bytes: one for the
       // header and one for the value.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       // Unknown fields kept from an earlier read are written back after the known ones. A message
       // can therefore pass through without losing fields this model does not declare.
@@ -56,7 +56,7 @@ namespace Ocean.Proto {
     static void Write(DebugWaterSnapshot.Opcode val, ProtoBuf.ProtoWriter dest) {
       // The header is written before the value is checked. An unknown opcode therefore throws with
       // the header already in the output.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         // This is the only accepted opcode. It takes two varint bytes because 10038 is above 127
         // and below 16384.
@@ -95,7 +95,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(DebugWipeAccount.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         case 10042: ProtoWriter.WriteInt32(10042, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;
@@ -113,7 +113,7 @@ namespace Ocean.Proto {
       if(obj.GetType() != typeof(DenyJoinRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(DenyJoinRequest), obj.GetType());
       // user is always written, even when it is zero.
       uint val = obj.user;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -138,7 +138,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(DenyJoinRequest.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         // 193 needs two varint bytes because it is above 127.
         case 193: ProtoWriter.WriteInt32(193, dest); break;
@@ -163,12 +163,12 @@ namespace Ocean.Proto {
       // set still goes out, while an unset begin is absent from the wire.
       if(obj.beginSpecified) {
       uint val0 = obj.begin;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val0, dest);
       }
       if(obj.endSpecified) {
       uint val1 = obj.end;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val1, dest);
       }
       ProtoWriter.AppendExtensionData(obj, dest);
@@ -210,7 +210,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(DownloadMessages.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         // 39 fits in a single varint byte.
         case 39: ProtoWriter.WriteInt32(39, dest); break;
@@ -229,13 +229,13 @@ namespace Ocean.Proto {
       if(obj.GetType() != typeof(Emote)) TypeModel.ThrowUnexpectedSubtype(typeof(Emote), obj.GetType());
       if(obj.senderSpecified) {
       uint val = obj.sender;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       }
       // action has no optional flag. Only the six listed members are accepted; any other value
       // throws rather than being written.
       Emote.Action val0 = obj.action;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       switch (val0) {
         case Emote.Action.LIKE: ProtoWriter.WriteInt32(1, dest); break;
         case Emote.Action.DISLIKE: ProtoWriter.WriteInt32(2, dest); break;
@@ -258,7 +258,7 @@ namespace Ocean.Proto {
       }
       if(obj.target_boatSpecified) {
       uint val2 = obj.target_boat;
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val2, dest);
       }
       ProtoWriter.AppendExtensionData(obj, dest);
@@ -329,7 +329,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(Emote.Action val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (val) {
         case Emote.Action.LIKE: ProtoWriter.WriteInt32(1, dest); break;
         case Emote.Action.DISLIKE: ProtoWriter.WriteInt32(2, dest); break;
@@ -354,7 +354,7 @@ namespace Ocean.Proto {
       return x;
     }
     static void Write(Emote.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         case 155: ProtoWriter.WriteInt32(155, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;
@@ -372,10 +372,10 @@ namespace Ocean.Proto {
       if(obj.GetType() != typeof(Evolution)) TypeModel.ThrowUnexpectedSubtype(typeof(Evolution), obj.GetType());
       // Both ids are written unconditionally, so a zero id is sent rather than omitted.
       uint val = obj.evolution_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       uint val0 = obj.item_id;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val0, dest);
       List<uint> val1 = obj.feed;
       if(val1 != null) {
@@ -384,7 +384,7 @@ namespace Ocean.Proto {
       // list writes nothing, the same as null.
       for (int i = 0; i < list.Count; i++) {
         uint val2 = list[i];
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val2, dest);
       }
       }
@@ -424,7 +424,7 @@ namespace Ocean.Proto {
               SubItemToken token = ProtoReader.StartSubItem(source);
               // Inside a packed block each entry is a bare varint with no header of its own. The
               // loop ends at the block's length limit.
-              while(ProtoReader.HasSubValue(WireType.Varint, source)) {
+              while(ProtoReader.HasSubValue(WireType.Variant, source)) {
                 {
                   uint val3 = source.ReadUInt32();
                   val1.Add((uint)val3);
@@ -445,7 +445,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(Evolution.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         // 76 fits in a single varint byte.
         case 76: ProtoWriter.WriteInt32(76, dest); break;
@@ -463,7 +463,7 @@ namespace Ocean.Proto {
     static void Write(EvolutionResult obj, ProtoBuf.ProtoWriter dest) {
       if(obj.GetType() != typeof(EvolutionResult)) TypeModel.ThrowUnexpectedSubtype(typeof(EvolutionResult), obj.GetType());
       uint val = obj.item_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -488,7 +488,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(EvolutionResult.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         case 77: ProtoWriter.WriteInt32(77, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;
@@ -521,7 +521,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(FleetCreate.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         case 116: ProtoWriter.WriteInt32(116, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;
@@ -541,7 +541,7 @@ namespace Ocean.Proto {
       // single 0 byte.
       if(obj.fill_with_botsSpecified) {
       bool val = obj.fill_with_bots;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteBoolean(val, dest);
       }
       ProtoWriter.AppendExtensionData(obj, dest);
@@ -569,7 +569,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(ForceStartMatches.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         // 5002 is above 127 and below 16384, so it takes two varint bytes.
         case 5002: ProtoWriter.WriteInt32(5002, dest); break;
@@ -603,7 +603,7 @@ namespace Ocean.Proto {
       return obj;
     }
     static void Write(FreeShopSkip.Opcode val, ProtoBuf.ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch ((int)val) {
         case 160: ProtoWriter.WriteInt32(160, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;

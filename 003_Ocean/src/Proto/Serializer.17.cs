@@ -15,7 +15,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 160)
 			{
-				result = FreeShopSkip.Opcode.FREE_SHOP_SKIP_CS;
+				result = FreeShopSkip.Opcode.OPCODE;
 			}
 			else
 			{
@@ -30,10 +30,10 @@ namespace Ocean.Proto
 			if (a.GetType() != typeof(Friend)) TypeModel.ThrowUnexpectedSubtype(typeof(Friend), a.GetType());
 			global::System.UInt32 c = a.user_id;
 			// user_id is written even when it is zero, so field 1 is always present on the wire.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(c, b);
 			Friend.Status d = a.status;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			// The enum is mapped to explicit wire numbers 1 to 4 instead of being cast. Reordering
 			// or renumbering the C# members therefore keeps the wire format. Any value outside
 			// these four throws instead of writing.
@@ -158,7 +158,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(Friend.Status a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
 				case Friend.Status.InRoom: 
@@ -273,10 +273,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(Friends.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case Friends.Opcode.GET_FRIENDS_SC: 
+				case Friends.Opcode.OPCODE: 
 					ProtoWriter.WriteInt32(144, b);
 					break;
 				default: 
@@ -290,7 +290,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 144)
 			{
-				result = Friends.Opcode.GET_FRIENDS_SC;
+				result = Friends.Opcode.OPCODE;
 			}
 			else
 			{
@@ -302,7 +302,7 @@ namespace Ocean.Proto
 		{
 			if (a.GetType() != typeof(FuseItems)) TypeModel.ThrowUnexpectedSubtype(typeof(FuseItems), a.GetType());
 			global::System.UInt32 c = a.target_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(c, b);
 			global::System.Collections.Generic.List<uint> d = a.material_ids;
 			if (d != null)
@@ -311,7 +311,7 @@ namespace Ocean.Proto
 				{
 					// Every material id gets its own field 2 header, which is the unpacked
 					// repeated form.
-					ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+					ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 					ProtoWriter.WriteUInt32(e, b);
 				}
 			}
@@ -360,7 +360,7 @@ namespace Ocean.Proto
 							SubItemToken i = ProtoReader.StartSubItem(b);
 							// This reads varints until the end of the packed block set by
 							// StartSubItem.
-							while (ProtoReader.HasSubValue(WireType.Varint, b))
+							while (ProtoReader.HasSubValue(WireType.Variant, b))
 							{
 								g.Add(b.ReadUInt32());
 							}
@@ -387,10 +387,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(FuseItems.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case FuseItems.Opcode.FUSE_ITEMS_CS: 
+				case FuseItems.Opcode.OPCODE: 
 					ProtoWriter.WriteInt32(67, b);
 					break;
 				default: 
@@ -404,7 +404,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 67)
 			{
-				result = FuseItems.Opcode.FUSE_ITEMS_CS;
+				result = FuseItems.Opcode.OPCODE;
 			}
 			else
 			{
@@ -416,7 +416,7 @@ namespace Ocean.Proto
 		{
 			if (a.GetType() != typeof(FuseResult)) TypeModel.ThrowUnexpectedSubtype(typeof(FuseResult), a.GetType());
 			global::System.UInt32 c = a.exp_gain;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(c, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -456,10 +456,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(FuseResult.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case FuseResult.Opcode.FUSE_RESULT_SC: 
+				case FuseResult.Opcode.OPCODE: 
 					ProtoWriter.WriteInt32(73, b);
 					break;
 				default: 
@@ -473,7 +473,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 73)
 			{
-				result = FuseResult.Opcode.FUSE_RESULT_SC;
+				result = FuseResult.Opcode.OPCODE;
 			}
 			else
 			{
@@ -653,7 +653,7 @@ namespace Ocean.Proto
 			}
 			// frame is always written, even zero, after the optional sub-messages.
 			global::System.UInt32 g = a.frame;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(g, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -751,10 +751,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(GenerateLinkCode.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case GenerateLinkCode.Opcode.GENERATE_LINK_CODE_CMD: 
+				case GenerateLinkCode.Opcode.OPCODE: 
 					ProtoWriter.WriteInt32(225, b);
 					break;
 				default: 
@@ -768,7 +768,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 225)
 			{
-				result = GenerateLinkCode.Opcode.GENERATE_LINK_CODE_CMD;
+				result = GenerateLinkCode.Opcode.OPCODE;
 			}
 			else
 			{
@@ -799,10 +799,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(GetDatabaseInfo.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case GetDatabaseInfo.Opcode.GET_DATABASE_INFO_CS: 
+				case GetDatabaseInfo.Opcode.OPCODE: 
 					// 5000 is larger than 127 and smaller than 16384, so it takes two varint
 					// bytes. 67 and 73 take one byte, and 144, 160, 162 and 225 take two.
 					ProtoWriter.WriteInt32(5000, b);
@@ -818,7 +818,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 5000)
 			{
-				result = GetDatabaseInfo.Opcode.GET_DATABASE_INFO_CS;
+				result = GetDatabaseInfo.Opcode.OPCODE;
 			}
 			else
 			{
@@ -874,10 +874,10 @@ namespace Ocean.Proto
 		}
 		private static void Write(GetGuildInfo.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-				case GetGuildInfo.Opcode.GET_GUILD_INFO_SC: 
+				case GetGuildInfo.Opcode.OPCODE: 
 					ProtoWriter.WriteInt32(162, b);
 					break;
 				default: 
@@ -891,7 +891,7 @@ namespace Ocean.Proto
 			global::System.Int32 c = b.ReadInt32();
 			if (c == 162)
 			{
-				result = GetGuildInfo.Opcode.GET_GUILD_INFO_SC;
+				result = GetGuildInfo.Opcode.OPCODE;
 			}
 			else
 			{

@@ -5,7 +5,7 @@ namespace Ocean.Proto
   using global::ProtoBuf;
   using global::ProtoBuf.Meta;
   using global::Ocean.Proto;
-  using global::Ocean.Data.Group;
+  using static global::Ocean.Data.Group;
   
                           public
                           sealed
@@ -33,9 +33,9 @@ namespace Ocean.Proto
                  // such as 3, throws rather than being stored.
                  switch (enumValue_)
              {
-              case 0: instance_.match_status = global::Ocean.Data.Group.MatchStatus.IDLE; break;
-              case 1: instance_.match_status = global::Ocean.Data.Group.MatchStatus.REQUESTING; break;
-              case 2: instance_.match_status = global::Ocean.Data.Group.MatchStatus.ACCEPTING; break;
+              case 0: instance_.match_status = global::Ocean.Data.Group.MatchStatus.NONE; break;
+              case 1: instance_.match_status = global::Ocean.Data.Group.MatchStatus.ENQUEUED; break;
+              case 2: instance_.match_status = global::Ocean.Data.Group.MatchStatus.IN_ARENA; break;
               default: source_.ThrowEnumException(typeof(global::Ocean.Data.Group.MatchStatus), enumValue_); break; // throws
              }
              break;
@@ -71,12 +71,12 @@ namespace Ocean.Proto
        // pairs.
        switch(instance_.flags)
        {
-        case global::Ocean.Data.Group.MemberFlags.Head: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest_); break;
-        case global::Ocean.Data.Group.MemberFlags.Elder: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest_); break;
-        case global::Ocean.Data.Group.MemberFlags.Member: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest_); break;
-        case global::Ocean.Data.Group.MemberFlags.Banned: global::ProtoBuf.ProtoWriter.WriteInt32(1073741824, dest_); break;
-        case global::Ocean.Data.Group.MemberFlags.Silenced: global::ProtoBuf.ProtoWriter.WriteInt32(536870912, dest_); break;
-        case global::Ocean.Data.Group.MemberFlags.All: global::ProtoBuf.ProtoWriter.WriteInt32(4095, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.MEMBER_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.MEMBER_LEADER: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.MEMBER_OFFICER: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.MEMBER_INVITEE: global::ProtoBuf.ProtoWriter.WriteInt32(1073741824, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.MEMBER_JOIN_REQUEST: global::ProtoBuf.ProtoWriter.WriteInt32(536870912, dest_); break;
+        case global::Ocean.Data.Group.MemberFlags.PERSISTED_FLAGS: global::ProtoBuf.ProtoWriter.WriteInt32(4095, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_.flags); break;
        }
        // Extension data goes after the known fields, so whatever Read collected is written back
@@ -103,12 +103,12 @@ namespace Ocean.Proto
                // (Banned's value plus Elder's 1) is not a case and throws.
                switch (enumValue_)
            {
-            case 0: instance_.flags = global::Ocean.Data.Group.MemberFlags.Head; break;
-            case 1: instance_.flags = global::Ocean.Data.Group.MemberFlags.Elder; break;
-            case 2: instance_.flags = global::Ocean.Data.Group.MemberFlags.Member; break;
-            case 1073741824: instance_.flags = global::Ocean.Data.Group.MemberFlags.Banned; break;
-            case 536870912: instance_.flags = global::Ocean.Data.Group.MemberFlags.Silenced; break;
-            case 4095: instance_.flags = global::Ocean.Data.Group.MemberFlags.All; break;
+            case 0: instance_.flags = global::Ocean.Data.Group.MemberFlags.MEMBER_NONE; break;
+            case 1: instance_.flags = global::Ocean.Data.Group.MemberFlags.MEMBER_LEADER; break;
+            case 2: instance_.flags = global::Ocean.Data.Group.MemberFlags.MEMBER_OFFICER; break;
+            case 1073741824: instance_.flags = global::Ocean.Data.Group.MemberFlags.MEMBER_INVITEE; break;
+            case 536870912: instance_.flags = global::Ocean.Data.Group.MemberFlags.MEMBER_JOIN_REQUEST; break;
+            case 4095: instance_.flags = global::Ocean.Data.Group.MemberFlags.PERSISTED_FLAGS; break;
             default: source_.ThrowEnumException(typeof(global::Ocean.Data.Group.MemberFlags), enumValue_); break; // throws
            }
            break;
@@ -215,7 +215,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest_);
        switch(instance_)
        {
-        case global::Ocean.Proto.GroupMessage.Opcode.Online: global::ProtoBuf.ProtoWriter.WriteInt32(120, dest_); break;
+        case global::Ocean.Proto.GroupMessage.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32(120, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_); break;
        }
       }
@@ -228,7 +228,7 @@ namespace Ocean.Proto
        int enumValue_ = source_.ReadInt32();
        switch (enumValue_)
        {
-        case 120: instance_ = global::Ocean.Proto.GroupMessage.Opcode.Online; break;
+        case 120: instance_ = global::Ocean.Proto.GroupMessage.Opcode.OPCODE; break;
         default: source_.ThrowEnumException(typeof(global::Ocean.Proto.GroupMessage.Opcode), enumValue_); break; // throws
        }
         return instance_;
@@ -277,7 +277,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest_);
        switch(instance_)
        {
-        case global::Ocean.Proto.GuildCreate.Opcode.Create: global::ProtoBuf.ProtoWriter.WriteInt32(115, dest_); break;
+        case global::Ocean.Proto.GuildCreate.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32(115, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_); break;
        }
       }
@@ -286,7 +286,7 @@ namespace Ocean.Proto
        int enumValue_ = source_.ReadInt32();
        switch (enumValue_)
        {
-        case 115: instance_ = global::Ocean.Proto.GuildCreate.Opcode.Create; break;
+        case 115: instance_ = global::Ocean.Proto.GuildCreate.Opcode.OPCODE; break;
         default: source_.ThrowEnumException(typeof(global::Ocean.Proto.GuildCreate.Opcode), enumValue_); break; // throws
        }
         return instance_;
@@ -355,7 +355,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest_);
        switch(instance_)
        {
-        case global::Ocean.Proto.GuildNameAvailability.Opcode.Availability: global::ProtoBuf.ProtoWriter.WriteInt32(199, dest_); break;
+        case global::Ocean.Proto.GuildNameAvailability.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32(199, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_); break;
        }
       }
@@ -364,7 +364,7 @@ namespace Ocean.Proto
        int enumValue_ = source_.ReadInt32();
        switch (enumValue_)
        {
-        case 199: instance_ = global::Ocean.Proto.GuildNameAvailability.Opcode.Availability; break;
+        case 199: instance_ = global::Ocean.Proto.GuildNameAvailability.Opcode.OPCODE; break;
         default: source_.ThrowEnumException(typeof(global::Ocean.Proto.GuildNameAvailability.Opcode), enumValue_); break; // throws
        }
         return instance_;
@@ -413,7 +413,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest_);
        switch(instance_)
        {
-        case global::Ocean.Proto.GuildSearch.Opcode.Search: global::ProtoBuf.ProtoWriter.WriteInt32(37, dest_); break;
+        case global::Ocean.Proto.GuildSearch.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32(37, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_); break;
        }
       }
@@ -422,7 +422,7 @@ namespace Ocean.Proto
        int enumValue_ = source_.ReadInt32();
        switch (enumValue_)
        {
-        case 37: instance_ = global::Ocean.Proto.GuildSearch.Opcode.Search; break;
+        case 37: instance_ = global::Ocean.Proto.GuildSearch.Opcode.OPCODE; break;
         default: source_.ThrowEnumException(typeof(global::Ocean.Proto.GuildSearch.Opcode), enumValue_); break; // throws
        }
         return instance_;
@@ -552,7 +552,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest_);
        switch(instance_)
        {
-        case global::Ocean.Proto.GuildSearchResults.Opcode.SearchResults: global::ProtoBuf.ProtoWriter.WriteInt32(38, dest_); break;
+        case global::Ocean.Proto.GuildSearchResults.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32(38, dest_); break;
         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest_, instance_); break;
        }
       }
@@ -561,7 +561,7 @@ namespace Ocean.Proto
        int enumValue_ = source_.ReadInt32();
        switch (enumValue_)
        {
-        case 38: instance_ = global::Ocean.Proto.GuildSearchResults.Opcode.SearchResults; break;
+        case 38: instance_ = global::Ocean.Proto.GuildSearchResults.Opcode.OPCODE; break;
         default: source_.ThrowEnumException(typeof(global::Ocean.Proto.GuildSearchResults.Opcode), enumValue_); break; // throws
        }
         return instance_;

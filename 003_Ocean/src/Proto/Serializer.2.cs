@@ -18,73 +18,73 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.EffectsProcAction.Action.SetValue:
+                case Data.EffectsProcAction.Action.REMOVE:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.EffectsProcAction.Action.BitwiseOr:
+                case Data.EffectsProcAction.Action.DAMAGE:
                     ProtoWriter.WriteInt32(2, b);
                     break;
-                case Data.EffectsProcAction.Action.BitwiseAnd:
+                case Data.EffectsProcAction.Action.SPAWN:
                     ProtoWriter.WriteInt32(3, b);
                     break;
-                case Data.EffectsProcAction.Action.Add:
+                case Data.EffectsProcAction.Action.RELOAD:
                     ProtoWriter.WriteInt32(4, b);
                     break;
-                case Data.EffectsProcAction.Action.Multiply:
+                case Data.EffectsProcAction.Action.BURNING:
                     ProtoWriter.WriteInt32(5, b);
                     break;
-                case Data.EffectsProcAction.Action.RemainderHACK:
+                case Data.EffectsProcAction.Action.EXPLOSION:
                     ProtoWriter.WriteInt32(6, b);
                     break;
-                case Data.EffectsProcAction.Action.XorHACK:
+                case Data.EffectsProcAction.Action.SLOW:
                     ProtoWriter.WriteInt32(7, b);
                     break;
-                case Data.EffectsProcAction.Action.ChargedAttackIncrement:
+                case Data.EffectsProcAction.Action.SPEEDBOOST:
                     ProtoWriter.WriteInt32(8, b);
                     break;
-                case Data.EffectsProcAction.Action.AddPercentage:
+                case Data.EffectsProcAction.Action.HEAL:
                     ProtoWriter.WriteInt32(9, b);
                     break;
-                case Data.EffectsProcAction.Action.Red:
+                case Data.EffectsProcAction.Action.AREA_HEAL:
                     ProtoWriter.WriteInt32(10, b);
                     break;
-                case Data.EffectsProcAction.Action.Green:
+                case Data.EffectsProcAction.Action.BUFF_SOURCE:
                     ProtoWriter.WriteInt32(11, b);
                     break;
-                case Data.EffectsProcAction.Action.Blue:
+                case Data.EffectsProcAction.Action.BUFF_TARGET:
                     ProtoWriter.WriteInt32(12, b);
                     break;
-                case Data.EffectsProcAction.Action.Alpha:
+                case Data.EffectsProcAction.Action.BUFF_AREA_TEAM:
                     ProtoWriter.WriteInt32(13, b);
                     break;
-                case Data.EffectsProcAction.Action.Count:
+                case Data.EffectsProcAction.Action.BUFF_AREA_ENEMY:
                     ProtoWriter.WriteInt32(14, b);
                     break;
-                case Data.EffectsProcAction.Action.Remove:
+                case Data.EffectsProcAction.Action.BUFF_REMOVE:
                     ProtoWriter.WriteInt32(15, b);
                     break;
-                case Data.EffectsProcAction.Action.AddSingle:
+                case Data.EffectsProcAction.Action.ROPE:
                     ProtoWriter.WriteInt32(16, b);
                     break;
-                case Data.EffectsProcAction.Action.AddDual:
+                case Data.EffectsProcAction.Action.STUN:
                     ProtoWriter.WriteInt32(17, b);
                     break;
-                case Data.EffectsProcAction.Action.InDungeon:
+                case Data.EffectsProcAction.Action.REMOVE_TARGET:
                     ProtoWriter.WriteInt32(18, b);
                     break;
-                case Data.EffectsProcAction.Action.InShortSafeZone:
+                case Data.EffectsProcAction.Action.AREA_OF_EFFECT:
                     ProtoWriter.WriteInt32(19, b);
                     break;
-                case Data.EffectsProcAction.Action.IsClickedOrTargeted:
+                case Data.EffectsProcAction.Action.DANGER_ZONE:
                     ProtoWriter.WriteInt32(20, b);
                     break;
-                case Data.EffectsProcAction.Action.IsEven:
+                case Data.EffectsProcAction.Action.PIERCING_DAMAGE:
                     ProtoWriter.WriteInt32(21, b);
                     break;
-                case Data.EffectsProcAction.Action.TestHit:
+                case Data.EffectsProcAction.Action.VISUALIZATION:
                     ProtoWriter.WriteInt32(22, b);
                     break;
-                case Data.EffectsProcAction.Action.Demote:
+                case Data.EffectsProcAction.Action.BUFF_TARGET_FALLOFF:
                     ProtoWriter.WriteInt32(23, b);
                     break;
             }
@@ -106,73 +106,73 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.EffectsProcAction.Action), value);
                     break;
                 case 1:
-                    result = Data.EffectsProcAction.Action.SetValue;
+                    result = Data.EffectsProcAction.Action.REMOVE;
                     break;
                 case 2:
-                    result = Data.EffectsProcAction.Action.BitwiseOr;
+                    result = Data.EffectsProcAction.Action.DAMAGE;
                     break;
                 case 3:
-                    result = Data.EffectsProcAction.Action.BitwiseAnd;
+                    result = Data.EffectsProcAction.Action.SPAWN;
                     break;
                 case 4:
-                    result = Data.EffectsProcAction.Action.Add;
+                    result = Data.EffectsProcAction.Action.RELOAD;
                     break;
                 case 5:
-                    result = Data.EffectsProcAction.Action.Multiply;
+                    result = Data.EffectsProcAction.Action.BURNING;
                     break;
                 case 6:
-                    result = Data.EffectsProcAction.Action.RemainderHACK;
+                    result = Data.EffectsProcAction.Action.EXPLOSION;
                     break;
                 case 7:
-                    result = Data.EffectsProcAction.Action.XorHACK;
+                    result = Data.EffectsProcAction.Action.SLOW;
                     break;
                 case 8:
-                    result = Data.EffectsProcAction.Action.ChargedAttackIncrement;
+                    result = Data.EffectsProcAction.Action.SPEEDBOOST;
                     break;
                 case 9:
-                    result = Data.EffectsProcAction.Action.AddPercentage;
+                    result = Data.EffectsProcAction.Action.HEAL;
                     break;
                 case 10:
-                    result = Data.EffectsProcAction.Action.Red;
+                    result = Data.EffectsProcAction.Action.AREA_HEAL;
                     break;
                 case 11:
-                    result = Data.EffectsProcAction.Action.Green;
+                    result = Data.EffectsProcAction.Action.BUFF_SOURCE;
                     break;
                 case 12:
-                    result = Data.EffectsProcAction.Action.Blue;
+                    result = Data.EffectsProcAction.Action.BUFF_TARGET;
                     break;
                 case 13:
-                    result = Data.EffectsProcAction.Action.Alpha;
+                    result = Data.EffectsProcAction.Action.BUFF_AREA_TEAM;
                     break;
                 case 14:
-                    result = Data.EffectsProcAction.Action.Count;
+                    result = Data.EffectsProcAction.Action.BUFF_AREA_ENEMY;
                     break;
                 case 15:
-                    result = Data.EffectsProcAction.Action.Remove;
+                    result = Data.EffectsProcAction.Action.BUFF_REMOVE;
                     break;
                 case 16:
-                    result = Data.EffectsProcAction.Action.AddSingle;
+                    result = Data.EffectsProcAction.Action.ROPE;
                     break;
                 case 17:
-                    result = Data.EffectsProcAction.Action.AddDual;
+                    result = Data.EffectsProcAction.Action.STUN;
                     break;
                 case 18:
-                    result = Data.EffectsProcAction.Action.InDungeon;
+                    result = Data.EffectsProcAction.Action.REMOVE_TARGET;
                     break;
                 case 19:
-                    result = Data.EffectsProcAction.Action.InShortSafeZone;
+                    result = Data.EffectsProcAction.Action.AREA_OF_EFFECT;
                     break;
                 case 20:
-                    result = Data.EffectsProcAction.Action.IsClickedOrTargeted;
+                    result = Data.EffectsProcAction.Action.DANGER_ZONE;
                     break;
                 case 21:
-                    result = Data.EffectsProcAction.Action.IsEven;
+                    result = Data.EffectsProcAction.Action.PIERCING_DAMAGE;
                     break;
                 case 22:
-                    result = Data.EffectsProcAction.Action.TestHit;
+                    result = Data.EffectsProcAction.Action.VISUALIZATION;
                     break;
                 case 23:
-                    result = Data.EffectsProcAction.Action.Demote;
+                    result = Data.EffectsProcAction.Action.BUFF_TARGET_FALLOFF;
                     break;
             }
             return result;
@@ -228,67 +228,67 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.EffectsReason.Reason.Redundant:
+                case Data.EffectsReason.Reason.ACTIVATE:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.EffectsReason.Reason.TitleMatch:
+                case Data.EffectsReason.Reason.LIFETIME:
                     ProtoWriter.WriteInt32(2, b);
                     break;
-                case Data.EffectsReason.Reason.ConditionMatch:
+                case Data.EffectsReason.Reason.PERIODICALLY:
                     ProtoWriter.WriteInt32(3, b);
                     break;
-                case Data.EffectsReason.Reason.Title:
+                case Data.EffectsReason.Reason.COLLISION:
                     ProtoWriter.WriteInt32(4, b);
                     break;
-                case Data.EffectsReason.Reason.Hat:
+                case Data.EffectsReason.Reason.COLLISION_WATER:
                     ProtoWriter.WriteInt32(5, b);
                     break;
-                case Data.EffectsReason.Reason.Equipment:
+                case Data.EffectsReason.Reason.COLLISION_TERRAIN:
                     ProtoWriter.WriteInt32(6, b);
                     break;
-                case Data.EffectsReason.Reason.Dye:
+                case Data.EffectsReason.Reason.COLLISION_SELF:
                     ProtoWriter.WriteInt32(7, b);
                     break;
-                case Data.EffectsReason.Reason.Pattern:
+                case Data.EffectsReason.Reason.COLLISION_TEAM:
                     ProtoWriter.WriteInt32(8, b);
                     break;
-                case Data.EffectsReason.Reason.Skill:
+                case Data.EffectsReason.Reason.COLLISION_ENEMY:
                     ProtoWriter.WriteInt32(9, b);
                     break;
-                case Data.EffectsReason.Reason.Rune:
+                case Data.EffectsReason.Reason.COLLISION_TORPEDO:
                     ProtoWriter.WriteInt32(10, b);
                     break;
-                case Data.EffectsReason.Reason.Secondary:
+                case Data.EffectsReason.Reason.COLLISION_MINE:
                     ProtoWriter.WriteInt32(11, b);
                     break;
-                case Data.EffectsReason.Reason.Model:
+                case Data.EffectsReason.Reason.COLLISION_SHIELD:
                     ProtoWriter.WriteInt32(12, b);
                     break;
-                case Data.EffectsReason.Reason.Stance:
+                case Data.EffectsReason.Reason.COLLISION_TEAMMATES:
                     ProtoWriter.WriteInt32(13, b);
                     break;
-                case Data.EffectsReason.Reason.Emote:
+                case Data.EffectsReason.Reason.COLLISION_OTHERS:
                     ProtoWriter.WriteInt32(14, b);
                     break;
-                case Data.EffectsReason.Reason.Skin:
+                case Data.EffectsReason.Reason.COLLISION_NOT_SELF:
                     ProtoWriter.WriteInt32(15, b);
                     break;
-                case Data.EffectsReason.Reason.Member:
+                case Data.EffectsReason.Reason.PERIODICALLY_PROJECTILE:
                     ProtoWriter.WriteInt32(16, b);
                     break;
-                case Data.EffectsReason.Reason.LeadMember:
+                case Data.EffectsReason.Reason.AREA_OF_EFFECT_TEAM:
                     ProtoWriter.WriteInt32(17, b);
                     break;
-                case Data.EffectsReason.Reason.Leader:
+                case Data.EffectsReason.Reason.AREA_OF_EFFECT_TEAMMATES:
                     ProtoWriter.WriteInt32(18, b);
                     break;
-                case Data.EffectsReason.Reason.MatchBonusRelay:
+                case Data.EffectsReason.Reason.AREA_OF_EFFECT_ENEMY:
                     ProtoWriter.WriteInt32(19, b);
                     break;
-                case Data.EffectsReason.Reason.MatchLoser:
+                case Data.EffectsReason.Reason.AREA_OF_EFFECT_OTHERS:
                     ProtoWriter.WriteInt32(20, b);
                     break;
-                case Data.EffectsReason.Reason.MatchWinner:
+                case Data.EffectsReason.Reason.COLLISION_CORPSE:
                     ProtoWriter.WriteInt32(21, b);
                     break;
             }
@@ -305,67 +305,67 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.EffectsReason.Reason), value);
                     break;
                 case 1:
-                    result = Data.EffectsReason.Reason.Redundant;
+                    result = Data.EffectsReason.Reason.ACTIVATE;
                     break;
                 case 2:
-                    result = Data.EffectsReason.Reason.TitleMatch;
+                    result = Data.EffectsReason.Reason.LIFETIME;
                     break;
                 case 3:
-                    result = Data.EffectsReason.Reason.ConditionMatch;
+                    result = Data.EffectsReason.Reason.PERIODICALLY;
                     break;
                 case 4:
-                    result = Data.EffectsReason.Reason.Title;
+                    result = Data.EffectsReason.Reason.COLLISION;
                     break;
                 case 5:
-                    result = Data.EffectsReason.Reason.Hat;
+                    result = Data.EffectsReason.Reason.COLLISION_WATER;
                     break;
                 case 6:
-                    result = Data.EffectsReason.Reason.Equipment;
+                    result = Data.EffectsReason.Reason.COLLISION_TERRAIN;
                     break;
                 case 7:
-                    result = Data.EffectsReason.Reason.Dye;
+                    result = Data.EffectsReason.Reason.COLLISION_SELF;
                     break;
                 case 8:
-                    result = Data.EffectsReason.Reason.Pattern;
+                    result = Data.EffectsReason.Reason.COLLISION_TEAM;
                     break;
                 case 9:
-                    result = Data.EffectsReason.Reason.Skill;
+                    result = Data.EffectsReason.Reason.COLLISION_ENEMY;
                     break;
                 case 10:
-                    result = Data.EffectsReason.Reason.Rune;
+                    result = Data.EffectsReason.Reason.COLLISION_TORPEDO;
                     break;
                 case 11:
-                    result = Data.EffectsReason.Reason.Secondary;
+                    result = Data.EffectsReason.Reason.COLLISION_MINE;
                     break;
                 case 12:
-                    result = Data.EffectsReason.Reason.Model;
+                    result = Data.EffectsReason.Reason.COLLISION_SHIELD;
                     break;
                 case 13:
-                    result = Data.EffectsReason.Reason.Stance;
+                    result = Data.EffectsReason.Reason.COLLISION_TEAMMATES;
                     break;
                 case 14:
-                    result = Data.EffectsReason.Reason.Emote;
+                    result = Data.EffectsReason.Reason.COLLISION_OTHERS;
                     break;
                 case 15:
-                    result = Data.EffectsReason.Reason.Skin;
+                    result = Data.EffectsReason.Reason.COLLISION_NOT_SELF;
                     break;
                 case 16:
-                    result = Data.EffectsReason.Reason.Member;
+                    result = Data.EffectsReason.Reason.PERIODICALLY_PROJECTILE;
                     break;
                 case 17:
-                    result = Data.EffectsReason.Reason.LeadMember;
+                    result = Data.EffectsReason.Reason.AREA_OF_EFFECT_TEAM;
                     break;
                 case 18:
-                    result = Data.EffectsReason.Reason.Leader;
+                    result = Data.EffectsReason.Reason.AREA_OF_EFFECT_TEAMMATES;
                     break;
                 case 19:
-                    result = Data.EffectsReason.Reason.MatchBonusRelay;
+                    result = Data.EffectsReason.Reason.AREA_OF_EFFECT_ENEMY;
                     break;
                 case 20:
-                    result = Data.EffectsReason.Reason.MatchLoser;
+                    result = Data.EffectsReason.Reason.AREA_OF_EFFECT_OTHERS;
                     break;
                 case 21:
-                    result = Data.EffectsReason.Reason.MatchWinner;
+                    result = Data.EffectsReason.Reason.COLLISION_CORPSE;
                     break;
             }
             return result;
@@ -414,16 +414,16 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.Group.GroupFlags.None:
+                case Data.Group.GroupFlags.GROUP_NONE:
                     ProtoWriter.WriteInt32(0, b);
                     break;
-                case Data.Group.GroupFlags.ClearProperties:
+                case Data.Group.GroupFlags.GROUP_INVITEONLY:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.Group.GroupFlags.AddEffects:
+                case Data.Group.GroupFlags.GROUP_BYREQUEST:
                     ProtoWriter.WriteInt32(2, b);
                     break;
-                case Data.Group.GroupFlags.RemoveEffects:
+                case Data.Group.GroupFlags.GROUP_HIRING:
                     ProtoWriter.WriteInt32(4, b);
                     break;
             }
@@ -441,16 +441,16 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.Group.GroupFlags), value);
                     break;
                 case 0:
-                    result = Data.Group.GroupFlags.None;
+                    result = Data.Group.GroupFlags.GROUP_NONE;
                     break;
                 case 1:
-                    result = Data.Group.GroupFlags.ClearProperties;
+                    result = Data.Group.GroupFlags.GROUP_INVITEONLY;
                     break;
                 case 2:
-                    result = Data.Group.GroupFlags.AddEffects;
+                    result = Data.Group.GroupFlags.GROUP_BYREQUEST;
                     break;
                 case 4:
-                    result = Data.Group.GroupFlags.RemoveEffects;
+                    result = Data.Group.GroupFlags.GROUP_HIRING;
                     break;
             }
             return result;
@@ -466,13 +466,13 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.Group.MatchStatus.NotPending:
+                case Data.Group.MatchStatus.NONE:
                     ProtoWriter.WriteInt32(0, b);
                     break;
-                case Data.Group.MatchStatus.Queue:
+                case Data.Group.MatchStatus.ENQUEUED:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.Group.MatchStatus.Match:
+                case Data.Group.MatchStatus.IN_ARENA:
                     ProtoWriter.WriteInt32(2, b);
                     break;
             }
@@ -489,13 +489,13 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.Group.MatchStatus), value);
                     break;
                 case 0:
-                    result = Data.Group.MatchStatus.NotPending;
+                    result = Data.Group.MatchStatus.NONE;
                     break;
                 case 1:
-                    result = Data.Group.MatchStatus.Queue;
+                    result = Data.Group.MatchStatus.ENQUEUED;
                     break;
                 case 2:
-                    result = Data.Group.MatchStatus.Match;
+                    result = Data.Group.MatchStatus.IN_ARENA;
                     break;
             }
             return result;
@@ -511,24 +511,24 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.Group.MemberFlags.None:
+                case Data.Group.MemberFlags.MEMBER_NONE:
                     ProtoWriter.WriteInt32(0, b);
                     break;
-                case Data.Group.MemberFlags.Reserve:
+                case Data.Group.MemberFlags.MEMBER_LEADER:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.Group.MemberFlags.DB_IsEnabled:
+                case Data.Group.MemberFlags.MEMBER_OFFICER:
                     ProtoWriter.WriteInt32(2, b);
                     break;
-                case Data.Group.MemberFlags.DB_SetPriority:
+                case Data.Group.MemberFlags.MEMBER_INVITEE:
                     // 1073741824 is 1 << 30 and 536870912 is 1 << 29. Both still fit in a positive
                     // Int32.
                     ProtoWriter.WriteInt32(1073741824, b);
                     break;
-                case Data.Group.MemberFlags.DB_SetSkill:
+                case Data.Group.MemberFlags.MEMBER_JOIN_REQUEST:
                     ProtoWriter.WriteInt32(536870912, b);
                     break;
-                case Data.Group.MemberFlags.Infamy:
+                case Data.Group.MemberFlags.PERSISTED_FLAGS:
                     // 4095 is 0xFFF, the low twelve bits set. It overlaps the bits of Reserve (1)
                     // and DB_IsEnabled (2), yet it is matched only as this exact value.
                     ProtoWriter.WriteInt32(4095, b);
@@ -548,22 +548,22 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.Group.MemberFlags), value);
                     break;
                 case 0:
-                    result = Data.Group.MemberFlags.None;
+                    result = Data.Group.MemberFlags.MEMBER_NONE;
                     break;
                 case 1:
-                    result = Data.Group.MemberFlags.Reserve;
+                    result = Data.Group.MemberFlags.MEMBER_LEADER;
                     break;
                 case 2:
-                    result = Data.Group.MemberFlags.DB_IsEnabled;
+                    result = Data.Group.MemberFlags.MEMBER_OFFICER;
                     break;
                 case 1073741824:
-                    result = Data.Group.MemberFlags.DB_SetPriority;
+                    result = Data.Group.MemberFlags.MEMBER_INVITEE;
                     break;
                 case 536870912:
-                    result = Data.Group.MemberFlags.DB_SetSkill;
+                    result = Data.Group.MemberFlags.MEMBER_JOIN_REQUEST;
                     break;
                 case 4095:
-                    result = Data.Group.MemberFlags.Infamy;
+                    result = Data.Group.MemberFlags.PERSISTED_FLAGS;
                     break;
             }
             return result;
@@ -608,16 +608,16 @@ namespace Ocean.Proto {
                     default:
                         ProtoWriter.ThrowEnumException(b, z);
                         break;
-                    case Data.Group.GroupFlags.None:
+                    case Data.Group.GroupFlags.GROUP_NONE:
                         ProtoWriter.WriteInt32(0, b);
                         break;
-                    case Data.Group.GroupFlags.ClearProperties:
+                    case Data.Group.GroupFlags.GROUP_INVITEONLY:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case Data.Group.GroupFlags.AddEffects:
+                    case Data.Group.GroupFlags.GROUP_BYREQUEST:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case Data.Group.GroupFlags.RemoveEffects:
+                    case Data.Group.GroupFlags.GROUP_HIRING:
                         ProtoWriter.WriteInt32(4, b);
                         break;
                 }
@@ -688,16 +688,16 @@ namespace Ocean.Proto {
                             b.ThrowEnumException(typeof(Data.Group.GroupFlags), value);
                             break;
                         case 0:
-                            groupFlags = Data.Group.GroupFlags.None;
+                            groupFlags = Data.Group.GroupFlags.GROUP_NONE;
                             break;
                         case 1:
-                            groupFlags = Data.Group.GroupFlags.ClearProperties;
+                            groupFlags = Data.Group.GroupFlags.GROUP_INVITEONLY;
                             break;
                         case 2:
-                            groupFlags = Data.Group.GroupFlags.AddEffects;
+                            groupFlags = Data.Group.GroupFlags.GROUP_BYREQUEST;
                             break;
                         case 4:
-                            groupFlags = Data.Group.GroupFlags.RemoveEffects;
+                            groupFlags = Data.Group.GroupFlags.GROUP_HIRING;
                             break;
                     }
                     Data.Group.GroupFlags z = groupFlags;
@@ -742,19 +742,19 @@ namespace Ocean.Proto {
                 default:
                     ProtoWriter.ThrowEnumException(b, a);
                     break;
-                case Data.Group.Type.None:
+                case Data.Group.Type.Null:
                     ProtoWriter.WriteInt32(0, b);
                     break;
-                case Data.Group.Type.Team:
+                case Data.Group.Type.Client:
                     ProtoWriter.WriteInt32(1, b);
                     break;
-                case Data.Group.Type.VersusGroup:
+                case Data.Group.Type.Fleet:
                     ProtoWriter.WriteInt32(2, b);
                     break;
-                case Data.Group.Type.Versus:
+                case Data.Group.Type.Guild:
                     ProtoWriter.WriteInt32(3, b);
                     break;
-                case Data.Group.Type.VersusLeader:
+                case Data.Group.Type.Global:
                     ProtoWriter.WriteInt32(4, b);
                     break;
             }
@@ -771,19 +771,19 @@ namespace Ocean.Proto {
                     b.ThrowEnumException(typeof(Data.Group.Type), value);
                     break;
                 case 0:
-                    result = Data.Group.Type.None;
+                    result = Data.Group.Type.Null;
                     break;
                 case 1:
-                    result = Data.Group.Type.Team;
+                    result = Data.Group.Type.Client;
                     break;
                 case 2:
-                    result = Data.Group.Type.VersusGroup;
+                    result = Data.Group.Type.Fleet;
                     break;
                 case 3:
-                    result = Data.Group.Type.Versus;
+                    result = Data.Group.Type.Guild;
                     break;
                 case 4:
-                    result = Data.Group.Type.VersusLeader;
+                    result = Data.Group.Type.Global;
                     break;
             }
             return result;

@@ -120,7 +120,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case HealthChange.Opcode.HEALTH_CHANGE: ProtoWriter.WriteInt32(49, dest); break;
+        case HealthChange.Opcode.OPCODE: ProtoWriter.WriteInt32(49, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -135,7 +135,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 49: result = HealthChange.Opcode.HEALTH_CHANGE; break;
+        case 49: result = HealthChange.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (HealthChange.Opcode), val); break;
       }
       return result;
@@ -174,7 +174,7 @@ namespace Ocean.Proto
       {
         // Hello's opcode is 0 on the wire. Keep it in step with the Read below, which accepts only
         // 0.
-        case Hello.Opcode.HELLO: ProtoWriter.WriteInt32(0, dest); break;
+        case Hello.Opcode.OPCODE: ProtoWriter.WriteInt32(0, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -185,7 +185,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 0: result = Hello.Opcode.HELLO; break;
+        case 0: result = Hello.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (Hello.Opcode), val); break;
       }
       return result;
@@ -234,7 +234,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case HurryCrewTraining.Opcode.HURRY_CREW_TRAINING: ProtoWriter.WriteInt32(149, dest); break;
+        case HurryCrewTraining.Opcode.OPCODE: ProtoWriter.WriteInt32(149, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -245,7 +245,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 149: result = HurryCrewTraining.Opcode.HURRY_CREW_TRAINING; break;
+        case 149: result = HurryCrewTraining.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (HurryCrewTraining.Opcode), val); break;
       }
       return result;
@@ -294,7 +294,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case HurryRespec.Opcode.HURRY_RESPEC: ProtoWriter.WriteInt32(158, dest); break;
+        case HurryRespec.Opcode.OPCODE: ProtoWriter.WriteInt32(158, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -305,7 +305,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 158: result = HurryRespec.Opcode.HURRY_RESPEC; break;
+        case 158: result = HurryRespec.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (HurryRespec.Opcode), val); break;
       }
       return result;
@@ -341,7 +341,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case HurryShop.Opcode.HURRY_SHOP: ProtoWriter.WriteInt32(101, dest); break;
+        case HurryShop.Opcode.OPCODE: ProtoWriter.WriteInt32(101, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -352,7 +352,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 101: result = HurryShop.Opcode.HURRY_SHOP; break;
+        case 101: result = HurryShop.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (HurryShop.Opcode), val); break;
       }
       return result;
@@ -434,7 +434,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case IAPProgress.Opcode.IAP_PROGRESS: ProtoWriter.WriteInt32(212, dest); break;
+        case IAPProgress.Opcode.OPCODE: ProtoWriter.WriteInt32(212, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -445,7 +445,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 212: result = IAPProgress.Opcode.IAP_PROGRESS; break;
+        case 212: result = IAPProgress.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (IAPProgress.Opcode), val); break;
       }
       return result;
@@ -562,7 +562,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case Impulse.Opcode.IMPULSE: ProtoWriter.WriteInt32(83, dest); break;
+        case Impulse.Opcode.OPCODE: ProtoWriter.WriteInt32(83, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -573,7 +573,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 83: result = Impulse.Opcode.IMPULSE; break;
+        case 83: result = Impulse.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (Impulse.Opcode), val); break;
       }
       return result;
@@ -641,7 +641,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case InAppPurchase.Opcode.IN_APP_PURCHASE: ProtoWriter.WriteInt32(121, dest); break;
+        case InAppPurchase.Opcode.OPCODE: ProtoWriter.WriteInt32(121, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -652,7 +652,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 121: result = InAppPurchase.Opcode.IN_APP_PURCHASE; break;
+        case 121: result = InAppPurchase.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (InAppPurchase.Opcode), val); break;
       }
       return result;
@@ -718,7 +718,7 @@ namespace Ocean.Proto
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch (e)
       {
-        case InAppPurchaseSucceeded.Opcode.IN_APP_PURCHASE_SUCCEEDED: ProtoWriter.WriteInt32(191, dest); break;
+        case InAppPurchaseSucceeded.Opcode.OPCODE: ProtoWriter.WriteInt32(191, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -729,7 +729,7 @@ namespace Ocean.Proto
       int val = source.ReadInt32();
       switch (val)
       {
-        case 191: result = InAppPurchaseSucceeded.Opcode.IN_APP_PURCHASE_SUCCEEDED; break;
+        case 191: result = InAppPurchaseSucceeded.Opcode.OPCODE; break;
         default: source.ThrowEnumException(typeof (InAppPurchaseSucceeded.Opcode), val); break;
       }
       return result;

@@ -60,7 +60,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.Infamy.Opcode.INFAMY_UPDATE:
+				case Ocean.Proto.Infamy.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(97, dest);
 				return;
 
@@ -84,7 +84,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 97:
-				returned = Ocean.Proto.Infamy.Opcode.INFAMY_UPDATE;
+				returned = Ocean.Proto.Infamy.Opcode.OPCODE;
 				break;
 
 				default:
@@ -198,7 +198,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.InputLatency.Opcode.CLIENT_INPUT_LATENCY_UPDATE:
+				case Ocean.Proto.InputLatency.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(78, dest);
 				return;
 
@@ -221,7 +221,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 78:
-				returned = Ocean.Proto.InputLatency.Opcode.CLIENT_INPUT_LATENCY_UPDATE;
+				returned = Ocean.Proto.InputLatency.Opcode.OPCODE;
 				break;
 
 				default:
@@ -480,7 +480,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.InputUpdate.Opcode.INPUT_UPDATE:
+				case Ocean.Proto.InputUpdate.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(63, dest);
 				return;
 
@@ -503,7 +503,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 63:
-				returned = Ocean.Proto.InputUpdate.Opcode.INPUT_UPDATE;
+				returned = Ocean.Proto.InputUpdate.Opcode.OPCODE;
 				break;
 
 				default:
@@ -622,7 +622,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.Inventory.Opcode.INVENTORY_UPDATE:
+				case Ocean.Proto.Inventory.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(28, dest);
 				return;
 
@@ -645,7 +645,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 28:
-				returned = Ocean.Proto.Inventory.Opcode.INVENTORY_UPDATE;
+				returned = Ocean.Proto.Inventory.Opcode.OPCODE;
 				break;
 
 				default:
@@ -724,7 +724,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.InventorySizeChanged.Opcode.INVENTORY_SIZE_CHANGED:
+				case Ocean.Proto.InventorySizeChanged.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(91, dest);
 				return;
 
@@ -747,7 +747,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 91:
-				returned = Ocean.Proto.InventorySizeChanged.Opcode.INVENTORY_SIZE_CHANGED;
+				returned = Ocean.Proto.InventorySizeChanged.Opcode.OPCODE;
 				break;
 
 				default:
@@ -776,23 +776,23 @@ namespace Ocean.Proto
 			// five throws.
 			switch(v0) {
 
-				case Ocean.Data.Group.Type.INVITE_TO_SCRIM:
+				case Ocean.Data.Group.Type.Null:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
 
-				case Ocean.Data.Group.Type.INVITE_TO_CLAN:
+				case Ocean.Data.Group.Type.Client:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 
-				case Ocean.Data.Group.Type.INVITE_TO_SQUAD:
+				case Ocean.Data.Group.Type.Fleet:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
 
-				case Ocean.Data.Group.Type.INVITE_TO_TRAINING:
+				case Ocean.Data.Group.Type.Guild:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 
-				case Ocean.Data.Group.Type.INVITE_TO_TOURNEY:
+				case Ocean.Data.Group.Type.Global:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
 
@@ -840,23 +840,23 @@ namespace Ocean.Proto
 						switch(read) {
 
 							case 0:
-							val = Ocean.Data.Group.Type.INVITE_TO_SCRIM;
+							val = Ocean.Data.Group.Type.Null;
 							break;
 	
 							case 1:
-							val = Ocean.Data.Group.Type.INVITE_TO_CLAN;
+							val = Ocean.Data.Group.Type.Client;
 							break;
 	
 							case 2:
-							val = Ocean.Data.Group.Type.INVITE_TO_SQUAD;
+							val = Ocean.Data.Group.Type.Fleet;
 							break;
 	
 							case 3:
-							val = Ocean.Data.Group.Type.INVITE_TO_TRAINING;
+							val = Ocean.Data.Group.Type.Guild;
 							break;
 	
 							case 4:
-							val = Ocean.Data.Group.Type.INVITE_TO_TOURNEY;
+							val = Ocean.Data.Group.Type.Global;
 							break;
 
 							default:
@@ -902,7 +902,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.InviteToGroup.Opcode.CLIENT_INVITE_PLAYER_TO_GROUP:
+				case Ocean.Proto.InviteToGroup.Opcode.OPCODE:
 				// 165 is above 127, so it needs two varint bytes, where the other opcodes in this
 				// file fit in one.
 				ProtoWriter.WriteInt32(165, dest);
@@ -927,7 +927,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 165:
-				returned = Ocean.Proto.InviteToGroup.Opcode.CLIENT_INVITE_PLAYER_TO_GROUP;
+				returned = Ocean.Proto.InviteToGroup.Opcode.OPCODE;
 				break;
 
 				default:
@@ -1154,7 +1154,7 @@ namespace Ocean.Proto
 
 			switch(value) {
 
-				case Ocean.Proto.Item.Opcode.ITEM_UPDATE:
+				case Ocean.Proto.Item.Opcode.OPCODE:
 				ProtoWriter.WriteInt32(20, dest);
 				return;
 
@@ -1177,7 +1177,7 @@ namespace Ocean.Proto
 			switch(read) {
 
 				case 20:
-				returned = Ocean.Proto.Item.Opcode.ITEM_UPDATE;
+				returned = Ocean.Proto.Item.Opcode.OPCODE;
 				break;
 
 				default:

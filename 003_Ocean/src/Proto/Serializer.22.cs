@@ -395,7 +395,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case ItemActivate.Opcode.ItemActivate:
+                case ItemActivate.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (43), writer);
                         break;
@@ -418,7 +418,7 @@ namespace Ocean.Proto
             {
                 case (int) (43):
                     {
-                        result = ItemActivate.Opcode.ItemActivate;
+                        result = ItemActivate.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -532,7 +532,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case ItemActivationSequence.Opcode.ItemActivationSequence:
+                case ItemActivationSequence.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (224), writer);
                         break;
@@ -554,7 +554,7 @@ namespace Ocean.Proto
             {
                 case (int) (224):
                     {
-                        result = ItemActivationSequence.Opcode.ItemActivationSequence;
+                        result = ItemActivationSequence.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -714,7 +714,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case Join.Opcode.Join:
+                case Join.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (6), writer);
                         break;
@@ -736,7 +736,7 @@ namespace Ocean.Proto
             {
                 case (int) (6):
                     {
-                        result = Join.Opcode.Join;
+                        result = Join.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -808,7 +808,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case JoinGroup.Opcode.LeaveGroup:
+                case JoinGroup.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (168), writer);
                         break;
@@ -830,7 +830,7 @@ namespace Ocean.Proto
             {
                 case (int) (168):
                     {
-                        result = JoinGroup.Opcode.LeaveGroup;
+                        result = JoinGroup.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -881,7 +881,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case JoinMatchmaking.Opcode.JoinMatchmaking:
+                case JoinMatchmaking.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (10), writer);
                         break;
@@ -903,7 +903,7 @@ namespace Ocean.Proto
             {
                 case (int) (10):
                     {
-                        result = JoinMatchmaking.Opcode.JoinMatchmaking;
+                        result = JoinMatchmaking.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -1013,7 +1013,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case KickFromGroup.Opcode.KickFromGroup:
+                case KickFromGroup.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (166), writer);
                         break;
@@ -1035,7 +1035,7 @@ namespace Ocean.Proto
             {
                 case (int) (166):
                     {
-                        result = KickFromGroup.Opcode.KickFromGroup;
+                        result = KickFromGroup.Opcode.OPCODE;
                         break;
                     }
                 default:
@@ -1165,7 +1165,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (opcode)
             {
-                case LargePacket.Opcode.LargePacket:
+                case LargePacket.Opcode.OPCODE:
                     {
                         ProtoBuf.ProtoWriter.WriteInt32((int) (107), writer);
                         break;
@@ -1187,7 +1187,7 @@ namespace Ocean.Proto
             {
                 case (int) (107):
                     {
-                        result = LargePacket.Opcode.LargePacket;
+                        result = LargePacket.Opcode.OPCODE;
                         break;
                     }
                 default:

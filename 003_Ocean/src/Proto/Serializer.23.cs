@@ -9,10 +9,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(LinkCodeFailure.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case LinkCodeFailure.Opcode.MESSAGETYPE_LinkCodeFailure: global::ProtoBuf.ProtoWriter.WriteInt32((int)LinkCodeFailure.Opcode.MESSAGETYPE_LinkCodeFailure, dest); break;
+			case LinkCodeFailure.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)LinkCodeFailure.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -28,7 +28,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)LinkCodeFailure.Opcode.MESSAGETYPE_LinkCodeFailure: result = LinkCodeFailure.Opcode.MESSAGETYPE_LinkCodeFailure; break;
+			case (int)LinkCodeFailure.Opcode.OPCODE: result = LinkCodeFailure.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(LinkCodeFailure.Opcode), tmp); break;
 		}
 		return result;
@@ -89,10 +89,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(LinkCodeSuccess.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case LinkCodeSuccess.Opcode.MESSAGETYPE_LinkCodeSuccess: global::ProtoBuf.ProtoWriter.WriteInt32((int)LinkCodeSuccess.Opcode.MESSAGETYPE_LinkCodeSuccess, dest); break;
+			case LinkCodeSuccess.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)LinkCodeSuccess.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -103,7 +103,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)LinkCodeSuccess.Opcode.MESSAGETYPE_LinkCodeSuccess: result = LinkCodeSuccess.Opcode.MESSAGETYPE_LinkCodeSuccess; break;
+			case (int)LinkCodeSuccess.Opcode.OPCODE: result = LinkCodeSuccess.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(LinkCodeSuccess.Opcode), tmp); break;
 		}
 		return result;
@@ -119,10 +119,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		uint tmp = obj.map_id;
 		// Written as a varint, so small ids take few bytes: for example 300 encodes as two bytes,
 		// 0xAC 0x02.
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(tmp, dest);
 		uint tmp2 = obj.self_client_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(tmp2, dest);
 		global::Ocean.Proto.ArenaInfo tmp3 = obj.arena_info;
 		if(tmp3 != null)
@@ -236,10 +236,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(LoadMap.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case LoadMap.Opcode.MESSAGETYPE_LoadMap: global::ProtoBuf.ProtoWriter.WriteInt32((int)LoadMap.Opcode.MESSAGETYPE_LoadMap, dest); break;
+			case LoadMap.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)LoadMap.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -250,7 +250,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)LoadMap.Opcode.MESSAGETYPE_LoadMap: result = LoadMap.Opcode.MESSAGETYPE_LoadMap; break;
+			case (int)LoadMap.Opcode.OPCODE: result = LoadMap.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(LoadMap.Opcode), tmp); break;
 		}
 		return result;
@@ -264,13 +264,13 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		if(obj.senderSpecified)
 		{
 			uint tmp = obj.sender;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(tmp, dest);
 		}
 		// scope has no specified flag and is always written. Only the two declared scopes are
 		// accepted; any other value throws and nothing after it is written.
 		LocalChat.Scope tmp2 = obj.scope;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		switch(tmp2)
 		{
 			case LocalChat.Scope.SCOPETYPE_PUBLIC_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32((int)LocalChat.Scope.SCOPETYPE_PUBLIC_MATCH, dest); break;
@@ -329,10 +329,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(LocalChat.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case LocalChat.Opcode.MESSAGETYPE_LocalChat: global::ProtoBuf.ProtoWriter.WriteInt32((int)LocalChat.Opcode.MESSAGETYPE_LocalChat, dest); break;
+			case LocalChat.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)LocalChat.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -343,7 +343,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)LocalChat.Opcode.MESSAGETYPE_LocalChat: result = LocalChat.Opcode.MESSAGETYPE_LocalChat; break;
+			case (int)LocalChat.Opcode.OPCODE: result = LocalChat.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(LocalChat.Opcode), tmp); break;
 		}
 		return result;
@@ -351,7 +351,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(LocalChat.Scope obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
 			case LocalChat.Scope.SCOPETYPE_PUBLIC_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32((int)LocalChat.Scope.SCOPETYPE_PUBLIC_MATCH, dest); break;
@@ -408,7 +408,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(MapReady.IsEmpty obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
 			case MapReady.IsEmpty.REQUIRED: global::ProtoBuf.ProtoWriter.WriteInt32((int)MapReady.IsEmpty.REQUIRED, dest); break;
@@ -430,10 +430,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(MapReady.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case MapReady.Opcode.MESSAGETYPE_MapReady: global::ProtoBuf.ProtoWriter.WriteInt32((int)MapReady.Opcode.MESSAGETYPE_MapReady, dest); break;
+			case MapReady.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)MapReady.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -444,7 +444,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)MapReady.Opcode.MESSAGETYPE_MapReady: result = MapReady.Opcode.MESSAGETYPE_MapReady; break;
+			case (int)MapReady.Opcode.OPCODE: result = MapReady.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(MapReady.Opcode), tmp); break;
 		}
 		return result;
@@ -455,7 +455,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		if(actualType != typeof(MapTravel)) ThrowUnexpectedSubtype(typeof(MapTravel), actualType);
 		// map_id is always written, even when zero, because it has no specified flag.
 		uint tmp = obj.map_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(tmp, dest);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -482,10 +482,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(MapTravel.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case MapTravel.Opcode.MESSAGETYPE_MapTravel: global::ProtoBuf.ProtoWriter.WriteInt32((int)MapTravel.Opcode.MESSAGETYPE_MapTravel, dest); break;
+			case MapTravel.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)MapTravel.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -496,7 +496,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)MapTravel.Opcode.MESSAGETYPE_MapTravel: result = MapTravel.Opcode.MESSAGETYPE_MapTravel; break;
+			case (int)MapTravel.Opcode.OPCODE: result = MapTravel.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(MapTravel.Opcode), tmp); break;
 		}
 		return result;
@@ -529,10 +529,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(MatchmakingCanceled.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case MatchmakingCanceled.Opcode.MESSAGETYPE_MatchmakingCanceled: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingCanceled.Opcode.MESSAGETYPE_MatchmakingCanceled, dest); break;
+			case MatchmakingCanceled.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingCanceled.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -543,7 +543,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)MatchmakingCanceled.Opcode.MESSAGETYPE_MatchmakingCanceled: result = MatchmakingCanceled.Opcode.MESSAGETYPE_MatchmakingCanceled; break;
+			case (int)MatchmakingCanceled.Opcode.OPCODE: result = MatchmakingCanceled.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(MatchmakingCanceled.Opcode), tmp); break;
 		}
 		return result;
@@ -624,10 +624,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(MatchmakingParams.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case MatchmakingParams.Opcode.MESSAGETYPE_MatchmakingParams: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingParams.Opcode.MESSAGETYPE_MatchmakingParams, dest); break;
+			case MatchmakingParams.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingParams.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -638,7 +638,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)MatchmakingParams.Opcode.MESSAGETYPE_MatchmakingParams: result = MatchmakingParams.Opcode.MESSAGETYPE_MatchmakingParams; break;
+			case (int)MatchmakingParams.Opcode.OPCODE: result = MatchmakingParams.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(MatchmakingParams.Opcode), tmp); break;
 		}
 		return result;
@@ -652,13 +652,13 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		if(obj.players_in_queueSpecified)
 		{
 			uint tmp = obj.players_in_queue;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(tmp, dest);
 		}
 		if(obj.fleets_in_queueSpecified)
 		{
 			uint tmp2 = obj.fleets_in_queue;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(tmp2, dest);
 		}
 		if(obj.average_wait_timeSpecified)
@@ -707,10 +707,10 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(MatchmakingStats.Opcode obj, global::ProtoBuf.ProtoWriter dest)
 	{
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(obj)
 		{
-			case MatchmakingStats.Opcode.MESSAGETYPE_MatchmakingStats: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingStats.Opcode.MESSAGETYPE_MatchmakingStats, dest); break;
+			case MatchmakingStats.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)MatchmakingStats.Opcode.OPCODE, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 		}
 	}
@@ -721,7 +721,7 @@ public sealed partial class Serializer : global::ProtoBuf.Meta.TypeModel
 		var tmp = source.ReadInt32();
 		switch(tmp)
 		{
-			case (int)MatchmakingStats.Opcode.MESSAGETYPE_MatchmakingStats: result = MatchmakingStats.Opcode.MESSAGETYPE_MatchmakingStats; break;
+			case (int)MatchmakingStats.Opcode.OPCODE: result = MatchmakingStats.Opcode.OPCODE; break;
 			default: source.ThrowEnumException(typeof(MatchmakingStats.Opcode), tmp); break;
 		}
 		return result;

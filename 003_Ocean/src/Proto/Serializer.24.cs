@@ -40,22 +40,22 @@ namespace Ocean.Proto
                     // 1 << 30 and CaptainActive as 1 << 29, which take five bytes as varints.
                     switch (tmp4)
                     {
-                        case Ocean.Data.Group.MemberFlags.None:
+                        case Ocean.Data.Group.MemberFlags.MEMBER_NONE:
                             ProtoWriter.WriteInt32((int)0, dest);
                             break;
-                        case Ocean.Data.Group.MemberFlags.GroupLeader:
+                        case Ocean.Data.Group.MemberFlags.MEMBER_LEADER:
                             ProtoWriter.WriteInt32((int)1, dest);
                             break;
-                        case Ocean.Data.Group.MemberFlags.GroupModerator:
+                        case Ocean.Data.Group.MemberFlags.MEMBER_OFFICER:
                             ProtoWriter.WriteInt32((int)2, dest);
                             break;
-                        case Ocean.Data.Group.MemberFlags.Admin:
+                        case Ocean.Data.Group.MemberFlags.MEMBER_INVITEE:
                             ProtoWriter.WriteInt32((int)1073741824, dest);
                             break;
-                        case Ocean.Data.Group.MemberFlags.CaptainActive:
+                        case Ocean.Data.Group.MemberFlags.MEMBER_JOIN_REQUEST:
                             ProtoWriter.WriteInt32((int)536870912, dest);
                             break;
-                        case Ocean.Data.Group.MemberFlags.Mask:
+                        case Ocean.Data.Group.MemberFlags.PERSISTED_FLAGS:
                             ProtoWriter.WriteInt32((int)4095, dest);
                             break;
                         default:
@@ -144,22 +144,22 @@ namespace Ocean.Proto
                             switch (tmp5)
                             {
                                 case (int)0:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.None;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.MEMBER_NONE;
                                     break;
                                 case (int)1:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.GroupLeader;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.MEMBER_LEADER;
                                     break;
                                 case (int)2:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.GroupModerator;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.MEMBER_OFFICER;
                                     break;
                                 case (int)1073741824:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.Admin;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.MEMBER_INVITEE;
                                     break;
                                 case (int)536870912:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.CaptainActive;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.MEMBER_JOIN_REQUEST;
                                     break;
                                 case (int)4095:
-                                    tmp4 = Ocean.Data.Group.MemberFlags.Mask;
+                                    tmp4 = Ocean.Data.Group.MemberFlags.PERSISTED_FLAGS;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof(Ocean.Data.Group.MemberFlags), tmp5);
@@ -335,7 +335,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case MessageBundle.Opcode.CMSG_MESSAGE_BUNDLE:
+                case MessageBundle.Opcode.OPCODE:
                     ProtoWriter.WriteInt32(139, dest);
                     break;
                 default:
@@ -354,7 +354,7 @@ namespace Ocean.Proto
             switch (tmp1)
             {
                 case 139:
-                    return Ocean.Proto.MessageBundle.Opcode.CMSG_MESSAGE_BUNDLE;
+                    return Ocean.Proto.MessageBundle.Opcode.OPCODE;
 
                 default:
                     source.ThrowEnumException(typeof(MessageBundle.Opcode), tmp1);
@@ -465,7 +465,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case MoveItem.Opcode.CMSG_MOVE_ITEM:
+                case MoveItem.Opcode.OPCODE:
                     ProtoWriter.WriteInt32(102, dest);
                     break;
                 default:
@@ -483,7 +483,7 @@ namespace Ocean.Proto
             switch (tmp1)
             {
                 case 102:
-                    return Ocean.Proto.MoveItem.Opcode.CMSG_MOVE_ITEM;
+                    return Ocean.Proto.MoveItem.Opcode.OPCODE;
 
                 default:
                     source.ThrowEnumException(typeof(MoveItem.Opcode), tmp1);
@@ -713,7 +713,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case NewBoat.Opcode.SMSG_NEW_BOAT:
+                case NewBoat.Opcode.OPCODE:
                     ProtoWriter.WriteInt32(21, dest);
                     break;
                 default:
@@ -731,7 +731,7 @@ namespace Ocean.Proto
             switch (tmp1)
             {
                 case 21:
-                    return Ocean.Proto.NewBoat.Opcode.SMSG_NEW_BOAT;
+                    return Ocean.Proto.NewBoat.Opcode.OPCODE;
 
                 default:
                     source.ThrowEnumException(typeof(NewBoat.Opcode), tmp1);
@@ -894,7 +894,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case NewBuff.Opcode.SMSG_NEW_BUFF:
+                case NewBuff.Opcode.OPCODE:
                     ProtoWriter.WriteInt32(170, dest);
                     break;
                 default:
@@ -912,7 +912,7 @@ namespace Ocean.Proto
             switch (tmp1)
             {
                 case 170:
-                    return Ocean.Proto.NewBuff.Opcode.SMSG_NEW_BUFF;
+                    return Ocean.Proto.NewBuff.Opcode.OPCODE;
 
                 default:
                     source.ThrowEnumException(typeof(NewBuff.Opcode), tmp1);
@@ -1015,7 +1015,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case NewDailyQuest.Opcode.SMSG_NEW_DAILY_QUEST:
+                case NewDailyQuest.Opcode.OPCODE:
                     ProtoWriter.WriteInt32(208, dest);
                     break;
                 default:
@@ -1033,7 +1033,7 @@ namespace Ocean.Proto
             switch (tmp1)
             {
                 case 208:
-                    return Ocean.Proto.NewDailyQuest.Opcode.SMSG_NEW_DAILY_QUEST;
+                    return Ocean.Proto.NewDailyQuest.Opcode.OPCODE;
 
                 default:
                     source.ThrowEnumException(typeof(NewDailyQuest.Opcode), tmp1);

@@ -105,8 +105,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.NewObject.Opcode.NEW_OBJECT:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewObject.Opcode.NEW_OBJECT, dest);
+                case global::Ocean.Proto.NewObject.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewObject.Opcode.OPCODE, dest);
                     break;
                 default:
                     // Any value other than the single declared member is refused here rather than
@@ -123,8 +123,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.NewObject.Opcode.NEW_OBJECT:
-                    return global::Ocean.Proto.NewObject.Opcode.NEW_OBJECT;
+                case (int)global::Ocean.Proto.NewObject.Opcode.OPCODE:
+                    return global::Ocean.Proto.NewObject.Opcode.OPCODE;
             }
             // Unknown numbers are rejected rather than cast into the enum, so the caller never
             // holds an undeclared value.
@@ -294,8 +294,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.NewRope.Opcode.NEW_ROPE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewRope.Opcode.NEW_ROPE, dest);
+                case global::Ocean.Proto.NewRope.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewRope.Opcode.OPCODE, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -311,8 +311,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.NewRope.Opcode.NEW_ROPE:
-                    return global::Ocean.Proto.NewRope.Opcode.NEW_ROPE;
+                case (int)global::Ocean.Proto.NewRope.Opcode.OPCODE:
+                    return global::Ocean.Proto.NewRope.Opcode.OPCODE;
             }
             source.ThrowEnumException(typeof(global::Ocean.Proto.NewRope.Opcode), raw);
             return default(global::Ocean.Proto.NewRope.Opcode);
@@ -487,8 +487,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.NewWeeklyQuest.Opcode.RPC_NEW_WEEKLY_QUEST:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewWeeklyQuest.Opcode.RPC_NEW_WEEKLY_QUEST, dest);
+                case global::Ocean.Proto.NewWeeklyQuest.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.NewWeeklyQuest.Opcode.OPCODE, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -504,8 +504,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.NewWeeklyQuest.Opcode.RPC_NEW_WEEKLY_QUEST:
-                    return global::Ocean.Proto.NewWeeklyQuest.Opcode.RPC_NEW_WEEKLY_QUEST;
+                case (int)global::Ocean.Proto.NewWeeklyQuest.Opcode.OPCODE:
+                    return global::Ocean.Proto.NewWeeklyQuest.Opcode.OPCODE;
             }
             source.ThrowEnumException(typeof(global::Ocean.Proto.NewWeeklyQuest.Opcode), raw);
             return default(global::Ocean.Proto.NewWeeklyQuest.Opcode);
@@ -673,8 +673,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.OfferBundleAvailable.Opcode.OFFER_BUNDLE_AVAILABLE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OfferBundleAvailable.Opcode.OFFER_BUNDLE_AVAILABLE, dest);
+                case global::Ocean.Proto.OfferBundleAvailable.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OfferBundleAvailable.Opcode.OPCODE, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -690,8 +690,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.OfferBundleAvailable.Opcode.OFFER_BUNDLE_AVAILABLE:
-                    return global::Ocean.Proto.OfferBundleAvailable.Opcode.OFFER_BUNDLE_AVAILABLE;
+                case (int)global::Ocean.Proto.OfferBundleAvailable.Opcode.OPCODE:
+                    return global::Ocean.Proto.OfferBundleAvailable.Opcode.OPCODE;
             }
             source.ThrowEnumException(typeof(global::Ocean.Proto.OfferBundleAvailable.Opcode), raw);
             return default(global::Ocean.Proto.OfferBundleAvailable.Opcode);
@@ -757,8 +757,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.OpenItem.Opcode.RPC_OPEN_ITEM:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OpenItem.Opcode.RPC_OPEN_ITEM, dest);
+                case global::Ocean.Proto.OpenItem.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OpenItem.Opcode.OPCODE, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -774,8 +774,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.OpenItem.Opcode.RPC_OPEN_ITEM:
-                    return global::Ocean.Proto.OpenItem.Opcode.RPC_OPEN_ITEM;
+                case (int)global::Ocean.Proto.OpenItem.Opcode.OPCODE:
+                    return global::Ocean.Proto.OpenItem.Opcode.OPCODE;
             }
             source.ThrowEnumException(typeof(global::Ocean.Proto.OpenItem.Opcode), raw);
             return default(global::Ocean.Proto.OpenItem.Opcode);
@@ -798,17 +798,17 @@ namespace Ocean.Proto
             // header already written.
             switch(_x_type)
             {
-                case global::Ocean.Proto.Leaderboard.Type.STARFRAGS:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.STARFRAGS, dest);
+                case global::Ocean.Proto.Leaderboard.Type.Points:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.Points, dest);
                     break;
-                case global::Ocean.Proto.Leaderboard.Type.KILLS:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.KILLS, dest);
+                case global::Ocean.Proto.Leaderboard.Type.Trophies:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.Trophies, dest);
                     break;
-                case global::Ocean.Proto.Leaderboard.Type.KDA:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.KDA, dest);
+                case global::Ocean.Proto.Leaderboard.Type.Skulls:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.Skulls, dest);
                     break;
-                case global::Ocean.Proto.Leaderboard.Type.SCORE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.SCORE, dest);
+                case global::Ocean.Proto.Leaderboard.Type.Retirement:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Leaderboard.Type.Retirement, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, _x_type);
@@ -849,17 +849,17 @@ namespace Ocean.Proto
                     // value could not be written back.
                     switch(_x_type_raw)
                     {
-                        case (int)global::Ocean.Proto.Leaderboard.Type.STARFRAGS:
-                            _x_type = global::Ocean.Proto.Leaderboard.Type.STARFRAGS;
+                        case (int)global::Ocean.Proto.Leaderboard.Type.Points:
+                            _x_type = global::Ocean.Proto.Leaderboard.Type.Points;
                             break;
-                        case (int)global::Ocean.Proto.Leaderboard.Type.KILLS:
-                            _x_type = global::Ocean.Proto.Leaderboard.Type.KILLS;
+                        case (int)global::Ocean.Proto.Leaderboard.Type.Trophies:
+                            _x_type = global::Ocean.Proto.Leaderboard.Type.Trophies;
                             break;
-                        case (int)global::Ocean.Proto.Leaderboard.Type.KDA:
-                            _x_type = global::Ocean.Proto.Leaderboard.Type.KDA;
+                        case (int)global::Ocean.Proto.Leaderboard.Type.Skulls:
+                            _x_type = global::Ocean.Proto.Leaderboard.Type.Skulls;
                             break;
-                        case (int)global::Ocean.Proto.Leaderboard.Type.SCORE:
-                            _x_type = global::Ocean.Proto.Leaderboard.Type.SCORE;
+                        case (int)global::Ocean.Proto.Leaderboard.Type.Retirement:
+                            _x_type = global::Ocean.Proto.Leaderboard.Type.Retirement;
                             break;
                         default:
                             source.ThrowEnumException(typeof(global::Ocean.Proto.Leaderboard.Type), _x_type_raw);
@@ -906,8 +906,8 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch(value)
             {
-                case global::Ocean.Proto.OpenLeaderboard.Opcode.RPC_OPEN_LEADERBOARD:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OpenLeaderboard.Opcode.RPC_OPEN_LEADERBOARD, dest);
+                case global::Ocean.Proto.OpenLeaderboard.Opcode.OPCODE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.OpenLeaderboard.Opcode.OPCODE, dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -923,8 +923,8 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch(raw)
             {
-                case (int)global::Ocean.Proto.OpenLeaderboard.Opcode.RPC_OPEN_LEADERBOARD:
-                    return global::Ocean.Proto.OpenLeaderboard.Opcode.RPC_OPEN_LEADERBOARD;
+                case (int)global::Ocean.Proto.OpenLeaderboard.Opcode.OPCODE:
+                    return global::Ocean.Proto.OpenLeaderboard.Opcode.OPCODE;
             }
             source.ThrowEnumException(typeof(global::Ocean.Proto.OpenLeaderboard.Opcode), raw);
             return default(global::Ocean.Proto.OpenLeaderboard.Opcode);

@@ -126,7 +126,7 @@ namespace Ocean.Proto
         private static void Write(OpenResult.Opcode value, ProtoBuf.ProtoWriter writer)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            if (value == OpenResult.Opcode.Open)
+            if (value == OpenResult.Opcode.OPCODE)
             {
                 // The code 106 fits in one varint byte, so this field encodes as 08 6A (tag (1 <<
                 // 3) | 0 = 8).
@@ -148,7 +148,7 @@ namespace Ocean.Proto
             int number = reader.ReadInt32();
             if (number == 106)
             {
-                result = OpenResult.Opcode.Open;
+                result = OpenResult.Opcode.OPCODE;
             }
             else
             {
@@ -200,7 +200,7 @@ namespace Ocean.Proto
         private static void Write(OutOfSync.Opcode value, ProtoBuf.ProtoWriter writer)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            if (value == OutOfSync.Opcode.NotifyOutOfSync)
+            if (value == OutOfSync.Opcode.OPCODE)
             {
                 // The code 15 encodes as 08 0F.
                 ProtoBuf.ProtoWriter.WriteInt32(15, writer);
@@ -217,7 +217,7 @@ namespace Ocean.Proto
             int number = reader.ReadInt32();
             if (number == 15)
             {
-                result = OutOfSync.Opcode.NotifyOutOfSync;
+                result = OutOfSync.Opcode.OPCODE;
             }
             else
             {
@@ -505,7 +505,7 @@ namespace Ocean.Proto
         private static void Write(PhysUpdate.Opcode value, ProtoBuf.ProtoWriter writer)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            if (value == PhysUpdate.Opcode.Update)
+            if (value == PhysUpdate.Opcode.OPCODE)
             {
                 // The code 25 encodes as 08 19.
                 ProtoBuf.ProtoWriter.WriteInt32(25, writer);
@@ -522,7 +522,7 @@ namespace Ocean.Proto
             int number = reader.ReadInt32();
             if (number == 25)
             {
-                result = PhysUpdate.Opcode.Update;
+                result = PhysUpdate.Opcode.OPCODE;
             }
             else
             {
@@ -615,7 +615,7 @@ namespace Ocean.Proto
         private static void Write(PickTalent.Opcode value, ProtoBuf.ProtoWriter writer)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            if (value == PickTalent.Opcode.PickTalent)
+            if (value == PickTalent.Opcode.OPCODE)
             {
                 // 150 exceeds 127, so it takes two varint bytes, 96 01. The whole field is 08 96
                 // 01.
@@ -633,7 +633,7 @@ namespace Ocean.Proto
             int number = reader.ReadInt32();
             if (number == 150)
             {
-                result = PickTalent.Opcode.PickTalent;
+                result = PickTalent.Opcode.OPCODE;
             }
             else
             {

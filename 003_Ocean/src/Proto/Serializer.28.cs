@@ -31,7 +31,7 @@ namespace Ocean.Proto
         {
             if (((object)obj).GetType() != typeof(global::Ocean.Proto.QuestComplete)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Proto.QuestComplete), ((object)obj).GetType());
             var field = obj.quest_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -53,9 +53,9 @@ namespace Ocean.Proto
         }
         static void Write(global::Ocean.Proto.QuestComplete.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.QuestComplete.Opcode.QUEST_COMPLETE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestComplete.Opcode.QUEST_COMPLETE, writer); break;
+                case global::Ocean.Proto.QuestComplete.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestComplete.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -65,7 +65,7 @@ namespace Ocean.Proto
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.QuestComplete.Opcode.QUEST_COMPLETE: result = global::Ocean.Proto.QuestComplete.Opcode.QUEST_COMPLETE; break;
+                case (int)global::Ocean.Proto.QuestComplete.Opcode.OPCODE: result = global::Ocean.Proto.QuestComplete.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestComplete.Opcode), value); break;
             }
             return result;
@@ -75,15 +75,15 @@ namespace Ocean.Proto
         {
             if (((object)obj).GetType() != typeof(global::Ocean.Proto.QuestObjectiveProgressed)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Proto.QuestObjectiveProgressed), ((object)obj).GetType());
             var field = obj.quest_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             
             var field2 = obj.objective_index;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field2, writer);
             
             var field3 = obj.delta;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field3, writer);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -109,9 +109,9 @@ namespace Ocean.Proto
         }
         static void Write(global::Ocean.Proto.QuestObjectiveProgressed.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.QuestObjectiveProgressed.Opcode.QUEST_OBJECTIVE_PROGRESSED: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestObjectiveProgressed.Opcode.QUEST_OBJECTIVE_PROGRESSED, writer); break;
+                case global::Ocean.Proto.QuestObjectiveProgressed.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestObjectiveProgressed.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -121,7 +121,7 @@ namespace Ocean.Proto
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.QuestObjectiveProgressed.Opcode.QUEST_OBJECTIVE_PROGRESSED: result = global::Ocean.Proto.QuestObjectiveProgressed.Opcode.QUEST_OBJECTIVE_PROGRESSED; break;
+                case (int)global::Ocean.Proto.QuestObjectiveProgressed.Opcode.OPCODE: result = global::Ocean.Proto.QuestObjectiveProgressed.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestObjectiveProgressed.Opcode), value); break;
             }
             return result;
@@ -131,15 +131,15 @@ namespace Ocean.Proto
         {
             if (((object)obj).GetType() != typeof(global::Ocean.Proto.QuestProgressed)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Proto.QuestProgressed), ((object)obj).GetType());
             var field = obj.quest_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             
             var field2 = obj.progress;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field2, writer);
             
             var field3 = obj.objective_index;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field3, writer);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -165,9 +165,9 @@ namespace Ocean.Proto
         }
         static void Write(global::Ocean.Proto.QuestProgressed.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.QuestProgressed.Opcode.QUEST_PROGRESSED: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestProgressed.Opcode.QUEST_PROGRESSED, writer); break;
+                case global::Ocean.Proto.QuestProgressed.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestProgressed.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -177,7 +177,7 @@ namespace Ocean.Proto
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.QuestProgressed.Opcode.QUEST_PROGRESSED: result = global::Ocean.Proto.QuestProgressed.Opcode.QUEST_PROGRESSED; break;
+                case (int)global::Ocean.Proto.QuestProgressed.Opcode.OPCODE: result = global::Ocean.Proto.QuestProgressed.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestProgressed.Opcode), value); break;
             }
             return result;
@@ -187,15 +187,15 @@ namespace Ocean.Proto
         {
             if (((object)obj).GetType() != typeof(global::Ocean.Proto.QuestState)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Proto.QuestState), ((object)obj).GetType());
             var field = obj.quest_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             
             var field2 = obj.quest_type_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field2, writer);
             
             var field3 = obj.step_index;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field3, writer);
             
             var list = obj.progress;
@@ -206,7 +206,7 @@ namespace Ocean.Proto
                 var arr = list;
                 foreach (var item in arr)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
                 
@@ -230,11 +230,11 @@ namespace Ocean.Proto
             }
             
             var yewValue = obj.state;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
             switch(yewValue) {
-                case global::Ocean.Proto.QuestState.State.START: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.START, writer); break;
-                case global::Ocean.Proto.QuestState.State.PROGRESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.PROGRESS, writer); break;
-                case global::Ocean.Proto.QuestState.State.COMPLETE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.COMPLETE, writer); break;
+                case global::Ocean.Proto.QuestState.State.NEW: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.NEW, writer); break;
+                case global::Ocean.Proto.QuestState.State.IN_PROGRESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.IN_PROGRESS, writer); break;
+                case global::Ocean.Proto.QuestState.State.CLAIMED: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.CLAIMED, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, yewValue); break;
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -258,21 +258,21 @@ namespace Ocean.Proto
                     var list = obj.progress;
                     if (list == null) list = new global::System.Collections.Generic.List<uint>();
                     if(reader.WireType == global::ProtoBuf.WireType.String)
-{global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader))list.Add(reader.ReadUInt32());
+{global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))list.Add(reader.ReadUInt32());
 global::ProtoBuf.ProtoReader.EndSubItem(token, reader);}
 else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); list.Add(newItem);} while (reader.TryReadFieldHeader(tmpfld));} break;
                     
                     case 5: if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Ocean.Proto.QuestState(), reader); var reward_list = obj.reward; if (reward_list == null) reward_list = new global::System.Collections.Generic.List<global::Ocean.Proto.Reward>(); var reward_fld = reader.FieldNumber; do { var tmpitem = reward_list;
-                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);var newItem = Read(null, reader);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);var newItem = Read((global::Ocean.Proto.Reward)null, reader);
                     global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     tmpitem.Add(newItem); } while (reader.TryReadFieldHeader(reward_fld)); break;
                     
                     case 6: if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Ocean.Proto.QuestState(), reader); var yew_value = reader.ReadInt32();
                     switch (yew_value)
                     {
-                        case (int)global::Ocean.Proto.QuestState.State.START: enumtmp = global::Ocean.Proto.QuestState.State.START; break;
-                        case (int)global::Ocean.Proto.QuestState.State.PROGRESS: enumtmp = global::Ocean.Proto.QuestState.State.PROGRESS; break;
-                        case (int)global::Ocean.Proto.QuestState.State.COMPLETE: enumtmp = global::Ocean.Proto.QuestState.State.COMPLETE; break;
+                        case (int)global::Ocean.Proto.QuestState.State.NEW: enumtmp = global::Ocean.Proto.QuestState.State.NEW; break;
+                        case (int)global::Ocean.Proto.QuestState.State.IN_PROGRESS: enumtmp = global::Ocean.Proto.QuestState.State.IN_PROGRESS; break;
+                        case (int)global::Ocean.Proto.QuestState.State.CLAIMED: enumtmp = global::Ocean.Proto.QuestState.State.CLAIMED; break;
                     default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestState.State), yew_value); break;
                     }
                         obj.state = enumtmp; break;
@@ -286,11 +286,11 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
         }
         static void Write(global::Ocean.Proto.QuestState.State obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.QuestState.State.START: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.START, writer); break;
-                case global::Ocean.Proto.QuestState.State.PROGRESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.PROGRESS, writer); break;
-                case global::Ocean.Proto.QuestState.State.COMPLETE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.COMPLETE, writer); break;
+                case global::Ocean.Proto.QuestState.State.NEW: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.NEW, writer); break;
+                case global::Ocean.Proto.QuestState.State.IN_PROGRESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.IN_PROGRESS, writer); break;
+                case global::Ocean.Proto.QuestState.State.CLAIMED: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestState.State.CLAIMED, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -300,9 +300,9 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.QuestState.State.START: result = global::Ocean.Proto.QuestState.State.START; break;
-                case (int)global::Ocean.Proto.QuestState.State.PROGRESS: result = global::Ocean.Proto.QuestState.State.PROGRESS; break;
-                case (int)global::Ocean.Proto.QuestState.State.COMPLETE: result = global::Ocean.Proto.QuestState.State.COMPLETE; break;
+                case (int)global::Ocean.Proto.QuestState.State.NEW: result = global::Ocean.Proto.QuestState.State.NEW; break;
+                case (int)global::Ocean.Proto.QuestState.State.IN_PROGRESS: result = global::Ocean.Proto.QuestState.State.IN_PROGRESS; break;
+                case (int)global::Ocean.Proto.QuestState.State.CLAIMED: result = global::Ocean.Proto.QuestState.State.CLAIMED; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestState.State), value); break;
             }
             return result;
@@ -312,7 +312,7 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
         {
             if (((object)obj).GetType() != typeof(global::Ocean.Proto.QuestStepComplete)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Ocean.Proto.QuestStepComplete), ((object)obj).GetType());
             var field = obj.quest_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -334,9 +334,9 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
         }
         static void Write(global::Ocean.Proto.QuestStepComplete.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.QuestStepComplete.Opcode.QUEST_STEP_COMPLETE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestStepComplete.Opcode.QUEST_STEP_COMPLETE, writer); break;
+                case global::Ocean.Proto.QuestStepComplete.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.QuestStepComplete.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -346,7 +346,7 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.QuestStepComplete.Opcode.QUEST_STEP_COMPLETE: result = global::Ocean.Proto.QuestStepComplete.Opcode.QUEST_STEP_COMPLETE; break;
+                case (int)global::Ocean.Proto.QuestStepComplete.Opcode.OPCODE: result = global::Ocean.Proto.QuestStepComplete.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.QuestStepComplete.Opcode), value); break;
             }
             return result;
@@ -374,9 +374,9 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
         }
         static void Write(global::Ocean.Proto.Quit.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.Quit.Opcode.quit: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Quit.Opcode.quit, writer); break;
+                case global::Ocean.Proto.Quit.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Quit.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -386,7 +386,7 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.Quit.Opcode.quit: result = global::Ocean.Proto.Quit.Opcode.quit; break;
+                case (int)global::Ocean.Proto.Quit.Opcode.OPCODE: result = global::Ocean.Proto.Quit.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.Quit.Opcode), value); break;
             }
             return result;
@@ -398,7 +398,7 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             if (obj.mapSpecified)
             {
                 var field = obj.map;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteUInt32(field, writer);
             }
             if (obj.xSpecified)
@@ -477,9 +477,9 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
         }
         static void Write(global::Ocean.Proto.Ray.Opcode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch(obj) {
-                case global::Ocean.Proto.Ray.Opcode.RAY: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Ray.Opcode.RAY, writer); break;
+                case global::Ocean.Proto.Ray.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.Ray.Opcode.OPCODE, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
             }
         }
@@ -489,7 +489,7 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             var value = reader.ReadInt32();
             switch (value)
             {
-                case (int)global::Ocean.Proto.Ray.Opcode.RAY: result = global::Ocean.Proto.Ray.Opcode.RAY; break;
+                case (int)global::Ocean.Proto.Ray.Opcode.OPCODE: result = global::Ocean.Proto.Ray.Opcode.OPCODE; break;
             default: reader.ThrowEnumException(typeof(global::Ocean.Proto.Ray.Opcode), value); break;
             }
             return result;
@@ -501,11 +501,11 @@ else{var tmpfld = reader.FieldNumber; do {var newItem = reader.ReadUInt32(); lis
             if (obj.statusSpecified)
             {
                 var yewValue = obj.status;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 switch(yewValue) {
-                    case global::Ocean.Proto.RayStatus.RAY_OK: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RAY_OK, writer); break;
-                    case global::Ocean.Proto.RayStatus.RAY_ERROR_MAP: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RAY_ERROR_MAP, writer); break;
-                    case global::Ocean.Proto.RayStatus.RAY_ERROR_INTERNAL: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RAY_ERROR_INTERNAL, writer); break;
+                    case global::Ocean.Proto.RayStatus.RayHit: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RayHit, writer); break;
+                    case global::Ocean.Proto.RayStatus.RayNoHit: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RayNoHit, writer); break;
+                    case global::Ocean.Proto.RayStatus.RayError: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Ocean.Proto.RayStatus.RayError, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, yewValue); break;
                 }
             }

@@ -31,9 +31,9 @@ namespace Ocean.Proto
                         key = (global::Ocean.Proto.RayStatus)source.ReadInt32();
                         switch (key)
                         {
-                            case RayStatus.NoError:
-                            case RayStatus.AddedFriend:
-                            case RayStatus.RemovedFriend:
+                            case RayStatus.RayHit:
+                            case RayStatus.RayNoHit:
+                            case RayStatus.RayError:
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(global::Ocean.Proto.RayStatus), (int)key);
@@ -77,7 +77,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RayResult.Opcode.opcode:
+                case RayResult.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10005, dest);
                     break;
                 default:
@@ -93,7 +93,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RayResult.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 10005) key = RayResult.Opcode.opcode;
+            if(wireValue == 10005) key = RayResult.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RayResult.Opcode), wireValue);
             return key;
         }
@@ -106,13 +106,13 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RayStatus.NoError:
+                case RayStatus.RayHit:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case RayStatus.AddedFriend:
+                case RayStatus.RayNoHit:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case RayStatus.RemovedFriend:
+                case RayStatus.RayError:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:
@@ -131,9 +131,9 @@ namespace Ocean.Proto
             int wireValue = source.ReadInt32();
             switch (wireValue)
             {
-                case 1: key = RayStatus.NoError; break;
-                case 2: key = RayStatus.AddedFriend; break;
-                case 3: key = RayStatus.RemovedFriend; break;
+                case 1: key = RayStatus.RayHit; break;
+                case 2: key = RayStatus.RayNoHit; break;
+                case 3: key = RayStatus.RayError; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.RayStatus), wireValue); break;
             }
             return key;
@@ -183,7 +183,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RefreshGroupStatus.Opcode.opcode:
+                case RefreshGroupStatus.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
                 default:
@@ -198,7 +198,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RefreshGroupStatus.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 211) key = RefreshGroupStatus.Opcode.opcode;
+            if(wireValue == 211) key = RefreshGroupStatus.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RefreshGroupStatus.Opcode), wireValue);
             return key;
         }
@@ -259,7 +259,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RefuseInviteOrRetractJoinRequest.Opcode.opcode:
+                case RefuseInviteOrRetractJoinRequest.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(194, dest);
                     break;
                 default:
@@ -274,7 +274,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RefuseInviteOrRetractJoinRequest.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 194) key = RefuseInviteOrRetractJoinRequest.Opcode.opcode;
+            if(wireValue == 194) key = RefuseInviteOrRetractJoinRequest.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RefuseInviteOrRetractJoinRequest.Opcode), wireValue);
             return key;
         }
@@ -396,7 +396,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RemoveBoat.Opcode.opcode:
+                case RemoveBoat.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(22, dest);
                     break;
                 default:
@@ -411,7 +411,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RemoveBoat.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 22) key = RemoveBoat.Opcode.opcode;
+            if(wireValue == 22) key = RemoveBoat.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RemoveBoat.Opcode), wireValue);
             return key;
         }
@@ -469,7 +469,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RemoveFriend.Opcode.opcode:
+                case RemoveFriend.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(143, dest);
                     break;
                 default:
@@ -484,7 +484,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RemoveFriend.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 143) key = RemoveFriend.Opcode.opcode;
+            if(wireValue == 143) key = RemoveFriend.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RemoveFriend.Opcode), wireValue);
             return key;
         }
@@ -570,7 +570,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RemoveInventory.Opcode.opcode:
+                case RemoveInventory.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(30, dest);
                     break;
                 default:
@@ -585,7 +585,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RemoveInventory.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 30) key = RemoveInventory.Opcode.opcode;
+            if(wireValue == 30) key = RemoveInventory.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RemoveInventory.Opcode), wireValue);
             return key;
         }
@@ -643,7 +643,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RemoveObject.Opcode.opcode:
+                case RemoveObject.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(57, dest);
                     break;
                 default:
@@ -658,7 +658,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RemoveObject.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 57) key = RemoveObject.Opcode.opcode;
+            if(wireValue == 57) key = RemoveObject.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RemoveObject.Opcode), wireValue);
             return key;
         }
@@ -715,7 +715,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RemoveQuest.Opcode.opcode:
+                case RemoveQuest.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
                 default:
@@ -730,7 +730,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RemoveQuest.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 217) key = RemoveQuest.Opcode.opcode;
+            if(wireValue == 217) key = RemoveQuest.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RemoveQuest.Opcode), wireValue);
             return key;
         }
@@ -788,7 +788,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case RerollDailyQuest.Opcode.opcode:
+                case RerollDailyQuest.Opcode.OPCODE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
                 default:
@@ -803,7 +803,7 @@ namespace Ocean.Proto
         {
             global::Ocean.Proto.RerollDailyQuest.Opcode key = default;
             int wireValue = source.ReadInt32();
-            if(wireValue == 206) key = RerollDailyQuest.Opcode.opcode;
+            if(wireValue == 206) key = RerollDailyQuest.Opcode.OPCODE;
             else source.ThrowEnumException(typeof(global::Ocean.Proto.RerollDailyQuest.Opcode), wireValue);
             return key;
         }
@@ -816,22 +816,22 @@ namespace Ocean.Proto
             // order do not affect the format. An unmapped member throws.
             switch (__field_0_value)
             {
-                case global::Ocean.Data.ResourceType.Type.Wood:
+                case global::Ocean.Data.ResourceType.Type.SC_CREW:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::Ocean.Data.ResourceType.Type.Metal:
+                case global::Ocean.Data.ResourceType.Type.SC_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::Ocean.Data.ResourceType.Type.Rare:
+                case global::Ocean.Data.ResourceType.Type.HC:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case global::Ocean.Data.ResourceType.Type.Rubber:
+                case global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case global::Ocean.Data.ResourceType.Type.Sea_Goods:
+                case global::Ocean.Data.ResourceType.Type.SC_AD:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case global::Ocean.Data.ResourceType.Type.Slave:
+                case global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
                 default:
@@ -867,12 +867,12 @@ namespace Ocean.Proto
                         // added on one side only throws on the other.
                         switch (wireValue)
                         {
-                            case 0: key = global::Ocean.Data.ResourceType.Type.Wood; break;
-                            case 1: key = global::Ocean.Data.ResourceType.Type.Metal; break;
-                            case 2: key = global::Ocean.Data.ResourceType.Type.Rare; break;
-                            case 3: key = global::Ocean.Data.ResourceType.Type.Rubber; break;
-                            case 4: key = global::Ocean.Data.ResourceType.Type.Sea_Goods; break;
-                            case 5: key = global::Ocean.Data.ResourceType.Type.Slave; break;
+                            case 0: key = global::Ocean.Data.ResourceType.Type.SC_CREW; break;
+                            case 1: key = global::Ocean.Data.ResourceType.Type.SC_ITEM; break;
+                            case 2: key = global::Ocean.Data.ResourceType.Type.HC; break;
+                            case 3: key = global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN; break;
+                            case 4: key = global::Ocean.Data.ResourceType.Type.SC_AD; break;
+                            case 5: key = global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE; break;
                             default: source.ThrowEnumException(typeof(global::Ocean.Data.ResourceType.Type), wireValue); break;
                         }
                         value.type = key;

@@ -42,23 +42,23 @@ public sealed partial class Serializer : TypeModel {
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.WEAPON)
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.CONTROL)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.ARMOR)
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.DEFENSE)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.BADGE)
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.PASSIVE)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
-		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.COLLECTIBLE)
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.PERK)
 		{
 			ProtoWriter.WriteInt32(16, dest);
 		}
-		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.COSTUME)
+		else if(value == global::Ocean.Data.ItemSlotCategory.Ctg.NONE)
 		{
 			ProtoWriter.WriteInt32(32, dest);
 		}
@@ -83,23 +83,23 @@ public sealed partial class Serializer : TypeModel {
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.WEAPON;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.CONTROL;
 		}
 		else if(num == 4)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.ARMOR;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.DEFENSE;
 		}
 		else if(num == 8)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.BADGE;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.PASSIVE;
 		}
 		else if(num == 16)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.COLLECTIBLE;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.PERK;
 		}
 		else if(num == 32)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.COSTUME;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.NONE;
 		}
 		else
 		{
@@ -142,27 +142,27 @@ public sealed partial class Serializer : TypeModel {
 	/// </summary>
 	private static void Write(global::Ocean.Data.ItemType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if(value == global::Ocean.Data.ItemType.Type.NONE)
+		if(value == global::Ocean.Data.ItemType.Type.SKILL)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.ItemType.Type.WEAPON)
+		else if(value == global::Ocean.Data.ItemType.Type.STAT)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.ItemType.Type.ARMOR)
+		else if(value == global::Ocean.Data.ItemType.Type.SHIP)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if(value == global::Ocean.Data.ItemType.Type.ACCESSORY)
+		else if(value == global::Ocean.Data.ItemType.Type.PERK)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if(value == global::Ocean.Data.ItemType.Type.COLLECTIBLE)
+		else if(value == global::Ocean.Data.ItemType.Type.BOX)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.ItemType.Type.COSTUME)
+		else if(value == global::Ocean.Data.ItemType.Type.LOCKBOX)
 		{
 			ProtoWriter.WriteInt32(6, dest);
 		}
@@ -179,27 +179,27 @@ public sealed partial class Serializer : TypeModel {
 		int num = source.ReadInt32();
 		if(num == 1)
 		{
-			result = global::Ocean.Data.ItemType.Type.NONE;
+			result = global::Ocean.Data.ItemType.Type.SKILL;
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.ItemType.Type.WEAPON;
+			result = global::Ocean.Data.ItemType.Type.STAT;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.ItemType.Type.ARMOR;
+			result = global::Ocean.Data.ItemType.Type.SHIP;
 		}
 		else if(num == 4)
 		{
-			result = global::Ocean.Data.ItemType.Type.ACCESSORY;
+			result = global::Ocean.Data.ItemType.Type.PERK;
 		}
 		else if(num == 5)
 		{
-			result = global::Ocean.Data.ItemType.Type.COLLECTIBLE;
+			result = global::Ocean.Data.ItemType.Type.BOX;
 		}
 		else if(num == 6)
 		{
-			result = global::Ocean.Data.ItemType.Type.COSTUME;
+			result = global::Ocean.Data.ItemType.Type.LOCKBOX;
 		}
 		else
 		{
@@ -241,11 +241,11 @@ public sealed partial class Serializer : TypeModel {
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.LootType.Type.MATERIAL)
+		else if(value == global::Ocean.Data.LootType.Type.BUNDLE)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.LootType.Type.FIXED_ITEM)
+		else if(value == global::Ocean.Data.LootType.Type.NONE)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
@@ -266,11 +266,11 @@ public sealed partial class Serializer : TypeModel {
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.LootType.Type.MATERIAL;
+			result = global::Ocean.Data.LootType.Type.BUNDLE;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.LootType.Type.FIXED_ITEM;
+			result = global::Ocean.Data.LootType.Type.NONE;
 		}
 		else
 		{
@@ -308,19 +308,19 @@ public sealed partial class Serializer : TypeModel {
 	/// </summary>
 	private static void Write(global::Ocean.Data.MapLayers.Dummy value, ProtoBuf.ProtoWriter/*!*/ dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if(value == global::Ocean.Data.MapLayers.Dummy.NONE)
+		if(value == global::Ocean.Data.MapLayers.Dummy.TERRAIN)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if(value == global::Ocean.Data.MapLayers.Dummy.COVER)
+		else if(value == global::Ocean.Data.MapLayers.Dummy.NAVIGATION)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.MapLayers.Dummy.SPAWN)
+		else if(value == global::Ocean.Data.MapLayers.Dummy.OCCLUDERS)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.MapLayers.Dummy.BLOCK)
+		else if(value == global::Ocean.Data.MapLayers.Dummy.SOLID_NON_OCCLUDERS)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
@@ -337,19 +337,19 @@ public sealed partial class Serializer : TypeModel {
 		int num = source.ReadInt32();
 		if(num == 0)
 		{
-			result = global::Ocean.Data.MapLayers.Dummy.NONE;
+			result = global::Ocean.Data.MapLayers.Dummy.TERRAIN;
 		}
 		else if(num == 1)
 		{
-			result = global::Ocean.Data.MapLayers.Dummy.COVER;
+			result = global::Ocean.Data.MapLayers.Dummy.NAVIGATION;
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.MapLayers.Dummy.SPAWN;
+			result = global::Ocean.Data.MapLayers.Dummy.OCCLUDERS;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.MapLayers.Dummy.BLOCK;
+			result = global::Ocean.Data.MapLayers.Dummy.SOLID_NON_OCCLUDERS;
 		}
 		else
 		{
@@ -390,31 +390,31 @@ public sealed partial class Serializer : TypeModel {
 	/// </summary>
 	private static void Write(global::Ocean.Data.MapType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if(value == global::Ocean.Data.MapType.Type.FIELD)
+		if(value == global::Ocean.Data.MapType.Type.HUB)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.DUNGEON)
+		else if(value == global::Ocean.Data.MapType.Type.ARENA)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.BOSS)
+		else if(value == global::Ocean.Data.MapType.Type.SOLO_DEBUG)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.BATTLE_ROYAL)
+		else if(value == global::Ocean.Data.MapType.Type.OPEN_WORLD)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.VILLAGE)
+		else if(value == global::Ocean.Data.MapType.Type.TUTORIAL)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.RAID)
+		else if(value == global::Ocean.Data.MapType.Type.ADMIN)
 		{
 			ProtoWriter.WriteInt32(6, dest);
 		}
-		else if(value == global::Ocean.Data.MapType.Type.NONE)
+		else if(value == global::Ocean.Data.MapType.Type.HUB)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
@@ -431,31 +431,31 @@ public sealed partial class Serializer : TypeModel {
 		int num = source.ReadInt32();
 		if(num == 1)
 		{
-			result = global::Ocean.Data.MapType.Type.FIELD;
+			result = global::Ocean.Data.MapType.Type.HUB;
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.MapType.Type.DUNGEON;
+			result = global::Ocean.Data.MapType.Type.ARENA;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.MapType.Type.BOSS;
+			result = global::Ocean.Data.MapType.Type.SOLO_DEBUG;
 		}
 		else if(num == 4)
 		{
-			result = global::Ocean.Data.MapType.Type.BATTLE_ROYAL;
+			result = global::Ocean.Data.MapType.Type.OPEN_WORLD;
 		}
 		else if(num == 5)
 		{
-			result = global::Ocean.Data.MapType.Type.VILLAGE;
+			result = global::Ocean.Data.MapType.Type.TUTORIAL;
 		}
 		else if(num == 6)
 		{
-			result = global::Ocean.Data.MapType.Type.RAID;
+			result = global::Ocean.Data.MapType.Type.ADMIN;
 		}
 		else if(num == 1)
 		{
-			result = global::Ocean.Data.MapType.Type.NONE;
+			result = global::Ocean.Data.MapType.Type.HUB;
 		}
 		else
 		{
@@ -501,115 +501,115 @@ public sealed partial class Serializer : TypeModel {
 		{
 			ProtoWriter.WriteInt32(99, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.HP)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.COOLDOWN)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.STR)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MAX_RANGE)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.INT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_SPEED)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DEF)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_COUNT)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.RES)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.BASE_VALUE)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.CRT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.VALUE)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ACC)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.PROC_RATE)
 		{
 			ProtoWriter.WriteInt32(6, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EVA)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DURATION)
 		{
 			ProtoWriter.WriteInt32(7, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MOV)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SPEED)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SKILLCHANGE_COUNT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.HIT_POINTS)
 		{
 			ProtoWriter.WriteInt32(9, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.JUMP_HEIGHT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.AGILITY)
 		{
 			ProtoWriter.WriteInt32(10, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_DAMAGE_MULTIPLIER)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY)
 		{
 			ProtoWriter.WriteInt32(11, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.LUK)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DEFENCE)
 		{
 			ProtoWriter.WriteInt32(12, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.TEC)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MAX_SPEED)
 		{
 			ProtoWriter.WriteInt32(13, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.KILLSTREAK)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MAX_AGILITY)
 		{
 			ProtoWriter.WriteInt32(14, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DODGE)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.STUN_RESISTANCE)
 		{
 			ProtoWriter.WriteInt32(15, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.HP_REGEN)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.BLAST_RADIUS)
 		{
 			ProtoWriter.WriteInt32(16, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.LIMIT_BREAK)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.AIMING_SPREAD)
 		{
 			ProtoWriter.WriteInt32(17, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.GOLD)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.NONE)
 		{
 			ProtoWriter.WriteInt32(99, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MOND)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.COOLDOWN)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EXP)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.VALUE)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.EXP_BONUS)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.PROC_RATE)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.V_EXP)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.DURATION)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.MERIT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SPEED)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ITEM)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_COUNT)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.ITEM_BONUS)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SPEED)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.BP_EXCHANGE)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.BLAST_RADIUS)
 		{
 			ProtoWriter.WriteInt32(16, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttribute.Attribute.IT)
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.SPEED)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
@@ -632,115 +632,115 @@ public sealed partial class Serializer : TypeModel {
 		}
 		else if(num == 0)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.HP;
+			result = global::Ocean.Data.PerksAttribute.Attribute.COOLDOWN;
 		}
 		else if(num == 1)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.STR;
+			result = global::Ocean.Data.PerksAttribute.Attribute.MAX_RANGE;
 		}
 		else if(num == 2)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.INT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_SPEED;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.DEF;
+			result = global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_COUNT;
 		}
 		else if(num == 4)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.RES;
+			result = global::Ocean.Data.PerksAttribute.Attribute.BASE_VALUE;
 		}
 		else if(num == 5)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.CRT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.VALUE;
 		}
 		else if(num == 6)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.ACC;
+			result = global::Ocean.Data.PerksAttribute.Attribute.PROC_RATE;
 		}
 		else if(num == 7)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.EVA;
+			result = global::Ocean.Data.PerksAttribute.Attribute.DURATION;
 		}
 		else if(num == 8)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.MOV;
+			result = global::Ocean.Data.PerksAttribute.Attribute.SPEED;
 		}
 		else if(num == 9)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.SKILLCHANGE_COUNT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.HIT_POINTS;
 		}
 		else if(num == 10)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.JUMP_HEIGHT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.AGILITY;
 		}
 		else if(num == 11)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_DAMAGE_MULTIPLIER;
+			result = global::Ocean.Data.PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY;
 		}
 		else if(num == 12)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.LUK;
+			result = global::Ocean.Data.PerksAttribute.Attribute.DEFENCE;
 		}
 		else if(num == 13)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.TEC;
+			result = global::Ocean.Data.PerksAttribute.Attribute.MAX_SPEED;
 		}
 		else if(num == 14)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.KILLSTREAK;
+			result = global::Ocean.Data.PerksAttribute.Attribute.MAX_AGILITY;
 		}
 		else if(num == 15)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.DODGE;
+			result = global::Ocean.Data.PerksAttribute.Attribute.STUN_RESISTANCE;
 		}
 		else if(num == 16)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.HP_REGEN;
+			result = global::Ocean.Data.PerksAttribute.Attribute.BLAST_RADIUS;
 		}
 		else if(num == 17)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.LIMIT_BREAK;
+			result = global::Ocean.Data.PerksAttribute.Attribute.AIMING_SPREAD;
 		}
 		else if(num == 99)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.GOLD;
+			result = global::Ocean.Data.PerksAttribute.Attribute.NONE;
 		}
 		else if(num == 0)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.MOND;
+			result = global::Ocean.Data.PerksAttribute.Attribute.COOLDOWN;
 		}
 		else if(num == 5)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.EXP;
+			result = global::Ocean.Data.PerksAttribute.Attribute.VALUE;
 		}
 		else if(num == 6)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.EXP_BONUS;
+			result = global::Ocean.Data.PerksAttribute.Attribute.PROC_RATE;
 		}
 		else if(num == 7)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.V_EXP;
+			result = global::Ocean.Data.PerksAttribute.Attribute.DURATION;
 		}
 		else if(num == 8)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.MERIT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.SPEED;
 		}
 		else if(num == 3)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.ITEM;
+			result = global::Ocean.Data.PerksAttribute.Attribute.PROJECTILE_COUNT;
 		}
 		else if(num == 8)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.ITEM_BONUS;
+			result = global::Ocean.Data.PerksAttribute.Attribute.SPEED;
 		}
 		else if(num == 16)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.BP_EXCHANGE;
+			result = global::Ocean.Data.PerksAttribute.Attribute.BLAST_RADIUS;
 		}
 		else if(num == 8)
 		{
-			result = global::Ocean.Data.PerksAttribute.Attribute.IT;
+			result = global::Ocean.Data.PerksAttribute.Attribute.SPEED;
 		}
 		else
 		{
@@ -782,47 +782,47 @@ public sealed partial class Serializer : TypeModel {
 	/// </summary>
 	private static void Write(global::Ocean.Data.PerksAttributeOperation.Operation value, ProtoBuf.ProtoWriter/*!*/ dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD)
+		if(value == global::Ocean.Data.PerksAttributeOperation.Operation.NONE)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_OVERRIDABLE)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_MIN)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.LVX_MAX)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.X_LVX)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.RATE)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE)
 		{
 			ProtoWriter.WriteInt32(6, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.CUST)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE_BUFFED)
 		{
 			ProtoWriter.WriteInt32(7, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD_CHANCE)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE_BUFFED)
 		{
 			ProtoWriter.WriteInt32(8, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.SET)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE_BUFFED)
 		{
 			ProtoWriter.WriteInt32(9, dest);
 		}
-		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.ADD)
+		else if(value == global::Ocean.Data.PerksAttributeOperation.Operation.NONE)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}

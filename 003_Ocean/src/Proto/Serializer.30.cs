@@ -15,7 +15,7 @@ namespace Ocean.Proto {
     /// </summary>
     static void Write(SelectedWeapon.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == SelectedWeapon.Opcode.Set_Weapon) {
+      if(value == SelectedWeapon.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(176, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -27,8 +27,8 @@ namespace Ocean.Proto {
     static SelectedWeapon.Opcode Read(SelectedWeapon.Opcode value, ProtoBuf.ProtoReader reader) {
       SelectedWeapon.Opcode result = default(SelectedWeapon.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)SelectedWeapon.Opcode.Set_Weapon) {
-        result = SelectedWeapon.Opcode.Set_Weapon;
+      if(key == (int)SelectedWeapon.Opcode.OPCODE) {
+        result = SelectedWeapon.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(SelectedWeapon.Opcode), key);
       return result;
     }
@@ -175,7 +175,7 @@ namespace Ocean.Proto {
     }
     static void Write(Self.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == Self.Opcode.Hello) {
+      if(value == Self.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(8, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -183,8 +183,8 @@ namespace Ocean.Proto {
     static Self.Opcode Read(Self.Opcode value, ProtoBuf.ProtoReader reader) {
       Self.Opcode result = default(Self.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)Self.Opcode.Hello) {
-        result = Self.Opcode.Hello;
+      if(key == (int)Self.Opcode.OPCODE) {
+        result = Self.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(Self.Opcode), key);
       return result;
     }
@@ -231,7 +231,7 @@ namespace Ocean.Proto {
     }
     static void Write(SellItem.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == SellItem.Opcode.Sell_Item) {
+      if(value == SellItem.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(125, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -239,8 +239,8 @@ namespace Ocean.Proto {
     static SellItem.Opcode Read(SellItem.Opcode value, ProtoBuf.ProtoReader reader) {
       SellItem.Opcode result = default(SellItem.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)SellItem.Opcode.Sell_Item) {
-        result = SellItem.Opcode.Sell_Item;
+      if(key == (int)SellItem.Opcode.OPCODE) {
+        result = SellItem.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(SellItem.Opcode), key);
       return result;
     }
@@ -273,7 +273,7 @@ namespace Ocean.Proto {
     }
     static void Write(SequenceUpdate.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == SequenceUpdate.Opcode.Seq_Update) {
+      if(value == SequenceUpdate.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(55, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -281,8 +281,8 @@ namespace Ocean.Proto {
     static SequenceUpdate.Opcode Read(SequenceUpdate.Opcode value, ProtoBuf.ProtoReader reader) {
       SequenceUpdate.Opcode result = default(SequenceUpdate.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)SequenceUpdate.Opcode.Seq_Update) {
-        result = SequenceUpdate.Opcode.Seq_Update;
+      if(key == (int)SequenceUpdate.Opcode.OPCODE) {
+        result = SequenceUpdate.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(SequenceUpdate.Opcode), key);
       return result;
     }
@@ -405,7 +405,7 @@ namespace Ocean.Proto {
     }
     static void Write(ServerMaintenance.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == ServerMaintenance.Opcode.Lockdown) {
+      if(value == ServerMaintenance.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(177, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -413,8 +413,8 @@ namespace Ocean.Proto {
     static ServerMaintenance.Opcode Read(ServerMaintenance.Opcode value, ProtoBuf.ProtoReader reader) {
       ServerMaintenance.Opcode result = default(ServerMaintenance.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)ServerMaintenance.Opcode.Lockdown) {
-        result = ServerMaintenance.Opcode.Lockdown;
+      if(key == (int)ServerMaintenance.Opcode.OPCODE) {
+        result = ServerMaintenance.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(ServerMaintenance.Opcode), key);
       return result;
     }
@@ -531,7 +531,7 @@ namespace Ocean.Proto {
     }
     static void Write(SessionEnded.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == SessionEnded.Opcode.Session_Ended) {
+      if(value == SessionEnded.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(164, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -539,8 +539,8 @@ namespace Ocean.Proto {
     static SessionEnded.Opcode Read(SessionEnded.Opcode value, ProtoBuf.ProtoReader reader) {
       SessionEnded.Opcode result = default(SessionEnded.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)SessionEnded.Opcode.Session_Ended) {
-        result = SessionEnded.Opcode.Session_Ended;
+      if(key == (int)SessionEnded.Opcode.OPCODE) {
+        result = SessionEnded.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(SessionEnded.Opcode), key);
       return result;
     }
@@ -596,22 +596,22 @@ namespace Ocean.Proto {
       // throws.
       Group.Type group_type = value.group_type;
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(group_type == Group.Type.Squad) {
+      if(group_type == Group.Type.Null) {
         ProtoWriter.WriteInt32(0, writer);
       }
-      else if(group_type == Group.Type.Party) {
+      else if(group_type == Group.Type.Client) {
         ProtoWriter.WriteInt32(1, writer);
       }
-      else if(group_type == Group.Type.Fireteam) {
+      else if(group_type == Group.Type.Fleet) {
         ProtoWriter.WriteInt32(2, writer);
       }
-      else if(group_type == Group.Type.Solo) {
+      else if(group_type == Group.Type.Guild) {
         ProtoWriter.WriteInt32(3, writer);
       }
-      else if(group_type == Group.Type.Temporary) {
+      else if(group_type == Group.Type.Global) {
         ProtoWriter.WriteInt32(4, writer);
       }
-      else if(group_type == Group.Type.Unknown) {
+      else if(group_type == Group.Type.Null) {
         ProtoWriter.WriteInt32(0, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, group_type);
@@ -625,22 +625,22 @@ namespace Ocean.Proto {
       Group.MemberFlags flags = value.flags;
       ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       switch(flags) {
-        case Group.MemberFlags.Notify_Xp_Balance:
+        case Group.MemberFlags.MEMBER_NONE:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case Group.MemberFlags.Notify_Vitality_Balance:
+        case Group.MemberFlags.MEMBER_LEADER:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case Group.MemberFlags.Notify_Crate_Balance:
+        case Group.MemberFlags.MEMBER_OFFICER:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case Group.MemberFlags.Notify_Squad_Invite:
+        case Group.MemberFlags.MEMBER_INVITEE:
           ProtoWriter.WriteInt32(1073741824, writer);
           break;
-        case Group.MemberFlags.Notify_Friend_Invite:
+        case Group.MemberFlags.MEMBER_JOIN_REQUEST:
           ProtoWriter.WriteInt32(536870912, writer);
           break;
-        case Group.MemberFlags.All:
+        case Group.MemberFlags.PERSISTED_FLAGS:
           ProtoWriter.WriteInt32(4095, writer);
           break;
         default:
@@ -662,23 +662,23 @@ namespace Ocean.Proto {
             // A group type number that matches none of the listed members throws.
             Group.Type groupType = default(Group.Type);
             int typeKey = reader.ReadInt32();
-            if(typeKey == (int)Group.Type.Squad) {
-              groupType = Group.Type.Squad;
+            if(typeKey == (int)Group.Type.Null) {
+              groupType = Group.Type.Null;
             }
-            else if(typeKey == (int)Group.Type.Party) {
-              groupType = Group.Type.Party;
+            else if(typeKey == (int)Group.Type.Client) {
+              groupType = Group.Type.Client;
             }
-            else if(typeKey == (int)Group.Type.Fireteam) {
-              groupType = Group.Type.Fireteam;
+            else if(typeKey == (int)Group.Type.Fleet) {
+              groupType = Group.Type.Fleet;
             }
-            else if(typeKey == (int)Group.Type.Solo) {
-              groupType = Group.Type.Solo;
+            else if(typeKey == (int)Group.Type.Guild) {
+              groupType = Group.Type.Guild;
             }
-            else if(typeKey == (int)Group.Type.Temporary) {
-              groupType = Group.Type.Temporary;
+            else if(typeKey == (int)Group.Type.Global) {
+              groupType = Group.Type.Global;
             }
-            else if(typeKey == (int)Group.Type.Unknown) {
-              groupType = Group.Type.Unknown;
+            else if(typeKey == (int)Group.Type.Null) {
+              groupType = Group.Type.Null;
             }
             else reader.ThrowEnumException(typeof(Group.Type), typeKey);
             value.group_type = groupType;
@@ -702,23 +702,23 @@ namespace Ocean.Proto {
             // The same whole-value rule applies on read as on write, so a combined value throws.
             int flagsKey = reader.ReadInt32();
             switch(flagsKey) {
-              case (int)Group.MemberFlags.Notify_Xp_Balance:
-                flags = Group.MemberFlags.Notify_Xp_Balance;
+              case (int)Group.MemberFlags.MEMBER_NONE:
+                flags = Group.MemberFlags.MEMBER_NONE;
                 break;
-              case (int)Group.MemberFlags.Notify_Vitality_Balance:
-                flags = Group.MemberFlags.Notify_Vitality_Balance;
+              case (int)Group.MemberFlags.MEMBER_LEADER:
+                flags = Group.MemberFlags.MEMBER_LEADER;
                 break;
-              case (int)Group.MemberFlags.Notify_Crate_Balance:
-                flags = Group.MemberFlags.Notify_Crate_Balance;
+              case (int)Group.MemberFlags.MEMBER_OFFICER:
+                flags = Group.MemberFlags.MEMBER_OFFICER;
                 break;
-              case (int)Group.MemberFlags.Notify_Squad_Invite:
-                flags = Group.MemberFlags.Notify_Squad_Invite;
+              case (int)Group.MemberFlags.MEMBER_INVITEE:
+                flags = Group.MemberFlags.MEMBER_INVITEE;
                 break;
-              case (int)Group.MemberFlags.Notify_Friend_Invite:
-                flags = Group.MemberFlags.Notify_Friend_Invite;
+              case (int)Group.MemberFlags.MEMBER_JOIN_REQUEST:
+                flags = Group.MemberFlags.MEMBER_JOIN_REQUEST;
                 break;
-              case (int)Group.MemberFlags.All:
-                flags = Group.MemberFlags.All;
+              case (int)Group.MemberFlags.PERSISTED_FLAGS:
+                flags = Group.MemberFlags.PERSISTED_FLAGS;
                 break;
               default:
                 reader.ThrowEnumException(typeof(Group.MemberFlags), flagsKey);
@@ -745,7 +745,7 @@ namespace Ocean.Proto {
     }
     static void Write(SetGroupMemberFlags.Opcode value, ProtoBuf.ProtoWriter writer) {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if(value == SetGroupMemberFlags.Opcode.Set_Member_Flags) {
+      if(value == SetGroupMemberFlags.Opcode.OPCODE) {
         ProtoWriter.WriteInt32(169, writer);
       }
       else ProtoWriter.ThrowEnumException(writer, value);
@@ -753,8 +753,8 @@ namespace Ocean.Proto {
     static SetGroupMemberFlags.Opcode Read(SetGroupMemberFlags.Opcode value, ProtoBuf.ProtoReader reader) {
       SetGroupMemberFlags.Opcode result = default(SetGroupMemberFlags.Opcode);
       int key = reader.ReadInt32();
-      if(key == (int)SetGroupMemberFlags.Opcode.Set_Member_Flags) {
-        result = SetGroupMemberFlags.Opcode.Set_Member_Flags;
+      if(key == (int)SetGroupMemberFlags.Opcode.OPCODE) {
+        result = SetGroupMemberFlags.Opcode.OPCODE;
       } else reader.ThrowEnumException(typeof(SetGroupMemberFlags.Opcode), key);
       return result;
     }

@@ -1,4 +1,4 @@
-using Ocean.Data.Group;
+using static Ocean.Data.Group;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System;
@@ -62,8 +62,8 @@ namespace Ocean.Proto {
         /// reaching the wire. The field header is written before the check.
         /// </summary>
         private static void Write(SetGuildProperties.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != SetGuildProperties.Opcode.Value161) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != SetGuildProperties.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -79,7 +79,7 @@ namespace Ocean.Proto {
             SetGuildProperties.Opcode result = default(SetGuildProperties.Opcode);
             int num = source.ReadInt32();
             if (num == 161) {
-                result = SetGuildProperties.Opcode.Value161;
+                result = SetGuildProperties.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(SetGuildProperties.Opcode), num);
@@ -147,8 +147,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(SetMatchmakingParams.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != SetMatchmakingParams.Opcode.Value5006) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != SetMatchmakingParams.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -160,7 +160,7 @@ namespace Ocean.Proto {
             SetMatchmakingParams.Opcode result = default(SetMatchmakingParams.Opcode);
             int num = source.ReadInt32();
             if (num == 5006) {
-                result = SetMatchmakingParams.Opcode.Value5006;
+                result = SetMatchmakingParams.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(SetMatchmakingParams.Opcode), num);
@@ -217,8 +217,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(SetName.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != SetName.Opcode.Value163) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != SetName.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -229,7 +229,7 @@ namespace Ocean.Proto {
             SetName.Opcode result = default(SetName.Opcode);
             int num = source.ReadInt32();
             if (num == 163) {
-                result = SetName.Opcode.Value163;
+                result = SetName.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(SetName.Opcode), num);
@@ -244,7 +244,7 @@ namespace Ocean.Proto {
             bool success = instance.success;
             // success is written even when false, so false goes out as the two bytes 0x08 0x00
             // rather than being left out.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteBoolean(success, dest);
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
         }
@@ -280,8 +280,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(SetNameResult.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != SetNameResult.Opcode.Value189) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != SetNameResult.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -292,7 +292,7 @@ namespace Ocean.Proto {
             SetNameResult.Opcode result = default(SetNameResult.Opcode);
             int num = source.ReadInt32();
             if (num == 189) {
-                result = SetNameResult.Opcode.Value189;
+                result = SetNameResult.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(SetNameResult.Opcode), num);
@@ -305,7 +305,7 @@ namespace Ocean.Proto {
                 TypeModel.ThrowUnexpectedSubtype(typeof(SetOpenDatabaseConnections), instance.GetType());
             }
             uint open_connections = instance.open_connections;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // This is a plain varint, not zigzag. For example, 300 becomes 0xAC 0x02, and values
             // up to 127 take one byte.
             ProtoBuf.ProtoWriter.WriteUInt32(open_connections, dest);
@@ -343,8 +343,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(SetOpenDatabaseConnections.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != SetOpenDatabaseConnections.Opcode.Value5001) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != SetOpenDatabaseConnections.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -355,7 +355,7 @@ namespace Ocean.Proto {
             SetOpenDatabaseConnections.Opcode result = default(SetOpenDatabaseConnections.Opcode);
             int num = source.ReadInt32();
             if (num == 5001) {
-                result = SetOpenDatabaseConnections.Opcode.Value5001;
+                result = SetOpenDatabaseConnections.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(SetOpenDatabaseConnections.Opcode), num);
@@ -369,16 +369,16 @@ namespace Ocean.Proto {
             }
             // shop_index and item_index are always written, so a zero index is sent explicitly.
             uint shop_index = instance.shop_index;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(shop_index, dest);
             uint item_index = instance.item_index;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(item_index, dest);
             // Group is optional. GroupSpecified tells "no group" apart from a group of 0, and only
             // a set flag puts field 3 on the wire.
             if (instance.GroupSpecified) {
                 ulong group = instance.Group;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteUInt64(group, dest);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -429,8 +429,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(ShareItem.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != ShareItem.Opcode.Value113) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != ShareItem.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -441,7 +441,7 @@ namespace Ocean.Proto {
             ShareItem.Opcode result = default(ShareItem.Opcode);
             int num = source.ReadInt32();
             if (num == 113) {
-                result = ShareItem.Opcode.Value113;
+                result = ShareItem.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(ShareItem.Opcode), num);
@@ -457,16 +457,16 @@ namespace Ocean.Proto {
             // written only when their Specified flags are set, and position only when it is
             // non-null.
             uint ship_id = instance.ship_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(ship_id, dest);
             if (instance.source_playerSpecified) {
                 uint source_player = instance.source_player;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteUInt32(source_player, dest);
             }
             if (instance.weapon_type_idSpecified) {
                 uint weapon_type_id = instance.weapon_type_id;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteUInt32(weapon_type_id, dest);
             }
             Vector3 position = instance.position;
@@ -556,8 +556,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(ShipDeath.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != ShipDeath.Opcode.Value50) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != ShipDeath.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -568,7 +568,7 @@ namespace Ocean.Proto {
             ShipDeath.Opcode result = default(ShipDeath.Opcode);
             int num = source.ReadInt32();
             if (num == 50) {
-                result = ShipDeath.Opcode.Value50;
+                result = ShipDeath.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(ShipDeath.Opcode), num);
@@ -612,8 +612,8 @@ namespace Ocean.Proto {
         /// Read.
         /// </summary>
         private static void Write(ShipPhysUpdate.Encoding value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != ShipPhysUpdate.Encoding.Value1) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != ShipPhysUpdate.Encoding.TYPE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -624,7 +624,7 @@ namespace Ocean.Proto {
             ShipPhysUpdate.Encoding result = default(ShipPhysUpdate.Encoding);
             int num = source.ReadInt32();
             if (num == 1) {
-                result = ShipPhysUpdate.Encoding.Value1;
+                result = ShipPhysUpdate.Encoding.TYPE;
             }
             else {
                 source.ThrowEnumException(typeof(ShipPhysUpdate.Encoding), num);
@@ -633,9 +633,9 @@ namespace Ocean.Proto {
         }
 
         private static void Write(ShipPhysUpdate.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Only 179 is accepted, and it takes two varint bytes.
-            if (value != ShipPhysUpdate.Opcode.Value179) {
+            if (value != ShipPhysUpdate.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -646,7 +646,7 @@ namespace Ocean.Proto {
             ShipPhysUpdate.Opcode result = default(ShipPhysUpdate.Opcode);
             int num = source.ReadInt32();
             if (num == 179) {
-                result = ShipPhysUpdate.Opcode.Value179;
+                result = ShipPhysUpdate.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(ShipPhysUpdate.Opcode), num);
@@ -661,7 +661,7 @@ namespace Ocean.Proto {
             // All six fields are written on every call. The four floats use Fixed32 at five bytes
             // each with their tags, 20 bytes in total, and the two uints take a varint each.
             uint id = instance.id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(id, dest);
             float speed = instance.speed;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
@@ -670,7 +670,7 @@ namespace Ocean.Proto {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
             ProtoBuf.ProtoWriter.WriteSingle(agility, dest);
             uint hp = instance.hp;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(hp, dest);
             float turret_angular_velocity = instance.turret_angular_velocity;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, dest);
@@ -744,8 +744,8 @@ namespace Ocean.Proto {
         }
 
         private static void Write(ShipStatsData.Opcode value, ProtoBuf.ProtoWriter dest) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            if (value != ShipStatsData.Opcode.Value41) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            if (value != ShipStatsData.Opcode.OPCODE) {
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
                 return;
             }
@@ -756,7 +756,7 @@ namespace Ocean.Proto {
             ShipStatsData.Opcode result = default(ShipStatsData.Opcode);
             int num = source.ReadInt32();
             if (num == 41) {
-                result = ShipStatsData.Opcode.Value41;
+                result = ShipStatsData.Opcode.OPCODE;
             }
             else {
                 source.ThrowEnumException(typeof(ShipStatsData.Opcode), num);
@@ -771,7 +771,7 @@ namespace Ocean.Proto {
                 TypeModel.ThrowUnexpectedSubtype(typeof(Shop), instance.GetType());
             }
             uint id = instance.id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(id, dest);
             // Items form a repeated field. Each item gets its own field 2 header and
             // length-prefixed body, in list order. A null list and an empty list both write
@@ -788,14 +788,14 @@ namespace Ocean.Proto {
             // The remaining fields come after the items, so field numbers stay in ascending order
             // on the wire.
             uint expiration_time = instance.expiration_time;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteUInt32(expiration_time, dest);
             // seen and free_shop_available are always written, false included.
             bool seen = instance.seen;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteBoolean(seen, dest);
             bool free_shop_available = instance.free_shop_available;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteBoolean(free_shop_available, dest);
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
         }

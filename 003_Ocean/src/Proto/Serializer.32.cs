@@ -80,7 +80,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.Shop.Opcode.Write: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.Shop.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -95,7 +95,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.Shop.Opcode.Write: result = global::Ocean.Proto.Shop.Opcode.Write; break;
+                case (int) global::Ocean.Proto.Shop.Opcode.OPCODE: result = global::Ocean.Proto.Shop.Opcode.OPCODE; break;
                 // ThrowEnumException throws, so an unknown number never falls through to the
                 // default-initialised result.
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.Shop.Opcode), raw); break;
@@ -257,7 +257,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.ShopSeen.Opcode.Seen: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.ShopSeen.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -269,7 +269,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.ShopSeen.Opcode.Seen: result = global::Ocean.Proto.ShopSeen.Opcode.Seen; break;
+                case (int) global::Ocean.Proto.ShopSeen.Opcode.OPCODE: result = global::Ocean.Proto.ShopSeen.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.ShopSeen.Opcode), raw); break;
             }
             return result;
@@ -307,7 +307,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.ShowMap.Opcode.ShowMap: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.ShowMap.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -319,7 +319,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.ShowMap.Opcode.ShowMap: result = global::Ocean.Proto.ShowMap.Opcode.ShowMap; break;
+                case (int) global::Ocean.Proto.ShowMap.Opcode.OPCODE: result = global::Ocean.Proto.ShowMap.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.ShowMap.Opcode), raw); break;
             }
             return result;
@@ -381,7 +381,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.SimulationMode.Opcode.StartSim: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.SimulationMode.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -393,7 +393,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.SimulationMode.Opcode.StartSim: result = global::Ocean.Proto.SimulationMode.Opcode.StartSim; break;
+                case (int) global::Ocean.Proto.SimulationMode.Opcode.OPCODE: result = global::Ocean.Proto.SimulationMode.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.SimulationMode.Opcode), raw); break;
             }
             return result;
@@ -572,7 +572,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.SkillData.Opcode.SelectSkill: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.SkillData.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -584,7 +584,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.SkillData.Opcode.SelectSkill: result = global::Ocean.Proto.SkillData.Opcode.SelectSkill; break;
+                case (int) global::Ocean.Proto.SkillData.Opcode.OPCODE: result = global::Ocean.Proto.SkillData.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.SkillData.Opcode), raw); break;
             }
             return result;
@@ -705,7 +705,7 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::Ocean.Proto.SlotPerk.Opcode.SlotPerk: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.SlotPerk.Opcode.OPCODE: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -721,7 +721,7 @@ namespace Ocean.Proto
             int raw = source.ReadInt32();
             switch (raw)
             {
-                case (int) global::Ocean.Proto.SlotPerk.Opcode.SlotPerk: result = global::Ocean.Proto.SlotPerk.Opcode.SlotPerk; break;
+                case (int) global::Ocean.Proto.SlotPerk.Opcode.OPCODE: result = global::Ocean.Proto.SlotPerk.Opcode.OPCODE; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.SlotPerk.Opcode), raw); break;
             }
             return result;

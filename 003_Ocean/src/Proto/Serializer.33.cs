@@ -52,7 +52,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.SlotResult.Opcode.OPCODE_SLOTRESULT_LIST:
+            case global::Ocean.Proto.SlotResult.Opcode.OPCODE:
                // 72 fits in one varint byte, so with its header the opcode costs 2 bytes: 08 48.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(72), writer);
             break;
@@ -69,7 +69,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(72):
-               an = global::Ocean.Proto.SlotResult.Opcode.OPCODE_SLOTRESULT_LIST;
+               an = global::Ocean.Proto.SlotResult.Opcode.OPCODE;
             break;
             default:
                // Any number other than 72 throws, so the default assigned above is not what bad
@@ -194,7 +194,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.StandingGroupRequests.Opcode.OPCODE_STANDING_GROUP_REQUESTS:
+            case global::Ocean.Proto.StandingGroupRequests.Opcode.OPCODE:
                // 197 is above 127 and needs two varint bytes, C5 01, so this opcode costs 3 bytes
                // with its header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(197), writer);
@@ -212,7 +212,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(197):
-               an = global::Ocean.Proto.StandingGroupRequests.Opcode.OPCODE_STANDING_GROUP_REQUESTS;
+               an = global::Ocean.Proto.StandingGroupRequests.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.StandingGroupRequests.Opcode), num);
@@ -369,7 +369,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.Stun.Opcode.OPCODE_STUN:
+            case global::Ocean.Proto.Stun.Opcode.OPCODE:
                // 138 encodes as 8A 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(138), writer);
             break;
@@ -386,7 +386,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(138):
-               an = global::Ocean.Proto.Stun.Opcode.OPCODE_STUN;
+               an = global::Ocean.Proto.Stun.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.Stun.Opcode), num);
@@ -463,7 +463,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.SwapItems.Opcode.OPCODE_SWAP_ITEMS:
+            case global::Ocean.Proto.SwapItems.Opcode.OPCODE:
                // 153 encodes as 99 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(153), writer);
             break;
@@ -480,7 +480,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(153):
-               an = global::Ocean.Proto.SwapItems.Opcode.OPCODE_SWAP_ITEMS;
+               an = global::Ocean.Proto.SwapItems.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.SwapItems.Opcode), num);
@@ -565,7 +565,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.SyncPhys.Opcode.OPCODE_CLIENT_PHYSICS:
+            case global::Ocean.Proto.SyncPhys.Opcode.OPCODE:
                // 181 encodes as B5 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(181), writer);
             break;
@@ -582,7 +582,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(181):
-               an = global::Ocean.Proto.SyncPhys.Opcode.OPCODE_CLIENT_PHYSICS;
+               an = global::Ocean.Proto.SyncPhys.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.SyncPhys.Opcode), num);
@@ -659,7 +659,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.TalentsRespeccing.Opcode.OPCODE_TALENTS_RESPECCING:
+            case global::Ocean.Proto.TalentsRespeccing.Opcode.OPCODE:
                // 172 encodes as AC 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(172), writer);
             break;
@@ -676,7 +676,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(172):
-               an = global::Ocean.Proto.TalentsRespeccing.Opcode.OPCODE_TALENTS_RESPECCING;
+               an = global::Ocean.Proto.TalentsRespeccing.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.TalentsRespeccing.Opcode), num);
@@ -764,7 +764,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.TimeSync.Opcode.OPCODE_TIME_SYNC:
+            case global::Ocean.Proto.TimeSync.Opcode.OPCODE:
                // 26 fits in one byte, so this opcode costs 2 bytes with its header: 08 1A.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(26), writer);
             break;
@@ -781,7 +781,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(26):
-               an = global::Ocean.Proto.TimeSync.Opcode.OPCODE_TIME_SYNC;
+               an = global::Ocean.Proto.TimeSync.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.TimeSync.Opcode), num);
@@ -844,7 +844,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.TrainCrew.Opcode.OPCODE_TRAIN_CREW:
+            case global::Ocean.Proto.TrainCrew.Opcode.OPCODE:
                // 147 encodes as 93 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(147), writer);
             break;
@@ -861,7 +861,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(147):
-               an = global::Ocean.Proto.TrainCrew.Opcode.OPCODE_TRAIN_CREW;
+               an = global::Ocean.Proto.TrainCrew.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.TrainCrew.Opcode), num);
@@ -941,7 +941,7 @@ namespace Ocean.Proto
          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
          switch(en)
          {
-            case global::Ocean.Proto.UpdateFriends.Opcode.OPCODE_UPDATE_FRIENDS:
+            case global::Ocean.Proto.UpdateFriends.Opcode.OPCODE:
                // 145 encodes as 91 01, two bytes after the header.
                global::ProtoBuf.ProtoWriter.WriteInt32((int)(145), writer);
             break;
@@ -958,7 +958,7 @@ namespace Ocean.Proto
          switch(num)
          {
             case (int)(145):
-               an = global::Ocean.Proto.UpdateFriends.Opcode.OPCODE_UPDATE_FRIENDS;
+               an = global::Ocean.Proto.UpdateFriends.Opcode.OPCODE;
             break;
             default:
                reader.ThrowEnumException(typeof(global::Ocean.Proto.UpdateFriends.Opcode), num);

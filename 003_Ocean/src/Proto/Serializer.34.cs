@@ -96,7 +96,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case UpdateInventory.Opcode.OpUpdateInventory:
+            case UpdateInventory.Opcode.OPCODE:
                 // 65 fits in one varint byte, so the opcode takes 2 bytes: tag 0x08 and 0x41.
                 ProtoBuf.ProtoWriter.WriteInt32(65, dest);
                 break;
@@ -118,7 +118,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 65:
-                return UpdateInventory.Opcode.OpUpdateInventory;
+                return UpdateInventory.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(UpdateInventory.Opcode), num);
         // Reached only if ThrowEnumException returns; the line gives the method a value on every
@@ -187,7 +187,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case UpgradeShip.Opcode.OpUpgradeShip:
+            case UpgradeShip.Opcode.OPCODE:
                 // 108 is below 128, so it takes one varint byte.
                 ProtoBuf.ProtoWriter.WriteInt32(108, dest);
                 break;
@@ -204,7 +204,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 108:
-                return UpgradeShip.Opcode.OpUpgradeShip;
+                return UpgradeShip.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(UpgradeShip.Opcode), num);
         return default(UpgradeShip.Opcode);
@@ -286,7 +286,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case UseLinkCode.Opcode.OpUseLinkCode:
+            case UseLinkCode.Opcode.OPCODE:
                 // 227 is 128 or more, so it takes two varint bytes, 0xE3 0x01, and the opcode
                 // field is 3 bytes.
                 ProtoBuf.ProtoWriter.WriteInt32(227, dest);
@@ -304,7 +304,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 227:
-                return UseLinkCode.Opcode.OpUseLinkCode;
+                return UseLinkCode.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(UseLinkCode.Opcode), num);
         return default(UseLinkCode.Opcode);
@@ -363,7 +363,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case UserNameAvailability.Opcode.OpUserNameAvailability:
+            case UserNameAvailability.Opcode.OPCODE:
                 // 190 takes two varint bytes, 0xBE 0x01.
                 ProtoBuf.ProtoWriter.WriteInt32(190, dest);
                 break;
@@ -380,7 +380,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 190:
-                return UserNameAvailability.Opcode.OpUserNameAvailability;
+                return UserNameAvailability.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(UserNameAvailability.Opcode), num);
         return default(UserNameAvailability.Opcode);
@@ -442,7 +442,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case UserNameSuggestion.Opcode.OpUserNameSuggestion:
+            case UserNameSuggestion.Opcode.OPCODE:
                 // 200 takes two varint bytes, 0xC8 0x01.
                 ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                 break;
@@ -459,7 +459,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 200:
-                return UserNameSuggestion.Opcode.OpUserNameSuggestion;
+                return UserNameSuggestion.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(UserNameSuggestion.Opcode), num);
         return default(UserNameSuggestion.Opcode);
@@ -785,7 +785,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case VisibilityGained.Opcode.OpVisibilityGained:
+            case VisibilityGained.Opcode.OPCODE:
                 // 53 takes one varint byte, 0x35.
                 ProtoBuf.ProtoWriter.WriteInt32(53, dest);
                 break;
@@ -802,7 +802,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 53:
-                return VisibilityGained.Opcode.OpVisibilityGained;
+                return VisibilityGained.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(VisibilityGained.Opcode), num);
         return default(VisibilityGained.Opcode);
@@ -876,7 +876,7 @@ namespace Ocean.Proto
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value) {
-            case VisibilityLost.Opcode.OpVisibilityLost:
+            case VisibilityLost.Opcode.OPCODE:
                 // 52 takes one varint byte, 0x34.
                 ProtoBuf.ProtoWriter.WriteInt32(52, dest);
                 break;
@@ -893,7 +893,7 @@ namespace Ocean.Proto
         int num = source.ReadInt32();
         switch (num) {
             case 52:
-                return VisibilityLost.Opcode.OpVisibilityLost;
+                return VisibilityLost.Opcode.OPCODE;
         }
         source.ThrowEnumException(typeof(VisibilityLost.Opcode), num);
         return default(VisibilityLost.Opcode);

@@ -13,7 +13,7 @@ namespace Ocean.Proto
 		/// the value's type. Nothing is returned, so the caller gets no sign of whether anything
 		/// was written.
 		/// </summary>
-		protected internal void Serialize(int key, object value, ProtoWriter dest)
+		protected override void Serialize(int key, object value, ProtoWriter dest)
 		{
 			// A key outside 0 to 615 matches no case and falls out of the switch. Nothing is
 			// written and no exception is thrown, so a wrong key gives short output rather than an

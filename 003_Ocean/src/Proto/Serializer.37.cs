@@ -81,172 +81,172 @@ namespace Ocean.Proto
 			/// explicitly. That keeps it from binding to a nested type that shares a name, such as
 			/// the Ocean.Data types above.
 			/// </summary>
-			internal static object _61(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AchievementData.Opcode), reader) : Read((global::AchievementData.Opcode)value, reader);
-			internal static object _63(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AchievementProgress.Opcode), reader) : Read((global::AchievementProgress.Opcode)value, reader);
-			internal static object _65(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AchievementUnlocked.Opcode), reader) : Read((global::AchievementUnlocked.Opcode)value, reader);
+			internal static object _61(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AchievementData.Opcode), reader) : Read((global::Ocean.Proto.AchievementData.Opcode)value, reader);
+			internal static object _63(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AchievementProgress.Opcode), reader) : Read((global::Ocean.Proto.AchievementProgress.Opcode)value, reader);
+			internal static object _65(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AchievementUnlocked.Opcode), reader) : Read((global::Ocean.Proto.AchievementUnlocked.Opcode)value, reader);
 			/// <summary>
 			/// Ack.Opcode follows the common rule. The argument must be null or a boxed Ack.Opcode;
 			/// an opcode boxed from any other message type fails at the cast even when its numeric
 			/// value matches.
 			/// </summary>
-			internal static object _67(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ack.Opcode), reader) : Read((global::Ack.Opcode)value, reader);
-			internal static object _69(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AckSyncPhys.Opcode), reader) : Read((global::AckSyncPhys.Opcode)value, reader);
-			internal static object _71(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ActiveShip.Opcode), reader) : Read((global::ActiveShip.Opcode)value, reader);
-			internal static object _73(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ActiveShipChanged.Opcode), reader) : Read((global::ActiveShipChanged.Opcode)value, reader);
-			internal static object _75(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ActiveWeaponChanged.Opcode), reader) : Read((global::ActiveWeaponChanged.Opcode)value, reader);
-			internal static object _77(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AdBonusResult.Opcode), reader) : Read((global::AdBonusResult.Opcode)value, reader);
-			internal static object _79(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AddFriend.Opcode), reader) : Read((global::AddFriend.Opcode)value, reader);
-			internal static object _81(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AddInventory.Opcode), reader) : Read((global::AddInventory.Opcode)value, reader);
-			internal static object _83(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::AdWatched.Opcode), reader) : Read((global::AdWatched.Opcode)value, reader);
+			internal static object _67(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Ack.Opcode), reader) : Read((global::Ocean.Proto.Ack.Opcode)value, reader);
+			internal static object _69(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AckSyncPhys.Opcode), reader) : Read((global::Ocean.Proto.AckSyncPhys.Opcode)value, reader);
+			internal static object _71(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ActiveShip.Opcode), reader) : Read((global::Ocean.Proto.ActiveShip.Opcode)value, reader);
+			internal static object _73(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ActiveShipChanged.Opcode), reader) : Read((global::Ocean.Proto.ActiveShipChanged.Opcode)value, reader);
+			internal static object _75(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ActiveWeaponChanged.Opcode), reader) : Read((global::Ocean.Proto.ActiveWeaponChanged.Opcode)value, reader);
+			internal static object _77(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AdBonusResult.Opcode), reader) : Read((global::Ocean.Proto.AdBonusResult.Opcode)value, reader);
+			internal static object _79(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AddFriend.Opcode), reader) : Read((global::Ocean.Proto.AddFriend.Opcode)value, reader);
+			internal static object _81(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AddInventory.Opcode), reader) : Read((global::Ocean.Proto.AddInventory.Opcode)value, reader);
+			internal static object _83(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.AdWatched.Opcode), reader) : Read((global::Ocean.Proto.AdWatched.Opcode)value, reader);
 			/// <summary>
 			/// ArenaResult has two nested enums, Opcode here and Result further down. They are
 			/// different types, so each needs its own adapter, and the boxed value passed in must
 			/// match the one this adapter expects.
 			/// </summary>
-			internal static object _88(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ArenaResult.Opcode), reader) : Read((global::ArenaResult.Opcode)value, reader);
+			internal static object _88(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ArenaResult.Opcode), reader) : Read((global::Ocean.Proto.ArenaResult.Opcode)value, reader);
 			/// <summary>
 			/// This is the Result enum of ArenaResult, not its Opcode. It follows the same
 			/// null-to-default rule, so an absent value starts at the zero member of Result.
 			/// </summary>
-			internal static object _91(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ArenaResult.Result), reader) : Read((global::ArenaResult.Result)value, reader);
+			internal static object _91(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ArenaResult.Result), reader) : Read((global::Ocean.Proto.ArenaResult.Result)value, reader);
 			/// <summary>
 			/// ArenaState also pairs an Opcode with a second enum, State. Its two adapters sit next
 			/// to each other, and each casts only to its own type.
 			/// </summary>
-			internal static object _94(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ArenaState.Opcode), reader) : Read((global::ArenaState.Opcode)value, reader);
+			internal static object _94(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ArenaState.Opcode), reader) : Read((global::Ocean.Proto.ArenaState.Opcode)value, reader);
 			/// <summary>
 			/// State is read through this separate adapter. Swapping the boxed Opcode and State
 			/// values between the two adapters throws at the unbox.
 			/// </summary>
-			internal static object _95(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ArenaState.State), reader) : Read((global::ArenaState.State)value, reader);
-			internal static object _97(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BotReachedTarget.Opcode), reader) : Read((global::BotReachedTarget.Opcode)value, reader);
-			internal static object _99(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BotState.Opcode), reader) : Read((global::BotState.Opcode)value, reader);
-			internal static object _101(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuffDurationChanged.Opcode), reader) : Read((global::BuffDurationChanged.Opcode)value, reader);
-			internal static object _103(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuffEnded.Opcode), reader) : Read((global::BuffEnded.Opcode)value, reader);
-			internal static object _106(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyDailyQuest.Opcode), reader) : Read((global::BuyDailyQuest.Opcode)value, reader);
-			internal static object _108(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyInventorySlots.Opcode), reader) : Read((global::BuyInventorySlots.Opcode)value, reader);
-			internal static object _110(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyInventorySlotsResult.Opcode), reader) : Read((global::BuyInventorySlotsResult.Opcode)value, reader);
-			internal static object _112(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyItem.Opcode), reader) : Read((global::BuyItem.Opcode)value, reader);
-			internal static object _115(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyResult.Opcode), reader) : Read((global::BuyResult.Opcode)value, reader);
-			internal static object _117(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::BuyShip.Opcode), reader) : Read((global::BuyShip.Opcode)value, reader);
-			internal static object _119(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CancelGuildInvite.Opcode), reader) : Read((global::CancelGuildInvite.Opcode)value, reader);
-			internal static object _121(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CancelMatchmaking.Opcode), reader) : Read((global::CancelMatchmaking.Opcode)value, reader);
-			internal static object _123(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CaptainLevel.Opcode), reader) : Read((global::CaptainLevel.Opcode)value, reader);
-			internal static object _125(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CaptainLevelUp.Opcode), reader) : Read((global::CaptainLevelUp.Opcode)value, reader);
-			internal static object _128(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CaptureState.Opcode), reader) : Read((global::CaptureState.Opcode)value, reader);
-			internal static object _130(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ChangeServer.Opcode), reader) : Read((global::ChangeServer.Opcode)value, reader);
+			internal static object _95(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ArenaState.State), reader) : Read((global::Ocean.Proto.ArenaState.State)value, reader);
+			internal static object _97(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BotReachedTarget.Opcode), reader) : Read((global::Ocean.Proto.BotReachedTarget.Opcode)value, reader);
+			internal static object _99(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BotState.Opcode), reader) : Read((global::Ocean.Proto.BotState.Opcode)value, reader);
+			internal static object _101(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuffDurationChanged.Opcode), reader) : Read((global::Ocean.Proto.BuffDurationChanged.Opcode)value, reader);
+			internal static object _103(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuffEnded.Opcode), reader) : Read((global::Ocean.Proto.BuffEnded.Opcode)value, reader);
+			internal static object _106(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyDailyQuest.Opcode), reader) : Read((global::Ocean.Proto.BuyDailyQuest.Opcode)value, reader);
+			internal static object _108(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyInventorySlots.Opcode), reader) : Read((global::Ocean.Proto.BuyInventorySlots.Opcode)value, reader);
+			internal static object _110(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyInventorySlotsResult.Opcode), reader) : Read((global::Ocean.Proto.BuyInventorySlotsResult.Opcode)value, reader);
+			internal static object _112(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyItem.Opcode), reader) : Read((global::Ocean.Proto.BuyItem.Opcode)value, reader);
+			internal static object _115(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyResult.Opcode), reader) : Read((global::Ocean.Proto.BuyResult.Opcode)value, reader);
+			internal static object _117(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.BuyShip.Opcode), reader) : Read((global::Ocean.Proto.BuyShip.Opcode)value, reader);
+			internal static object _119(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CancelGuildInvite.Opcode), reader) : Read((global::Ocean.Proto.CancelGuildInvite.Opcode)value, reader);
+			internal static object _121(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CancelMatchmaking.Opcode), reader) : Read((global::Ocean.Proto.CancelMatchmaking.Opcode)value, reader);
+			internal static object _123(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CaptainLevel.Opcode), reader) : Read((global::Ocean.Proto.CaptainLevel.Opcode)value, reader);
+			internal static object _125(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CaptainLevelUp.Opcode), reader) : Read((global::Ocean.Proto.CaptainLevelUp.Opcode)value, reader);
+			internal static object _128(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CaptureState.Opcode), reader) : Read((global::Ocean.Proto.CaptureState.Opcode)value, reader);
+			internal static object _130(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ChangeServer.Opcode), reader) : Read((global::Ocean.Proto.ChangeServer.Opcode)value, reader);
 			/// <summary>
 			/// Channel carries two enums, Reliability here and Semantic next. Neither one is an
 			/// Opcode, but both go through the same null-or-unbox rule.
 			/// </summary>
-			internal static object _132(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Channel.Reliability), reader) : Read((global::Channel.Reliability)value, reader);
+			internal static object _132(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Channel.Reliability), reader) : Read((global::Ocean.Proto.Channel.Reliability)value, reader);
 			/// <summary>
 			/// This is the Semantic counterpart of Reliability. It is a distinct type, so a boxed
 			/// Reliability passed here throws InvalidCastException.
 			/// </summary>
-			internal static object _133(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Channel.Semantic), reader) : Read((global::Channel.Semantic)value, reader);
-			internal static object _136(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Chat.Opcode), reader) : Read((global::Chat.Opcode)value, reader);
-			internal static object _138(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CheckAchievement.Opcode), reader) : Read((global::CheckAchievement.Opcode)value, reader);
-			internal static object _140(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CheckGuildNameAvailability.Opcode), reader) : Read((global::CheckGuildNameAvailability.Opcode)value, reader);
-			internal static object _142(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CheckUserNameAvailability.Opcode), reader) : Read((global::CheckUserNameAvailability.Opcode)value, reader);
-			internal static object _144(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Claim.Opcode), reader) : Read((global::Claim.Opcode)value, reader);
-			internal static object _146(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ClaimAchievementReward.Opcode), reader) : Read((global::ClaimAchievementReward.Opcode)value, reader);
-			internal static object _148(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ClaimOfferFailed.Opcode), reader) : Read((global::ClaimOfferFailed.Opcode)value, reader);
-			internal static object _150(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ClaimQuestReward.Opcode), reader) : Read((global::ClaimQuestReward.Opcode)value, reader);
-			internal static object _152(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::ClearSkills.Opcode), reader) : Read((global::ClearSkills.Opcode)value, reader);
-			internal static object _154(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CombatState.Opcode), reader) : Read((global::CombatState.Opcode)value, reader);
-			internal static object _156(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CommandBotFire.Opcode), reader) : Read((global::CommandBotFire.Opcode)value, reader);
-			internal static object _158(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CommandBotPause.Opcode), reader) : Read((global::CommandBotPause.Opcode)value, reader);
-			internal static object _160(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CommandBotPosition.Opcode), reader) : Read((global::CommandBotPosition.Opcode)value, reader);
-			internal static object _162(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CommandBotResume.Opcode), reader) : Read((global::CommandBotResume.Opcode)value, reader);
+			internal static object _133(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Channel.Semantic), reader) : Read((global::Ocean.Proto.Channel.Semantic)value, reader);
+			internal static object _136(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Chat.Opcode), reader) : Read((global::Ocean.Proto.Chat.Opcode)value, reader);
+			internal static object _138(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CheckAchievement.Opcode), reader) : Read((global::Ocean.Proto.CheckAchievement.Opcode)value, reader);
+			internal static object _140(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CheckGuildNameAvailability.Opcode), reader) : Read((global::Ocean.Proto.CheckGuildNameAvailability.Opcode)value, reader);
+			internal static object _142(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CheckUserNameAvailability.Opcode), reader) : Read((global::Ocean.Proto.CheckUserNameAvailability.Opcode)value, reader);
+			internal static object _144(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Claim.Opcode), reader) : Read((global::Ocean.Proto.Claim.Opcode)value, reader);
+			internal static object _146(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ClaimAchievementReward.Opcode), reader) : Read((global::Ocean.Proto.ClaimAchievementReward.Opcode)value, reader);
+			internal static object _148(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ClaimOfferFailed.Opcode), reader) : Read((global::Ocean.Proto.ClaimOfferFailed.Opcode)value, reader);
+			internal static object _150(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ClaimQuestReward.Opcode), reader) : Read((global::Ocean.Proto.ClaimQuestReward.Opcode)value, reader);
+			internal static object _152(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.ClearSkills.Opcode), reader) : Read((global::Ocean.Proto.ClearSkills.Opcode)value, reader);
+			internal static object _154(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CombatState.Opcode), reader) : Read((global::Ocean.Proto.CombatState.Opcode)value, reader);
+			internal static object _156(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CommandBotFire.Opcode), reader) : Read((global::Ocean.Proto.CommandBotFire.Opcode)value, reader);
+			internal static object _158(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CommandBotPause.Opcode), reader) : Read((global::Ocean.Proto.CommandBotPause.Opcode)value, reader);
+			internal static object _160(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CommandBotPosition.Opcode), reader) : Read((global::Ocean.Proto.CommandBotPosition.Opcode)value, reader);
+			internal static object _162(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CommandBotResume.Opcode), reader) : Read((global::Ocean.Proto.CommandBotResume.Opcode)value, reader);
 			/// <summary>
 			/// Constants is cast directly, not a type nested inside it. If it is a reference type,
 			/// default(Constants) is null and the typed Read receives null on the empty path. If it
 			/// is a value type, it receives the zero-initialised value. The adapter behaves the
 			/// same either way; only what Read is handed differs.
 			/// </summary>
-			internal static object _163(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Constants), reader) : Read((global::Constants)value, reader);
+			internal static object _163(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Constants), reader) : Read((global::Ocean.Proto.Constants)value, reader);
 			/// <summary>
 			/// Crew.Opcode uses the shared pattern. There is no range check here, so an undefined
 			/// numeric value inside a correctly typed boxed enum passes through to Read unchanged.
 			/// </summary>
-			internal static object _165(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Crew.Opcode), reader) : Read((global::Crew.Opcode)value, reader);
-			internal static object _168(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::CrewTraining.Opcode), reader) : Read((global::CrewTraining.Opcode)value, reader);
-			internal static object _170(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DailyQuestRerollAvailable.Opcode), reader) : Read((global::DailyQuestRerollAvailable.Opcode)value, reader);
-			internal static object _172(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DailyQuestState.Opcode), reader) : Read((global::DailyQuestState.Opcode)value, reader);
-			internal static object _174(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DatabaseInfo.Opcode), reader) : Read((global::DatabaseInfo.Opcode)value, reader);
+			internal static object _165(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Crew.Opcode), reader) : Read((global::Ocean.Proto.Crew.Opcode)value, reader);
+			internal static object _168(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.CrewTraining.Opcode), reader) : Read((global::Ocean.Proto.CrewTraining.Opcode)value, reader);
+			internal static object _170(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DailyQuestRerollAvailable.Opcode), reader) : Read((global::Ocean.Proto.DailyQuestRerollAvailable.Opcode)value, reader);
+			internal static object _172(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DailyQuestState.Opcode), reader) : Read((global::Ocean.Proto.DailyQuestState.Opcode)value, reader);
+			internal static object _174(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DatabaseInfo.Opcode), reader) : Read((global::Ocean.Proto.DatabaseInfo.Opcode)value, reader);
 			/// <summary>
 			/// The Debug message opcodes below all use the identical shape. Adding a new one means
 			/// copying this line with the new type in both the default(...) and the cast.
 			/// Mismatching the two types compiles against different Read overloads, or fails at run
 			/// time.
 			/// </summary>
-			internal static object _176(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAddAchievementProgress.Opcode), reader) : Read((global::DebugAddAchievementProgress.Opcode)value, reader);
-			internal static object _178(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAddQuestProgress.Opcode), reader) : Read((global::DebugAddQuestProgress.Opcode)value, reader);
-			internal static object _180(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAdInfo.Opcode), reader) : Read((global::DebugAdInfo.Opcode)value, reader);
-			internal static object _182(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAdjustServerTimeOffset.Opcode), reader) : Read((global::DebugAdjustServerTimeOffset.Opcode)value, reader);
-			internal static object _184(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAdPlacement.Opcode), reader) : Read((global::DebugAdPlacement.Opcode)value, reader);
-			internal static object _186(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAdShow.Opcode), reader) : Read((global::DebugAdShow.Opcode)value, reader);
-			internal static object _188(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAllItems.Opcode), reader) : Read((global::DebugAllItems.Opcode)value, reader);
-			internal static object _190(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAnalyticsEvent.Opcode), reader) : Read((global::DebugAnalyticsEvent.Opcode)value, reader);
-			internal static object _192(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugAssert.Opcode), reader) : Read((global::DebugAssert.Opcode)value, reader);
-			internal static object _194(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugBulletTrajectory.Opcode), reader) : Read((global::DebugBulletTrajectory.Opcode)value, reader);
-			internal static object _196(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugChangeConfig.Opcode), reader) : Read((global::DebugChangeConfig.Opcode)value, reader);
-			internal static object _198(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugChangeDefaultLevel.Opcode), reader) : Read((global::DebugChangeDefaultLevel.Opcode)value, reader);
-			internal static object _200(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugChangeInfamy.Opcode), reader) : Read((global::DebugChangeInfamy.Opcode)value, reader);
-			internal static object _202(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugChangeTeamSize.Opcode), reader) : Read((global::DebugChangeTeamSize.Opcode)value, reader);
-			internal static object _204(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugCheatItems.Opcode), reader) : Read((global::DebugCheatItems.Opcode)value, reader);
-			internal static object _206(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugCheatPerks.Opcode), reader) : Read((global::DebugCheatPerks.Opcode)value, reader);
-			internal static object _208(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugCheatShip.Opcode), reader) : Read((global::DebugCheatShip.Opcode)value, reader);
-			internal static object _210(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugClearInventory.Opcode), reader) : Read((global::DebugClearInventory.Opcode)value, reader);
-			internal static object _212(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugDisableTimeout.Opcode), reader) : Read((global::DebugDisableTimeout.Opcode)value, reader);
-			internal static object _214(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugDoUpgrade.Opcode), reader) : Read((global::DebugDoUpgrade.Opcode)value, reader);
-			internal static object _216(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugDropBuoy.Opcode), reader) : Read((global::DebugDropBuoy.Opcode)value, reader);
-			internal static object _218(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugDumpItems.Opcode), reader) : Read((global::DebugDumpItems.Opcode)value, reader);
-			internal static object _220(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugForceQueue.Opcode), reader) : Read((global::DebugForceQueue.Opcode)value, reader);
-			internal static object _222(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugForceStartMatches.Opcode), reader) : Read((global::DebugForceStartMatches.Opcode)value, reader);
-			internal static object _224(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugGiveDailyQuest.Opcode), reader) : Read((global::DebugGiveDailyQuest.Opcode)value, reader);
-			internal static object _226(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugGiveWeeklyQuest.Opcode), reader) : Read((global::DebugGiveWeeklyQuest.Opcode)value, reader);
+			internal static object _176(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAddAchievementProgress.Opcode), reader) : Read((global::Ocean.Proto.DebugAddAchievementProgress.Opcode)value, reader);
+			internal static object _178(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAddQuestProgress.Opcode), reader) : Read((global::Ocean.Proto.DebugAddQuestProgress.Opcode)value, reader);
+			internal static object _180(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAdInfo.Opcode), reader) : Read((global::Ocean.Proto.DebugAdInfo.Opcode)value, reader);
+			internal static object _182(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode), reader) : Read((global::Ocean.Proto.DebugAdjustServerTimeOffset.Opcode)value, reader);
+			internal static object _184(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAdPlacement.Opcode), reader) : Read((global::Ocean.Proto.DebugAdPlacement.Opcode)value, reader);
+			internal static object _186(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAdShow.Opcode), reader) : Read((global::Ocean.Proto.DebugAdShow.Opcode)value, reader);
+			internal static object _188(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAllItems.Opcode), reader) : Read((global::Ocean.Proto.DebugAllItems.Opcode)value, reader);
+			internal static object _190(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAnalyticsEvent.Opcode), reader) : Read((global::Ocean.Proto.DebugAnalyticsEvent.Opcode)value, reader);
+			internal static object _192(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugAssert.Opcode), reader) : Read((global::Ocean.Proto.DebugAssert.Opcode)value, reader);
+			internal static object _194(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugBulletTrajectory.Opcode), reader) : Read((global::Ocean.Proto.DebugBulletTrajectory.Opcode)value, reader);
+			internal static object _196(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugChangeConfig.Opcode), reader) : Read((global::Ocean.Proto.DebugChangeConfig.Opcode)value, reader);
+			internal static object _198(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugChangeDefaultLevel.Opcode), reader) : Read((global::Ocean.Proto.DebugChangeDefaultLevel.Opcode)value, reader);
+			internal static object _200(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugChangeInfamy.Opcode), reader) : Read((global::Ocean.Proto.DebugChangeInfamy.Opcode)value, reader);
+			internal static object _202(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugChangeTeamSize.Opcode), reader) : Read((global::Ocean.Proto.DebugChangeTeamSize.Opcode)value, reader);
+			internal static object _204(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugCheatItems.Opcode), reader) : Read((global::Ocean.Proto.DebugCheatItems.Opcode)value, reader);
+			internal static object _206(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugCheatPerks.Opcode), reader) : Read((global::Ocean.Proto.DebugCheatPerks.Opcode)value, reader);
+			internal static object _208(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugCheatShip.Opcode), reader) : Read((global::Ocean.Proto.DebugCheatShip.Opcode)value, reader);
+			internal static object _210(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugClearInventory.Opcode), reader) : Read((global::Ocean.Proto.DebugClearInventory.Opcode)value, reader);
+			internal static object _212(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugDisableTimeout.Opcode), reader) : Read((global::Ocean.Proto.DebugDisableTimeout.Opcode)value, reader);
+			internal static object _214(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugDoUpgrade.Opcode), reader) : Read((global::Ocean.Proto.DebugDoUpgrade.Opcode)value, reader);
+			internal static object _216(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugDropBuoy.Opcode), reader) : Read((global::Ocean.Proto.DebugDropBuoy.Opcode)value, reader);
+			internal static object _218(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugDumpItems.Opcode), reader) : Read((global::Ocean.Proto.DebugDumpItems.Opcode)value, reader);
+			internal static object _220(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugForceQueue.Opcode), reader) : Read((global::Ocean.Proto.DebugForceQueue.Opcode)value, reader);
+			internal static object _222(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugForceStartMatches.Opcode), reader) : Read((global::Ocean.Proto.DebugForceStartMatches.Opcode)value, reader);
+			internal static object _224(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugGiveDailyQuest.Opcode), reader) : Read((global::Ocean.Proto.DebugGiveDailyQuest.Opcode)value, reader);
+			internal static object _226(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugGiveWeeklyQuest.Opcode), reader) : Read((global::Ocean.Proto.DebugGiveWeeklyQuest.Opcode)value, reader);
 			/// <summary>
 			/// The adapter only converts the value. It does not decide whether a debug opcode is
 			/// accepted. Any such gating happens outside these lines.
 			/// </summary>
-			internal static object _228(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugKill.Opcode), reader) : Read((global::DebugKill.Opcode)value, reader);
-			internal static object _230(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugKillServer.Opcode), reader) : Read((global::DebugKillServer.Opcode)value, reader);
-			internal static object _232(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugLargePacket.Opcode), reader) : Read((global::DebugLargePacket.Opcode)value, reader);
-			internal static object _234(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugLines.Opcode), reader) : Read((global::DebugLines.Opcode)value, reader);
-			internal static object _236(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugLongTransaction.Opcode), reader) : Read((global::DebugLongTransaction.Opcode)value, reader);
-			internal static object _238(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugMaxCrew.Opcode), reader) : Read((global::DebugMaxCrew.Opcode)value, reader);
-			internal static object _240(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugMessage.Opcode), reader) : Read((global::DebugMessage.Opcode)value, reader);
-			internal static object _242(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugOBBs.Opcode), reader) : Read((global::DebugOBBs.Opcode)value, reader);
-			internal static object _244(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugPathFind.Opcode), reader) : Read((global::DebugPathFind.Opcode)value, reader);
-			internal static object _246(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugPathFindResult.Opcode), reader) : Read((global::DebugPathFindResult.Opcode)value, reader);
-			internal static object _248(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugPing.Opcode), reader) : Read((global::DebugPing.Opcode)value, reader);
-			internal static object _250(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugPong.Opcode), reader) : Read((global::DebugPong.Opcode)value, reader);
-			internal static object _252(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugRerollAllDailyQuests.Opcode), reader) : Read((global::DebugRerollAllDailyQuests.Opcode)value, reader);
-			internal static object _254(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugRerollDailyQuest.Opcode), reader) : Read((global::DebugRerollDailyQuest.Opcode)value, reader);
-			internal static object _256(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugServerTimeOffset.Opcode), reader) : Read((global::DebugServerTimeOffset.Opcode)value, reader);
-			internal static object _258(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugSetInventory.Opcode), reader) : Read((global::DebugSetInventory.Opcode)value, reader);
-			internal static object _260(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugSetName.Opcode), reader) : Read((global::DebugSetName.Opcode)value, reader);
-			internal static object _262(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugSetShipCollision.Opcode), reader) : Read((global::DebugSetShipCollision.Opcode)value, reader);
-			internal static object _264(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugSetTalents.Opcode), reader) : Read((global::DebugSetTalents.Opcode)value, reader);
-			internal static object _266(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugSnap.Opcode), reader) : Read((global::DebugSnap.Opcode)value, reader);
-			internal static object _268(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugStallPersist.Opcode), reader) : Read((global::DebugStallPersist.Opcode)value, reader);
-			internal static object _270(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugTeleport.Opcode), reader) : Read((global::DebugTeleport.Opcode)value, reader);
-			internal static object _272(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugTestBotShooting.Opcode), reader) : Read((global::DebugTestBotShooting.Opcode)value, reader);
-			internal static object _274(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugTestUsername.Opcode), reader) : Read((global::DebugTestUsername.Opcode)value, reader);
-			internal static object _276(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugUpgrade.Opcode), reader) : Read((global::DebugUpgrade.Opcode)value, reader);
-			internal static object _278(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugVecs.Opcode), reader) : Read((global::DebugVecs.Opcode)value, reader);
-			internal static object _280(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugView.Opcode), reader) : Read((global::DebugView.Opcode)value, reader);
-			internal static object _282(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugWaterSnapshot.Opcode), reader) : Read((global::DebugWaterSnapshot.Opcode)value, reader);
-			internal static object _284(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DebugWipeAccount.Opcode), reader) : Read((global::DebugWipeAccount.Opcode)value, reader);
-			internal static object _286(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DenyJoinRequest.Opcode), reader) : Read((global::DenyJoinRequest.Opcode)value, reader);
-			internal static object _288(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::DownloadMessages.Opcode), reader) : Read((global::DownloadMessages.Opcode)value, reader);
+			internal static object _228(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugKill.Opcode), reader) : Read((global::Ocean.Proto.DebugKill.Opcode)value, reader);
+			internal static object _230(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugKillServer.Opcode), reader) : Read((global::Ocean.Proto.DebugKillServer.Opcode)value, reader);
+			internal static object _232(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugLargePacket.Opcode), reader) : Read((global::Ocean.Proto.DebugLargePacket.Opcode)value, reader);
+			internal static object _234(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugLines.Opcode), reader) : Read((global::Ocean.Proto.DebugLines.Opcode)value, reader);
+			internal static object _236(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugLongTransaction.Opcode), reader) : Read((global::Ocean.Proto.DebugLongTransaction.Opcode)value, reader);
+			internal static object _238(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugMaxCrew.Opcode), reader) : Read((global::Ocean.Proto.DebugMaxCrew.Opcode)value, reader);
+			internal static object _240(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugMessage.Opcode), reader) : Read((global::Ocean.Proto.DebugMessage.Opcode)value, reader);
+			internal static object _242(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugOBBs.Opcode), reader) : Read((global::Ocean.Proto.DebugOBBs.Opcode)value, reader);
+			internal static object _244(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugPathFind.Opcode), reader) : Read((global::Ocean.Proto.DebugPathFind.Opcode)value, reader);
+			internal static object _246(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugPathFindResult.Opcode), reader) : Read((global::Ocean.Proto.DebugPathFindResult.Opcode)value, reader);
+			internal static object _248(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugPing.Opcode), reader) : Read((global::Ocean.Proto.DebugPing.Opcode)value, reader);
+			internal static object _250(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugPong.Opcode), reader) : Read((global::Ocean.Proto.DebugPong.Opcode)value, reader);
+			internal static object _252(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugRerollAllDailyQuests.Opcode), reader) : Read((global::Ocean.Proto.DebugRerollAllDailyQuests.Opcode)value, reader);
+			internal static object _254(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugRerollDailyQuest.Opcode), reader) : Read((global::Ocean.Proto.DebugRerollDailyQuest.Opcode)value, reader);
+			internal static object _256(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugServerTimeOffset.Opcode), reader) : Read((global::Ocean.Proto.DebugServerTimeOffset.Opcode)value, reader);
+			internal static object _258(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugSetInventory.Opcode), reader) : Read((global::Ocean.Proto.DebugSetInventory.Opcode)value, reader);
+			internal static object _260(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugSetName.Opcode), reader) : Read((global::Ocean.Proto.DebugSetName.Opcode)value, reader);
+			internal static object _262(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugSetShipCollision.Opcode), reader) : Read((global::Ocean.Proto.DebugSetShipCollision.Opcode)value, reader);
+			internal static object _264(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugSetTalents.Opcode), reader) : Read((global::Ocean.Proto.DebugSetTalents.Opcode)value, reader);
+			internal static object _266(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugSnap.Opcode), reader) : Read((global::Ocean.Proto.DebugSnap.Opcode)value, reader);
+			internal static object _268(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugStallPersist.Opcode), reader) : Read((global::Ocean.Proto.DebugStallPersist.Opcode)value, reader);
+			internal static object _270(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugTeleport.Opcode), reader) : Read((global::Ocean.Proto.DebugTeleport.Opcode)value, reader);
+			internal static object _272(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugTestBotShooting.Opcode), reader) : Read((global::Ocean.Proto.DebugTestBotShooting.Opcode)value, reader);
+			internal static object _274(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugTestUsername.Opcode), reader) : Read((global::Ocean.Proto.DebugTestUsername.Opcode)value, reader);
+			internal static object _276(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugUpgrade.Opcode), reader) : Read((global::Ocean.Proto.DebugUpgrade.Opcode)value, reader);
+			internal static object _278(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugVecs.Opcode), reader) : Read((global::Ocean.Proto.DebugVecs.Opcode)value, reader);
+			internal static object _280(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugView.Opcode), reader) : Read((global::Ocean.Proto.DebugView.Opcode)value, reader);
+			internal static object _282(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugWaterSnapshot.Opcode), reader) : Read((global::Ocean.Proto.DebugWaterSnapshot.Opcode)value, reader);
+			internal static object _284(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DebugWipeAccount.Opcode), reader) : Read((global::Ocean.Proto.DebugWipeAccount.Opcode)value, reader);
+			internal static object _286(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DenyJoinRequest.Opcode), reader) : Read((global::Ocean.Proto.DenyJoinRequest.Opcode)value, reader);
+			internal static object _288(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.DownloadMessages.Opcode), reader) : Read((global::Ocean.Proto.DownloadMessages.Opcode)value, reader);
 			/// <summary>
 			/// Emote's enum is named Action, not Opcode. The nested name matters only for the cast
 			/// target, and the adapter treats it like every other enum above: null gives
 			/// default(Emote.Action), anything else must be a boxed Emote.Action.
 			/// </summary>
-			internal static object _290(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Emote.Action), reader) : Read((global::Emote.Action)value, reader);
+			internal static object _290(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(default(global::Ocean.Proto.Emote.Action), reader) : Read((global::Ocean.Proto.Emote.Action)value, reader);
     }
 }

@@ -18,18 +18,18 @@ namespace Ocean.Proto
                 // Cases match by underlying value. No two members may share a value, or the
                 // duplicate case labels stop compilation. A member added to the enum needs a case
                 // here too, or its number is rejected.
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Add: return global::Ocean.Data.PerksAttributeOperation.Operation.Add;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.And: return global::Ocean.Data.PerksAttributeOperation.Operation.And;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Assign: return global::Ocean.Data.PerksAttributeOperation.Operation.Assign;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.BitwiseAnd: return global::Ocean.Data.PerksAttributeOperation.Operation.BitwiseAnd;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Divide: return global::Ocean.Data.PerksAttributeOperation.Operation.Divide;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Max: return global::Ocean.Data.PerksAttributeOperation.Operation.Max;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Min: return global::Ocean.Data.PerksAttributeOperation.Operation.Min;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Or: return global::Ocean.Data.PerksAttributeOperation.Operation.Or;
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Multiply: return global::Ocean.Data.PerksAttributeOperation.Operation.Multiply;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.NONE: return global::Ocean.Data.PerksAttributeOperation.Operation.NONE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE: return global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE: return global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT: return global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE: return global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE: return global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE: return global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE_BUFFED: return global::Ocean.Data.PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE_BUFFED;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE_BUFFED: return global::Ocean.Data.PerksAttributeOperation.Operation.ADDITIVE_BASE_BUFFED;
                 // Unknown is an ordinary member here: its number is accepted and returned like any
                 // other, not treated as an error.
-                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.Unknown: return global::Ocean.Data.PerksAttributeOperation.Operation.Unknown;
+                case (int) global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE_BUFFED: return global::Ocean.Data.PerksAttributeOperation.Operation.PRODUCT_BASE_BUFFED;
                 // Any number outside the listed members lands here and is rejected. The return
                 // after the call only gives every path a value; it is not reached when the call
                 // throws.
@@ -86,19 +86,19 @@ namespace Ocean.Proto
             {
                 // Each case writes its own number unchanged. The switch only exists so that values
                 // outside the listed members reach ThrowEnumException instead of being written.
-                case global::Ocean.Data.PerksBuffType.BuffType.Attr: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Attr, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Buff: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Buff, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Debuff: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Debuff, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Identity: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Identity, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Loot: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Loot, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Quest: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Quest, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Recovery: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Recovery, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Skill: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Skill, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.StatusEffect: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.StatusEffect, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Stim: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Stim, dest); break;
-                case global::Ocean.Data.PerksBuffType.BuffType.Training: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Training, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.NONE, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.SPEED_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.SPEED_UP, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.SPEED_DOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.SPEED_DOWN, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.HEALTH_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.HEALTH_UP, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.HEALTH_DOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.HEALTH_DOWN, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.AGILITY_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.AGILITY_UP, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.AGILITY_DOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.AGILITY_DOWN, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_UP, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_DOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_DOWN, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.STUN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.STUN, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.SHIELD: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.SHIELD, dest); break;
                 // Unknown is written like any other member, so it round-trips through Read.
-                case global::Ocean.Data.PerksBuffType.BuffType.Unknown: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.Unknown, dest); break;
+                case global::Ocean.Data.PerksBuffType.BuffType.STUN_RESISTANCE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksBuffType.BuffType.STUN_RESISTANCE, dest); break;
                 // A value not named above, such as an arbitrary integer cast to the enum, throws
                 // instead of being written.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
@@ -113,18 +113,18 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Attr: return global::Ocean.Data.PerksBuffType.BuffType.Attr;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Buff: return global::Ocean.Data.PerksBuffType.BuffType.Buff;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Debuff: return global::Ocean.Data.PerksBuffType.BuffType.Debuff;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Identity: return global::Ocean.Data.PerksBuffType.BuffType.Identity;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Loot: return global::Ocean.Data.PerksBuffType.BuffType.Loot;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Quest: return global::Ocean.Data.PerksBuffType.BuffType.Quest;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Recovery: return global::Ocean.Data.PerksBuffType.BuffType.Recovery;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Skill: return global::Ocean.Data.PerksBuffType.BuffType.Skill;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.StatusEffect: return global::Ocean.Data.PerksBuffType.BuffType.StatusEffect;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Stim: return global::Ocean.Data.PerksBuffType.BuffType.Stim;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Training: return global::Ocean.Data.PerksBuffType.BuffType.Training;
-                case (int) global::Ocean.Data.PerksBuffType.BuffType.Unknown: return global::Ocean.Data.PerksBuffType.BuffType.Unknown;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.NONE: return global::Ocean.Data.PerksBuffType.BuffType.NONE;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.SPEED_UP: return global::Ocean.Data.PerksBuffType.BuffType.SPEED_UP;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.SPEED_DOWN: return global::Ocean.Data.PerksBuffType.BuffType.SPEED_DOWN;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.HEALTH_UP: return global::Ocean.Data.PerksBuffType.BuffType.HEALTH_UP;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.HEALTH_DOWN: return global::Ocean.Data.PerksBuffType.BuffType.HEALTH_DOWN;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.AGILITY_UP: return global::Ocean.Data.PerksBuffType.BuffType.AGILITY_UP;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.AGILITY_DOWN: return global::Ocean.Data.PerksBuffType.BuffType.AGILITY_DOWN;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_UP: return global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_UP;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_DOWN: return global::Ocean.Data.PerksBuffType.BuffType.TURRET_SPEED_DOWN;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.STUN: return global::Ocean.Data.PerksBuffType.BuffType.STUN;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.SHIELD: return global::Ocean.Data.PerksBuffType.BuffType.SHIELD;
+                case (int) global::Ocean.Data.PerksBuffType.BuffType.STUN_RESISTANCE: return global::Ocean.Data.PerksBuffType.BuffType.STUN_RESISTANCE;
                 // Numbers outside the twelve members are rejected, so Read and Write accept the
                 // same set.
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.PerksBuffType.BuffType), t); return default(global::Ocean.Data.PerksBuffType.BuffType);
@@ -166,11 +166,11 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.PerksScope.Scope.Buff: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.Buff, dest); break;
-                case global::Ocean.Data.PerksScope.Scope.Concentration: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.Concentration, dest); break;
-                case global::Ocean.Data.PerksScope.Scope.Equipped: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.Equipped, dest); break;
-                case global::Ocean.Data.PerksScope.Scope.Quest: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.Quest, dest); break;
-                case global::Ocean.Data.PerksScope.Scope.Unequipped: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.Unequipped, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.SELF: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.SELF, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.TEAM: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.TEAM, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.TEAMMATES: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.TEAMMATES, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.ENEMY: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.ENEMY, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.THIS_ITEM: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.THIS_ITEM, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -183,11 +183,11 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.PerksScope.Scope.Buff: return global::Ocean.Data.PerksScope.Scope.Buff;
-                case (int) global::Ocean.Data.PerksScope.Scope.Concentration: return global::Ocean.Data.PerksScope.Scope.Concentration;
-                case (int) global::Ocean.Data.PerksScope.Scope.Equipped: return global::Ocean.Data.PerksScope.Scope.Equipped;
-                case (int) global::Ocean.Data.PerksScope.Scope.Quest: return global::Ocean.Data.PerksScope.Scope.Quest;
-                case (int) global::Ocean.Data.PerksScope.Scope.Unequipped: return global::Ocean.Data.PerksScope.Scope.Unequipped;
+                case (int) global::Ocean.Data.PerksScope.Scope.SELF: return global::Ocean.Data.PerksScope.Scope.SELF;
+                case (int) global::Ocean.Data.PerksScope.Scope.TEAM: return global::Ocean.Data.PerksScope.Scope.TEAM;
+                case (int) global::Ocean.Data.PerksScope.Scope.TEAMMATES: return global::Ocean.Data.PerksScope.Scope.TEAMMATES;
+                case (int) global::Ocean.Data.PerksScope.Scope.ENEMY: return global::Ocean.Data.PerksScope.Scope.ENEMY;
+                case (int) global::Ocean.Data.PerksScope.Scope.THIS_ITEM: return global::Ocean.Data.PerksScope.Scope.THIS_ITEM;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.PerksScope.Scope), t); return default(global::Ocean.Data.PerksScope.Scope);
             }
         }
@@ -225,11 +225,11 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.PerksType.Type.Attribute: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.Attribute, dest); break;
-                case global::Ocean.Data.PerksType.Type.Condition: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.Condition, dest); break;
-                case global::Ocean.Data.PerksType.Type.Trigger: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.Trigger, dest); break;
-                case global::Ocean.Data.PerksType.Type.Window: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.Window, dest); break;
-                case global::Ocean.Data.PerksType.Type.Specialization: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.Specialization, dest); break;
+                case global::Ocean.Data.PerksType.Type.STAT: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.STAT, dest); break;
+                case global::Ocean.Data.PerksType.Type.EFFECT: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.EFFECT, dest); break;
+                case global::Ocean.Data.PerksType.Type.SKILL: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.SKILL, dest); break;
+                case global::Ocean.Data.PerksType.Type.EFFECT_BUFF: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.EFFECT_BUFF, dest); break;
+                case global::Ocean.Data.PerksType.Type.STUN_BUFF: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksType.Type.STUN_BUFF, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -242,11 +242,11 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.PerksType.Type.Attribute: return global::Ocean.Data.PerksType.Type.Attribute;
-                case (int) global::Ocean.Data.PerksType.Type.Condition: return global::Ocean.Data.PerksType.Type.Condition;
-                case (int) global::Ocean.Data.PerksType.Type.Trigger: return global::Ocean.Data.PerksType.Type.Trigger;
-                case (int) global::Ocean.Data.PerksType.Type.Window: return global::Ocean.Data.PerksType.Type.Window;
-                case (int) global::Ocean.Data.PerksType.Type.Specialization: return global::Ocean.Data.PerksType.Type.Specialization;
+                case (int) global::Ocean.Data.PerksType.Type.STAT: return global::Ocean.Data.PerksType.Type.STAT;
+                case (int) global::Ocean.Data.PerksType.Type.EFFECT: return global::Ocean.Data.PerksType.Type.EFFECT;
+                case (int) global::Ocean.Data.PerksType.Type.SKILL: return global::Ocean.Data.PerksType.Type.SKILL;
+                case (int) global::Ocean.Data.PerksType.Type.EFFECT_BUFF: return global::Ocean.Data.PerksType.Type.EFFECT_BUFF;
+                case (int) global::Ocean.Data.PerksType.Type.STUN_BUFF: return global::Ocean.Data.PerksType.Type.STUN_BUFF;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.PerksType.Type), t); return default(global::Ocean.Data.PerksType.Type);
             }
         }
@@ -284,14 +284,14 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.ProjectileType.Type.Art: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.Art, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.Character: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.Character, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.CollidedSuccessfully: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.CollidedSuccessfully, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.Item: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.Item, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.ParabolicPath: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.ParabolicPath, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.VMarkerHitTest: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.VMarkerHitTest, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.VMarkerVector: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.VMarkerVector, dest); break;
-                case global::Ocean.Data.ProjectileType.Type.Wall: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.Wall, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.BALLISTIC: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.BALLISTIC, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.WATER_SURFACE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.WATER_SURFACE, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.FLOATING: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.FLOATING, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.FLYING: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.FLYING, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.MORTAR: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.MORTAR, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.TORPEDO: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.TORPEDO, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.MISSILE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.MISSILE, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.SHIELD: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.SHIELD, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -303,14 +303,14 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.ProjectileType.Type.Art: return global::Ocean.Data.ProjectileType.Type.Art;
-                case (int) global::Ocean.Data.ProjectileType.Type.Character: return global::Ocean.Data.ProjectileType.Type.Character;
-                case (int) global::Ocean.Data.ProjectileType.Type.CollidedSuccessfully: return global::Ocean.Data.ProjectileType.Type.CollidedSuccessfully;
-                case (int) global::Ocean.Data.ProjectileType.Type.Item: return global::Ocean.Data.ProjectileType.Type.Item;
-                case (int) global::Ocean.Data.ProjectileType.Type.ParabolicPath: return global::Ocean.Data.ProjectileType.Type.ParabolicPath;
-                case (int) global::Ocean.Data.ProjectileType.Type.VMarkerHitTest: return global::Ocean.Data.ProjectileType.Type.VMarkerHitTest;
-                case (int) global::Ocean.Data.ProjectileType.Type.VMarkerVector: return global::Ocean.Data.ProjectileType.Type.VMarkerVector;
-                case (int) global::Ocean.Data.ProjectileType.Type.Wall: return global::Ocean.Data.ProjectileType.Type.Wall;
+                case (int) global::Ocean.Data.ProjectileType.Type.BALLISTIC: return global::Ocean.Data.ProjectileType.Type.BALLISTIC;
+                case (int) global::Ocean.Data.ProjectileType.Type.WATER_SURFACE: return global::Ocean.Data.ProjectileType.Type.WATER_SURFACE;
+                case (int) global::Ocean.Data.ProjectileType.Type.FLOATING: return global::Ocean.Data.ProjectileType.Type.FLOATING;
+                case (int) global::Ocean.Data.ProjectileType.Type.FLYING: return global::Ocean.Data.ProjectileType.Type.FLYING;
+                case (int) global::Ocean.Data.ProjectileType.Type.MORTAR: return global::Ocean.Data.ProjectileType.Type.MORTAR;
+                case (int) global::Ocean.Data.ProjectileType.Type.TORPEDO: return global::Ocean.Data.ProjectileType.Type.TORPEDO;
+                case (int) global::Ocean.Data.ProjectileType.Type.MISSILE: return global::Ocean.Data.ProjectileType.Type.MISSILE;
+                case (int) global::Ocean.Data.ProjectileType.Type.SHIELD: return global::Ocean.Data.ProjectileType.Type.SHIELD;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.ProjectileType.Type), t); return default(global::Ocean.Data.ProjectileType.Type);
             }
         }
@@ -348,10 +348,10 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.QuestCondition.Condition.Activity: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.Activity, dest); break;
-                case global::Ocean.Data.QuestCondition.Condition.Not: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.Not, dest); break;
-                case global::Ocean.Data.QuestCondition.Condition.State: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.State, dest); break;
-                case global::Ocean.Data.QuestCondition.Condition.TriggerValue: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.TriggerValue, dest); break;
+                case global::Ocean.Data.QuestCondition.Condition.NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.NONE, dest); break;
+                case global::Ocean.Data.QuestCondition.Condition.SHIP_GROUP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.SHIP_GROUP, dest); break;
+                case global::Ocean.Data.QuestCondition.Condition.GROUP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.GROUP, dest); break;
+                case global::Ocean.Data.QuestCondition.Condition.RESOURCE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestCondition.Condition.RESOURCE, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -363,10 +363,10 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.QuestCondition.Condition.Activity: return global::Ocean.Data.QuestCondition.Condition.Activity;
-                case (int) global::Ocean.Data.QuestCondition.Condition.Not: return global::Ocean.Data.QuestCondition.Condition.Not;
-                case (int) global::Ocean.Data.QuestCondition.Condition.State: return global::Ocean.Data.QuestCondition.Condition.State;
-                case (int) global::Ocean.Data.QuestCondition.Condition.TriggerValue: return global::Ocean.Data.QuestCondition.Condition.TriggerValue;
+                case (int) global::Ocean.Data.QuestCondition.Condition.NONE: return global::Ocean.Data.QuestCondition.Condition.NONE;
+                case (int) global::Ocean.Data.QuestCondition.Condition.SHIP_GROUP: return global::Ocean.Data.QuestCondition.Condition.SHIP_GROUP;
+                case (int) global::Ocean.Data.QuestCondition.Condition.GROUP: return global::Ocean.Data.QuestCondition.Condition.GROUP;
+                case (int) global::Ocean.Data.QuestCondition.Condition.RESOURCE: return global::Ocean.Data.QuestCondition.Condition.RESOURCE;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.QuestCondition.Condition), t); return default(global::Ocean.Data.QuestCondition.Condition);
             }
         }
@@ -405,14 +405,14 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.QuestTrigger.Trigger.AddBuff: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.AddBuff, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.Discovery: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.Discovery, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.GiveItem: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.GiveItem, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.Kill: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.Kill, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.KillAll: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.KillAll, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.McRunning: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.McRunning, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.RewardRite: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.RewardRite, dest); break;
-                case global::Ocean.Data.QuestTrigger.Trigger.SetState: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.SetState, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.WIN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.WIN, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.DESTROY_SHIP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.DESTROY_SHIP, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.DAMAGE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.DAMAGE, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.SKILL_ACTIVATE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.SKILL_ACTIVATE, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.COMPLETE_DAILY_QUEST: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.COMPLETE_DAILY_QUEST, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.EARN_CURRENCY: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.EARN_CURRENCY, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.BATTLE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.BATTLE, dest); break;
+                case global::Ocean.Data.QuestTrigger.Trigger.HEAL: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.QuestTrigger.Trigger.HEAL, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -424,14 +424,14 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.AddBuff: return global::Ocean.Data.QuestTrigger.Trigger.AddBuff;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.Discovery: return global::Ocean.Data.QuestTrigger.Trigger.Discovery;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.GiveItem: return global::Ocean.Data.QuestTrigger.Trigger.GiveItem;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.Kill: return global::Ocean.Data.QuestTrigger.Trigger.Kill;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.KillAll: return global::Ocean.Data.QuestTrigger.Trigger.KillAll;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.McRunning: return global::Ocean.Data.QuestTrigger.Trigger.McRunning;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.RewardRite: return global::Ocean.Data.QuestTrigger.Trigger.RewardRite;
-                case (int) global::Ocean.Data.QuestTrigger.Trigger.SetState: return global::Ocean.Data.QuestTrigger.Trigger.SetState;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.WIN: return global::Ocean.Data.QuestTrigger.Trigger.WIN;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.DESTROY_SHIP: return global::Ocean.Data.QuestTrigger.Trigger.DESTROY_SHIP;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.DAMAGE: return global::Ocean.Data.QuestTrigger.Trigger.DAMAGE;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.SKILL_ACTIVATE: return global::Ocean.Data.QuestTrigger.Trigger.SKILL_ACTIVATE;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.COMPLETE_DAILY_QUEST: return global::Ocean.Data.QuestTrigger.Trigger.COMPLETE_DAILY_QUEST;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.EARN_CURRENCY: return global::Ocean.Data.QuestTrigger.Trigger.EARN_CURRENCY;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.BATTLE: return global::Ocean.Data.QuestTrigger.Trigger.BATTLE;
+                case (int) global::Ocean.Data.QuestTrigger.Trigger.HEAL: return global::Ocean.Data.QuestTrigger.Trigger.HEAL;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.QuestTrigger.Trigger), t); return default(global::Ocean.Data.QuestTrigger.Trigger);
             }
         }
@@ -469,14 +469,14 @@ namespace Ocean.Proto
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::Ocean.Data.ResourceType.Type.Attribute: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.Attribute, dest); break;
+                case global::Ocean.Data.ResourceType.Type.SC_CREW: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.SC_CREW, dest); break;
                 // Count is handled like the other members: its number is written as is and read
                 // back to Count.
-                case global::Ocean.Data.ResourceType.Type.Count: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.Count, dest); break;
-                case global::Ocean.Data.ResourceType.Type.Experience: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.Experience, dest); break;
-                case global::Ocean.Data.ResourceType.Type.Item: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.Item, dest); break;
-                case global::Ocean.Data.ResourceType.Type.Quest: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.Quest, dest); break;
-                case global::Ocean.Data.ResourceType.Type.State: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.State, dest); break;
+                case global::Ocean.Data.ResourceType.Type.SC_ITEM: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.SC_ITEM, dest); break;
+                case global::Ocean.Data.ResourceType.Type.HC: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.HC, dest); break;
+                case global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN, dest); break;
+                case global::Ocean.Data.ResourceType.Type.SC_AD: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.SC_AD, dest); break;
+                case global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -488,12 +488,12 @@ namespace Ocean.Proto
             var t = source.ReadInt32();
             switch (t)
             {
-                case (int) global::Ocean.Data.ResourceType.Type.Attribute: return global::Ocean.Data.ResourceType.Type.Attribute;
-                case (int) global::Ocean.Data.ResourceType.Type.Count: return global::Ocean.Data.ResourceType.Type.Count;
-                case (int) global::Ocean.Data.ResourceType.Type.Experience: return global::Ocean.Data.ResourceType.Type.Experience;
-                case (int) global::Ocean.Data.ResourceType.Type.Item: return global::Ocean.Data.ResourceType.Type.Item;
-                case (int) global::Ocean.Data.ResourceType.Type.Quest: return global::Ocean.Data.ResourceType.Type.Quest;
-                case (int) global::Ocean.Data.ResourceType.Type.State: return global::Ocean.Data.ResourceType.Type.State;
+                case (int) global::Ocean.Data.ResourceType.Type.SC_CREW: return global::Ocean.Data.ResourceType.Type.SC_CREW;
+                case (int) global::Ocean.Data.ResourceType.Type.SC_ITEM: return global::Ocean.Data.ResourceType.Type.SC_ITEM;
+                case (int) global::Ocean.Data.ResourceType.Type.HC: return global::Ocean.Data.ResourceType.Type.HC;
+                case (int) global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN: return global::Ocean.Data.ResourceType.Type.VICTORY_TOKEN;
+                case (int) global::Ocean.Data.ResourceType.Type.SC_AD: return global::Ocean.Data.ResourceType.Type.SC_AD;
+                case (int) global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE: return global::Ocean.Data.ResourceType.Type.SC_NAME_CHANGE;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.ResourceType.Type), t); return default(global::Ocean.Data.ResourceType.Type);
             }
         }

@@ -13,23 +13,23 @@ namespace Ocean.Proto
       // Each enum writer emits its own field-1 header before the value. The matching Read starts
       // directly at the value, so its header must already have been consumed.
       ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-      if (obj == global::Ocean.Data.SkillAiming.Type.CircularAtCaster)
+      if (obj == global::Ocean.Data.SkillAiming.Type.LOW_ARC)
       {
         ProtoWriter.WriteInt32(1, dest);
       }
-      else if (obj == global::Ocean.Data.SkillAiming.Type.TargetBoxGround)
+      else if (obj == global::Ocean.Data.SkillAiming.Type.INSTANT)
       {
         ProtoWriter.WriteInt32(2, dest);
       }
-      else if (obj == global::Ocean.Data.SkillAiming.Type.TargetCircularGround)
+      else if (obj == global::Ocean.Data.SkillAiming.Type.CONE)
       {
         ProtoWriter.WriteInt32(3, dest);
       }
-      else if (obj == global::Ocean.Data.SkillAiming.Type.TargetPointGround)
+      else if (obj == global::Ocean.Data.SkillAiming.Type.LINE)
       {
         ProtoWriter.WriteInt32(4, dest);
       }
-      else if (obj == global::Ocean.Data.SkillAiming.Type.TargetUnit)
+      else if (obj == global::Ocean.Data.SkillAiming.Type.HIGH_ARC)
       {
         ProtoWriter.WriteInt32(5, dest);
       }
@@ -48,25 +48,25 @@ namespace Ocean.Proto
       // Read matches the wire number against each member's own integer value, while Write emits
       // fixed literals 1 to 5. A value survives a round trip only while each member's integer
       // equals the literal Write emits for it.
-      if (number == (int)global::Ocean.Data.SkillAiming.Type.CircularAtCaster)
+      if (number == (int)global::Ocean.Data.SkillAiming.Type.LOW_ARC)
       {
-        result = global::Ocean.Data.SkillAiming.Type.CircularAtCaster;
+        result = global::Ocean.Data.SkillAiming.Type.LOW_ARC;
       }
-      else if (number == (int)global::Ocean.Data.SkillAiming.Type.TargetBoxGround)
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.INSTANT)
       {
-        result = global::Ocean.Data.SkillAiming.Type.TargetBoxGround;
+        result = global::Ocean.Data.SkillAiming.Type.INSTANT;
       }
-      else if (number == (int)global::Ocean.Data.SkillAiming.Type.TargetCircularGround)
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.CONE)
       {
-        result = global::Ocean.Data.SkillAiming.Type.TargetCircularGround;
+        result = global::Ocean.Data.SkillAiming.Type.CONE;
       }
-      else if (number == (int)global::Ocean.Data.SkillAiming.Type.TargetPointGround)
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.LINE)
       {
-        result = global::Ocean.Data.SkillAiming.Type.TargetPointGround;
+        result = global::Ocean.Data.SkillAiming.Type.LINE;
       }
-      else if (number == (int)global::Ocean.Data.SkillAiming.Type.TargetUnit)
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.HIGH_ARC)
       {
-        result = global::Ocean.Data.SkillAiming.Type.TargetUnit;
+        result = global::Ocean.Data.SkillAiming.Type.HIGH_ARC;
       }
       else
       {
@@ -113,19 +113,19 @@ namespace Ocean.Proto
     private static void Write(global::Ocean.Data.TalentType.Type obj, ProtoWriter dest)
     {
       ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-      if (obj == global::Ocean.Data.TalentType.Type.Common)
+      if (obj == global::Ocean.Data.TalentType.Type.PERK)
       {
         ProtoWriter.WriteInt32(1, dest);
       }
-      else if (obj == global::Ocean.Data.TalentType.Type.Elite)
+      else if (obj == global::Ocean.Data.TalentType.Type.FUSE)
       {
         ProtoWriter.WriteInt32(2, dest);
       }
-      else if (obj == global::Ocean.Data.TalentType.Type.Masterful)
+      else if (obj == global::Ocean.Data.TalentType.Type.UNLOCK)
       {
         ProtoWriter.WriteInt32(3, dest);
       }
-      else if (obj == global::Ocean.Data.TalentType.Type.Mythical)
+      else if (obj == global::Ocean.Data.TalentType.Type.RESOURCE)
       {
         ProtoWriter.WriteInt32(4, dest);
       }
@@ -139,21 +139,21 @@ namespace Ocean.Proto
     {
       global::Ocean.Data.TalentType.Type result = default(global::Ocean.Data.TalentType.Type);
       int number = source.ReadInt32();
-      if (number == (int)global::Ocean.Data.TalentType.Type.Common)
+      if (number == (int)global::Ocean.Data.TalentType.Type.PERK)
       {
-        result = global::Ocean.Data.TalentType.Type.Common;
+        result = global::Ocean.Data.TalentType.Type.PERK;
       }
-      else if (number == (int)global::Ocean.Data.TalentType.Type.Elite)
+      else if (number == (int)global::Ocean.Data.TalentType.Type.FUSE)
       {
-        result = global::Ocean.Data.TalentType.Type.Elite;
+        result = global::Ocean.Data.TalentType.Type.FUSE;
       }
-      else if (number == (int)global::Ocean.Data.TalentType.Type.Masterful)
+      else if (number == (int)global::Ocean.Data.TalentType.Type.UNLOCK)
       {
-        result = global::Ocean.Data.TalentType.Type.Masterful;
+        result = global::Ocean.Data.TalentType.Type.UNLOCK;
       }
-      else if (number == (int)global::Ocean.Data.TalentType.Type.Mythical)
+      else if (number == (int)global::Ocean.Data.TalentType.Type.RESOURCE)
       {
-        result = global::Ocean.Data.TalentType.Type.Mythical;
+        result = global::Ocean.Data.TalentType.Type.RESOURCE;
       }
       else
       {
@@ -195,17 +195,17 @@ namespace Ocean.Proto
     private static void Write(global::Ocean.Data.Team.Dummy obj, ProtoWriter dest)
     {
       ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-      if (obj == global::Ocean.Data.Team.Dummy.coreBlue)
+      if (obj == global::Ocean.Data.Team.Dummy.NEUTRAL)
       {
         // coreBlue goes on the wire as 0, shipBlue as 1 and shipPink as 2. Read accepts only these
         // three.
         ProtoWriter.WriteInt32(0, dest);
       }
-      else if (obj == global::Ocean.Data.Team.Dummy.shipBlue)
+      else if (obj == global::Ocean.Data.Team.Dummy.TEAM1)
       {
         ProtoWriter.WriteInt32(1, dest);
       }
-      else if (obj == global::Ocean.Data.Team.Dummy.shipPink)
+      else if (obj == global::Ocean.Data.Team.Dummy.TEAM2)
       {
         ProtoWriter.WriteInt32(2, dest);
       }
@@ -221,17 +221,17 @@ namespace Ocean.Proto
       int number = source.ReadInt32();
       // As with the other enums, this works only while coreBlue, shipBlue and shipPink keep the
       // integers 0, 1 and 2.
-      if (number == (int)global::Ocean.Data.Team.Dummy.coreBlue)
+      if (number == (int)global::Ocean.Data.Team.Dummy.NEUTRAL)
       {
-        result = global::Ocean.Data.Team.Dummy.coreBlue;
+        result = global::Ocean.Data.Team.Dummy.NEUTRAL;
       }
-      else if (number == (int)global::Ocean.Data.Team.Dummy.shipBlue)
+      else if (number == (int)global::Ocean.Data.Team.Dummy.TEAM1)
       {
-        result = global::Ocean.Data.Team.Dummy.shipBlue;
+        result = global::Ocean.Data.Team.Dummy.TEAM1;
       }
-      else if (number == (int)global::Ocean.Data.Team.Dummy.shipPink)
+      else if (number == (int)global::Ocean.Data.Team.Dummy.TEAM2)
       {
-        result = global::Ocean.Data.Team.Dummy.shipPink;
+        result = global::Ocean.Data.Team.Dummy.TEAM2;
       }
       else
       {

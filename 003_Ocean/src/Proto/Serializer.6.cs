@@ -62,7 +62,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.ActiveShipChanged.Opcode.OP_ACTIVE_SHIP_CHANGED:
+                case global::Ocean.Proto.ActiveShipChanged.Opcode.OPCODE:
                     // The wire value is written as a literal, not cast from the enum, so
                     // renumbering the C# enum does not change the bytes. For example, field 1 as a
                     // varint header is 0x08, and 183 takes two varint bytes (0xB7 0x01), three
@@ -84,8 +84,8 @@ namespace Ocean.Proto
             // producing an out-of-range enum.
             switch (((Ocean.Proto.ActiveShipChanged.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.ActiveShipChanged.Opcode.OP_ACTIVE_SHIP_CHANGED:
-                    value = global::Ocean.Proto.ActiveShipChanged.Opcode.OP_ACTIVE_SHIP_CHANGED;
+                case global::Ocean.Proto.ActiveShipChanged.Opcode.OPCODE:
+                    value = global::Ocean.Proto.ActiveShipChanged.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.ActiveShipChanged.Opcode), rawValue);
@@ -147,7 +147,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.ActiveWeaponChanged.Opcode.OP_ACTIVE_WEAPON_CHANGED:
+                case global::Ocean.Proto.ActiveWeaponChanged.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(184, dest);
                     break;
                 default:
@@ -162,8 +162,8 @@ namespace Ocean.Proto
             int rawValue = source.ReadInt32();
             switch (((Ocean.Proto.ActiveWeaponChanged.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.ActiveWeaponChanged.Opcode.OP_ACTIVE_WEAPON_CHANGED:
-                    value = global::Ocean.Proto.ActiveWeaponChanged.Opcode.OP_ACTIVE_WEAPON_CHANGED;
+                case global::Ocean.Proto.ActiveWeaponChanged.Opcode.OPCODE:
+                    value = global::Ocean.Proto.ActiveWeaponChanged.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.ActiveWeaponChanged.Opcode), rawValue);
@@ -212,7 +212,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.AdBonusResult.Opcode.OP_AD_BONUS_RESULT:
+                case global::Ocean.Proto.AdBonusResult.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(96, dest);
                     break;
                 default:
@@ -227,8 +227,8 @@ namespace Ocean.Proto
             int rawValue = source.ReadInt32();
             switch (((Ocean.Proto.AdBonusResult.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.AdBonusResult.Opcode.OP_AD_BONUS_RESULT:
-                    value = global::Ocean.Proto.AdBonusResult.Opcode.OP_AD_BONUS_RESULT;
+                case global::Ocean.Proto.AdBonusResult.Opcode.OPCODE:
+                    value = global::Ocean.Proto.AdBonusResult.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.AdBonusResult.Opcode), rawValue);
@@ -275,7 +275,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.AddFriend.Opcode.OP_ADD_FRIEND:
+                case global::Ocean.Proto.AddFriend.Opcode.OPCODE:
                     // 142 needs two varint bytes (0x8E 0x01).
                     ProtoBuf.ProtoWriter.WriteInt32(142, dest);
                     break;
@@ -291,8 +291,8 @@ namespace Ocean.Proto
             int rawValue = source.ReadInt32();
             switch (((Ocean.Proto.AddFriend.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.AddFriend.Opcode.OP_ADD_FRIEND:
-                    value = global::Ocean.Proto.AddFriend.Opcode.OP_ADD_FRIEND;
+                case global::Ocean.Proto.AddFriend.Opcode.OPCODE:
+                    value = global::Ocean.Proto.AddFriend.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.AddFriend.Opcode), rawValue);
@@ -373,7 +373,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.AddInventory.Opcode.OP_ADD_INVENTORY:
+                case global::Ocean.Proto.AddInventory.Opcode.OPCODE:
                     // 29 is below 128, so this opcode fits in one varint byte after the 0x08
                     // header.
                     ProtoBuf.ProtoWriter.WriteInt32(29, dest);
@@ -390,8 +390,8 @@ namespace Ocean.Proto
             int rawValue = source.ReadInt32();
             switch (((Ocean.Proto.AddInventory.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.AddInventory.Opcode.OP_ADD_INVENTORY:
-                    value = global::Ocean.Proto.AddInventory.Opcode.OP_ADD_INVENTORY;
+                case global::Ocean.Proto.AddInventory.Opcode.OPCODE:
+                    value = global::Ocean.Proto.AddInventory.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.AddInventory.Opcode), rawValue);
@@ -433,7 +433,7 @@ namespace Ocean.Proto
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             { 
-                case global::Ocean.Proto.AdWatched.Opcode.OP_AD_WATCHED:
+                case global::Ocean.Proto.AdWatched.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(95, dest);
                     break;
                 default:
@@ -448,8 +448,8 @@ namespace Ocean.Proto
             int rawValue = source.ReadInt32();
             switch (((Ocean.Proto.AdWatched.Opcode)rawValue))
             { 
-                case global::Ocean.Proto.AdWatched.Opcode.OP_AD_WATCHED:
-                    value = global::Ocean.Proto.AdWatched.Opcode.OP_AD_WATCHED;
+                case global::Ocean.Proto.AdWatched.Opcode.OPCODE:
+                    value = global::Ocean.Proto.AdWatched.Opcode.OPCODE;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::Ocean.Proto.AdWatched.Opcode), rawValue);
@@ -712,13 +712,13 @@ namespace Ocean.Proto
             // of the enum's C# values. Any other value throws instead of writing an unknown code.
             switch (field_result)
             { 
-                case global::Ocean.Proto.ArenaResult.Result.RESULT_LOSS:
+                case global::Ocean.Proto.ArenaResult.Result.LOSS:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::Ocean.Proto.ArenaResult.Result.RESULT_WIN:
+                case global::Ocean.Proto.ArenaResult.Result.VICTORY:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::Ocean.Proto.ArenaResult.Result.RESULT_DRAW:
+                case global::Ocean.Proto.ArenaResult.Result.DRAW:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:

@@ -145,7 +145,7 @@ namespace Ocean.Proto {
             // the header is already in the writer's output.
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (obj) {
-                case Ocean.Proto.ArenaResult.Opcode.VERSION_54:
+                case Ocean.Proto.ArenaResult.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(54, writer);
                     return;
                 default:
@@ -163,7 +163,7 @@ namespace Ocean.Proto {
             int num = reader.ReadInt32();
             switch (num) {
                 case 54:
-                    result = Ocean.Proto.ArenaResult.Opcode.VERSION_54;
+                    result = Ocean.Proto.ArenaResult.Opcode.OPCODE;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.ArenaResult.Opcode), num);
@@ -545,7 +545,7 @@ namespace Ocean.Proto {
         private static void Write(Ocean.Proto.ArenaState.Opcode obj, ProtoBuf.ProtoWriter writer) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (obj) {
-                case Ocean.Proto.ArenaState.Opcode.VERSION_16:
+                case Ocean.Proto.ArenaState.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(16, writer);
                     return;
                 default:
@@ -562,7 +562,7 @@ namespace Ocean.Proto {
             int num = reader.ReadInt32();
             switch (num) {
                 case 16:
-                    result = Ocean.Proto.ArenaState.Opcode.VERSION_16;
+                    result = Ocean.Proto.ArenaState.Opcode.OPCODE;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.ArenaState.Opcode), num);
@@ -671,7 +671,7 @@ namespace Ocean.Proto {
         private static void Write(Ocean.Proto.BotReachedTarget.Opcode obj, ProtoBuf.ProtoWriter writer) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (obj) {
-                case Ocean.Proto.BotReachedTarget.Opcode.VERSION_223:
+                case Ocean.Proto.BotReachedTarget.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(223, writer);
                     return;
                 default:
@@ -688,7 +688,7 @@ namespace Ocean.Proto {
             int num = reader.ReadInt32();
             switch (num) {
                 case 223:
-                    result = Ocean.Proto.BotReachedTarget.Opcode.VERSION_223;
+                    result = Ocean.Proto.BotReachedTarget.Opcode.OPCODE;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.BotReachedTarget.Opcode), num);
@@ -762,7 +762,7 @@ namespace Ocean.Proto {
         private static void Write(Ocean.Proto.BotState.Opcode obj, ProtoBuf.ProtoWriter writer) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (obj) {
-                case Ocean.Proto.BotState.Opcode.VERSION_222:
+                case Ocean.Proto.BotState.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(222, writer);
                     return;
                 default:
@@ -779,7 +779,7 @@ namespace Ocean.Proto {
             int num = reader.ReadInt32();
             switch (num) {
                 case 222:
-                    result = Ocean.Proto.BotState.Opcode.VERSION_222;
+                    result = Ocean.Proto.BotState.Opcode.OPCODE;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.BotState.Opcode), num);
@@ -845,7 +845,7 @@ namespace Ocean.Proto {
         private static void Write(Ocean.Proto.BuffDurationChanged.Opcode obj, ProtoBuf.ProtoWriter writer) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (obj) {
-                case Ocean.Proto.BuffDurationChanged.Opcode.VERSION_173:
+                case Ocean.Proto.BuffDurationChanged.Opcode.OPCODE:
                     ProtoBuf.ProtoWriter.WriteInt32(173, writer);
                     return;
                 default:
@@ -862,7 +862,7 @@ namespace Ocean.Proto {
             int num = reader.ReadInt32();
             switch (num) {
                 case 173:
-                    result = Ocean.Proto.BuffDurationChanged.Opcode.VERSION_173;
+                    result = Ocean.Proto.BuffDurationChanged.Opcode.OPCODE;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.BuffDurationChanged.Opcode), num);

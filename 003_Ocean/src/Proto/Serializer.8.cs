@@ -12,7 +12,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuffEnded.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuffEnded.Opcode)171)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -53,7 +53,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(BundledMessage), ((object)a).GetType());
 			}
 			uint opcode = a.opcode;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(opcode, b);
 			byte[] data = a.Data;
 			if (data != null)
@@ -160,7 +160,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyDailyQuest.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyDailyQuest.Opcode)209)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -219,7 +219,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyInventorySlots.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyInventorySlots.Opcode)74)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -256,7 +256,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(BuyInventorySlotsResult), ((object)a).GetType());
 			}
 			uint slots = a.slots;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(slots, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -297,7 +297,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyInventorySlotsResult.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyInventorySlotsResult.Opcode)75)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -407,7 +407,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyItem.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyItem.Opcode)140)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -445,10 +445,10 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(BuyItem.Purchase), ((object)a).GetType());
 			}
 			uint shop_index = a.shop_index;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(shop_index, b);
 			uint item_index = a.item_index;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(item_index, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -507,7 +507,7 @@ namespace Ocean.Proto
 				List<uint> list = transient_id;
 				foreach (uint item in list)
 				{
-					ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+					ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 					ProtoWriter.WriteUInt32(item, b);
 				}
 			}
@@ -548,7 +548,7 @@ namespace Ocean.Proto
 						SubItemToken token = ProtoReader.StartSubItem(b);
 						// Inside a packed block, varints are read until the block's length is used
 						// up.
-						while (ProtoReader.HasSubValue(WireType.Varint, b))
+						while (ProtoReader.HasSubValue(WireType.Variant, b))
 						{
 							list.Add(b.ReadUInt32());
 						}
@@ -578,7 +578,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyResult.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyResult.Opcode)141)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -615,7 +615,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(BuyShip), ((object)a).GetType());
 			}
 			uint item_id = a.item_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(item_id, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -656,7 +656,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(BuyShip.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (BuyShip.Opcode)109)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -693,7 +693,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(CancelGuildInvite), ((object)a).GetType());
 			}
 			uint user = a.user;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(user, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -734,7 +734,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(CancelGuildInvite.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (CancelGuildInvite.Opcode)192)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -796,7 +796,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(CancelMatchmaking.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (CancelMatchmaking.Opcode)58)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -833,7 +833,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(CaptainLevel), ((object)a).GetType());
 			}
 			uint level = a.level;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(level, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -874,7 +874,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(CaptainLevel.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (CaptainLevel.Opcode)127)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -912,7 +912,7 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(CaptainLevelUp), ((object)a).GetType());
 			}
 			uint level = a.level;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(level, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}
@@ -953,7 +953,7 @@ namespace Ocean.Proto
 		/// </summary>
 		private static void Write(CaptainLevelUp.Opcode a, ProtoWriter b)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			if (a != (CaptainLevelUp.Opcode)93)
 			{
 				ProtoWriter.ThrowEnumException(b, a);
@@ -991,10 +991,10 @@ namespace Ocean.Proto
 				TypeModel.ThrowUnexpectedSubtype(typeof(CaptureScore), ((object)a).GetType());
 			}
 			uint team_index = a.team_index;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(team_index, b);
 			uint score = a.score;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(score, b);
 			ProtoWriter.AppendExtensionData(a, b);
 		}

@@ -21,10 +21,10 @@ namespace Ocean.Proto
             // The header goes out before the value is checked. If the default branch throws, dest
             // already holds a field header with no value, so that writer should not be used
             // further.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case CheckUserNameAvailability.Opcode.OPCODE_CHECK_USER_NAME_AVAILABILITY_REQUEST: ProtoWriter.WriteInt32((Int32)CheckUserNameAvailability.Opcode.OPCODE_CHECK_USER_NAME_AVAILABILITY_REQUEST, dest); break;
+                case CheckUserNameAvailability.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)CheckUserNameAvailability.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -40,7 +40,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)CheckUserNameAvailability.Opcode.OPCODE_CHECK_USER_NAME_AVAILABILITY_REQUEST: result = (CheckUserNameAvailability.Opcode)value; break;
+                case (int)CheckUserNameAvailability.Opcode.OPCODE: result = (CheckUserNameAvailability.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(CheckUserNameAvailability.Opcode), value); break;
             }
             return result;
@@ -62,10 +62,10 @@ namespace Ocean.Proto
             uint valmessagesequence = obj.messagesequence;
             // messagesequence and item_id have no Specified flag, so they are always written, even
             // when zero.
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valmessagesequence, dest);
             uint valitem_id = obj.item_id;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valitem_id, dest);
             // Writes back any fields that Read did not recognise and stored as extension data.
             // This lets a message pass through this code unchanged even if a newer peer added
@@ -140,10 +140,10 @@ namespace Ocean.Proto
         /// </summary>
         private static void Write(Claim.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case Claim.Opcode.OPCODE_CLAIM: ProtoWriter.WriteInt32((Int32)Claim.Opcode.OPCODE_CLAIM, dest); break;
+                case Claim.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)Claim.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -153,7 +153,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)Claim.Opcode.OPCODE_CLAIM: result = (Claim.Opcode)value; break;
+                case (int)Claim.Opcode.OPCODE: result = (Claim.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(Claim.Opcode), value); break;
             }
             return result;
@@ -165,12 +165,12 @@ namespace Ocean.Proto
             // here.
             if(obj.GetType() != typeof(ClaimAchievementReward)) TypeModel.ThrowUnexpectedSubtype(typeof(ClaimAchievementReward), obj.GetType());
             uint valid = obj.id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // id and tier are always written, including zero values, one header byte plus a varint
             // each.
             ProtoWriter.WriteUInt32(valid, dest);
             uint valtier = obj.tier;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valtier, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -220,10 +220,10 @@ namespace Ocean.Proto
         }
         private static void Write(ClaimAchievementReward.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case ClaimAchievementReward.Opcode.OPCODE_CLAIM_ACHIEVEMENT_REWARD: ProtoWriter.WriteInt32((Int32)ClaimAchievementReward.Opcode.OPCODE_CLAIM_ACHIEVEMENT_REWARD, dest); break;
+                case ClaimAchievementReward.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)ClaimAchievementReward.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -233,7 +233,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)ClaimAchievementReward.Opcode.OPCODE_CLAIM_ACHIEVEMENT_REWARD: result = (ClaimAchievementReward.Opcode)value; break;
+                case (int)ClaimAchievementReward.Opcode.OPCODE: result = (ClaimAchievementReward.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(ClaimAchievementReward.Opcode), value); break;
             }
             return result;
@@ -249,7 +249,7 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Fixed64, dest);
             ProtoWriter.WriteUInt64(valgroup, dest);
             uint valmessagesequence = obj.messagesequence;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valmessagesequence, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -299,10 +299,10 @@ namespace Ocean.Proto
         }
         private static void Write(ClaimOfferFailed.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case ClaimOfferFailed.Opcode.OPCODE_CLAIM_OFFER_FAILED: ProtoWriter.WriteInt32((Int32)ClaimOfferFailed.Opcode.OPCODE_CLAIM_OFFER_FAILED, dest); break;
+                case ClaimOfferFailed.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)ClaimOfferFailed.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -312,7 +312,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)ClaimOfferFailed.Opcode.OPCODE_CLAIM_OFFER_FAILED: result = (ClaimOfferFailed.Opcode)value; break;
+                case (int)ClaimOfferFailed.Opcode.OPCODE: result = (ClaimOfferFailed.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(ClaimOfferFailed.Opcode), value); break;
             }
             return result;
@@ -323,7 +323,7 @@ namespace Ocean.Proto
             // quest_id is the only known field, and it is always written.
             if(obj.GetType() != typeof(ClaimQuestReward)) TypeModel.ThrowUnexpectedSubtype(typeof(ClaimQuestReward), obj.GetType());
             uint valquest_id = obj.quest_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valquest_id, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -364,10 +364,10 @@ namespace Ocean.Proto
         }
         private static void Write(ClaimQuestReward.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case ClaimQuestReward.Opcode.OPCODE_CLAIM_QUEST_REWARD: ProtoWriter.WriteInt32((Int32)ClaimQuestReward.Opcode.OPCODE_CLAIM_QUEST_REWARD, dest); break;
+                case ClaimQuestReward.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)ClaimQuestReward.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -377,7 +377,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)ClaimQuestReward.Opcode.OPCODE_CLAIM_QUEST_REWARD: result = (ClaimQuestReward.Opcode)value; break;
+                case (int)ClaimQuestReward.Opcode.OPCODE: result = (ClaimQuestReward.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(ClaimQuestReward.Opcode), value); break;
             }
             return result;
@@ -422,10 +422,10 @@ namespace Ocean.Proto
         }
         private static void Write(ClearSkills.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case ClearSkills.Opcode.OPCODE_CLEAR_SKILLS_REQUEST: ProtoWriter.WriteInt32((Int32)ClearSkills.Opcode.OPCODE_CLEAR_SKILLS_REQUEST, dest); break;
+                case ClearSkills.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)ClearSkills.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -435,7 +435,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)ClearSkills.Opcode.OPCODE_CLEAR_SKILLS_REQUEST: result = (ClearSkills.Opcode)value; break;
+                case (int)ClearSkills.Opcode.OPCODE: result = (ClearSkills.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(ClearSkills.Opcode), value); break;
             }
             return result;
@@ -445,11 +445,11 @@ namespace Ocean.Proto
         {
             if(obj.GetType() != typeof(CombatState)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatState), obj.GetType());
             uint valframe_id = obj.frame_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valframe_id, dest);
             // A bool goes out as a one-byte varint, 0 or 1.
             bool valstate = obj.state;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(valstate, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -496,10 +496,10 @@ namespace Ocean.Proto
         }
         private static void Write(CombatState.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case CombatState.Opcode.OPCODE_COMBAT_STATE: ProtoWriter.WriteInt32((Int32)CombatState.Opcode.OPCODE_COMBAT_STATE, dest); break;
+                case CombatState.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)CombatState.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -509,7 +509,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)CombatState.Opcode.OPCODE_COMBAT_STATE: result = (CombatState.Opcode)value; break;
+                case (int)CombatState.Opcode.OPCODE: result = (CombatState.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(CombatState.Opcode), value); break;
             }
             return result;
@@ -523,13 +523,13 @@ namespace Ocean.Proto
         {
             if(obj.GetType() != typeof(CommandBotFire)) TypeModel.ThrowUnexpectedSubtype(typeof(CommandBotFire), obj.GetType());
             uint valuser_id = obj.user_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valuser_id, dest);
             uint valskill_index = obj.skill_index;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valskill_index, dest);
             uint valtimestamp = obj.timestamp;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valtimestamp, dest);
             Vector3 valposition = obj.position;
             if(valposition != null)
@@ -563,7 +563,7 @@ namespace Ocean.Proto
             if(obj.userdataSpecified)
             {
                 uint valuserdata = obj.userdata;
-                ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(valuserdata, dest);
             }
             // A null list writes nothing, and so does an empty list. The wire cannot tell the two
@@ -729,10 +729,10 @@ namespace Ocean.Proto
         }
         private static void Write(CommandBotFire.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case CommandBotFire.Opcode.OPCODE_FIRE_COMMAND: ProtoWriter.WriteInt32((Int32)CommandBotFire.Opcode.OPCODE_FIRE_COMMAND, dest); break;
+                case CommandBotFire.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)CommandBotFire.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -742,7 +742,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)CommandBotFire.Opcode.OPCODE_FIRE_COMMAND: result = (CommandBotFire.Opcode)value; break;
+                case (int)CommandBotFire.Opcode.OPCODE: result = (CommandBotFire.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(CommandBotFire.Opcode), value); break;
             }
             return result;
@@ -753,7 +753,7 @@ namespace Ocean.Proto
             // Only user_id is serialized. It is always written, even when zero.
             if(obj.GetType() != typeof(CommandBotPause)) TypeModel.ThrowUnexpectedSubtype(typeof(CommandBotPause), obj.GetType());
             uint valuser_id = obj.user_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valuser_id, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -794,10 +794,10 @@ namespace Ocean.Proto
         }
         private static void Write(CommandBotPause.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case CommandBotPause.Opcode.OPCODE_PAUSE_COMMAND: ProtoWriter.WriteInt32((Int32)CommandBotPause.Opcode.OPCODE_PAUSE_COMMAND, dest); break;
+                case CommandBotPause.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)CommandBotPause.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }
@@ -807,7 +807,7 @@ namespace Ocean.Proto
             int value = source.ReadInt32();
             switch(value)
             {
-                case (int)CommandBotPause.Opcode.OPCODE_PAUSE_COMMAND: result = (CommandBotPause.Opcode)value; break;
+                case (int)CommandBotPause.Opcode.OPCODE: result = (CommandBotPause.Opcode)value; break;
                 default: source.ThrowEnumException(typeof(CommandBotPause.Opcode), value); break;
             }
             return result;
@@ -821,7 +821,7 @@ namespace Ocean.Proto
         {
             if(obj.GetType() != typeof(CommandBotPosition)) TypeModel.ThrowUnexpectedSubtype(typeof(CommandBotPosition), obj.GetType());
             uint valuser_id = obj.user_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(valuser_id, dest);
             Vector2 valtarget = obj.target;
             if(valtarget != null)
@@ -838,7 +838,7 @@ namespace Ocean.Proto
             if(obj.reply_path_resultSpecified)
             {
                 bool valreply_path_result = obj.reply_path_result;
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(valreply_path_result, dest);
             }
             ProtoWriter.AppendExtensionData(obj, dest);
@@ -912,10 +912,10 @@ namespace Ocean.Proto
         /// </summary>
         private static void Write(CommandBotPosition.Opcode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch(obj)
             {
-                case CommandBotPosition.Opcode.OPCODE_POSITION_COMMAND: ProtoWriter.WriteInt32((Int32)CommandBotPosition.Opcode.OPCODE_POSITION_COMMAND, dest); break;
+                case CommandBotPosition.Opcode.OPCODE: ProtoWriter.WriteInt32((Int32)CommandBotPosition.Opcode.OPCODE, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, obj); break;
             }
         }

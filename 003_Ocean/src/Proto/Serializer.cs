@@ -11,12 +11,12 @@ namespace Ocean.Proto
     /// Writes only the preserved unknown fields, so reading a message and then writing it
     /// reproduces those fields.
     /// </summary>
-    private static void Write(Achievement instance, ProtoWriter dest)
+    private static void Write(Ocean.Data.Achievement instance, ProtoWriter dest)
     {
       // Requires an exact type match, so a subclass is rejected rather than written as its base
       // type.
-      if (instance.GetType() != typeof (Achievement))
-        ThrowUnexpectedSubtype(typeof (Achievement), instance.GetType());
+      if (instance.GetType() != typeof (Ocean.Data.Achievement))
+        ThrowUnexpectedSubtype(typeof (Ocean.Data.Achievement), instance.GetType());
 
       ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -25,7 +25,7 @@ namespace Ocean.Proto
     /// No field is known to this type, so every field is copied into the extension store. An empty
     /// message still yields an instance, never null.
     /// </summary>
-    private static Achievement Read(Achievement instance, ProtoReader source)
+    private static Ocean.Data.Achievement Read(Ocean.Data.Achievement instance, ProtoReader source)
     {
       int field;
       // ReadFieldHeader returns 0 at the end of the message, which ends the loop.
@@ -34,7 +34,7 @@ namespace Ocean.Proto
         // Created only when a field arrives, so an instance passed in by the caller is filled
         // rather than replaced. NoteObject registers the new object with the reader.
         if(instance == null)
-          ProtoReader.NoteObject(instance = new Achievement(), source);
+          ProtoReader.NoteObject(instance = new Ocean.Data.Achievement(), source);
 
         // Copies the current field, whatever its number or wire type, into the extension data so
         // that Write can emit it again.
@@ -43,7 +43,7 @@ namespace Ocean.Proto
 
       // Reached for an empty message; the caller still gets an object.
       if(instance == null)
-        ProtoReader.NoteObject(instance = new Achievement(), source);
+        ProtoReader.NoteObject(instance = new Ocean.Data.Achievement(), source);
 
       return instance;
     }
@@ -52,20 +52,20 @@ namespace Ocean.Proto
     /// Enum values are always written as field 1 with varint encoding. Each number here must match
     /// the case in the matching Read, or a round trip changes the value or throws.
     /// </summary>
-    private static void Write(Achievement.Group instance, ProtoWriter dest)
+    private static void Write(Ocean.Data.Achievement.Group instance, ProtoWriter dest)
     {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       checked
       {
         switch (instance)
         {
-          case Achievement.Group.TAG_EXPLORER:
+          case Ocean.Data.Achievement.Group.COMBAT:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case Achievement.Group.TAG_WEALTHY:
+          case Ocean.Data.Achievement.Group.HEROIC:
             ProtoWriter.WriteInt32(3, dest);
             break;
-          case Achievement.Group.NONE:
+          case Ocean.Data.Achievement.Group.CAPTAIN:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
@@ -81,24 +81,24 @@ namespace Ocean.Proto
     /// Only 1, 2 and 3 decode. Any other number throws, so the default assigned below is never
     /// returned.
     /// </summary>
-    private static Achievement.Group Read(Achievement.Group value, ProtoReader source)
+    private static Ocean.Data.Achievement.Group Read(Ocean.Data.Achievement.Group value, ProtoReader source)
     {
-      var group = default (Achievement.Group);
+      var group = default (Ocean.Data.Achievement.Group);
       int number = source.ReadInt32();
 
       switch (number)
       {
         case 1:
-          group = Achievement.Group.NONE;
+          group = Ocean.Data.Achievement.Group.CAPTAIN;
           break;
         case 2:
-          group = Achievement.Group.TAG_EXPLORER;
+          group = Ocean.Data.Achievement.Group.COMBAT;
           break;
         case 3:
-          group = Achievement.Group.TAG_WEALTHY;
+          group = Ocean.Data.Achievement.Group.HEROIC;
           break;
         default:
-          source.ThrowEnumException(typeof (Achievement.Group), number);
+          source.ThrowEnumException(typeof (Ocean.Data.Achievement.Group), number);
           break;
       }
 
@@ -147,22 +147,22 @@ namespace Ocean.Proto
       {
         switch (instance)
         {
-          case AuthMethod.Method.TELEGRAM:
+          case AuthMethod.Method.HATCH:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case AuthMethod.Method.EMAIL:
+          case AuthMethod.Method.DEVICE:
             ProtoWriter.WriteInt32(3, dest);
             break;
-          case AuthMethod.Method.GOOGLE:
+          case AuthMethod.Method.GAME_CENTER:
             ProtoWriter.WriteInt32(4, dest);
             break;
-          case AuthMethod.Method.VK:
+          case AuthMethod.Method.GOOGLE_PLAY:
             ProtoWriter.WriteInt32(5, dest);
             break;
-          case AuthMethod.Method.YANDEX:
+          case AuthMethod.Method.FACE_BOOK:
             ProtoWriter.WriteInt32(6, dest);
             break;
-          case AuthMethod.Method.USERNAME:
+          case AuthMethod.Method.OCEAN:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
@@ -183,22 +183,22 @@ namespace Ocean.Proto
       switch (number)
       {
         case 1:
-          method = AuthMethod.Method.USERNAME;
+          method = AuthMethod.Method.OCEAN;
           break;
         case 2:
-          method = AuthMethod.Method.TELEGRAM;
+          method = AuthMethod.Method.HATCH;
           break;
         case 3:
-          method = AuthMethod.Method.EMAIL;
+          method = AuthMethod.Method.DEVICE;
           break;
         case 4:
-          method = AuthMethod.Method.GOOGLE;
+          method = AuthMethod.Method.GAME_CENTER;
           break;
         case 5:
-          method = AuthMethod.Method.VK;
+          method = AuthMethod.Method.GOOGLE_PLAY;
           break;
         case 6:
-          method = AuthMethod.Method.YANDEX;
+          method = AuthMethod.Method.FACE_BOOK;
           break;
         default:
           source.ThrowEnumException(typeof (AuthMethod.Method), number);
@@ -249,19 +249,19 @@ namespace Ocean.Proto
       {
         switch (instance)
         {
-          case BanCriteria.Criteria.BY_GFR_CRASH_REPORT:
+          case BanCriteria.Criteria.DEVICE_ID:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case BanCriteria.Criteria.BY_COLOR_SEQUENCE:
+          case BanCriteria.Criteria.HATCH_ID:
             ProtoWriter.WriteInt32(3, dest);
             break;
-          case BanCriteria.Criteria.BY_COLOR_INTERVALS:
+          case BanCriteria.Criteria.GAME_CENTER_ID:
             ProtoWriter.WriteInt32(4, dest);
             break;
-          case BanCriteria.Criteria.BY_COMPUTER_ID:
+          case BanCriteria.Criteria.GOOGLE_PLAY_ID:
             ProtoWriter.WriteInt32(5, dest);
             break;
-          case BanCriteria.Criteria.BY_IP:
+          case BanCriteria.Criteria.USER_ID:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
@@ -283,19 +283,19 @@ namespace Ocean.Proto
       switch (number)
       {
         case 1:
-          criteria = BanCriteria.Criteria.BY_IP;
+          criteria = BanCriteria.Criteria.USER_ID;
           break;
         case 2:
-          criteria = BanCriteria.Criteria.BY_GFR_CRASH_REPORT;
+          criteria = BanCriteria.Criteria.DEVICE_ID;
           break;
         case 3:
-          criteria = BanCriteria.Criteria.BY_COLOR_SEQUENCE;
+          criteria = BanCriteria.Criteria.HATCH_ID;
           break;
         case 4:
-          criteria = BanCriteria.Criteria.BY_COLOR_INTERVALS;
+          criteria = BanCriteria.Criteria.GAME_CENTER_ID;
           break;
         case 5:
-          criteria = BanCriteria.Criteria.BY_COMPUTER_ID;
+          criteria = BanCriteria.Criteria.GOOGLE_PLAY_ID;
           break;
         default:
           source.ThrowEnumException(typeof (BanCriteria.Criteria), number);
@@ -346,10 +346,10 @@ namespace Ocean.Proto
       {
         switch (instance)
         {
-          case BoxContent.Type.ITEMS:
+          case BoxContent.Type.BUNDLE:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case BoxContent.Type.HEROES:
+          case BoxContent.Type.CATALOG:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
@@ -370,10 +370,10 @@ namespace Ocean.Proto
       switch (number)
       {
         case 1:
-          type = BoxContent.Type.HEROES;
+          type = BoxContent.Type.CATALOG;
           break;
         case 2:
-          type = BoxContent.Type.ITEMS;
+          type = BoxContent.Type.BUNDLE;
           break;
         default:
           source.ThrowEnumException(typeof (BoxContent.Type), number);
@@ -424,10 +424,10 @@ namespace Ocean.Proto
       {
         switch (instance)
         {
-          case BundleDistribution.Type.BUNDLE_DIST_FIXED_ASSETS:
+          case BundleDistribution.Type.NORMAL:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case BundleDistribution.Type.BUNDLE_DIST_MAIN_ASSETS:
+          case BundleDistribution.Type.NONE:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
@@ -448,10 +448,10 @@ namespace Ocean.Proto
       switch (number)
       {
         case 1:
-          type = BundleDistribution.Type.BUNDLE_DIST_MAIN_ASSETS;
+          type = BundleDistribution.Type.NONE;
           break;
         case 2:
-          type = BundleDistribution.Type.BUNDLE_DIST_FIXED_ASSETS;
+          type = BundleDistribution.Type.NORMAL;
           break;
         default:
           source.ThrowEnumException(typeof (BundleDistribution.Type), number);
@@ -464,10 +464,10 @@ namespace Ocean.Proto
     /// <summary>
     /// Only extension data is written; subclasses are rejected.
     /// </summary>
-    private static void Write(Constants instance, ProtoWriter dest)
+    private static void Write(Ocean.Data.Constants instance, ProtoWriter dest)
     {
-      if (instance.GetType() != typeof (Constants))
-        ThrowUnexpectedSubtype(typeof (Constants), instance.GetType());
+      if (instance.GetType() != typeof (Ocean.Data.Constants))
+        ThrowUnexpectedSubtype(typeof (Ocean.Data.Constants), instance.GetType());
 
       ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -475,19 +475,19 @@ namespace Ocean.Proto
     /// <summary>
     /// Keeps every field as extension data and never returns null.
     /// </summary>
-    private static Constants Read(Constants instance, ProtoReader source)
+    private static Ocean.Data.Constants Read(Ocean.Data.Constants instance, ProtoReader source)
     {
       int field;
       while ((field = source.ReadFieldHeader()) > 0)
       {
         if(instance == null)
-          ProtoReader.NoteObject(instance = new Constants(), source);
+          ProtoReader.NoteObject(instance = new Ocean.Data.Constants(), source);
 
         source.AppendExtensionData((IExtensible) instance);
       }
 
       if(instance == null)
-        ProtoReader.NoteObject(instance = new Constants(), source);
+        ProtoReader.NoteObject(instance = new Ocean.Data.Constants(), source);
 
       return instance;
     }
@@ -498,74 +498,74 @@ namespace Ocean.Proto
     /// DEFECT_LEFT_GAME_COUNT writes 5, and MIN_INT writes 100000. A second case label for an alias
     /// would not compile.
     /// </summary>
-    private static void Write(Constants.Dummy instance, ProtoWriter dest)
+    private static void Write(Ocean.Data.Constants.Dummy instance, ProtoWriter dest)
     {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       checked
       {
         switch (instance)
         {
-          case Constants.Dummy.MIN_USER_ID:
+          case Ocean.Data.Constants.Dummy.CREW_PERK_BASE:
             ProtoWriter.WriteInt32(200000, dest);
             break;
-          case Constants.Dummy.MIN_BOT_ID:
+          case Ocean.Data.Constants.Dummy.EFFECT_PERK_BASE:
             ProtoWriter.WriteInt32(300000, dest);
             break;
-          case Constants.Dummy.MAX_USER_ID:
+          case Ocean.Data.Constants.Dummy.ITEM_PERK_BASE:
             ProtoWriter.WriteInt32(400000, dest);
             break;
-          case Constants.Dummy.MAX_BOT_ID:
+          case Ocean.Data.Constants.Dummy.ITEM_BOX_BASE:
             ProtoWriter.WriteInt32(500000, dest);
             break;
           // Protobuf encodes a negative int32 as a ten-byte varint, so -2 takes ten bytes after
           // the header.
-          case Constants.Dummy.INVALID_PLAYER_BATTLE_INDEX:
+          case Ocean.Data.Constants.Dummy.OVERFLOW_CONTEXT:
             ProtoWriter.WriteInt32(-2, dest);
             break;
-          case Constants.Dummy.INVALID_PLAYER_EVENT_INDEX:
+          case Ocean.Data.Constants.Dummy.INVALID_CONTEXT:
             ProtoWriter.WriteInt32(-3, dest);
             break;
-          case Constants.Dummy.LOBBY_CHAT_ID:
+          case Ocean.Data.Constants.Dummy.SHIP_CONTEXT_HIGH:
             ProtoWriter.WriteInt32(65535, dest);
             break;
-          case Constants.Dummy.NPC_ID_BIT:
+          case Ocean.Data.Constants.Dummy.INVENTORY_CONTEXT:
             ProtoWriter.WriteInt32(-1, dest);
             break;
-          case Constants.Dummy.MIN_GLOBAL_CHAT_ID:
+          case Ocean.Data.Constants.Dummy.ITEM_LEVELS:
             ProtoWriter.WriteInt32(10, dest);
             break;
-          case Constants.Dummy.MIN_CLAN_CHAT_ID:
+          case Ocean.Data.Constants.Dummy.GRAVITY:
             ProtoWriter.WriteInt32(642908, dest);
             break;
           // 1000000000 fits in int32 (maximum 2147483647) and takes five varint bytes.
-          case Constants.Dummy.MIN_COUPON_LENGTH:
+          case Ocean.Data.Constants.Dummy.MAX_USER_ID:
             ProtoWriter.WriteInt32(1000000000, dest);
             break;
-          case Constants.Dummy.DEFECT_TOLERANCE_COUNT:
+          case Ocean.Data.Constants.Dummy.BUNDLE_MAX_ITEMS_SOFT:
             ProtoWriter.WriteInt32(8, dest);
             break;
-          case Constants.Dummy.COOLDOWN_DEFECT_INACTIVITY:
+          case Ocean.Data.Constants.Dummy.MAX_EVOLUTION_MATERIALS:
             ProtoWriter.WriteInt32(5, dest);
             break;
-          case Constants.Dummy.COOLDOWN_PVE_RATING_RESET:
+          case Ocean.Data.Constants.Dummy.MAX_CREW_LEVELS_SOFT:
             ProtoWriter.WriteInt32(30, dest);
             break;
-          case Constants.Dummy.DEFECT_MIN_PLAYED_TIME_SECONDS:
+          case Ocean.Data.Constants.Dummy.MAX_TEAMS_SOFT:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case Constants.Dummy.MIN_INTERVAL_BETWEEN_REPORTS_SECONDS:
+          case Ocean.Data.Constants.Dummy.MAX_FUSION_MATERIALS:
             ProtoWriter.WriteInt32(14, dest);
             break;
-          case Constants.Dummy.COOLDOWN_AUTO_BAN_INACTIVITY_HOURS:
+          case Ocean.Data.Constants.Dummy.MAX_FLEET_SIZE:
             ProtoWriter.WriteInt32(7, dest);
             break;
-          case Constants.Dummy.MIN_INTERVAL_BETWEEN_SHOWING_OFFERS_MINUTES:
+          case Ocean.Data.Constants.Dummy.SHOP_ROW_SIZE:
             ProtoWriter.WriteInt32(12, dest);
             break;
-          case Constants.Dummy.MIN_GUEST_USER_ID:
+          case Ocean.Data.Constants.Dummy.SHIP_BASE:
             ProtoWriter.WriteInt32(100000, dest);
             break;
-          case Constants.Dummy.NONE:
+          case Ocean.Data.Constants.Dummy.ITEM_BASE:
             ProtoWriter.WriteInt32(0, dest);
             break;
           default:
@@ -580,78 +580,75 @@ namespace Ocean.Proto
     /// example, reading 0 gives NONE, which also equals INVALID_ID. A number with no case, such as
     /// 3 or 65534, throws.
     /// </summary>
-    private static Constants.Dummy Read(Constants.Dummy value, ProtoReader source)
+    private static Ocean.Data.Constants.Dummy Read(Ocean.Data.Constants.Dummy value, ProtoReader source)
     {
-      var dummy = default (Constants.Dummy);
+      var dummy = default (Ocean.Data.Constants.Dummy);
       int number = source.ReadInt32();
 
       switch (number)
       {
         case 0:
-          dummy = Constants.Dummy.NONE;
+          dummy = Ocean.Data.Constants.Dummy.ITEM_BASE;
           break;
         case 100000:
-          dummy = Constants.Dummy.MIN_GUEST_USER_ID;
+          dummy = Ocean.Data.Constants.Dummy.SHIP_BASE;
           break;
         case 200000:
-          dummy = Constants.Dummy.MIN_USER_ID;
+          dummy = Ocean.Data.Constants.Dummy.CREW_PERK_BASE;
           break;
         case 300000:
-          dummy = Constants.Dummy.MIN_BOT_ID;
+          dummy = Ocean.Data.Constants.Dummy.EFFECT_PERK_BASE;
           break;
         case 400000:
-          dummy = Constants.Dummy.MAX_USER_ID;
+          dummy = Ocean.Data.Constants.Dummy.ITEM_PERK_BASE;
           break;
         case 500000:
-          dummy = Constants.Dummy.MAX_BOT_ID;
-          break;
-        case 1:
-          dummy = Constants.Dummy.NONE;
+          dummy = Ocean.Data.Constants.Dummy.ITEM_BOX_BASE;
           break;
         case -1:
-          dummy = Constants.Dummy.NPC_ID_BIT;
+          dummy = Ocean.Data.Constants.Dummy.INVENTORY_CONTEXT;
           break;
         case -2:
-          dummy = Constants.Dummy.INVALID_PLAYER_BATTLE_INDEX;
+          dummy = Ocean.Data.Constants.Dummy.OVERFLOW_CONTEXT;
           break;
         case -3:
-          dummy = Constants.Dummy.INVALID_PLAYER_EVENT_INDEX;
+          dummy = Ocean.Data.Constants.Dummy.INVALID_CONTEXT;
           break;
         case 65535:
-          dummy = Constants.Dummy.LOBBY_CHAT_ID;
+          dummy = Ocean.Data.Constants.Dummy.SHIP_CONTEXT_HIGH;
           break;
         case 10:
-          dummy = Constants.Dummy.MIN_GLOBAL_CHAT_ID;
+          dummy = Ocean.Data.Constants.Dummy.ITEM_LEVELS;
           break;
         case 642908:
-          dummy = Constants.Dummy.MIN_CLAN_CHAT_ID;
+          dummy = Ocean.Data.Constants.Dummy.GRAVITY;
           break;
         case 1000000000:
-          dummy = Constants.Dummy.MIN_COUPON_LENGTH;
+          dummy = Ocean.Data.Constants.Dummy.MAX_USER_ID;
           break;
         case 5:
-          dummy = Constants.Dummy.COOLDOWN_DEFECT_INACTIVITY;
+          dummy = Ocean.Data.Constants.Dummy.MAX_EVOLUTION_MATERIALS;
           break;
         case 30:
-          dummy = Constants.Dummy.COOLDOWN_PVE_RATING_RESET;
+          dummy = Ocean.Data.Constants.Dummy.MAX_CREW_LEVELS_SOFT;
           break;
         case 8:
-          dummy = Constants.Dummy.DEFECT_TOLERANCE_COUNT;
+          dummy = Ocean.Data.Constants.Dummy.BUNDLE_MAX_ITEMS_SOFT;
           break;
         case 2:
-          dummy = Constants.Dummy.DEFECT_MIN_PLAYED_TIME_SECONDS;
+          dummy = Ocean.Data.Constants.Dummy.MAX_TEAMS_SOFT;
           break;
         case 14:
-          dummy = Constants.Dummy.MIN_INTERVAL_BETWEEN_REPORTS_SECONDS;
+          dummy = Ocean.Data.Constants.Dummy.MAX_FUSION_MATERIALS;
           break;
         case 7:
-          dummy = Constants.Dummy.COOLDOWN_AUTO_BAN_INACTIVITY_HOURS;
+          dummy = Ocean.Data.Constants.Dummy.MAX_FLEET_SIZE;
           break;
         case 12:
-          dummy = Constants.Dummy.MIN_INTERVAL_BETWEEN_SHOWING_OFFERS_MINUTES;
+          dummy = Ocean.Data.Constants.Dummy.SHOP_ROW_SIZE;
           break;
         default:
-          source.ThrowEnumException(typeof (Constants.Dummy), number);
+          source.ThrowEnumException(typeof (Ocean.Data.Constants.Dummy), number);
           break;
       }
 
@@ -699,37 +696,37 @@ namespace Ocean.Proto
       {
         switch (instance)
         {
-          case EffectsCondition.Condition.CONDITION_ON:
+          case EffectsCondition.Condition.HIDDEN_SELF:
             ProtoWriter.WriteInt32(1, dest);
             break;
-          case EffectsCondition.Condition.CONDITION_OFF:
+          case EffectsCondition.Condition.HIDDEN_TARGET:
             ProtoWriter.WriteInt32(2, dest);
             break;
-          case EffectsCondition.Condition.ATTACK:
+          case EffectsCondition.Condition.MOVING:
             ProtoWriter.WriteInt32(5, dest);
             break;
-          case EffectsCondition.Condition.DODGE:
+          case EffectsCondition.Condition.STANDING:
             ProtoWriter.WriteInt32(6, dest);
             break;
-          case EffectsCondition.Condition.SKILL_HIT:
+          case EffectsCondition.Condition.PROJECTILE:
             ProtoWriter.WriteInt32(7, dest);
             break;
-          case EffectsCondition.Condition.SKILL_ATTEMPT:
+          case EffectsCondition.Condition.TARGET_BUFFED:
             ProtoWriter.WriteInt32(8, dest);
             break;
-          case EffectsCondition.Condition.CRIT_HIT:
+          case EffectsCondition.Condition.SOURCE_BUFFED:
             ProtoWriter.WriteInt32(9, dest);
             break;
-          case EffectsCondition.Condition.KILLED:
+          case EffectsCondition.Condition.EFFECT:
             ProtoWriter.WriteInt32(10, dest);
             break;
-          case EffectsCondition.Condition.FALL_ON_GROUND:
+          case EffectsCondition.Condition.MIN_LIFETIME:
             ProtoWriter.WriteInt32(11, dest);
             break;
-          case EffectsCondition.Condition.TRAVEL_DISTANCE:
+          case EffectsCondition.Condition.MIN_DISTANCE:
             ProtoWriter.WriteInt32(12, dest);
             break;
-          case EffectsCondition.Condition.BATTLE_END:
+          case EffectsCondition.Condition.MAX_DISTANCE:
             ProtoWriter.WriteInt32(13, dest);
             break;
           case EffectsCondition.Condition.NONE:
@@ -754,37 +751,37 @@ namespace Ocean.Proto
           condition = EffectsCondition.Condition.NONE;
           break;
         case 1:
-          condition = EffectsCondition.Condition.CONDITION_ON;
+          condition = EffectsCondition.Condition.HIDDEN_SELF;
           break;
         case 2:
-          condition = EffectsCondition.Condition.CONDITION_OFF;
+          condition = EffectsCondition.Condition.HIDDEN_TARGET;
           break;
         case 5:
-          condition = EffectsCondition.Condition.ATTACK;
+          condition = EffectsCondition.Condition.MOVING;
           break;
         case 6:
-          condition = EffectsCondition.Condition.DODGE;
+          condition = EffectsCondition.Condition.STANDING;
           break;
         case 7:
-          condition = EffectsCondition.Condition.SKILL_HIT;
+          condition = EffectsCondition.Condition.PROJECTILE;
           break;
         case 8:
-          condition = EffectsCondition.Condition.SKILL_ATTEMPT;
+          condition = EffectsCondition.Condition.TARGET_BUFFED;
           break;
         case 9:
-          condition = EffectsCondition.Condition.CRIT_HIT;
+          condition = EffectsCondition.Condition.SOURCE_BUFFED;
           break;
         case 10:
-          condition = EffectsCondition.Condition.KILLED;
+          condition = EffectsCondition.Condition.EFFECT;
           break;
         case 11:
-          condition = EffectsCondition.Condition.FALL_ON_GROUND;
+          condition = EffectsCondition.Condition.MIN_LIFETIME;
           break;
         case 12:
-          condition = EffectsCondition.Condition.TRAVEL_DISTANCE;
+          condition = EffectsCondition.Condition.MIN_DISTANCE;
           break;
         case 13:
-          condition = EffectsCondition.Condition.BATTLE_END;
+          condition = EffectsCondition.Condition.MAX_DISTANCE;
           break;
         default:
           source.ThrowEnumException(typeof (EffectsCondition.Condition), number);

@@ -154,13 +154,13 @@ namespace Ocean.Proto
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             switch(c)
             {
-            // Party maps to 0 on the wire. Zero is a real group type here, and field 1 is written
+            // Null maps to 0 on the wire. Zero is a real group type here, and field 1 is written
             // even when it is 0.
-            case GroupType.Party: ProtoWriter.WriteInt32(0, b); break;
-            case GroupType.Guild: ProtoWriter.WriteInt32(1, b); break;
-            case GroupType.Crew: ProtoWriter.WriteInt32(2, b); break;
-            case GroupType.Fleet: ProtoWriter.WriteInt32(3, b); break;
-            case GroupType.Alliance: ProtoWriter.WriteInt32(4, b); break;
+            case GroupType.Null: ProtoWriter.WriteInt32(0, b); break;
+            case GroupType.Client: ProtoWriter.WriteInt32(1, b); break;
+            case GroupType.Fleet: ProtoWriter.WriteInt32(2, b); break;
+            case GroupType.Guild: ProtoWriter.WriteInt32(3, b); break;
+            case GroupType.Global: ProtoWriter.WriteInt32(4, b); break;
             default: ProtoWriter.ThrowEnumException(b, c); break;
             }
             ProtoWriter.AppendExtensionData(a, b);
@@ -349,7 +349,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 129: a = Leaderboard.Opcode.Index; break;
+            case 129: a = Leaderboard.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(Leaderboard.Opcode), value); break;
             }
             return a;
@@ -394,7 +394,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 7: a = Leave.Opcode.Index; break;
+            case 7: a = Leave.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(Leave.Opcode), value); break;
             }
             return a;
@@ -411,11 +411,11 @@ namespace Ocean.Proto
                     if(a == null) { LeaveGroup v = new LeaveGroup(); ProtoReader.NoteObject(v, b); a = v; }
                     int value = b.ReadInt32();
                     switch(value) {
-                    case 0: type = GroupType.Party; break;
-                    case 1: type = GroupType.Guild; break;
-                    case 2: type = GroupType.Crew; break;
-                    case 3: type = GroupType.Fleet; break;
-                    case 4: type = GroupType.Alliance; break;
+                    case 0: type = GroupType.Null; break;
+                    case 1: type = GroupType.Client; break;
+                    case 2: type = GroupType.Fleet; break;
+                    case 3: type = GroupType.Guild; break;
+                    case 4: type = GroupType.Global; break;
                     // Values outside 0 to 4 throw, matching the writer's set.
                     default: b.ThrowEnumException(typeof(GroupType), value); break;
                     }
@@ -435,7 +435,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 167: a = LeaveGroup.Opcode.Index; break;
+            case 167: a = LeaveGroup.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(LeaveGroup.Opcode), value); break;
             }
             return a;
@@ -463,7 +463,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 13: a = LeaveMatch.Opcode.Index; break;
+            case 13: a = LeaveMatch.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(LeaveMatch.Opcode), value); break;
             }
             return a;
@@ -496,7 +496,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 196: a = LeftGroup.Opcode.Index; break;
+            case 196: a = LeftGroup.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(LeftGroup.Opcode), value); break;
             }
             return a;
@@ -587,7 +587,7 @@ namespace Ocean.Proto
         {
             int value = b.ReadInt32();
             switch(value) {
-            case 226: a = LinkCode.Opcode.Index; break;
+            case 226: a = LinkCode.Opcode.OPCODE; break;
             default: b.ThrowEnumException(typeof(LinkCode.Opcode), value); break;
             }
             return a;

@@ -69,8 +69,8 @@ public sealed partial class Serializer : ProtoBuf.Meta.TypeModel
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case PlayerProfile.Opcode.Value:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)PlayerProfile.Opcode.Value, writer);
+               case PlayerProfile.Opcode.OPCODE:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)PlayerProfile.Opcode.OPCODE, writer);
                   break;
          }
    }
@@ -84,7 +84,7 @@ public sealed partial class Serializer : ProtoBuf.Meta.TypeModel
                // 186 is the only wire value accepted for this opcode. Any other number throws, so
                // a message carrying a different opcode is rejected here rather than misrouted.
                case 186:
-                  return PlayerProfile.Opcode.Value;
+                  return PlayerProfile.Opcode.OPCODE;
                default:
                   reader.ThrowEnumException(typeof(PlayerProfile.Opcode), value);
                   return default(PlayerProfile.Opcode);
@@ -156,8 +156,8 @@ private static PlayerProfileGetFailed Read(PlayerProfileGetFailed instance, Prot
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case PlayerProfileGetFailed.Opcode.Value:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)PlayerProfileGetFailed.Opcode.Value, writer);
+               case PlayerProfileGetFailed.Opcode.OPCODE:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)PlayerProfileGetFailed.Opcode.OPCODE, writer);
                   break;
          }
    }
@@ -169,7 +169,7 @@ private static PlayerProfileGetFailed Read(PlayerProfileGetFailed instance, Prot
          {
                // Only 187 is accepted for this opcode; any other value throws.
                case 187:
-                  return PlayerProfileGetFailed.Opcode.Value;
+                  return PlayerProfileGetFailed.Opcode.OPCODE;
                default:
                   reader.ThrowEnumException(typeof(PlayerProfileGetFailed.Opcode), value);
                   return default(PlayerProfileGetFailed.Opcode);
@@ -333,8 +333,8 @@ private static Projectile Read(Projectile instance, ProtoBuf.ProtoReader reader)
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case Projectile.Opcode.Value:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)Projectile.Opcode.Value, writer);
+               case Projectile.Opcode.OPCODE:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)Projectile.Opcode.OPCODE, writer);
                   break;
          }
    }
@@ -346,7 +346,7 @@ private static Projectile Read(Projectile instance, ProtoBuf.ProtoReader reader)
          {
                // This opcode reads back only from 175.
                case 175:
-                  return Projectile.Opcode.Value;
+                  return Projectile.Opcode.OPCODE;
                default:
                   reader.ThrowEnumException(typeof(Projectile.Opcode), value);
                   return default(Projectile.Opcode);
@@ -491,8 +491,8 @@ private static ProjectileCreate Read(ProjectileCreate instance, ProtoBuf.ProtoRe
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case ProjectileCreate.Opcode.Value:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileCreate.Opcode.Value, writer);
+               case ProjectileCreate.Opcode.OPCODE:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileCreate.Opcode.OPCODE, writer);
                   break;
          }
    }
@@ -504,7 +504,7 @@ private static ProjectileCreate Read(ProjectileCreate instance, ProtoBuf.ProtoRe
          {
                // This opcode reads back only from 45.
                case 45:
-                  return ProjectileCreate.Opcode.Value;
+                  return ProjectileCreate.Opcode.OPCODE;
                default:
                   reader.ThrowEnumException(typeof(ProjectileCreate.Opcode), value);
                   return default(ProjectileCreate.Opcode);
@@ -534,32 +534,32 @@ private static void Write(ProjectileDestroy instance, ProtoBuf.ProtoWriter write
       default:
          ProtoBuf.ProtoWriter.ThrowEnumException(writer, __reason);
          break;
-      case ProjectileDestroy.Reason.None:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.None, writer);
+      case ProjectileDestroy.Reason.HIT_WATER:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_WATER, writer);
          break;
-      case ProjectileDestroy.Reason.Disarmed:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.Disarmed, writer);
+      case ProjectileDestroy.Reason.HIT_TERRAIN:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_TERRAIN, writer);
          break;
-      case ProjectileDestroy.Reason.WeaponLimit:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.WeaponLimit, writer);
+      case ProjectileDestroy.Reason.HIT_PLAYER:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_PLAYER, writer);
          break;
-      case ProjectileDestroy.Reason.HitTerrain:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitTerrain, writer);
+      case ProjectileDestroy.Reason.TIMEOUT:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.TIMEOUT, writer);
          break;
-      case ProjectileDestroy.Reason.HitProp:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitProp, writer);
+      case ProjectileDestroy.Reason.OUT_OF_BOUNDS:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.OUT_OF_BOUNDS, writer);
          break;
-      case ProjectileDestroy.Reason.HitEnemy:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitEnemy, writer);
+      case ProjectileDestroy.Reason.HIT_SHIELD:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_SHIELD, writer);
          break;
-      case ProjectileDestroy.Reason.HitBattleship:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitBattleship, writer);
+      case ProjectileDestroy.Reason.OWNER_DESTROYED:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.OWNER_DESTROYED, writer);
          break;
-      case ProjectileDestroy.Reason.HitInterruption:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitInterruption, writer);
+      case ProjectileDestroy.Reason.HEALTH:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HEALTH, writer);
          break;
-      case ProjectileDestroy.Reason.HitBarrier:
-         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitBarrier, writer);
+      case ProjectileDestroy.Reason.NEUTRALISED:
+         ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.NEUTRALISED, writer);
          break;
    }
    Vector3 __position = instance.position;
@@ -626,23 +626,23 @@ private static ProjectileDestroy Read(ProjectileDestroy instance, ProtoBuf.Proto
    int __value_reason = reader.ReadInt32();
    switch (__value_reason)
    {
-      case 1: instance.reason = ProjectileDestroy.Reason.None;
+      case 1: instance.reason = ProjectileDestroy.Reason.HIT_WATER;
          break;
-      case 2: instance.reason = ProjectileDestroy.Reason.Disarmed;
+      case 2: instance.reason = ProjectileDestroy.Reason.HIT_TERRAIN;
          break;
-      case 3: instance.reason = ProjectileDestroy.Reason.WeaponLimit;
+      case 3: instance.reason = ProjectileDestroy.Reason.HIT_PLAYER;
          break;
-      case 4: instance.reason = ProjectileDestroy.Reason.HitTerrain;
+      case 4: instance.reason = ProjectileDestroy.Reason.TIMEOUT;
          break;
-      case 5: instance.reason = ProjectileDestroy.Reason.HitProp;
+      case 5: instance.reason = ProjectileDestroy.Reason.OUT_OF_BOUNDS;
          break;
-      case 6: instance.reason = ProjectileDestroy.Reason.HitEnemy;
+      case 6: instance.reason = ProjectileDestroy.Reason.HIT_SHIELD;
          break;
-      case 7: instance.reason = ProjectileDestroy.Reason.HitBattleship;
+      case 7: instance.reason = ProjectileDestroy.Reason.OWNER_DESTROYED;
          break;
-      case 8: instance.reason = ProjectileDestroy.Reason.HitInterruption;
+      case 8: instance.reason = ProjectileDestroy.Reason.HEALTH;
          break;
-      case 9: instance.reason = ProjectileDestroy.Reason.HitBarrier;
+      case 9: instance.reason = ProjectileDestroy.Reason.NEUTRALISED;
          break;
       default:
          // An unknown reason raises an error for the whole message instead of leaving reason at
@@ -711,8 +711,8 @@ private static ProjectileDestroy Read(ProjectileDestroy instance, ProtoBuf.Proto
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case ProjectileDestroy.Opcode.Value:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Opcode.Value, writer);
+               case ProjectileDestroy.Opcode.OPCODE:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Opcode.OPCODE, writer);
                   break;
          }
    }
@@ -724,7 +724,7 @@ private static ProjectileDestroy Read(ProjectileDestroy instance, ProtoBuf.Proto
          {
                // This opcode reads back only from 46.
                case 46:
-                  return ProjectileDestroy.Opcode.Value;
+                  return ProjectileDestroy.Opcode.OPCODE;
                default:
                   reader.ThrowEnumException(typeof(ProjectileDestroy.Opcode), value);
                   return default(ProjectileDestroy.Opcode);
@@ -743,32 +743,32 @@ private static ProjectileDestroy Read(ProjectileDestroy instance, ProtoBuf.Proto
                default:
                   ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
                   break;
-               case ProjectileDestroy.Reason.None:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.None, writer);
+               case ProjectileDestroy.Reason.HIT_WATER:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_WATER, writer);
                   break;
-               case ProjectileDestroy.Reason.Disarmed:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.Disarmed, writer);
+               case ProjectileDestroy.Reason.HIT_TERRAIN:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_TERRAIN, writer);
                   break;
-               case ProjectileDestroy.Reason.WeaponLimit:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.WeaponLimit, writer);
+               case ProjectileDestroy.Reason.HIT_PLAYER:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_PLAYER, writer);
                   break;
-               case ProjectileDestroy.Reason.HitTerrain:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitTerrain, writer);
+               case ProjectileDestroy.Reason.TIMEOUT:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.TIMEOUT, writer);
                   break;
-               case ProjectileDestroy.Reason.HitProp:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitProp, writer);
+               case ProjectileDestroy.Reason.OUT_OF_BOUNDS:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.OUT_OF_BOUNDS, writer);
                   break;
-               case ProjectileDestroy.Reason.HitEnemy:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitEnemy, writer);
+               case ProjectileDestroy.Reason.HIT_SHIELD:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HIT_SHIELD, writer);
                   break;
-               case ProjectileDestroy.Reason.HitBattleship:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitBattleship, writer);
+               case ProjectileDestroy.Reason.OWNER_DESTROYED:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.OWNER_DESTROYED, writer);
                   break;
-               case ProjectileDestroy.Reason.HitInterruption:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitInterruption, writer);
+               case ProjectileDestroy.Reason.HEALTH:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HEALTH, writer);
                   break;
-               case ProjectileDestroy.Reason.HitBarrier:
-                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.HitBarrier, writer);
+               case ProjectileDestroy.Reason.NEUTRALISED:
+                  ProtoBuf.ProtoWriter.WriteInt32((int)ProjectileDestroy.Reason.NEUTRALISED, writer);
                   break;
          }
    }
@@ -783,23 +783,23 @@ private static ProjectileDestroy Read(ProjectileDestroy instance, ProtoBuf.Proto
          switch (value)
          {
                case 1:
-                  return ProjectileDestroy.Reason.None;
+                  return ProjectileDestroy.Reason.HIT_WATER;
                case 2:
-                  return ProjectileDestroy.Reason.Disarmed;
+                  return ProjectileDestroy.Reason.HIT_TERRAIN;
                case 3:
-                  return ProjectileDestroy.Reason.WeaponLimit;
+                  return ProjectileDestroy.Reason.HIT_PLAYER;
                case 4:
-                  return ProjectileDestroy.Reason.HitTerrain;
+                  return ProjectileDestroy.Reason.TIMEOUT;
                case 5:
-                  return ProjectileDestroy.Reason.HitProp;
+                  return ProjectileDestroy.Reason.OUT_OF_BOUNDS;
                case 6:
-                  return ProjectileDestroy.Reason.HitEnemy;
+                  return ProjectileDestroy.Reason.HIT_SHIELD;
                case 7:
-                  return ProjectileDestroy.Reason.HitBattleship;
+                  return ProjectileDestroy.Reason.OWNER_DESTROYED;
                case 8:
-                  return ProjectileDestroy.Reason.HitInterruption;
+                  return ProjectileDestroy.Reason.HEALTH;
                case 9:
-                  return ProjectileDestroy.Reason.HitBarrier;
+                  return ProjectileDestroy.Reason.NEUTRALISED;
                default:
                   reader.ThrowEnumException(typeof(ProjectileDestroy.Reason), value);
                   return default(ProjectileDestroy.Reason);

@@ -1,0 +1,35 @@
+using System;
+using ProtoBuf;
+
+#pragma warning disable 1591
+
+namespace Ocean.Proto
+{
+    [ProtoContract(Name = @"DenyJoinRequest")]
+    [Serializable]
+    public class DenyJoinRequest : IExtensible
+    {
+        [ProtoContract(Name = @"Opcode")]
+        public enum Opcode
+        {
+            [ProtoEnum(Name = @"OPCODE", Value = 193)]
+            OPCODE = 193,
+        }
+
+        private uint _user;
+
+        [ProtoMember(1, IsRequired = true, Name = @"user", DataFormat = DataFormat.TwosComplement)]
+        public uint user
+        {
+            get { return _user; }
+            set { _user = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}
