@@ -10,11 +10,11 @@ namespace Ocean.Proto
         /// </summary>
         static Serializer()
         {
-            // The capacity of 616 equals the number of entries added below (indices 0 through
-            // 615). The dictionary never needs to grow during construction. When adding or
+            // The capacity of 619 equals the number of entries added below (indices 0 through
+            // 618). The dictionary never needs to grow during construction. When adding or
             // removing a type, keep this number in step with the count so the preallocation stays
             // exact.
-            knownTypes = new System.Collections.Generic.Dictionary<System.Type, int>(616);
+            knownTypes = new System.Collections.Generic.Dictionary<System.Type, int>(619);
             // The indices are dense, start at 0 and rise by exactly 1 per line, with no gaps and
             // no repeats. Dictionary.Add throws ArgumentException when a type is added twice, so a
             // duplicated line fails the type initializer. A duplicated index number is not caught
@@ -668,10 +668,11 @@ namespace Ocean.Proto
             knownTypes.Add(typeof(global::Ocean.Proto.VisibilityGained), 612);
             knownTypes.Add(typeof(global::Ocean.Proto.VisibilityGained.Opcode), 613);
             knownTypes.Add(typeof(global::Ocean.Proto.VisibilityLost), 614);
-            // This is the final entry. Its index of 615 is one less than the capacity of 616 set
-            // at the top. A new type appended after it would take 616, and the capacity would then
-            // need to become 617.
             knownTypes.Add(typeof(global::Ocean.Proto.VisibilityLost.Opcode), 615);
+            // GroupStatus is appended after the sorted table; the capacity above counts it.
+            knownTypes.Add(typeof(global::Ocean.Proto.GroupStatus), 616);
+            knownTypes.Add(typeof(global::Ocean.Proto.GroupStatus.Opcode), 617);
+            knownTypes.Add(typeof(global::Ocean.Proto.GroupStatus.StatusCode), 618);
         }
     }
 }

@@ -38,7 +38,7 @@ public sealed partial class Serializer : TypeModel {
 		// These codes are powers of two (1, 2, 4, 8, 16, 32). Only a single exact member is
 		// accepted. A combined value such as WEAPON and ARMOR together (2 + 4 = 6) matches no
 		// branch and throws here.
-		if(value == global::Ocean.Data.ItemSlotCategory.Ctg.NONE)
+		if(value == global::Ocean.Data.ItemSlotCategory.Ctg.ATTACK)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
@@ -79,7 +79,7 @@ public sealed partial class Serializer : TypeModel {
 		int num = source.ReadInt32();
 		if(num == 1)
 		{
-			result = global::Ocean.Data.ItemSlotCategory.Ctg.NONE;
+			result = global::Ocean.Data.ItemSlotCategory.Ctg.ATTACK;
 		}
 		else if(num == 2)
 		{

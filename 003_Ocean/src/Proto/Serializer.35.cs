@@ -678,6 +678,9 @@ namespace Ocean.Proto
 				// 615 is the highest key. A new type that sorts after this one can take 616
 				// without renumbering anything else.
 				case 615: Write((VisibilityLost.Opcode) value, dest); break;
+				case 616: Write((GroupStatus) value, dest); break;
+				case 617: Write((GroupStatus.Opcode) value, dest); break;
+				case 618: Write((GroupStatus.StatusCode) value, dest); break;
 			}
 		}
 	}

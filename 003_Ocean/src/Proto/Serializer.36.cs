@@ -673,6 +673,9 @@ namespace Ocean.Proto
                 // 615 is the highest key. A type added after it takes 616 and needs its own case
                 // here. Without one it lands in the default branch and reads as null.
                 case 615: return _615(value, source);
+                case 616: return Read((global::Ocean.Proto.GroupStatus)value, source);
+                case 617: return _617(value, source);
+                case 618: return _618(value, source);
                 // An unknown key returns null without reading anything from source. The reader's
                 // position is left unchanged and no exception is raised here, so the caller gets
                 // null rather than an error and must handle that itself.

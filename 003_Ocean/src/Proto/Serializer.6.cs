@@ -708,15 +708,15 @@ namespace Ocean.Proto
             // before fields 8 and 12.
             Ocean.Proto.ArenaResult.Result field_result = instance.result;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            // Result values are written as fixed wire numbers, LOSS 0, WIN 1, DRAW 2, independent
-            // of the enum's C# values. Any other value throws instead of writing an unknown code.
+            // Result values are written as fixed wire numbers, VICTORY 0, LOSS 1, DRAW 2, as the
+            // reader maps them. Any other value throws instead of writing an unknown code.
             switch (field_result)
             { 
                 case global::Ocean.Proto.ArenaResult.Result.LOSS:
-                    ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
                 case global::Ocean.Proto.ArenaResult.Result.VICTORY:
-                    ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
                 case global::Ocean.Proto.ArenaResult.Result.DRAW:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);

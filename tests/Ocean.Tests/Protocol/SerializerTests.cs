@@ -26,7 +26,7 @@ namespace Ocean.Tests.Protocol
             t.GetProperties().Where(p => p.GetCustomAttribute<ProtoMemberAttribute>() != null);
 
         // Fills every member with a value that is not its default, so a field the reader drops shows.
-        static object Fill(Type t, int depth)
+        static object Fill(Type t, int depth, int pick)
         {
             if (t == typeof(string)) return "s" + depth;
             if (t == typeof(byte[])) return new byte[] { 1, 2, (byte)depth };
@@ -36,7 +36,7 @@ namespace Ocean.Tests.Protocol
             if (t.IsEnum)
             {
                 var values = Enum.GetValues(t).Cast<object>().ToList();
-                return values.FirstOrDefault(v => Convert.ToInt64(v) != 0) ?? values[0];
+                return values[pick % values.Count];
             }
             if (t.IsPrimitive) return Convert.ChangeType(7 + depth, t);
             var o = Activator.CreateInstance(t);
@@ -44,9 +44,9 @@ namespace Ocean.Tests.Protocol
             foreach (var p in Members(t))
             {
                 if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType.IsGenericType)
-                    ((IList)p.GetValue(o)).Add(Fill(p.PropertyType.GetGenericArguments()[0], depth + 1));
+                    ((IList)p.GetValue(o)).Add(Fill(p.PropertyType.GetGenericArguments()[0], depth + 1, pick));
                 else if (p.CanWrite)
-                    p.SetValue(o, Fill(p.PropertyType, depth + 1));
+                    p.SetValue(o, Fill(p.PropertyType, depth + 1, pick));
             }
             return o;
         }
@@ -78,15 +78,19 @@ namespace Ocean.Tests.Protocol
             var failures = new List<string>();
             foreach (var t in KnownTypes().Where(t => !t.IsEnum))
             {
-                try
+                // Each pass puts another member into every enum field, so inline enum switches meet them all.
+                for (int pick = 0; pick < 32; pick++)
                 {
-                    var value = Fill(t, 0);
-                    var back = RoundTrip(value, t);
-                    if (Dump(value) != Dump(back)) failures.Add(t.FullName + ": " + Dump(value) + " != " + Dump(back));
+                    try
+                    {
+                        var value = Fill(t, 0, pick);
+                        var back = RoundTrip(value, t);
+                        if (Dump(value) != Dump(back)) failures.Add(t.FullName + ": " + Dump(value) + " != " + Dump(back));
+                    }
+                    catch (Exception e) { failures.Add(t.FullName + " pass " + pick + ": " + e.Message); }
                 }
-                catch (Exception e) { failures.Add(t.FullName + ": " + e.Message); }
             }
-            Assert.Empty(failures);
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
 
         [Fact]
@@ -103,7 +107,7 @@ namespace Ocean.Tests.Protocol
                     }
                     catch (Exception e) { failures.Add(t.FullName + "." + v + ": " + e.Message); }
                 }
-            Assert.Empty(failures);
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
     }
 }
