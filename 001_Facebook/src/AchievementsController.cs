@@ -1,4 +1,4 @@
-using Ocean.Data.Achievement;
+using static Ocean.Data.Achievement;
 using Ocean.Proto;
 using System;
 using System.Collections.Generic;

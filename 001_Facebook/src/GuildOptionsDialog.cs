@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Ocean.Proto;
-using Ocean.Data.Group;
+using static Ocean.Data.Group;
 
 /// <summary>
 /// Dialog for editing the current guild's description and joining policy; name and tag are shown

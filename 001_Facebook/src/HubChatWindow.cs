@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Ocean.Proto.Channel;
+using static Ocean.Proto.Channel;
 using System;
 using Ocean.Proto;
 using UnityEngine.EventSystems;
@@ -87,7 +87,7 @@ public class HubChatWindow : DialogTab<HubChatWindow>, IDropHandler, IPointerEnt
 				chatMessage.Group = Group.Value.Repr;
 			}
 
-			RealtimeConnection.Send(chatMessage, Semantic.Interactive);
+			RealtimeConnection.Send(chatMessage, Semantic.Chat);
 			m_editMessage.text = string.Empty;
 		}
 	}

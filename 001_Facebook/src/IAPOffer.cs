@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Ralriro.Payment;
+using static Ralriro.Payment;
 
 public class IAPOffer : IAPPlacement
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Ralriro.Payment;
+using static Ralriro.Payment;
 
 public class IAPPlacement : MonoBehaviour
 {

@@ -1,5 +1,5 @@
 using Ocean.Proto;
-using Ralriro.Payment;
+using static Ralriro.Payment;
 using System.Collections;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-using RTC;
+using static RTC;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -113,13 +113,13 @@ public class ShipRow: BaseItemRow
 	{
 		switch (cat)
 		{
-		case ItemSlotCategory.Ctg.Weapon:
+		case ItemSlotCategory.Ctg.ATTACK:
 			return AttackPoints;
-		case ItemSlotCategory.Ctg.Remote:
+		case ItemSlotCategory.Ctg.CONTROL:
 			return ControlPoints;
-		case ItemSlotCategory.Ctg.Equipment:
+		case ItemSlotCategory.Ctg.DEFENSE:
 			return DefencePoints;
-		case ItemSlotCategory.Ctg.Passive:
+		case ItemSlotCategory.Ctg.PASSIVE:
 			return PassivePoints;
 		}
 		

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RTC;
+using static RTC;
 using Ocean.Proto;
 using UnityEngine;
 

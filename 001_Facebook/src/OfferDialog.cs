@@ -1,4 +1,4 @@
-using Ralriro.Payment;
+using static Ralriro.Payment;
 using UnityEngine;
 
 public class OfferDialog : IAPShopDialog {

@@ -168,11 +168,12 @@ public partial class RTC {
         return (uint)(TimeSync.LocalToRemote(InstanceLocalClock) / 33333L);
     }
 
-    internal void UpdateTime(ref Frame currentUpdateFrame, ref long frameFixedNow)
+    internal void UpdateTime(out Frame currentUpdateFrame, out long frameFixedNow)
     {
         var frameId = FrameId();
         currentUpdateFrame = MakeFrame(frameId);
         frameFixedNow = RTT.Now;
+        SyncedTime.FrameFixedNow = SyncedTime.FromRemoteClock(TimeSync.LocalToRemote(frameFixedNow), this);
     }
 
     public uint InstanceCounter {

@@ -1,4 +1,4 @@
-using Ocean.Proto.Channel;
+using static Ocean.Proto.Channel;
 
 /// <summary>
 /// The structured sequence number to pass around with every message.

@@ -23,6 +23,9 @@ public class TimeSync
 	//! Calling this regularly will make sure the time sync is running.
 	internal void Update()
 	{
+		// The server end (RTC(Socket)) only answers; the client starts every sync.
+		if (m_rtc.IsServerEnd)
+			return;
 		// Syncs are sent every 50 ms until MIN_COUNT samples exist, then every 3 s.
 		long tsinterval = m_count < MIN_COUNT ? 50*1000 : 3000*1000;
 
@@ -67,7 +70,13 @@ public class TimeSync
 
 	internal void Handle(global::Ocean.Proto.TimeSync timeSync)
 	{
-		if (timeSync.reply_atSpecified)
+		if (timeSync.reply_atSpecified && m_rtc.IsServerEnd)
+		{
+			// The client bounced our stamp back: reply_at is our clock, so this is our round trip.
+			// It is not bounced again, or the two ends would echo it forever.
+			m_rtc.RTT.Update(m_rtc.ConnectionLocalClock - timeSync.reply_at);
+		}
+		else if (timeSync.reply_atSpecified)
 		{
 			// calculate dt in connection local clock domain (usec)
 			long     dt = m_rtc.ConnectionLocalClock - timeSync.sent_at;

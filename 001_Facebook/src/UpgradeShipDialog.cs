@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 using Ocean;
 using Ocean.Proto;
-using Ocean.Proto.Channel;
+using static Ocean.Proto.Channel;
 
 using Resource = Ocean.Data.ResourceType.Type;
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Ocean;
 using Ocean.Data;
 using Ocean.Proto;
-using Ocean.Proto.Channel;
+using static Ocean.Proto.Channel;
 using Ocean.Extensions.Group;
 
 public class ViewGuildDialog : Dialog

@@ -29,6 +29,14 @@ namespace Ocean.Proto
             Clock = 2,
             [ProtoEnum(Name = @"Stream", Value = 3)]
             Stream = 3,
+            [ProtoEnum(Name = @"Reliable", Value = 4)]
+            Reliable = 4,
+            [ProtoEnum(Name = @"Unreliable", Value = 5)]
+            Unreliable = 5,
+            [ProtoEnum(Name = @"RELIABLE_ORDERED", Value = 6)]
+            RELIABLE_ORDERED = 6,
+            [ProtoEnum(Name = @"SEMANTIC_BROADCAST", Value = 7)]
+            SEMANTIC_BROADCAST = 7,
         }
 
         [ProtoContract(Name = @"State")]

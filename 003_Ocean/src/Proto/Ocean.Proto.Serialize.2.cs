@@ -302,6 +302,10 @@ namespace Ocean.Proto
         case Channel.Semantic.Chat:
         case Channel.Semantic.Clock:
         case Channel.Semantic.Stream:
+        case Channel.Semantic.Reliable:
+        case Channel.Semantic.Unreliable:
+        case Channel.Semantic.RELIABLE_ORDERED:
+        case Channel.Semantic.SEMANTIC_BROADCAST:
           ProtoWriter.WriteInt32((int)id, writer);
           break;
         default:
@@ -423,6 +427,10 @@ namespace Ocean.Proto
         case Channel.Semantic.Chat:
         case Channel.Semantic.Clock:
         case Channel.Semantic.Stream:
+        case Channel.Semantic.Reliable:
+        case Channel.Semantic.Unreliable:
+        case Channel.Semantic.RELIABLE_ORDERED:
+        case Channel.Semantic.SEMANTIC_BROADCAST:
           ProtoWriter.WriteInt32((int)value, writer);
           break;
         default:
@@ -444,6 +452,14 @@ namespace Ocean.Proto
           return Channel.Semantic.Clock;
         case (int)Channel.Semantic.Stream:
           return Channel.Semantic.Stream;
+        case (int)Channel.Semantic.Reliable:
+          return Channel.Semantic.Reliable;
+        case (int)Channel.Semantic.Unreliable:
+          return Channel.Semantic.Unreliable;
+        case (int)Channel.Semantic.RELIABLE_ORDERED:
+          return Channel.Semantic.RELIABLE_ORDERED;
+        case (int)Channel.Semantic.SEMANTIC_BROADCAST:
+          return Channel.Semantic.SEMANTIC_BROADCAST;
         default:
           reader.ThrowEnumException(typeof(Channel.Semantic), raw);
           return default(Channel.Semantic);

@@ -1,0 +1,197 @@
+// Stand-in for the RCS SDK's store/billing service. The catalog lists whatever products a test
+// put in it (empty by default) and every purchase answers unpaid (PurchaseFailed with
+// ERROR_STORE_UNAVAILABLE). Only a test's own call to Payment.TestSetPaid(productId) makes the
+// next purchase of that product answer paid. Callbacks run synchronously inside the call.
+using System;
+using System.Collections.Generic;
+
+namespace Ralriro
+{
+    public class Payment : IDisposable
+    {
+        public enum CatalogBackend
+        {
+            FlightdeckcatalogBackend = 0
+        }
+
+        public enum ErrorCode
+        {
+            ERROR_NONE = 0,
+            ERROR_NOT_INITIALIZED,
+            ERROR_ALREADY_INITIALIZED,
+            ERROR_DISPOSED,
+            ERROR_PRODUCT_NOT_FOUND,
+            ERROR_STORE_UNAVAILABLE
+        }
+
+        public class Product
+        {
+            private readonly string m_id;
+            private readonly string m_price;
+
+            public Product(string id, string price)
+            {
+                if (id == null) throw new ArgumentNullException("id");
+                m_id = id;
+                m_price = price ?? string.Empty;
+            }
+
+            public string GetId() { return m_id; }
+
+            public string GetPrice() { return m_price; }
+        }
+
+        public class Info
+        {
+            public enum PurchaseStatus
+            {
+                PurchaseSucceeded,
+                PurchaseFailed,
+                PurchaseCanceled,
+                PurchasePending,
+                PurchaseRestored,
+                PurchaseWaiting
+            }
+
+            private readonly Product m_product;
+            private readonly PurchaseStatus m_status;
+
+            public Info(Product product, PurchaseStatus status)
+            {
+                m_product = product;
+                m_status = status;
+            }
+
+            public PurchaseStatus GetStatus() { return m_status; }
+
+            public Product GetProduct() { return m_product; }
+        }
+
+        // ---- test hooks (shared by all Payment instances) -----------------------------------
+
+        private static readonly object s_lock = new object();
+        private static List<Product> s_catalog = new List<Product>();
+        private static readonly HashSet<string> s_paidOnce = new HashSet<string>();
+
+        /// <summary>Test hook: the products the store lists from now on.</summary>
+        public static void TestSetCatalog(params Product[] products)
+        {
+            lock (s_lock) { s_catalog = new List<Product>(products ?? new Product[0]); }
+        }
+
+        /// <summary>
+        /// Test hook: the next purchase of this product id answers paid (PurchaseSucceeded) once.
+        /// Without it every purchase answers unpaid.
+        /// </summary>
+        public static void TestSetPaid(string productId)
+        {
+            if (productId == null) throw new ArgumentNullException("productId");
+            lock (s_lock) { s_paidOnce.Add(productId); }
+        }
+
+        /// <summary>Test hook: empty catalog, no paid purchases pending.</summary>
+        public static void TestReset()
+        {
+            lock (s_lock)
+            {
+                s_catalog = new List<Product>();
+                s_paidOnce.Clear();
+            }
+        }
+
+        // ---- the service ------------------------------------------------------------------
+
+        public const string ProviderName = "StandIn";
+
+        private readonly Session m_session;
+        private readonly CatalogBackend m_backend;
+        private readonly List<string> m_vouchers = new List<string>();
+        private Action<Info> m_onProgress;
+        private bool m_initialized;
+        private bool m_disposed;
+
+        public Payment(Session session, CatalogBackend backend)
+        {
+            if (session == null) throw new ArgumentNullException("session");
+            m_session = session;
+            m_backend = backend;
+        }
+
+        public ErrorCode Initialize(Action<string> onSuccess, Action<ErrorCode, string> onError, Action<Info> onProgress)
+        {
+            if (m_disposed) return ErrorCode.ERROR_DISPOSED;
+            if (m_initialized) return ErrorCode.ERROR_ALREADY_INITIALIZED;
+            m_initialized = true;
+            m_onProgress = onProgress;
+            if (onSuccess != null) onSuccess(ProviderName);
+            return ErrorCode.ERROR_NONE;
+        }
+
+        public bool IsInitialized()
+        {
+            return m_initialized && !m_disposed;
+        }
+
+        public bool IsEnabled()
+        {
+            return !m_disposed;
+        }
+
+        public List<Product> GetCatalog()
+        {
+            lock (s_lock) { return new List<Product>(s_catalog); }
+        }
+
+        public ErrorCode FetchWallet(Action<string> onSuccess, Action<ErrorCode, string> onError)
+        {
+            if (m_disposed) return ErrorCode.ERROR_DISPOSED;
+            if (!m_initialized) return ErrorCode.ERROR_NOT_INITIALIZED;
+            if (onSuccess != null) onSuccess(ProviderName);
+            return ErrorCode.ERROR_NONE;
+        }
+
+        /// <summary>Ids of paid purchases the game server has not granted yet.</summary>
+        public List<string> GetVouchers()
+        {
+            lock (m_vouchers) { return new List<string>(m_vouchers); }
+        }
+
+        public string GetProviderName()
+        {
+            return ProviderName;
+        }
+
+        public ErrorCode PurchaseProduct(Product product, Action<Info> onSuccess, Action<ErrorCode, Info> onError)
+        {
+            if (m_disposed) return ErrorCode.ERROR_DISPOSED;
+            if (!m_initialized) return ErrorCode.ERROR_NOT_INITIALIZED;
+            if (product == null) return ErrorCode.ERROR_PRODUCT_NOT_FOUND;
+
+            bool listed;
+            bool paid;
+            lock (s_lock)
+            {
+                listed = s_catalog.Exists(p => p.GetId() == product.GetId());
+                paid = listed && s_paidOnce.Remove(product.GetId());
+            }
+            if (!listed) return ErrorCode.ERROR_PRODUCT_NOT_FOUND;
+
+            if (paid)
+            {
+                lock (m_vouchers) { m_vouchers.Add(product.GetId()); }
+                if (onSuccess != null) onSuccess(new Info(product, Info.PurchaseStatus.PurchaseSucceeded));
+            }
+            else if (onError != null)
+            {
+                onError(ErrorCode.ERROR_STORE_UNAVAILABLE, new Info(product, Info.PurchaseStatus.PurchaseFailed));
+            }
+            return ErrorCode.ERROR_NONE;
+        }
+
+        public void Dispose()
+        {
+            m_disposed = true;
+            m_onProgress = null;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for the game engine's API (UnityEngine.Events): only what the client calls.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase
+    {
+        internal List<Delegate> m_listeners = new List<Delegate>();
+        public void RemoveAllListeners() => m_listeners.Clear();
+        internal UnityEventBase CloneEvent()
+        {
+            var copy = (UnityEventBase)MemberwiseClone();
+            copy.m_listeners = new List<Delegate>(m_listeners);
+            return copy;
+        }
+        // Listeners run in the order they were added.
+        internal void InvokeAll(Action<Delegate> call)
+        {
+            foreach (var d in m_listeners.ToArray()) call(d);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => m_listeners.Add(call);
+        public void RemoveListener(UnityAction call) => m_listeners.Remove(call);
+        public void Invoke() => InvokeAll(d => ((UnityAction)d)());
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => m_listeners.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => m_listeners.Remove(call);
+        public void Invoke(T0 arg0) => InvokeAll(d => ((UnityAction<T0>)d)(arg0));
+    }
+}
