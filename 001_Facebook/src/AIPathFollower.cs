@@ -1,6 +1,8 @@
 using Ocean.Proto;
 using System.Collections.Generic;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 /// <summary>
 /// Contains logic for the AI Bots.

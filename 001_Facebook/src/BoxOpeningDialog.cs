@@ -2,6 +2,7 @@ using Ocean.Proto;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using Vector2 = UnityEngine.Vector2;
 
 public class BoxOpeningDialog : Dialog {
 	

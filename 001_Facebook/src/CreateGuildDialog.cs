@@ -4,6 +4,7 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
+using Group = Ocean.Data.Group;
 
 /// <summary>
 /// Form for founding a guild; Create stays disabled until name, tag and description each pass both

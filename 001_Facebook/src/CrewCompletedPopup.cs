@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Ocean.Proto;
 using UnityEngine;
 using UnityEngine.UI;
+using Resources = UnityEngine.Resources;
 
 public class CrewCompletedPopup : MonoBehaviour {
 

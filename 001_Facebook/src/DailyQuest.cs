@@ -5,6 +5,7 @@ using System;
 
 using Ocean.Data;
 using Ocean.Proto;
+using Vector2 = UnityEngine.Vector2;
 
 /// <summary>
 /// Card for one quest; Prepare fills it from a QuestState, and PrepareEmpty with ShowCountdown show

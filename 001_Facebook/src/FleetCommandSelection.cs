@@ -4,6 +4,8 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Collections;
 using Ocean.Proto;
+using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 /// <summary>
 /// Radial fleet command menu. It opens on press; a tap leaves it open for a second tap, while

@@ -3,6 +3,7 @@ using System.IO;
 using Ocean.Proto;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Resources = UnityEngine.Resources;
 
 /// <summary>
 /// The loading overlay: loads the scene of the map a LoadMap names and reports the progress of

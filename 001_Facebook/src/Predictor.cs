@@ -1,5 +1,6 @@
 using UnityEngine;
 using Ocean.Proto;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Moves the transform each frame to a state predicted from the newest server updates it has

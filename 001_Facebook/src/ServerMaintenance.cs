@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using Ocean.Proto;
+using Resources = UnityEngine.Resources;
 
 public class ServerMaintenance : MonoBehaviour
 {

@@ -4,6 +4,7 @@ using UnityEngine;
 using Ocean.Data;
 using Ocean.Proto;
 using Ocean.Proto.Serialize;
+using Vector3 = UnityEngine.Vector3;
 
 public class Skill {
 

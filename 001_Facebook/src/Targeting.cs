@@ -4,6 +4,7 @@ using Fabric;
 using Ocean.Data;
 using Ocean.Proto;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Picks and cycles enemy targets for the local player's boat, and keeps a separate "offered"

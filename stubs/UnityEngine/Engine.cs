@@ -341,7 +341,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (owner.m_destroyed || owner.m_gameObject == null || !owner.m_gameObject.activeInHierarchy || owner.m_isAsset)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
             var c = new Coroutine { m_owner = owner, m_root = routine, m_methodName = methodName };
