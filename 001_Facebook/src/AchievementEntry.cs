@@ -81,7 +81,7 @@ public class AchievementEntry : MonoBehaviour {
 				m_rewardText.gameObject.SetActive(true);
 				m_rewardCount.text = reward.HC.ToString();
 				m_rewardCount.gameObject.SetActive(true);
-				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.Hard);
+				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.HC);
 				m_rewardIcon.color = Color.white;
 				m_rewardIcon.gameObject.SetActive(true);
 				m_rewardItems.SetActive(false);
@@ -91,7 +91,7 @@ public class AchievementEntry : MonoBehaviour {
 				m_rewardText.gameObject.SetActive(true);
 				m_rewardCount.text = reward.SC_ITEM.ToString();
 				m_rewardCount.gameObject.SetActive(true);
-				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.Item);
+				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.SC_ITEM);
 				m_rewardIcon.color = Color.white;
 				m_rewardIcon.gameObject.SetActive(true);
 				m_rewardItems.SetActive(false);
@@ -101,7 +101,7 @@ public class AchievementEntry : MonoBehaviour {
 				m_rewardText.gameObject.SetActive(true);
 				m_rewardCount.text = reward.SC_CREW.ToString();
 				m_rewardCount.gameObject.SetActive(true);
-				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.Crew);
+				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.SC_CREW);
 				m_rewardIcon.color = Color.white;
 				m_rewardIcon.gameObject.SetActive(true);
 				m_rewardItems.SetActive(false);
@@ -111,7 +111,7 @@ public class AchievementEntry : MonoBehaviour {
 				m_rewardText.gameObject.SetActive(true);
 				m_rewardCount.text = reward.VICTORY_TOKEN.ToString();
 				m_rewardCount.gameObject.SetActive(true);
-				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.Victory);
+				m_rewardIcon.sprite = OceanResources.GetIcon(Ocean.Data.ResourceType.Type.VICTORY_TOKEN);
 				m_rewardIcon.color = Color.white;
 				m_rewardIcon.gameObject.SetActive(true);
 				m_rewardItems.SetActive(false);
@@ -162,13 +162,13 @@ public class AchievementEntry : MonoBehaviour {
 
 		SingletonBehaviour<InventoryController>.Instance.OutOfInventoryCheck(reward.Items != null ? reward.Items.Length : 0, delegate {
 			if (reward.SC_CREW != null) {
-				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.Crew);
+				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.SC_CREW);
 				// A null cap means the resource is unlimited. When over the cap, the claim waits
 				// for confirmation. For example, with 90 held, a 20 reward and a cap of 100, the
 				// dialog reports 10 lost.
-				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.Crew) + reward.SC_CREW.Value > cap) {
+				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.SC_CREW) + reward.SC_CREW.Value > cap) {
 					ConfirmationDialog dialog = ConfirmationDialog.Create();
-					dialog.SetText("MI_SUGAR_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.Crew) + reward.SC_CREW.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.Crew) });
+					dialog.SetText("MI_SUGAR_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.SC_CREW) + reward.SC_CREW.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.SC_CREW) });
 					dialog.SetButtonText("MB_CLAIM");
 					dialog.SetOk(delegate {
 						AchievementsController.ClaimAchievement(m_id);
@@ -182,10 +182,10 @@ public class AchievementEntry : MonoBehaviour {
 			}
 			
 			if (reward.SC_ITEM != null) {
-				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.Item);
-				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.Item) + reward.SC_ITEM.Value > cap) {
+				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.SC_ITEM);
+				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.SC_ITEM) + reward.SC_ITEM.Value > cap) {
 					ConfirmationDialog dialog = ConfirmationDialog.Create();
-					dialog.SetText("MI_GOLD_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.Item) + reward.SC_ITEM.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.Item) });
+					dialog.SetText("MI_GOLD_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.SC_ITEM) + reward.SC_ITEM.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.SC_ITEM) });
 					dialog.SetButtonText("MB_CLAIM");
 					dialog.SetOk(delegate {
 						AchievementsController.ClaimAchievement(m_id);
@@ -197,10 +197,10 @@ public class AchievementEntry : MonoBehaviour {
 			}
 			
 			if (reward.VICTORY_TOKEN != null) {
-				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.Victory);
-				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.Victory) + reward.VICTORY_TOKEN.Value > cap) {
+				int? cap = OceanResources.Cap(Ocean.Data.ResourceType.Type.VICTORY_TOKEN);
+				if (cap != null && OceanResources.Get(Ocean.Data.ResourceType.Type.VICTORY_TOKEN) + reward.VICTORY_TOKEN.Value > cap) {
 					ConfirmationDialog dialog = ConfirmationDialog.Create();
-					dialog.SetText("MI_TOKEN_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.Victory) + reward.VICTORY_TOKEN.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.Victory) });
+					dialog.SetText("MI_TOKEN_CLAIM_OVERFLOW", new object[] { OceanResources.Get(Ocean.Data.ResourceType.Type.VICTORY_TOKEN) + reward.VICTORY_TOKEN.Value - OceanResources.Cap(Ocean.Data.ResourceType.Type.VICTORY_TOKEN) });
 					dialog.SetButtonText("MB_CLAIM");
 					dialog.SetOk(delegate {
 						AchievementsController.ClaimAchievement(m_id);

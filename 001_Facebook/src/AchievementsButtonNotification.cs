@@ -35,7 +35,7 @@ public class AchievementsButtonNotification : MonoBehaviour
         }
 
         // The EMPTY group means any unclaimed achievement at all lights the notice.
-        if (m_group == Achievement.Group.EMPTY)
+        if (m_group == Achievement.Group.ALL)
         {
             m_notification.SetActive(AchievementsController.HasUnclaimedAchievements());
         }

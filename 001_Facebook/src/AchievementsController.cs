@@ -72,7 +72,7 @@ public class AchievementsController : MonoBehaviour
                 return r.ID == achievements.Current.Key
                     && r.Tier == achievements.Current.Value.Tier;
             });
-            if (data.Status == AchievementRow.ClaimStatus.Claimable)
+            if (data.Status == AchievementRow.AchievementStatus.ENABLED)
             {
                 return true;
             }
@@ -97,7 +97,7 @@ public class AchievementsController : MonoBehaviour
                 return r.ID == achievements.Current.Key
                     && r.Tier == achievements.Current.Value.Tier;
             });
-            if (data.Group == group && data.Status == AchievementRow.ClaimStatus.Claimable)
+            if (data.Group == group && data.Status == AchievementRow.AchievementStatus.ENABLED)
             {
                 return true;
             }

@@ -108,7 +108,7 @@ public abstract class Aiming : MonoBehaviour
 
         // High arc shots land on the water surface, so the target height is taken from the sampled
         // wave height at that point.
-        if (m_selectedSkill != null && m_selectedSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.AIMING_PROJECTILE_ARC_HIGH)
+        if (m_selectedSkill != null && m_selectedSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.HIGH_ARC)
         {
             target.y = SubdivisionWater.Instance.SampleHeight(target.x, target.z);
         }
@@ -228,7 +228,7 @@ public abstract class Aiming : MonoBehaviour
     public void SetSelectedSkill(Skill skill)
     {
         // skills without aiming are never set as the selected skill
-        if (skill != null && skill.Static.Aiming == SkillAiming.Type.AIMING_NONE)
+        if (skill != null && skill.Static.Aiming == SkillAiming.Type.NONE)
         {
             return;
         }

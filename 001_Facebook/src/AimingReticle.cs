@@ -26,20 +26,20 @@ public class AimingReticle : MonoBehaviour
 
             switch (CurrentSkill.Static.Aiming)
             {
-                case Ocean.Data.SkillAiming.Type.AIMING_PROJECTILE_DIRECT:
-                case Ocean.Data.SkillAiming.Type.AIMING_PROJECTILE_ARC:
+                case Ocean.Data.SkillAiming.Type.LINE:
+                case Ocean.Data.SkillAiming.Type.LOW_ARC:
                     m_lowArc.SetActive(true);
                     m_highArc.SetActive(false);
                     m_waterSurface.SetActive(false);
                     m_line.SetActive(false);
                     break;
-                case Ocean.Data.SkillAiming.Type.AIMING_PROJECTILE_ARC_HIGH:
+                case Ocean.Data.SkillAiming.Type.HIGH_ARC:
                     m_lowArc.SetActive(false);
                     m_highArc.SetActive(true);
                     m_waterSurface.SetActive(false);
                     m_line.SetActive(false);
                     break;
-                case Ocean.Data.SkillAiming.Type.AIMING_PROJECTILE_OTHER:
+                case Ocean.Data.SkillAiming.Type.CONE:
                     // For AIMING_PROJECTILE_OTHER the choice depends on the visualization name:
                     // "Line" shows the line and any other name shows the water surface.
                     if (CurrentSkill.Static.AimingVisualization == "Line")

@@ -145,7 +145,7 @@ public class AppController : SingletonPersistentBehaviour<AppController>
     {
         switch (msg.reason)
         {
-            case SessionEnded.Reason.Normal:
+            case SessionEnded.Reason.Ended:
                 break;
 
             case SessionEnded.Reason.Reboot:

@@ -5,6 +5,15 @@ using UnityEngine;
 
 public class ArenaController : SingletonBehaviour<ArenaController>
 {
+    /// <summary>
+    /// Arena states by their client meaning; FINISHING is the last state in which the match clock
+    /// still runs.
+    /// </summary>
+    public static class State
+    {
+        public const ArenaState.State FINISHING = Ocean.Proto.ArenaState.State.ALMOST_OVER;
+    }
+
     public float TimeRemaining
     {
         get
@@ -25,7 +34,7 @@ public class ArenaController : SingletonBehaviour<ArenaController>
     {
         // Only meaningful in arena maps; elsewhere the component removes itself before registering
         // anything.
-        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.Arena)
+        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.ARENA)
         {
             Destroy(this);
             return;

@@ -110,7 +110,7 @@ public class ArenaResultsUI : MonoBehaviour
                 self_client_id = 0U
             };
             result = new ArenaResult();
-            result.result = ArenaResult.Result.WIN;
+            result.result = ArenaResult.Result.VICTORY;
             result.resources.Add(new ArenaResult.Resource()
             {
                 id = 1U,
@@ -178,10 +178,10 @@ public class ArenaResultsUI : MonoBehaviour
             case ArenaResult.Result.LOSS:
                 this.m_title.TextID = "MT_COMBAT_RESULT_LOSS";
                 break;
-            case ArenaResult.Result.TIE:
+            case ArenaResult.Result.DRAW:
                 this.m_title.TextID = "MT_COMBAT_RESULT_TIE";
                 break;
-            case ArenaResult.Result.WIN:
+            case ArenaResult.Result.VICTORY:
                 this.m_title.TextID = "MT_COMBAT_RESULT_VICTORY";
                 if (!this.NoCountingSfx)
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string)' is obsolete: 'Please use another overload.'
@@ -248,7 +248,7 @@ public class ArenaResultsUI : MonoBehaviour
             bool alive = self.health > 0;
             // Reads the live ArenaController, so the sample result never counts as a win here,
             // even though it is a WIN.
-            bool matchWon = (UnityEngine.Object)SingletonBehaviour<ArenaController>.Instance != (UnityEngine.Object)null && SingletonBehaviour<ArenaController>.Instance.ArenaResult.result == ArenaResult.Result.WIN;
+            bool matchWon = (UnityEngine.Object)SingletonBehaviour<ArenaController>.Instance != (UnityEngine.Object)null && SingletonBehaviour<ArenaController>.Instance.ArenaResult.result == ArenaResult.Result.VICTORY;
             SingletonPersistentBehaviour<AudioSettings>.Instance.m_playAfterVictoryMusicInHub = matchWon;
             if (!this.m_isTutorial)
             {
@@ -269,8 +269,8 @@ public class ArenaResultsUI : MonoBehaviour
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         }
         yield return new WaitForSecondsResultsScreen(duration);
-        int gold = this.GetReward(result, ResourceType.Type.GOLD);
-        int goldWithAds = this.GetRewardWithAds(result, ResourceType.Type.GOLD);
+        int gold = this.GetReward(result, ResourceType.Type.SC_ITEM);
+        int goldWithAds = this.GetRewardWithAds(result, ResourceType.Type.SC_ITEM);
         // ratio is bonus total over base, e.g. 150000 / 100000 = 1.5; with zero base gold it stays
         // 1 to avoid dividing by zero.
         float ratio = gold <= 0 ? 1f : (float)goldWithAds / (float)gold;
@@ -310,8 +310,8 @@ public class ArenaResultsUI : MonoBehaviour
         AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.StopAll);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         yield return new WaitForSecondsResultsScreen(0.1f);
-        int sugar = this.GetReward(result, ResourceType.Type.SUGAR);
-        int sugarWithAds = this.GetRewardWithAds(result, ResourceType.Type.SUGAR);
+        int sugar = this.GetReward(result, ResourceType.Type.SC_CREW);
+        int sugarWithAds = this.GetRewardWithAds(result, ResourceType.Type.SC_CREW);
         ratio = sugar <= 0 ? 1f : (float)sugarWithAds / (float)sugar;
         if (!this.NoCountingSfx && sugar > 0)
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
@@ -347,16 +347,16 @@ public class ArenaResultsUI : MonoBehaviour
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         yield return new WaitForSecondsResultsScreen(0.1f);
         // Pearls are set at once rather than counted up.
-        this.m_pearls.text = this.GetReward(result, ResourceType.Type.PEARL).ToString("+#;-#;0");
-        if (!this.NoCountingSfx && this.GetReward(result, ResourceType.Type.PEARL) > 0)
+        this.m_pearls.text = this.GetReward(result, ResourceType.Type.HC).ToString("+#;-#;0");
+        if (!this.NoCountingSfx && this.GetReward(result, ResourceType.Type.HC) > 0)
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
             AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsPearlsEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         yield return new WaitForSecondsResultsScreen(duration);
         if (this.m_rewardsWithAds.activeSelf)
         {
-            this.m_pearlsWithAd.text = this.GetRewardWithAds(result, ResourceType.Type.PEARL).ToString("+#;-#;0");
-            if (!this.NoCountingSfx && this.GetRewardWithAds(result, ResourceType.Type.PEARL) > 0)
+            this.m_pearlsWithAd.text = this.GetRewardWithAds(result, ResourceType.Type.HC).ToString("+#;-#;0");
+            if (!this.NoCountingSfx && this.GetRewardWithAds(result, ResourceType.Type.HC) > 0)
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
                 AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsPearlsEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'

@@ -38,7 +38,7 @@ public abstract class BaseItemIcon : MonoBehaviour {
     /// <summary>
     /// Unlike DisableDragging, this warns when the Draggable component is missing.
     /// </summary>
-    public void EnableDragging(bool isDraggable, float alphaOriginal, float alphaDragged)
+    public void EnableDragging(bool isDraggable = true, float alphaOriginal = 0.5f, float alphaDragged = 0.5f)
     {
 
         var draggable = GetComponent<Draggable>();
@@ -82,7 +82,7 @@ public abstract class BaseItemIcon : MonoBehaviour {
         }
     }
 
-    public virtual void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon) {}
+    public virtual void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon = null) {}
     public virtual void Refresh() {}
 
     /// <summary>

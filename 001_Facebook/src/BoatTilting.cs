@@ -24,7 +24,7 @@ public class BoatTilting : MonoBehaviour {
     private void Awake()
     {
         //components are removed in lobby
-        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.Lobby)
+        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.LOBBY)
         {
             Destroy(this);
         }

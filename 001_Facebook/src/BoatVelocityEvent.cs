@@ -23,7 +23,7 @@ public class BoatVelocityEvent : MonoBehaviour {
     private void Awake()
     {
         //components are removed in lobby
-        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.Lobby)
+        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.LOBBY)
         {
             EventTrigger trig = GetComponent<EventTrigger>();
             if (trig != null)

@@ -1,6 +1,7 @@
 using Ocean.Proto;
 using UnityEngine;
 using UnityEngine.UI;
+using Resources = UnityEngine.Resources;
 
 public class BoxIcon : BaseItemIcon {
 	
@@ -66,7 +67,7 @@ public class BoxIcon : BaseItemIcon {
 		TypeID = data.ID;
 	}
 
-	public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon) {
+	public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon = null) {
 		SetClickAction(delegate {
 			// In Sell mode, clicking opens the box instead of showing info, after checking there
 			// is room for its contents.

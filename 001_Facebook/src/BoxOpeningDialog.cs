@@ -134,10 +134,10 @@ public class BoxOpeningDialog : Dialog {
 	/// </summary>
 	static int GetRank(Ocean.Data.ResourceType.Type type) {
 		switch (type) {
-		case Ocean.Data.ResourceType.Type.Crew: return 2;
-		case Ocean.Data.ResourceType.Type.Item: return 1;
-		case Ocean.Data.ResourceType.Type.Hard: return 3;
-		case Ocean.Data.ResourceType.Type.Victory: return 4;
+		case Ocean.Data.ResourceType.Type.SC_CREW: return 2;
+		case Ocean.Data.ResourceType.Type.SC_ITEM: return 1;
+		case Ocean.Data.ResourceType.Type.HC: return 3;
+		case Ocean.Data.ResourceType.Type.VICTORY_TOKEN: return 4;
 		default: return 5;
 		}
 	}

@@ -60,7 +60,7 @@ public class Buff
         this.SetState(State.ACTIVE);
 
         //Only show icon on the local player's buffs
-        if (SingletonBehaviour<InstanceController>.Instance.CurrentPlayerBoat == effectTarget && this.Type != PerksBuffType.BuffType.NoBuff)
+        if (SingletonBehaviour<InstanceController>.Instance.CurrentPlayerBoat == effectTarget && this.Type != PerksBuffType.BuffType.NONE)
         {
             this.m_buffIcon = BuffIcon.Create(perksBuffsRow);
             this.m_buffIcon.StartFrame = m_startTime.Frame.Id;

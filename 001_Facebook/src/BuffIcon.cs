@@ -15,7 +15,7 @@ public class BuffIcon : MonoBehaviour {
     public uint StartFrame { get; set; }
     public uint EndFrame { get; set; }
 
-    public static BuffIcon Create(Ocean.Data.EffectPerksRow buff) {
+    public static BuffIcon Create(EffectPerksRow buff) {
         GameObject icon_prefab = Resources.Load<GameObject>("prefabs/BuffIcon");
         GameObject icon = Instantiate(icon_prefab);
 

@@ -47,7 +47,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 {
                     foreach(Buff buff in m_buffs)
                     {
-                        if(buff.Type == PerksBuffType.BuffType.Projectile)
+                        if(buff.Type == PerksBuffType.BuffType.SHIELD)
                         {
                             // Every projectile-type buff in the list gets this id, and the key may
                             // be added once per matching buff.
@@ -73,7 +73,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 {
                     foreach (Buff buff in m_buffs)
                     {
-                        if (buff.Type == PerksBuffType.BuffType.Projectile)
+                        if (buff.Type == PerksBuffType.BuffType.SHIELD)
                         {
                             buff.ProjectileId = entry.Value.projectileId;
                             m_entriesToBeRemoved.Add(entry.Key);
@@ -123,7 +123,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
         m_playerBuffs[playerId][buff.Type].Add(buff);
 
         // Stun changes for the local player must refresh skill availability.
-        if (buff.Type == PerksBuffType.BuffType.Stun && buff.PlayerID == InstanceController.PlayerID)
+        if (buff.Type == PerksBuffType.BuffType.STUN && buff.PlayerID == InstanceController.PlayerID)
         {
             SkillSystem.UpdateStun();
         }
@@ -140,7 +140,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 buff.ExtendEndTime(endFrame.Time);
                 buff.SetState(Buff.State.ACTIVE);
 
-                if (buff.Type == PerksBuffType.BuffType.Stun && buff.PlayerID == InstanceController.PlayerID)
+                if (buff.Type == PerksBuffType.BuffType.STUN && buff.PlayerID == InstanceController.PlayerID)
                 {
                     SkillSystem.UpdateStun();
                 }
@@ -158,7 +158,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 Buff buff = m_buffs[i];
                 // Worked out before Destroy and removal so the buff's data is read while it is
                 // still registered.
-                bool updateLocalPlayerStunMechanics = (buff.Type == PerksBuffType.BuffType.Stun && buff.PlayerID == InstanceController.PlayerID);
+                bool updateLocalPlayerStunMechanics = (buff.Type == PerksBuffType.BuffType.STUN && buff.PlayerID == InstanceController.PlayerID);
 
                 // Throws if the player or type has no index entry; NewBuff always creates one.
                 m_playerBuffs[(uint)buff.PlayerID][buff.Type].Remove(buff);
@@ -196,7 +196,7 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
     internal void RegisterProjectile(string projectile, uint projectileId, uint activation_sequence, bool localPlayer)
     {
         ProjectileRow projectileRow = ProjectileRow.Get(projectile);
-        if (projectileRow.Type == ProjectileType.Type.BuffContainer)
+        if (projectileRow.Type == ProjectileType.Type.SHIELD)
         {//find player/projectile with same aciovation seq. id. This disambiguates projectiles even further, instead of just sending all projectiles to entry with same player id
             Dictionary<int, ProjectileInfo> players = m_playerProjectiles;
             if (localPlayer == false)
@@ -217,12 +217,12 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
     {
         for (int i = 0; i < skill.Effects.Length; i++)
         {
-            if (skill.Effects[i].Static.Reason == EffectsReason.Reason.StaticCondition && skill.Effects[i].Static.ProcAction == EffectsProcAction.Action.Skill)
+            if (skill.Effects[i].Static.Reason == EffectsReason.Reason.ACTIVATE && skill.Effects[i].Static.ProcAction == EffectsProcAction.Action.SPAWN)
             {
                 string addBuff = skill.Effects[i].Static.BuffPerk;
                 ProjectileRow projectile = ProjectileRow.Get(addBuff);
 
-                if (projectile.Type == ProjectileType.Type.BuffContainer)
+                if (projectile.Type == ProjectileType.Type.SHIELD)
                 {
                     Dictionary<int, ProjectileInfo> players = m_playerProjectiles;
                     if (localPlayer == false)

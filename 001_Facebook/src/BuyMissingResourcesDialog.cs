@@ -40,14 +40,14 @@ public class BuyMissingResourcesDialog : Dialog
             m_neededHC += OceanResources.ConvertToHC(missing[i]);
         }
 
-        m_cost.Prepare(m_neededHC, ResourceType.Type.HARD_CURRENCY);
+        m_cost.Prepare(m_neededHC, ResourceType.Type.HC);
     }
 
     public void OkClicked()
     {
         // With enough currency the handler runs and the dialog closes; otherwise the out-of-pearls
         // dialog opens.
-        if (m_neededHC <= OceanResources.Get(ResourceType.Type.HARD_CURRENCY))
+        if (m_neededHC <= OceanResources.Get(ResourceType.Type.HC))
         {
             if (m_okHandler != null)
             {

@@ -68,10 +68,10 @@ public class BuyShipDialog : Dialog
             slot.transform.SetParent(parent, false);
         }
 
-        m_healthNew.Prepare(dataNew.ID, PerksAttribute.Attribute.Health);
-        m_speedNew.Prepare(dataNew.ID, PerksAttribute.Attribute.Speed);
-        m_agilityNew.Prepare(dataNew.ID, PerksAttribute.Attribute.Agility);
-        m_agilityTurretNew.Prepare(dataNew.ID, PerksAttribute.Attribute.AgilityTurret);
+        m_healthNew.Prepare(dataNew.ID, PerksAttribute.Attribute.HIT_POINTS);
+        m_speedNew.Prepare(dataNew.ID, PerksAttribute.Attribute.SPEED);
+        m_agilityNew.Prepare(dataNew.ID, PerksAttribute.Attribute.AGILITY);
+        m_agilityTurretNew.Prepare(dataNew.ID, PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY);
 
         m_buyPriceLabel.Prepare((int)dataNew.BuyPrice, dataNew.BuyCurrency);
 
@@ -113,13 +113,13 @@ public class BuyShipDialog : Dialog
     {
         switch (category)
         {
-            case ItemSlotCategory.Ctg.Attack:
+            case ItemSlotCategory.Ctg.ATTACK:
                 return m_attackNew;
-            case ItemSlotCategory.Ctg.Control:
+            case ItemSlotCategory.Ctg.CONTROL:
                 return m_controlNew;
-            case ItemSlotCategory.Ctg.Passive:
+            case ItemSlotCategory.Ctg.PASSIVE:
                 return m_passiveNew;
-            case ItemSlotCategory.Ctg.Defense:
+            case ItemSlotCategory.Ctg.DEFENSE:
                 return m_defenseNew;
         }
 

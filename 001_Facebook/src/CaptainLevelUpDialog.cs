@@ -62,11 +62,11 @@ public class CaptainLevelUpDialog : Dialog
 		// fixed order.
 		if (bundleRow.SC_ITEM.HasValue)
 		{
-			InstantiatePriceLabel(bundleRow.SC_ITEM.Value, OceanResource.SC);
+			InstantiatePriceLabel(bundleRow.SC_ITEM.Value, OceanResource.SC_ITEM);
 		}
 		if (bundleRow.SC_CREW.HasValue)
 		{
-			InstantiatePriceLabel(bundleRow.SC_CREW.Value, OceanResource.Crew);
+			InstantiatePriceLabel(bundleRow.SC_CREW.Value, OceanResource.SC_CREW);
 		}
 		if (bundleRow.HC.HasValue)
 		{
@@ -74,7 +74,7 @@ public class CaptainLevelUpDialog : Dialog
 		}
 		if (bundleRow.VICTORY_TOKEN.HasValue)
 		{
-			InstantiatePriceLabel(bundleRow.VICTORY_TOKEN.Value, OceanResource.Victory);
+			InstantiatePriceLabel(bundleRow.VICTORY_TOKEN.Value, OceanResource.VICTORY_TOKEN);
 		}
 		for (int i = 0; i < bundleRow.Items.Length; i++)
 		{
@@ -89,7 +89,7 @@ public class CaptainLevelUpDialog : Dialog
 	{
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(m_priceLabelPrefab);
 		PriceLabel component = gameObject.GetComponent<PriceLabel>();
-		component.Prepare(price, type, showSmall: true, showDimmed: false, showButton: false, interactable: false, smallFont: false);
+		component.Prepare(price, type, true, false, false, false, false);
 		// Applied after Prepare so this size replaces the font size that Prepare set.
 		component.FontSize = 77;
 		gameObject.transform.SetParent(m_resources, worldPositionStays: false);

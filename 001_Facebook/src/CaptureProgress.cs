@@ -12,7 +12,7 @@ public class CaptureProgress : MonoBehaviour
 
     void OnEnable()
     {
-        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.Arena)
+        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.ARENA)
         {
             Destroy(gameObject);
             return;
@@ -45,7 +45,7 @@ public class CaptureProgress : MonoBehaviour
     {
         switch (msg.state)
         {
-            case ArenaState.State.ARENA_STATE_ENDED:
+            case ArenaState.State.OVER:
                 {
                     m_background.gameObject.SetActive(false);
                     break;

@@ -1,6 +1,7 @@
 using Ocean.Proto;
 using UnityEngine;
 using UnityEngine.UI;
+using Vector2 = UnityEngine.Vector2;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +14,7 @@ public static class GroupExt
 {
     public static bool IsSelf(this GroupAddress addr)
     {
-        return addr.Type == Ocean.Data.Group.Type.User && addr.GetUserId() == InstanceController.PlayerID;
+        return addr.Type == Ocean.Data.Group.Type.Client && addr.GetUserId() == InstanceController.PlayerID;
     }
 }
 
@@ -50,7 +51,7 @@ public class ChatController : MonoBehaviour
             m_guildChat.Group = GroupAddress.FromRepr(GroupController.Instance.GuildInfo.Group);
             StartCoroutine(ShowUnreadGuildMessages());
         }
-        m_inbox.Group = new GroupAddress(Ocean.Data.Group.Type.User, InstanceController.PlayerID);
+        m_inbox.Group = new GroupAddress(Ocean.Data.Group.Type.Client, InstanceController.PlayerID);
 	}
 
     void GuildTabSelected(DialogTab<HubChatWindow> tab)
@@ -196,7 +197,7 @@ public class ChatController : MonoBehaviour
 
     void OnStandingGroupRequests(StandingGroupRequests msg)
     {
-        var group = new GroupAddress(Ocean.Data.Group.Type.User, (uint)InstanceController.PlayerID);
+        var group = new GroupAddress(Ocean.Data.Group.Type.Client, (uint)InstanceController.PlayerID);
         foreach (var invite in msg.received_invites)
         {
             GroupMessage invite_message = new GroupMessage{

@@ -144,7 +144,7 @@ public class CombatHUD : SingletonBehaviour<CombatHUD>
     {
         switch (msg.state)
         {
-            case ArenaState.State.ARENA_STATE_WAITING_FOR_PLAYERS:
+            case ArenaState.State.WAITING_FOR_PLAYERS:
                 {
                     EnableControls(false);
                     // Fleet commands stay usable before battle even though controls are hidden.
@@ -157,7 +157,7 @@ public class CombatHUD : SingletonBehaviour<CombatHUD>
                     m_preBattle.SetActive(true);
                     break;
                 }
-            case ArenaState.State.ARENA_STATE_IN_PROGRESS:
+            case ArenaState.State.STARTED:
                 {
                     EnableControls(m_playerBoat != null);
                     EnableFleetCommands(m_playerBoat != null);
@@ -165,7 +165,7 @@ public class CombatHUD : SingletonBehaviour<CombatHUD>
                     m_preBattle.SetActive(false);
                     break;
                 }
-            case ArenaState.State.ARENA_STATE_SHOWING_RESULT:
+            case ArenaState.State.ALMOST_OVER:
                 {
                     EnableControls(m_playerBoat != null);
                     EnableFleetCommands(m_playerBoat != null);
@@ -174,7 +174,7 @@ public class CombatHUD : SingletonBehaviour<CombatHUD>
                     m_battleHasEnded.SetActive(true);
                     break;
                 }
-            case ArenaState.State.ARENA_STATE_ENDED:
+            case ArenaState.State.OVER:
                 {
                     EnableControls(false);
                     EnableFleetCommands(false);

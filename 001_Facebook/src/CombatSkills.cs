@@ -34,7 +34,7 @@ public class CombatSkills : SingletonBehaviour<CombatSkills>
     {
         // Manual skills fire on every select and skip the selection change below, so the selected
         // icon is reselected.
-        if (activate && skill != null && skill.Static.Aiming == Ocean.Data.SkillAiming.Type.Manual) // takes care of activating already selected skills too (e.g. finishing a touch action by releasing the button)
+        if (activate && skill != null && skill.Static.Aiming == Ocean.Data.SkillAiming.Type.INSTANT) // takes care of activating already selected skills too (e.g. finishing a touch action by releasing the button)
         {
             SingletonBehaviour<AimingSelector>.Instance.SelectedAiming.Fire(skill);
         }

@@ -7,7 +7,7 @@ public class CombatStatusBar : MonoBehaviour
 {
     void OnEnable()
     {
-        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.Arena)
+        if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.ARENA)
             GameObject.Destroy(gameObject);
     }
 }

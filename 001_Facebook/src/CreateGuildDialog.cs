@@ -43,7 +43,7 @@ public class CreateGuildDialog : Dialog
 		// dialog opens.
 		m_tagValidator = new Regex(StaticData.GetConfigString("GUILD_TAG_VALIDATOR"));
 
-		m_createPrice.Prepare(StaticData.GetConfigInt("GUILD_FOUNDING_FEE"), ResourceType.Type.Coins);
+		m_createPrice.Prepare(StaticData.GetConfigInt("GUILD_FOUNDING_FEE"), ResourceType.Type.SC_ITEM);
 
 		m_name.characterLimit = StaticData.GetConfigInt("GUILD_NAME_MAXLEN");
 		m_name.onValidateInput = null;
@@ -290,17 +290,17 @@ public class CreateGuildDialog : Dialog
 
 	public void SetOpen()
 	{
-		m_type = Group.GroupFlags.None;
+		m_type = Group.GroupFlags.GROUP_NONE;
 	}
 
 	public void SetRequest()
 	{
-		m_type = Group.GroupFlags.Requests;
+		m_type = Group.GroupFlags.GROUP_BYREQUEST;
 	}
 
 	public void SetInvite()
 	{
 		// The invite option maps to the Closed flag.
-		m_type = Group.GroupFlags.Closed;
+		m_type = Group.GroupFlags.GROUP_INVITEONLY;
 	}
 }

@@ -106,7 +106,7 @@ public class CrewController : MonoBehaviour
 		{
 			RealtimeConnection.Send(new HurryCrewTraining { crew_member_id = sm_currentlyTraining.id });
 			TrainingCompleted();
-		}, null, new Price(ResourceType.Type.CREDITS, OceanResources.TimeToHC(seconds)));
+		}, null, new Price(ResourceType.Type.HC, OceanResources.TimeToHC(seconds)));
 	}
 	
 	public static void HurryRespec()
@@ -116,7 +116,7 @@ public class CrewController : MonoBehaviour
 		{
 			RealtimeConnection.Send(new HurryRespec { crew_member_id = sm_currentlyRespecing.id });
 			RespeccingCompleted();
-		}, null, new Price(ResourceType.Type.CREDITS, OceanResources.TimeToHC(seconds)));
+		}, null, new Price(ResourceType.Type.HC, OceanResources.TimeToHC(seconds)));
 	}
 
 	/// <summary>
@@ -141,7 +141,7 @@ public class CrewController : MonoBehaviour
 		Talents.Add(talentRow);
 		// Inventory talents change what the inventory shows, so it is refreshed here; other talent
 		// types do not trigger that refresh.
-		if (talentRow.Type == TalentType.Type.INVENTORY)
+		if (talentRow.Type == TalentType.Type.UNLOCK)
 		{
 			SingletonBehaviour<InventoryController>.Instance.UpdateAll();
 		}
@@ -569,7 +569,7 @@ public class CrewController : MonoBehaviour
 				for (int j = 0; j < rows[i].Talents.Length; ++j)
 				{
 					var row = TalentRow.Get(rows[i].Talents[j]);
-					if (row.Type == TalentType.Type.INVENTORY)
+					if (row.Type == TalentType.Type.UNLOCK)
 					{
 						if (!unlockTalents.Contains(row))
 						{

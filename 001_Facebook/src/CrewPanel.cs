@@ -242,7 +242,7 @@ public class CrewPanel : SingletonBehaviour<CrewPanel>
 			m_progress.SetValues(num2 - num, 0f, num2, ShopController.DurationToString(num, 36));
 			// Hurry is free for crew ID 1 at level 1; otherwise the price is the HC cost of the
 			// time left.
-			m_hurryPrice.Prepare((m_row.ID == 1 && CrewController.GetLevel(m_row.ID) == 1) ? 0 : OceanResources.TimeToHC(num), OceanResource.HC, showSmall: false, showDimmed: false, showButton: false, interactable: false, smallFont: true);
+			m_hurryPrice.Prepare((m_row.ID == 1 && CrewController.GetLevel(m_row.ID) == 1) ? 0 : OceanResources.TimeToHC(num), OceanResource.HC, false, false, false, false, true);
 		}
 	}
 }

@@ -144,7 +144,7 @@ public class DailyQuest : MonoBehaviour
 
         m_claimButton.SetActive(completed);
         m_claimNotification.SetActive(completed);
-		m_newNotification.SetActive(msg.state == QuestState.State.New);
+		m_newNotification.SetActive(msg.state == QuestState.State.NEW);
 		m_rewardIcon.DestroyChildren();
         
         if (m_rerollButton != null)
@@ -250,11 +250,11 @@ public class DailyQuest : MonoBehaviour
 
                 var msg = "MI_GOLD_CLAIM_OVERFLOW";
                 
-                if (reward.resource.type == ResourceType.Type.Token)
+                if (reward.resource.type == ResourceType.Type.VICTORY_TOKEN)
                 {
                     msg = "MI_TOKEN_CLAIM_OVERFLOW";
                 }
-                else if (reward.resource.type == ResourceType.Type.Sugar)
+                else if (reward.resource.type == ResourceType.Type.SC_CREW)
                 {
                     msg = "MI_SUGAR_CLAIM_OVERFLOW";
                 }

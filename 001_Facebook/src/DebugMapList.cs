@@ -11,7 +11,7 @@ public class DebugMapList : MonoBehaviour
     void Start()
     {
         // Only maps of the Test type get a travel button.
-        var maps = StaticData.Maps.Data.Where(r => r.Type == MapType.Type.Test).ToArray();
+        var maps = StaticData.Maps.Data.Where(r => r.Type == MapType.Type.SOLO_DEBUG).ToArray();
 
         for (var i = 0; i < maps.Length; ++i)
         {

@@ -33,12 +33,12 @@ public class DisconnectedDialog : SingletonBehaviour<DisconnectedDialog>
 
 			switch (SingletonPersistentBehaviour<AppController>.Instance.SessionEnded.reason)
 			{
-				case SessionEnded.Reason.SessionEnded_SHUTDOWN:
+				case SessionEnded.Reason.Shutdown:
 					m_text.TextID = "SESSION_ENDED_SHUTDOWN";
 					// Reconnect is hidden only for a server shutdown.
 					m_reconnect.SetActive(false);
 					break;
-				case SessionEnded.Reason.SessionEnded_KICK:
+				case SessionEnded.Reason.Kick:
 					m_text.TextID = "SESSION_ENDED_KICK";
 					break;
 				default: break;

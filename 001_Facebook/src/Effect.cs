@@ -75,7 +75,7 @@ public class Effect
 	{
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT: {
+			case Ocean.Data.EffectsProcAction.Action.SPAWN: {
 				Skill.m_gravity = gravity;
 				ProjectileRow Projectile = ProjectileRow.Get(this.Static.BuffPerk);
 				// Only an explicit false turns prediction off; a missing value counts as
@@ -157,11 +157,11 @@ public class Effect
 				player.ActiveBoat.AddPredictedImpulse(SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame, this.Dynamic.value * this.Skill.Dynamic.value);
 			} break;
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -259,15 +259,15 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -299,10 +299,10 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.AURA:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
@@ -328,16 +328,16 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -365,20 +365,20 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				// SHOOT on water spawns a follow-up projectile at the collision point; on self,
 				// not-self and plain collisions SHOOT does nothing.
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -406,18 +406,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -445,16 +445,16 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -482,16 +482,16 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -519,18 +519,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -558,18 +558,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -597,18 +597,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -636,18 +636,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -675,18 +675,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -714,18 +714,18 @@ public class Effect
 
 		switch (Static.ProcAction)
 		{
-			case Ocean.Data.EffectsProcAction.Action.SHOOT:
+			case Ocean.Data.EffectsProcAction.Action.SPAWN:
 				SpawnProjectile(projectile, collision);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.VISUAL:
+			case Ocean.Data.EffectsProcAction.Action.VISUALIZATION:
 				RemoveProjectile(projectile);
 				break;
-			case Ocean.Data.EffectsProcAction.Action.AURA:
+			case Ocean.Data.EffectsProcAction.Action.AREA_OF_EFFECT:
 			case Ocean.Data.EffectsProcAction.Action.REFLECT:
-			case Ocean.Data.EffectsProcAction.Action.BUFF:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_TARGET:
 			case Ocean.Data.EffectsProcAction.Action.HEAL:
 			case Ocean.Data.EffectsProcAction.Action.DAMAGE:
-			case Ocean.Data.EffectsProcAction.Action.REMOVE_BUFFS:
+			case Ocean.Data.EffectsProcAction.Action.BUFF_REMOVE:
 			case Ocean.Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
 			case Ocean.Data.EffectsProcAction.Action.DESTROY_VISUAL:
@@ -766,7 +766,7 @@ public class Effect
 						return false;
 					break;
 				}
-				case Ocean.Data.EffectsCondition.Condition.TIME:
+				case Ocean.Data.EffectsCondition.Condition.MIN_LIFETIME:
 				{
 					// TIME passes only once the projectile has flown at least the given time.
 					if (projectile == null || float.Parse(conditionValue) > projectile.Time)
@@ -788,7 +788,7 @@ public class Effect
 						return false;
 					break;
 				}
-				case Ocean.Data.EffectsCondition.Condition.BUFF:
+				case Ocean.Data.EffectsCondition.Condition.SOURCE_BUFFED:
 				{
 					if (BuffSystem.Instance.FindBuff(Skill.Player, conditionValue) == null)
 						return false;

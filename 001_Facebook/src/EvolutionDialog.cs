@@ -98,11 +98,11 @@ public class EvolutionDialog : Dialog
 
         var assumedItem = new InventoryItem(item1);
 
-        float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, serverItem, null, null).Value.FinalValue;
+        float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, serverItem, null, null).Value.FinalValue;
         // The int.MaxValue argument gives the value the item would reach at that cap, for the
         // middle mark of the bar.
-        float assumedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, serverItem, null, (uint)int.MaxValue).Value.FinalValue;
-        float upgradedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, assumedItem, null, (uint)int.MaxValue).Value.FinalValue;
+        float assumedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, serverItem, null, (uint)int.MaxValue).Value.FinalValue;
+        float upgradedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, assumedItem, null, (uint)int.MaxValue).Value.FinalValue;
 
         if(data.TruncateToInteger)
         {
@@ -231,9 +231,9 @@ public class EvolutionDialog : Dialog
 
         var assumedItem = new InventoryItem(item2);
 
-        float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, newItem, null, null).Value.FinalValue;
-        float assumedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, newItem, null, (uint)int.MaxValue).Value.FinalValue;
-        float upgradedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.AttributeValue, assumedItem, null, (uint)int.MaxValue).Value.FinalValue;
+        float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, newItem, null, null).Value.FinalValue;
+        float assumedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, newItem, null, (uint)int.MaxValue).Value.FinalValue;
+        float upgradedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, assumedItem, null, (uint)int.MaxValue).Value.FinalValue;
 
         if(itemData.TruncateToInteger)
         {

@@ -103,4 +103,114 @@ public static class Extensions
 			list[j] = tmp;
 		}
 	}
+
+	/// <summary>
+	/// The object's T, added first if it has none.
+	/// </summary>
+	public static T GetOrAddComponent<T>(this GameObject go) where T : Component
+	{
+		T c = go.GetComponent<T>();
+		if (c == null)
+		{
+			c = go.AddComponent<T>();
+		}
+		return c;
+	}
+
+	/// <summary>
+	/// Every T on the object and its descendants, inactive ones included.
+	/// </summary>
+	public static T[] GetComponentsInAllChildren<T>(this GameObject go)
+	{
+		return go.GetComponentsInChildren<T>(true);
+	}
+
+	/// <summary>
+	/// Enables or disables the whole group: a disabled group takes no clicks and is dimmed.
+	/// </summary>
+	public static void SetInteractable(this CanvasGroup group, bool state)
+	{
+		group.interactable = state;
+		UIUtils.SetInteractable(group, state);
+	}
+
+	/// <summary>
+	/// The first descendant with this name, depth first; null when there is none.
+	/// </summary>
+	public static Transform FindRecursive(this Transform t, string name)
+	{
+		for (int i = 0; i < t.childCount; ++i)
+		{
+			Transform child = t.GetChild(i);
+			if (child.name == name)
+			{
+				return child;
+			}
+			Transform found = child.FindRecursive(name);
+			if (found != null)
+			{
+				return found;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Destroys every child's GameObject at once, so the children are gone before the next line.
+	/// </summary>
+	public static void DestroyImmediateChildren(this Transform t)
+	{
+		for (int i = t.childCount - 1; i >= 0; --i)
+		{
+			UnityEngine.Object.DestroyImmediate(t.GetChild(i).gameObject);
+		}
+	}
+
+	public static string ToStringWithThousandSeparators(this int n)
+	{
+		return StringUtils.ToStringWithThousandSeparators(n);
+	}
+
+	public static Ocean.Proto.Vector3 ToProto(this Vector3 v)
+	{
+		return new Ocean.Proto.Vector3 { x = v.x, y = v.y, z = v.z };
+	}
+
+	public static Ocean.Proto.Vector2 ToProto(this Vector2 v)
+	{
+		return new Ocean.Proto.Vector2 { x = v.x, y = v.y };
+	}
+
+	public static Vector3 ToUnity(this Ocean.Proto.Vector3 v)
+	{
+		return new Vector3(v.x, v.y, v.z);
+	}
+
+	public static Vector2 ToUnity(this Ocean.Proto.Vector2 v)
+	{
+		return new Vector2(v.x, v.y);
+	}
+
+	public static Quaternion ToUnity(this Ocean.Proto.Quaternion q)
+	{
+		return new Quaternion(q.x, q.y, q.z, q.w);
+	}
+
+	/// <summary>
+	/// The state a PhysUpdate describes; absent optional fields are zero. Time is left for the
+	/// caller, which knows the frame of the timestamp.
+	/// </summary>
+	public static PhysicsState ToPhysicsState(this Ocean.Proto.PhysUpdate pu)
+	{
+		PhysicsState st = new PhysicsState();
+		st.Position = pu.position.ToUnity();
+		st.Orientation = pu.orientation;
+		st.Velocity = pu.velocity != null ? pu.velocity.ToUnity() : Vector3.zero;
+		st.AngularVelocity = pu.angular_velocitySpecified ? pu.angular_velocity : 0.0f;
+		st.TurretOrientation = pu.turret_orientation;
+		st.TurretAngularVelocity = pu.turret_angular_velocitySpecified ? pu.turret_angular_velocity : 0.0f;
+		st.TurretPitch = pu.turret_pitch;
+		st.TurretPitchVelocity = pu.turret_pitch_velocitySpecified ? pu.turret_pitch_velocity : 0.0f;
+		return st;
+	}
 }

@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 
 using Ocean.Data;
 using Ocean.Proto;
+using Resources = UnityEngine.Resources;
 
 /// <summary>
 /// Shipyard view: builds item slots for a ship, tracks free fitting points per slot category and
@@ -61,17 +62,17 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
         m_name.TextID = shipData.Name;
 
         // Slot counters restart per ship so each category numbers its slots from zero.
-        m_slotCounts[(int) ItemSlotCategory.Ctg.Sail] = 0;
-        m_slotCounts[(int) ItemSlotCategory.Ctg.Deck] = 0;
-        m_slotCounts[(int) ItemSlotCategory.Ctg.Helm] = 0;
-        m_slotCounts[(int) ItemSlotCategory.Ctg.UnderDeck] = 0;
+        m_slotCounts[(int) ItemSlotCategory.Ctg.ATTACK] = 0;
+        m_slotCounts[(int) ItemSlotCategory.Ctg.CONTROL] = 0;
+        m_slotCounts[(int) ItemSlotCategory.Ctg.DEFENSE] = 0;
+        m_slotCounts[(int) ItemSlotCategory.Ctg.PASSIVE] = 0;
 
 		
 		// Each category starts with the ship's point budget, which ChangePoints then adjusts.
-		m_freePoints[(int)ItemSlotCategory.Ctg.Sail]=ship.ShipData.AttackPoints;
-		m_freePoints[(int)ItemSlotCategory.Ctg.Deck]=ship.ShipData.ControlPoints;
-		m_freePoints[(int)ItemSlotCategory.Ctg.Helm]=ship.ShipData.DefencePoints;
-		m_freePoints[(int)ItemSlotCategory.Ctg.UnderDeck]=ship.ShipData.PassivePoints;
+		m_freePoints[(int)ItemSlotCategory.Ctg.ATTACK]=ship.ShipData.AttackPoints;
+		m_freePoints[(int)ItemSlotCategory.Ctg.CONTROL]=ship.ShipData.ControlPoints;
+		m_freePoints[(int)ItemSlotCategory.Ctg.DEFENSE]=ship.ShipData.DefencePoints;
+		m_freePoints[(int)ItemSlotCategory.Ctg.PASSIVE]=ship.ShipData.PassivePoints;
 		
 		
 		// Runs before the new slots exist, so its weapon search finds none; the ComputeStats,
@@ -83,7 +84,7 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
             var combatSlot = ItemSlot.Create(slotData.SlotCategory);
             combatSlot.OnChanged += ComputeStats;
             combatSlot.OnChanged += UpdateSlotPoints;
-            if (slotData.SlotCategory != ItemSlotCategory.Ctg.UnderDeck)
+            if (slotData.SlotCategory != ItemSlotCategory.Ctg.PASSIVE)
             {
                 // Under-deck items never load a weapon preview.
                 combatSlot.OnChanged += LoadWeapon;
@@ -157,11 +158,11 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
 
     void ComputeStats(ItemSlot dummy)
     {
-        m_health.Prepare(m_currentShip, PerksAttribute.Attribute.Health);
-		m_defence.Prepare(m_currentShip, PerksAttribute.Attribute.Defence);
-        m_speed.Prepare(m_currentShip, PerksAttribute.Attribute.ShipSpeed);
-        m_agility.Prepare(m_currentShip, PerksAttribute.Attribute.ShipAgility);
-        m_agilityTurret.Prepare(m_currentShip, PerksAttribute.Attribute.ShipTurretAgility);
+        m_health.Prepare(m_currentShip, PerksAttribute.Attribute.HIT_POINTS);
+		m_defence.Prepare(m_currentShip, PerksAttribute.Attribute.DEFENCE);
+        m_speed.Prepare(m_currentShip, PerksAttribute.Attribute.SPEED);
+        m_agility.Prepare(m_currentShip, PerksAttribute.Attribute.AGILITY);
+        m_agilityTurret.Prepare(m_currentShip, PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY);
 
     }
 
@@ -171,11 +172,11 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
     /// </summary>
     void LoadWeapon(ItemSlot slot)
     {
-        if (slot.Item != null && slot.m_slotCategory != ItemSlotCategory.Ctg.UnderDeck)
+        if (slot.Item != null && slot.m_slotCategory != ItemSlotCategory.Ctg.PASSIVE)
         {
             var item = slot.Item.Item.BaseData as ItemRow;
             var skill = SkillRow.Get(item.TypeID);
-            if (skill != null && skill.Aiming != SkillAiming.Type.Passive)
+            if (skill != null && skill.Aiming != SkillAiming.Type.NONE)
             {
                 if (m_weapon != null)
                     Destroy(m_weapon);
@@ -197,11 +198,11 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
         {
             var slot = m_slots.GetChild(i).GetComponent<ItemSlot>();
 
-            if (slot != null && slot.Item != null && slot.m_slotCategory != ItemSlotCategory.Ctg.UnderDeck)
+            if (slot != null && slot.Item != null && slot.m_slotCategory != ItemSlotCategory.Ctg.PASSIVE)
             {
                 var item = slot.Item.Item.BaseData as ItemRow;
                 var skill = SkillRow.Get(item.TypeID);
-                if (skill != null && skill.Aiming != SkillAiming.Type.Passive)
+                if (skill != null && skill.Aiming != SkillAiming.Type.NONE)
                 {
                     m_weapon = Boat.LoadWeapon(((slot.Item.Item.BaseData as ItemRow)).Prefab, m_ship.gameObject);
                     break;

@@ -84,6 +84,10 @@ public struct Frame : IComparable<Frame> {
 		return lhs + (int)rhs;
 	}
 
+	public static Frame operator++(Frame f) {
+		return f + 1;
+	}
+
 	public static Frame operator-(Frame lhs, int rhs) {
 		return lhs + -rhs;
 	}

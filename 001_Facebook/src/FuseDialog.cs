@@ -167,7 +167,7 @@ public class FuseDialog : Dialog, IDropHandler
     float num5 = 0.0f;
     for (int index = 0; index < talents.Count; ++index)
     {
-      if (talents[index].Type == TalentType.Type.Fusing && Array.IndexOf<string>(talents[index].FusingGroups, this.m_item.ItemData.FusingGroup) != -1)
+      if (talents[index].Type == TalentType.Type.FUSE && Array.IndexOf<string>(talents[index].FusingGroups, this.m_item.ItemData.FusingGroup) != -1)
         num5 += talents[index].FusingGroupBonus.Value;
     }
     this.m_talentBonus.SetArguments(new object[1]{ (object) (float) ((double) num5 * 100.0) });
@@ -196,10 +196,10 @@ public class FuseDialog : Dialog, IDropHandler
     InventoryItem inventoryItem = new InventoryItem(proto);
     // Attack now, after fusing, at this item's max XP, and for the max item type at max XP:
     // current, bar start, bar end.
-    float finalValue1 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.Attack, this.m_item, new uint?(), new uint?()).Value.FinalValue;
-    float finalValue2 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.Attack, this.m_item, new uint?(), new uint?((uint) this.m_xp)).Value.FinalValue;
-    float finalValue3 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.Attack, this.m_item, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
-    float finalValue4 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.Attack, inventoryItem, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
+    float finalValue1 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?()).Value.FinalValue;
+    float finalValue2 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?((uint) this.m_xp)).Value.FinalValue;
+    float finalValue3 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
+    float finalValue4 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, inventoryItem, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
     if (itemData.TruncateToInteger)
     {
       finalValue1 = (float) (int) finalValue1;
@@ -208,7 +208,7 @@ public class FuseDialog : Dialog, IDropHandler
       finalValue4 = (float) (int) finalValue4;
     }
     this.m_attributeBar.SetValues(finalValue2, finalValue3, finalValue4, Singleton<Localization>.Instance.Get(itemData.ValueName));
-    ((Component) this.m_dps).gameObject.SetActive(itemData.Type == ItemType.Type.Weapon && itemData.SlotCategory == ItemSlotCategory.Ctg.Weapon);
+    ((Component) this.m_dps).gameObject.SetActive(itemData.Type == ItemType.Type.SKILL && itemData.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
     ((Component) this.m_xpIncrease).gameObject.SetActive(num6 != 0);
     this.m_xpIncrease.text = "+" + num6.ToString();
     // Difference uses the already truncated values when TruncateToInteger is set, so the delta
@@ -216,7 +216,7 @@ public class FuseDialog : Dialog, IDropHandler
     float num7 = finalValue2 - finalValue1;
     ((Component) this.m_attributeIncrease).gameObject.SetActive((double) num7 != 0.0);
     this.m_attributeIncrease.text = string.Format(Singleton<Localization>.Instance.Get(itemData.ValueName + "_DELTA"), (object) num7);
-    if (itemData.Type == ItemType.Type.Weapon)
+    if (itemData.Type == ItemType.Type.SKILL)
     {
       SkillRow skillRow = SkillRow.Get(itemData.TypeID);
       // Damage scale per shot: divided by the tick interval and multiplied by the upgraded effect
@@ -224,21 +224,21 @@ public class FuseDialog : Dialog, IDropHandler
       float num8 = 1f;
       int num9 = 1;
       if (skillRow.ProjectileCount.HasValue)
-        num9 = (int) ItemSystem.ComputeStatEx(PerksAttribute.Attribute.ProjectileCount, this.m_item, new uint?(), new uint?()).Value.FinalValue;
+        num9 = (int) ItemSystem.ComputeStatEx(PerksAttribute.Attribute.PROJECTILE_COUNT, this.m_item, new uint?(), new uint?()).Value.FinalValue;
       string tickIntervalEffect = skillRow.TickIntervalEffect;
       if (tickIntervalEffect != null)
       {
-        int? triggerInterval = EffectRow.Get(tickIntervalEffect).TriggerInterval;
+        float? triggerInterval = EffectRow.Get(tickIntervalEffect).TriggerInterval;
         if (triggerInterval.HasValue)
-          num8 /= (float) (int) triggerInterval.GetValueOrDefault();
+          num8 /= triggerInterval.GetValueOrDefault();
       }
       string durationEffect = skillRow.DurationEffect;
       if (durationEffect != null)
       {
-        int? nullable = EffectRow.Get(durationEffect).Duration;
+        float? nullable = EffectRow.Get(durationEffect).Duration;
         if (nullable.HasValue)
         {
-          float finalValue5 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.EffectDurationUpgradable, this.m_item, new uint?(), new uint?()).Value.FinalValue;
+          float finalValue5 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.DURATION, this.m_item, new uint?(), new uint?()).Value.FinalValue;
           num8 *= finalValue5;
         }
       }
@@ -247,12 +247,12 @@ public class FuseDialog : Dialog, IDropHandler
       if (num9 > 1)
         this.m_dps.SetArguments(new object[1]
         {
-          (object) (num9.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.FireRate)))
+          (object) (num9.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN)))
         });
       else
         this.m_dps.SetArguments(new object[1]
         {
-          (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.FireRate))
+          (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
         });
     }
     UIUtils.SetInteractable(this.m_fuseButton, items != null && items.Length > 0);

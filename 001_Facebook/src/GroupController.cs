@@ -195,13 +195,13 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
 
         // A group has one leader: promoting someone demotes the previous leader to officer and
         // fires a second status change for them.
-        if ((msg.flags.flags & Group.MemberFlags.Leader) == Group.MemberFlags.Leader) {
+        if ((msg.flags.flags & Group.MemberFlags.MEMBER_LEADER) == Group.MemberFlags.MEMBER_LEADER) {
           var existingLeader = info.members.Where(m => m.id != msg.flags.user && (m.flags &
-            Group.MemberFlags.Leader) == Group.MemberFlags.Leader).FirstOrDefault();
+            Group.MemberFlags.MEMBER_LEADER) == Group.MemberFlags.MEMBER_LEADER).FirstOrDefault();
           if (existingLeader != null) {
             var existingOldFlags = existingLeader.flags;
-            existingLeader.flags &= ~Group.MemberFlags.Leader;
-            existingLeader.flags |= Group.MemberFlags.Officer;
+            existingLeader.flags &= ~Group.MemberFlags.MEMBER_LEADER;
+            existingLeader.flags |= Group.MemberFlags.MEMBER_OFFICER;
             if (OnMemberStatusChanged != null) { OnMemberStatusChanged(type, info, existingOldFlags, existingLeader); }
           }
         }
@@ -238,19 +238,19 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
       localizationGuid = err.localization_id;
     } else {
       switch (err.error) {
-        case GroupError.Code.NameTaken:
+        case GroupError.Code.NAME_TAKEN:
           localizationGuid = "GROUP_NAME_TAKEN"; break;
-        case GroupError.Code.ServiceUnavailable:
+        case GroupError.Code.SERVICE_UNAVAILABLE:
           localizationGuid = "GROUP_SERVICE_UNAVAILABLE"; break;
-        case GroupError.Code.AlreadyInGroup:
+        case GroupError.Code.JOIN_REDUNDANT:
           localizationGuid = "GROUP_ALREADY_IN_GROUP"; break;
-        case GroupError.Code.InsufficientCurrency:
+        case GroupError.Code.INSUFFICIENT_CURRENCY:
           localizationGuid = "GROUP_INSUFFICIENT_CURRENCY"; break;
-        case GroupError.Code.NoGroup:
+        case GroupError.Code.GROUP:
           localizationGuid = "GROUP_NO_GROUP"; break;
-        case GroupError.Code.NotAllowed:
+        case GroupError.Code.PERMISSION:
           localizationGuid = "GROUP_UNKNOWN_ERROR"; break;
-        case GroupError.Code.InsufficientResources:
+        case GroupError.Code.INSUFFICIENT_RESOURCES:
           localizationGuid = "GROUP_UNKNOWN_ERROR"; break;
         default:
           localizationGuid = "GROUP_UNKNOWN_ERROR"; break;
@@ -326,7 +326,7 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
     //    (a) The guild is open (no approval or invite-only flag) OR
     //    (b) We are an officer or higher.
     // 2. The user is not currently a member, already invited, or requested to join the guild by the other user
-    Group.GroupFlags needsOfficerFlags = Group.GroupFlags.JoinNeedApproval | Group.GroupFlags.JoinInviteOnly;
+    Group.GroupFlags needsOfficerFlags = Group.GroupFlags.GROUP_BYREQUEST | Group.GroupFlags.GROUP_INVITEONLY;
     // True when neither approval nor invite-only is set, meaning any member may invite.
     bool guildIsOfficerInvite = (GuildInfo.properties.flags & needsOfficerFlags) == 0;
     bool canInviteSpecificUser = guildIsOfficerInvite || GuildInfo.IsUserOfficerOrHigher(InstanceController.PlayerID);
@@ -351,8 +351,8 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
     }
 
     // A leader may only leave when they are the last member; every non-leader may leave.
-    bool iLeadAlone = (me.flags & Group.MemberFlags.Leader) != 0 && GuildInfo.members.Count == 1;
-    return (me.flags & Group.MemberFlags.Leader) == 0 || iLeadAlone;
+    bool iLeadAlone = (me.flags & Group.MemberFlags.MEMBER_LEADER) != 0 && GuildInfo.members.Count == 1;
+    return (me.flags & Group.MemberFlags.MEMBER_LEADER) == 0 || iLeadAlone;
   }
 }
 
@@ -365,7 +365,7 @@ public static class GroupInfoExt {
     if (member == null)
       return false;
     // Leader counts as officer or higher even when the officer flag is not set.
-    bool isOfficer = (member.flags & Group.MemberFlags.Leader) != 0 || (member.flags & Group.MemberFlags.Officer) != 0;
+    bool isOfficer = (member.flags & Group.MemberFlags.MEMBER_LEADER) != 0 || (member.flags & Group.MemberFlags.MEMBER_OFFICER) != 0;
     return isOfficer;
   }
 
@@ -376,7 +376,7 @@ public static class GroupInfoExt {
     var member = info.members.Where(m => m.id == id).FirstOrDefault();
     if (member == null)
       return false;
-    bool isLeader = (member.flags & Group.MemberFlags.Leader) != 0;
+    bool isLeader = (member.flags & Group.MemberFlags.MEMBER_LEADER) != 0;
     return isLeader;
   }
 

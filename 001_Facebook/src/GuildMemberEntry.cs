@@ -24,15 +24,15 @@ public class GuildMemberEntry : MonoBehaviour, IPointerClickHandler
     this.m_captainLevel.text = entry.captain_level.ToString();
     // Officer, leader and member flags match only as exact values; application and invite are
     // tested as bits, with Member used as the no-bits value.
-    if (entry.flags == Group.MemberFlags.Officer)
+    if (entry.flags == Group.MemberFlags.MEMBER_OFFICER)
       this.m_role.SetSprite(0, false);
-    else if (entry.flags == Group.MemberFlags.Leader)
+    else if (entry.flags == Group.MemberFlags.MEMBER_LEADER)
       this.m_role.SetSprite(1, false);
-    else if (entry.flags == Group.MemberFlags.Member)
+    else if (entry.flags == Group.MemberFlags.MEMBER_NONE)
       this.m_role.SetSprite(2, false);
-    else if ((entry.flags & Group.MemberFlags.App) != Group.MemberFlags.Member)
+    else if ((entry.flags & Group.MemberFlags.MEMBER_JOIN_REQUEST) != Group.MemberFlags.MEMBER_NONE)
       this.m_role.SetSprite(3, false);
-    else if ((entry.flags & Group.MemberFlags.Invitee) != Group.MemberFlags.Member)
+    else if ((entry.flags & Group.MemberFlags.MEMBER_INVITEE) != Group.MemberFlags.MEMBER_NONE)
       this.m_role.SetSprite(4, false);
     // The player's own row uses sprite 2; other rows alternate 0 and 1 by sibling order.
     int spriteIndex = InstanceController.PlayerID == entry.id ? 2 : this.transform.GetSiblingIndex() % 2;

@@ -49,9 +49,9 @@ public class GuildOptionsDialog : Dialog
 
 		// At most one toggle starts on; a flags value matching none of the three leaves all of
 		// them off.
-		m_open.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.None;
-		m_byRequest.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.MembershipNeedsApproval;
-		m_inviteOnly.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.NoSpontaneousMembers;
+		m_open.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.GROUP_NONE;
+		m_byRequest.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.GROUP_BYREQUEST;
+		m_inviteOnly.isOn = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags == GroupFlags.GROUP_INVITEONLY;
 		// Holds the chosen policy until Submit; the toggles only write it through SetOpen,
 		// SetRequest and SetInvite.
 		m_type = SingletonPersistentBehaviour<GroupController>.Instance.GuildInfo.properties.flags;
@@ -120,16 +120,16 @@ public class GuildOptionsDialog : Dialog
 
 	public void SetOpen()
 	{
-		m_type = GroupFlags.None;
+		m_type = GroupFlags.GROUP_NONE;
 	}
 
 	public void SetRequest()
 	{
-		m_type = GroupFlags.MembershipNeedsApproval;
+		m_type = GroupFlags.GROUP_BYREQUEST;
 	}
 
 	public void SetInvite()
 	{
-		m_type = GroupFlags.NoSpontaneousMembers;
+		m_type = GroupFlags.GROUP_INVITEONLY;
 	}
 }

@@ -184,7 +184,7 @@ public class HubChatWindow : DialogTab<HubChatWindow>, IDropHandler, IPointerEnt
 		}
 		else if (msg.invite != null)
 		{
-			if (msg.invite.invitee == InstanceController.PlayerID && Group.Value.Type == Ocean.Data.Group.Type.Guild)
+			if (msg.invite.invitee == InstanceController.PlayerID && GroupAddress.FromRepr(msg.invite.Group).Type == Ocean.Data.Group.Type.Guild)
 			{
 				newChatObj = UnityEngine.Object.Instantiate(m_inviteTemplate);
 				GuildInvitationMessage invite = newChatObj.GetComponent<GuildInvitationMessage>();

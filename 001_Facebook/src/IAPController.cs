@@ -140,7 +140,7 @@ public class IAPController : SingletonPersistentBehaviour<IAPController>
     {
         // PURCHASE_STARTED is sent to the server before the READY check, so it is also reported
         // for attempts that are then rejected here.
-        RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_STARTED });
+        RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_IN_PROGRESS });
 
         if (State != Status.READY)
         {
@@ -207,7 +207,7 @@ public class IAPController : SingletonPersistentBehaviour<IAPController>
         {
             case Ralriro.Payment.Info.PurchaseStatus.PurchaseSucceeded:
                 {
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_SUCCEEDED });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_SUCCEEDED });
                     // Success only reports the purchase to the server. The final state RT_COMPLETE
                     // is set when the server replies with InAppPurchaseSucceeded.
                     InformServerAboutPurchase();
@@ -215,33 +215,33 @@ public class IAPController : SingletonPersistentBehaviour<IAPController>
                 break;
             case Ralriro.Payment.Info.PurchaseStatus.PurchaseFailed:
                 {
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_FAILED });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_FAILED });
                     PurchaseState = m_payment.IsEnabled() ?
                         PurchaseStatus.FAILED : PurchaseStatus.DISABLED;
                 }
                 break;
             case Ralriro.Payment.Info.PurchaseStatus.PurchaseCanceled:
                 {
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_CANCELLED });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_CANCELLED });
                     PurchaseState = PurchaseStatus.CANCELLED;
                 }
                 break;
             case Ralriro.Payment.Info.PurchaseStatus.PurchasePending:
                 {
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_PENDING });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_PENDING });
                     PurchaseState = PurchaseStatus.PENDING;
                 }
                 break;
             case Ralriro.Payment.Info.PurchaseStatus.PurchaseRestored:
                 {
                     InformServerAboutPurchase();
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_RESTORED });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_RESTORED });
                 }
                 break;
             case Ralriro.Payment.Info.PurchaseStatus.PurchaseWaiting:
                 {
                     PurchaseState = PurchaseStatus.WAITING;
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_STARTED });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_IN_PROGRESS });
                 }
                 break;
             // Any status not handled above is treated as a cancel from the player's side and
@@ -249,7 +249,7 @@ public class IAPController : SingletonPersistentBehaviour<IAPController>
             default:
                 {
                     PurchaseState = PurchaseStatus.CANCELLED;
-                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.PURCHASE_TIMEOUT });
+                    RealtimeConnection.Send(new Ocean.Proto.IAPProgress { status = Ocean.Proto.IAPProgress.Status.STATUS_PURCHASE_TIMEOUT });
                 }
                 break;
         }
@@ -296,13 +296,13 @@ public class IAPController : SingletonPersistentBehaviour<IAPController>
 		switch (m_payment.GetProviderName())
 		{
 			case "Simulator":
-				purchase.provider = Ocean.Proto.InAppPurchase.Provider.SIMULATOR;
+				purchase.provider = Ocean.Proto.InAppPurchase.Provider.PROVIDER_PC;
 				break;
 			case "iOSStore":
-				purchase.provider = Ocean.Proto.InAppPurchase.Provider.APPLE;
+				purchase.provider = Ocean.Proto.InAppPurchase.Provider.PROVIDER_APPLE;
 				break;
 			case "GooglePlay":
-				purchase.provider = Ocean.Proto.InAppPurchase.Provider.GOOGLE;
+				purchase.provider = Ocean.Proto.InAppPurchase.Provider.PROVIDER_GOOGLE;
 				break;
 		}
 

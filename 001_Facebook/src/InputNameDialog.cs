@@ -35,17 +35,17 @@ public class InputNameDialog : Dialog
 
     void OnEnable()
     {
-        if (InstanceController.MapData.Type != MapType.Type.Tutorial)
+        if (InstanceController.MapData.Type != MapType.Type.TUTORIAL)
         {
-            m_price.Prepare(OceanResources.ConvertToHC(new Price(ResourceType.Type.Length, 1)), ResourceType.Type.HC);
+            m_price.Prepare(OceanResources.ConvertToHC(new Price(ResourceType.Type.SC_NAME_CHANGE, 1)), ResourceType.Type.HC);
 
-            m_price.gameObject.SetActive(OceanResources.Get(ResourceType.Type.Length) == 0);
+            m_price.gameObject.SetActive(OceanResources.Get(ResourceType.Type.SC_NAME_CHANGE) == 0);
         }
 
         // The check delay is zeroed while the text is set so the prefilled name is checked at
         // once; typing afterwards waits one second.
         m_checkDelay = 0;
-        m_input.text = (InstanceController.MapData.Type == MapType.Type.Tutorial) ? PlayerName.GuessPlayerName() : string.Empty;
+        m_input.text = (InstanceController.MapData.Type == MapType.Type.TUTORIAL) ? PlayerName.GuessPlayerName() : string.Empty;
         m_checkDelay = 1;
         m_done = false;
 
@@ -100,8 +100,8 @@ public class InputNameDialog : Dialog
 
     public void Done()
     {
-        if (InstanceController.MapData.Type != MapType.Type.Tutorial &&
-            OceanResources.Get(ResourceType.Type.Length) == 0)
+        if (InstanceController.MapData.Type != MapType.Type.TUTORIAL &&
+            OceanResources.Get(ResourceType.Type.SC_NAME_CHANGE) == 0)
         {
             // The name is sent only after the fee is spent; the price is one Length converted to
             // HC, matching the label shown in OnEnable.
@@ -117,7 +117,7 @@ public class InputNameDialog : Dialog
 
                 // Disabled until a result arrives, preventing duplicate SetName requests.
                 m_button.SetInteractable(false);
-            }, null, new Price(ResourceType.Type.HC, OceanResources.ConvertToHC(new Price(ResourceType.Type.Length, 1))));
+            }, null, new Price(ResourceType.Type.HC, OceanResources.ConvertToHC(new Price(ResourceType.Type.SC_NAME_CHANGE, 1))));
         }
         else
         {
@@ -155,11 +155,11 @@ public class InputNameDialog : Dialog
 
         m_done = true;
 
-        if (InstanceController.MapData.Type == MapType.Type.Tutorial)
+        if (InstanceController.MapData.Type == MapType.Type.TUTORIAL)
         {
             InstanceController.Exit();
         }
-        else if (InstanceController.MapData.Type == MapType.Type.Base)
+        else if (InstanceController.MapData.Type == MapType.Type.HUB)
         {
             // The stored name is updated only on success and only in the base map; the tutorial
             // exits instead.

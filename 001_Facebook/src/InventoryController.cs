@@ -221,7 +221,7 @@ public class InventoryController : SingletonBehaviour<InventoryController>
         confirm.SetText("MI_BUY_INVENTORY_SLOTS", slots);
         confirm.SetButtonText("MB_BUY");
         confirm.ShowPrice(true);
-        confirm.m_price.Prepare(cost);
+        confirm.m_price.Prepare(cost, Ocean.Data.ResourceType.Type.HC);
         confirm.SetOk(delegate
         {
             OceanResources.Spend(delegate
@@ -234,7 +234,7 @@ public class InventoryController : SingletonBehaviour<InventoryController>
                 OnSizeChange.Invoke((int)Size);
             },
             null,
-            new Price(Ocean.Data.ResourceType.Type.NAQ, cost));
+            new Price(Ocean.Data.ResourceType.Type.HC, cost));
         });
         confirm.Show();
     }
@@ -243,7 +243,7 @@ public class InventoryController : SingletonBehaviour<InventoryController>
     /// Runs okHandler at once when increase more items still fit, otherwise offers enough rows to
     /// fit them and runs okHandler only after paying.
     /// </summary>
-    public void OutOfInventoryCheck(int increase, Dialog.EventHandler okHandler, Dialog.EventHandler closeHandler)
+    public void OutOfInventoryCheck(int increase, Dialog.EventHandler okHandler, Dialog.EventHandler closeHandler = null)
     {
         var count = ItemsInInventory();
         var remaining = (count + increase) - (int)Size;
@@ -258,7 +258,7 @@ public class InventoryController : SingletonBehaviour<InventoryController>
             confirm.SetText("MI_BUY_INVENTORY_SLOTS_FULL", slots);
             confirm.SetButtonText("MB_BUY");
             confirm.ShowPrice(true);
-            confirm.m_price.Prepare(cost);
+            confirm.m_price.Prepare(cost, Ocean.Data.ResourceType.Type.HC);
             confirm.SetOk(delegate
             {
                 OceanResources.Spend(delegate
@@ -273,7 +273,7 @@ public class InventoryController : SingletonBehaviour<InventoryController>
                     okHandler();
                 },
                 closeHandler,
-                new Price(Ocean.Data.ResourceType.Type.NAQ, cost));
+                new Price(Ocean.Data.ResourceType.Type.HC, cost));
             });
             confirm.SetClose(closeHandler);
             confirm.Show();

@@ -195,7 +195,7 @@ public class ItemIcon : BaseItemIcon
         }
     }
 
-    public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon) {
+    public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon = null) {
 
         // Replaces any earlier click action. Clicks do nothing during the ShipyardFusing and
         // ShipyardEquip tutorial steps.
@@ -218,10 +218,10 @@ public class ItemIcon : BaseItemIcon
         // Slot categories other than the four common ones give a null background.
         switch (entry.SlotCategory) {
 
-            case ItemSlotCategory.Ctg.CmnAttack: return SceneAssets.Get<Sprite>("items/item_bg_attack");
-            case ItemSlotCategory.Ctg.CmnControl: return SceneAssets.Get<Sprite>("items/item_bg_control");
-            case ItemSlotCategory.Ctg.CmnDefence: return SceneAssets.Get<Sprite>("items/item_bg_defence");
-            case ItemSlotCategory.Ctg.CmnPassive: return SceneAssets.Get<Sprite>("items/item_bg_passive");
+            case ItemSlotCategory.Ctg.ATTACK: return SceneAssets.Get<Sprite>("items/item_bg_attack");
+            case ItemSlotCategory.Ctg.CONTROL: return SceneAssets.Get<Sprite>("items/item_bg_control");
+            case ItemSlotCategory.Ctg.DEFENSE: return SceneAssets.Get<Sprite>("items/item_bg_defence");
+            case ItemSlotCategory.Ctg.PASSIVE: return SceneAssets.Get<Sprite>("items/item_bg_passive");
             default: return null;
         }
     }

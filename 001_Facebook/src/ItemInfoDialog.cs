@@ -154,11 +154,11 @@ public class ItemInfoDialog : Dialog
 			maxItemData.type = BaseItemRow.GetRow<ItemRow>(inventoryItem.ItemData.ValueGroupMaxItem).ID;
 			maxItemData.perks.AddRange(inventoryItem.Perks);
 			InventoryItem maxItem = new InventoryItem(maxItemData);
-			float currentValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.OTHER_VALUE_MAINATTR, inventoryItem).Value.FinalValue;
+			float currentValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, inventoryItem).Value.FinalValue;
 			// 2147483647 (int.MaxValue) as the level argument asks for the value at the highest
 			// level the item can reach.
-			float maxLevelValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.OTHER_VALUE_MAINATTR, inventoryItem, null, 2147483647u).Value.FinalValue;
-			float groupMaxValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.OTHER_VALUE_MAINATTR, maxItem, null, 2147483647u).Value.FinalValue;
+			float maxLevelValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, inventoryItem, null, 2147483647u).Value.FinalValue;
+			float groupMaxValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, maxItem, null, 2147483647u).Value.FinalValue;
 			// Applied after all three values are computed so the bar's current, level-max and
 			// group-max values are truncated the same way.
 			if (itemData.TruncateToInteger)
@@ -172,7 +172,7 @@ public class ItemInfoDialog : Dialog
 			m_stats.DestroyChildren();
 			// DPS is shown only for attack-slot items of the player-ship type; the block below
 			// runs only when that line enabled it.
-			m_dps.gameObject.SetActive(itemData.Type == ItemType.Type.PLAYER_SHIP && itemData.SlotCategory == ItemSlotCategory.Ctg.SLOT_ATTACK);
+			m_dps.gameObject.SetActive(itemData.Type == ItemType.Type.SKILL && itemData.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
 			if (m_dps.gameObject.activeSelf)
 			{
 				SkillRow skillRow = SkillRow.Get(itemData.TypeID);
@@ -182,7 +182,7 @@ public class ItemInfoDialog : Dialog
 				// never show the "N x" prefix.
 				if (skillRow.ProjectileCount.HasValue)
 				{
-					projectileCount = (int)ItemSystem.ComputeStatEx(PerksAttribute.Attribute.OTHER_PROJECTILE_COUNT, inventoryItem).Value.FinalValue;
+					projectileCount = (int)ItemSystem.ComputeStatEx(PerksAttribute.Attribute.PROJECTILE_COUNT, inventoryItem).Value.FinalValue;
 				}
 				string tickIntervalEffect = skillRow.TickIntervalEffect;
 				if (tickIntervalEffect != null)
@@ -201,7 +201,7 @@ public class ItemInfoDialog : Dialog
 					EffectRow durationEffectRow = EffectRow.Get(durationEffect);
 					if (durationEffectRow.Duration.HasValue)
 					{
-						float durationMultiplier = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.EFFECT_DURATION_MULT, inventoryItem).Value.FinalValue;
+						float durationMultiplier = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.DURATION, inventoryItem).Value.FinalValue;
 						damageMultiplier *= durationMultiplier;
 					}
 				}
@@ -209,15 +209,15 @@ public class ItemInfoDialog : Dialog
 				// cast to int drops any fraction.
 				if (projectileCount > 1)
 				{
-					m_dps.SetArguments(projectileCount + "<size=45><color=#FFFFFFFF>x</color></size>" + (int)(currentValue * damageMultiplier / ItemSystem.ComputeStat(inventoryItem, PerksAttribute.Attribute.OTHER_INVENTORY_DPS)));
+					m_dps.SetArguments(projectileCount + "<size=45><color=#FFFFFFFF>x</color></size>" + (int)(currentValue * damageMultiplier / ItemSystem.ComputeStat(inventoryItem, PerksAttribute.Attribute.COOLDOWN)));
 				}
 				else
 				{
-					m_dps.SetArguments((int)(currentValue * damageMultiplier / ItemSystem.ComputeStat(inventoryItem, PerksAttribute.Attribute.OTHER_INVENTORY_DPS)));
+					m_dps.SetArguments((int)(currentValue * damageMultiplier / ItemSystem.ComputeStat(inventoryItem, PerksAttribute.Attribute.COOLDOWN)));
 				}
 			}
 			m_statsIcon.SetActive(false);
-			if (itemData.Type == ItemType.Type.PLAYER_SHIP)
+			if (itemData.Type == ItemType.Type.SKILL)
 			{
 				AddStats(inventoryItem);
 			}
@@ -306,13 +306,13 @@ public class ItemInfoDialog : Dialog
 	private void AddStats(InventoryItemBase item)
 	{
 		bool anyStatAdded = false;
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.OTHER_INVENTORY_DPS);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.DAMAGE_MAX);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.DAMAGE_MIN);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.OTHER_PROJECTILE_COUNT);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.OTHER_CRITPOWER);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.OTHER_STATUS_CHANCE);
-		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.EFFECT_DURATION_MULT);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.COOLDOWN);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.MAX_RANGE);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.DURATION);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.PROJECTILE_COUNT);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.CRITICAL_CHANCE);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.PROC_RATE);
+		anyStatAdded |= AddStat(item, PerksAttribute.Attribute.DURATION);
 		if (anyStatAdded)
 		{
 			m_statsIcon.SetActive(value: true);
@@ -330,15 +330,15 @@ public class ItemInfoDialog : Dialog
 		{
 			return false;
 		}
-		if (attr == PerksAttribute.Attribute.OTHER_CRITPOWER && stat.Value.FinalValue == 0f)
+		if (attr == PerksAttribute.Attribute.CRITICAL_CHANCE && stat.Value.FinalValue == 0f)
 		{
 			return false;
 		}
-		if (attr == PerksAttribute.Attribute.OTHER_PROJECTILE_COUNT && stat.Value.FinalValue <= 1f)
+		if (attr == PerksAttribute.Attribute.PROJECTILE_COUNT && stat.Value.FinalValue <= 1f)
 		{
 			return false;
 		}
-		if (attr == PerksAttribute.Attribute.DAMAGE_MAX && stat.Value.FinalValue == 0f)
+		if (attr == PerksAttribute.Attribute.MAX_RANGE && stat.Value.FinalValue == 0f)
 		{
 			return false;
 		}

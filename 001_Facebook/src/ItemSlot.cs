@@ -52,15 +52,15 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 	{
 		switch (category)
 		{
-		case ItemSlotCategory.Ctg.SLOT_ATTACK:
+		case ItemSlotCategory.Ctg.ATTACK:
 			return Object.Instantiate(Resources.Load<GameObject>("prefabs/AttackSlot")).GetComponent<ItemSlot>();
-		case ItemSlotCategory.Ctg.SLOT_CONTROL:
+		case ItemSlotCategory.Ctg.CONTROL:
 			return Object.Instantiate(Resources.Load<GameObject>("prefabs/ControlSlot")).GetComponent<ItemSlot>();
-		case ItemSlotCategory.Ctg.SLOT_PASSIVE:
+		case ItemSlotCategory.Ctg.PASSIVE:
 			return Object.Instantiate(Resources.Load<GameObject>("prefabs/PassiveSlot")).GetComponent<ItemSlot>();
-		case ItemSlotCategory.Ctg.SLOT_DEFENSE:
+		case ItemSlotCategory.Ctg.DEFENSE:
 			return Object.Instantiate(Resources.Load<GameObject>("prefabs/DefenseSlot")).GetComponent<ItemSlot>();
-		case ItemSlotCategory.Ctg.SLOT_PERKS:
+		case ItemSlotCategory.Ctg.PERK:
 			return Object.Instantiate(Resources.Load<GameObject>("prefabs/PerkSlot")).GetComponent<ItemSlot>();
 		default:
 			return null;
@@ -174,11 +174,11 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 				{
 					canvasGroup = base.gameObject.AddComponent<CanvasGroup>();
 				}
-				UIUtils.SetInteractable(canvasGroup, value: false);
+				UIUtils.SetInteractable(canvasGroup, enabled: false);
 			}
 			else if (canvasGroup != null)
 			{
-				UIUtils.SetInteractable(canvasGroup, value: true);
+				UIUtils.SetInteractable(canvasGroup, enabled: true);
 			}
 		}
 	}
@@ -294,7 +294,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 		}
 		if (categoryChanged)
 		{
-			string eventName = ((dragged.Slot.m_slotCategory == ItemSlotCategory.Ctg.SLOT_NONE) ? SingletonPersistentBehaviour<AudioSettings>.Instance.RemoveItemFromShipEvent : SingletonPersistentBehaviour<AudioSettings>.Instance.AddItemToShipEvent);
+			string eventName = ((dragged.Slot.m_slotCategory == ItemSlotCategory.Ctg.NONE) ? SingletonPersistentBehaviour<AudioSettings>.Instance.RemoveItemFromShipEvent : SingletonPersistentBehaviour<AudioSettings>.Instance.AddItemToShipEvent);
 			AudioPlayerWrapper.PostEvent(eventName);
 		}
 	}
@@ -316,11 +316,11 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 		if (m_context == -1)
 		{
 			// Context -1 uses a 0.25 drag delay; every other context starts dragging at once.
-			item.EnableDragging(removable: true, 0.25f);
+			item.EnableDragging(isDraggable: true, 0.25f);
 		}
 		else
 		{
-			item.EnableDragging(removable: true, 0f);
+			item.EnableDragging(isDraggable: true, 0f);
 		}
 		// Context and index are written onto the item here; the server is told separately by
 		// OnDrop.
@@ -365,7 +365,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 		{
 			return AllowDropStatus.NoIncompatibleSlot;
 		}
-		if (!slot.m_disableSlotCountAndTalentRequirement && BaseItemRow.GetType(item.TypeID) == ItemType.Type.PLAYER_ITEM)
+		if (!slot.m_disableSlotCountAndTalentRequirement && BaseItemRow.GetType(item.TypeID) == BaseItemRow.ItemCategory.Item)
 		{
 			if (!(item as ItemIcon).IsTalentRequirementsMet())
 			{

@@ -59,35 +59,35 @@ public class ItemSystem
 		
 		switch ( stat )
 		{
-			case Ocean.Data.PerksAttribute.Attribute.Cooldown:
+			case Ocean.Data.PerksAttribute.Attribute.COOLDOWN:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
 						return null;
 					return SkillRow.Get(skill.TypeID).Cooldown;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.WeaponRange:
+			case Ocean.Data.PerksAttribute.Attribute.MAX_RANGE:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
 						return null;
 					return SkillRow.Get(skill.TypeID).MaxRange;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.ProjectileSpeed:
+			case Ocean.Data.PerksAttribute.Attribute.PROJECTILE_SPEED:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
 						return null;
 					return SkillRow.Get(skill.TypeID).ProjectileSpeed;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.ProjectileCount:
+			case Ocean.Data.PerksAttribute.Attribute.PROJECTILE_COUNT:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
 						return null;
 					return (float?)SkillRow.Get(skill.TypeID).ProjectileCount;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.Experience:
+			case Ocean.Data.PerksAttribute.Attribute.BASE_VALUE:
 				{
 					// With no item, exp_override must have a value. With an item, the override
 					// wins over the item's own experience.
@@ -98,12 +98,12 @@ public class ItemSystem
 					else
 						return new InventoryItem(item_type_id.Value, exp_override.Value).Value;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.ChanceCritical:
+			case Ocean.Data.PerksAttribute.Attribute.CRITICAL_CHANCE:
 				{
 					// Critical chance has no base value, so it is never computed here.
 					return null;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.ChanceToApply:
+			case Ocean.Data.PerksAttribute.Attribute.PROC_RATE:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
@@ -114,7 +114,7 @@ public class ItemSystem
 					var effect = EffectRow.Get(effect_row_name);
 					return effect.ProcRate;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.DurationEffect:
+			case Ocean.Data.PerksAttribute.Attribute.DURATION:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
@@ -125,49 +125,49 @@ public class ItemSystem
 					var effect = EffectRow.Get(effect_row_name);
 					return effect.Duration;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.Speed:
+			case Ocean.Data.PerksAttribute.Attribute.SPEED:
 				{
 					var skill = item_data as ShipRow;
 					if ( skill == null )
 						return null;
 					return skill.Speed;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.MaxHP:
+			case Ocean.Data.PerksAttribute.Attribute.HIT_POINTS:
 				{
 					var skill = item_data as ShipRow;
 					if ( skill == null )
 						return null;
 					return skill.HP;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.Defence:
+			case Ocean.Data.PerksAttribute.Attribute.DEFENCE:
 				{
 					var skill = item_data as ShipRow;
 					if ( skill == null )
 						return null;
 					return (float?)skill.Defence;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.Agility:
+			case Ocean.Data.PerksAttribute.Attribute.AGILITY:
 				{
 					var skill = item_data as ShipRow;
 					if ( skill == null )
 						return null;
 					return (float?)skill.Agility;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.TurretSpeed:
+			case Ocean.Data.PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY:
 				{
 					var skill = item_data as ShipRow;
 					if ( skill == null )
 						return null;
 					return (float?)skill.TurretAngularVelocity;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.AimingData:
+			case Ocean.Data.PerksAttribute.Attribute.BLAST_RADIUS:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
 						return null;
 					return SkillRow.Get(skill.TypeID).AimingData;
 				}
-			case Ocean.Data.PerksAttribute.Attribute.AimingSpread:
+			case Ocean.Data.PerksAttribute.Attribute.AIMING_SPREAD:
 				{
 					var skill = item_data as ItemRow;
 					if ( skill == null )
@@ -188,7 +188,7 @@ public class ItemSystem
 	/// </summary>
 	private static bool FilterPerk( BasePerkRow perk, BaseItemRow item, Attribute stat )
 	{
-		if ( perk.Type != PerksType.Type.Stat )
+		if ( perk.Type != PerksType.Type.STAT )
 			return false;
 		if ( perk.Attribute != stat )
 			return false;
@@ -202,9 +202,9 @@ public class ItemSystem
 		else if ( item is ItemRow )
 		{
 			var iitem = item as ItemRow;
-			if ( iitem.Type == ItemType.Type.Skill )
+			if ( iitem.Type == ItemType.Type.SKILL )
 				return (SkillRow.Get(iitem.TypeID).Group).Contains(perk.SkillGroup);
-			else if ( iitem.Type == ItemType.Type.Stats )
+			else if ( iitem.Type == ItemType.Type.STAT )
 				return (StatsRow.Get(iitem.TypeID).Group).Contains(perk.SkillGroup);
 		}
 		return false;
@@ -214,7 +214,7 @@ public class ItemSystem
 	/// Returns null exactly when GetBaseStat does. All perk sources are scoped to the item's
 	/// context in the inventory.
 	/// </summary>
-	public static Stat? ComputeStatEx( Attribute stat, InventoryItemBase item, uint? item_type_id, uint? exp_override = null )
+	public static Stat? ComputeStatEx( Attribute stat, InventoryItemBase item, uint? item_type_id = null, uint? exp_override = null )
 	{
 		BaseItemRow item_data = item != null ? item.BaseData : BaseItemRow.GetRow<BaseItemRow>(item_type_id.Value);
 		
@@ -228,7 +228,7 @@ public class ItemSystem
 		// Add and Multiply.
 		var talents = from t in CrewController.Talents
 						let perk = CrewPerksRow.GetOrDefault(t.PerkID)
-						where perk != null && ( perk.Scope == PerksScope.Scope.Item || perk.Scope == PerksScope.Scope.Group || perk.Scope == PerksScope.Scope.Ship )
+						where perk != null && ( perk.Scope == PerksScope.Scope.THIS_ITEM || perk.Scope == PerksScope.Scope.GROUP || perk.Scope == PerksScope.Scope.SELF )
 						where FilterPerk( perk, item_data, stat )
 						select new KeyValuePair<BasePerkRow, float>( perk, 1f );
 		
@@ -252,14 +252,14 @@ public class ItemSystem
 		var item_perks = items != null ? (from i in items
 		                                  from p in i.Perks
 		                                  select new KeyValuePair<BasePerkRow, InventoryItem>( ItemPerksRow.Get(p), i ) into p
-		                                  where p.Key.Scope == PerksScope.Scope.Item || p.Key.Scope == PerksScope.Scope.Ship
+		                                  where p.Key.Scope == PerksScope.Scope.THIS_ITEM || p.Key.Scope == PerksScope.Scope.SELF
 		                                  where FilterPerk( p.Key, item_data, stat )
 		                                  select p) : new List<KeyValuePair<BasePerkRow, InventoryItem>>();
 		var effects = items != null ? (from i in items
-		                               where i.ItemData.Type == ItemType.Type.Stats
+		                               where i.ItemData.Type == ItemType.Type.STAT
 		                               from p in i.Stats.Perks
 		                               select new KeyValuePair<BasePerkRow, InventoryItem>( EffectPerksRow.Get(p), i ) into p
-		                               where p.Key.Scope == PerksScope.Scope.Item
+		                               where p.Key.Scope == PerksScope.Scope.THIS_ITEM
 		                               where FilterPerk( p.Key, item_data, stat )
 		                               select p) : new List<KeyValuePair<BasePerkRow, InventoryItem>>();
 		// Perks on other items in the same context reach this one only when scoped Group or Ship.
@@ -267,15 +267,15 @@ public class ItemSystem
 					  where i.Index != index
 					  from p in i.Perks
 					  select new KeyValuePair<BasePerkRow, InventoryItem>( ItemPerksRow.Get(p), i )
-					  	into p where p.Key.Scope == PerksScope.Scope.Group || p.Key.Scope == PerksScope.Scope.Ship
+					  	into p where p.Key.Scope == PerksScope.Scope.GROUP || p.Key.Scope == PerksScope.Scope.SELF
 							where FilterPerk( p.Key, item_data, stat )
 							select p;
 		var inventory_effects = from i in all_items
 							    where i.Index != index
-								where i.ItemData.Type == ItemType.Type.Stats
+								where i.ItemData.Type == ItemType.Type.STAT
 							  	from p in i.Stats.Perks
 							  	select new KeyValuePair<BasePerkRow, InventoryItem>( EffectPerksRow.Get(p), i )
-							  		into p where p.Key.Scope == PerksScope.Scope.Group || p.Key.Scope == PerksScope.Scope.Ship
+							  		into p where p.Key.Scope == PerksScope.Scope.GROUP || p.Key.Scope == PerksScope.Scope.SELF
 							  			where FilterPerk( p.Key, item_data, stat )
 							  			select p;
 		
@@ -283,16 +283,16 @@ public class ItemSystem
 		// rescanned once per operation.
 		IEnumerable<KeyValuePair<BasePerkRow, InventoryItem>> all = item_perks.Concat(effects).Concat(inventory).Concat(inventory_effects);
 		
-		computed_stat.CrewBonusAdditive = talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.Add ).Select( p => p.Key.AttributeValue.Value ).Sum() +
-										  talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentAdd ).Select( p => p.Key.AttributeValue.Value * p.Value ).Sum();
-		computed_stat.CrewBonusMultiplicative = talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.Multiply ).Select( p => p.Key.AttributeValue.Value ).Sum() +
-		                                        talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentMultiply ).Select( p => p.Key.AttributeValue.Value * p.Value ).Sum();
-		computed_stat.ItemBonusAdditive = all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.Add ).Select( p => p.Key.AttributeValue.Value ).Sum() +
-		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentAdd ).Select( p => p.Key.AttributeValue.Value * p.Value.Value ).Sum() +
-		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentAddUsingItemStat ).Select( p => ComputeStatEx( Attribute.Experience, p.Value, null ).Value.FinalValue ).Sum();
-		computed_stat.ItemBonusMultiplicative = all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.Multiply ).Select( p => p.Key.AttributeValue.Value ).Sum() +
-		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentMultiply ).Select( p => p.Key.AttributeValue.Value * p.Value.Value ).Sum() +
-		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.PercentMultiplyUsingItemStat ).Select( p => ComputeStatEx( Attribute.Experience, p.Value, null ).Value.FinalValue ).Sum();
+		computed_stat.CrewBonusAdditive = talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.ADDITIVE ).Select( p => p.Key.AttributeValue.Value ).Sum() +
+										  talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.ADDITIVE_BASE ).Select( p => p.Key.AttributeValue.Value * p.Value ).Sum();
+		computed_stat.CrewBonusMultiplicative = talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.MULTIPLICATIVE ).Select( p => p.Key.AttributeValue.Value ).Sum() +
+		                                        talents.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE ).Select( p => p.Key.AttributeValue.Value * p.Value ).Sum();
+		computed_stat.ItemBonusAdditive = all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.ADDITIVE ).Select( p => p.Key.AttributeValue.Value ).Sum() +
+		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.ADDITIVE_BASE ).Select( p => p.Key.AttributeValue.Value * p.Value.Value ).Sum() +
+		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.ADDITIVE_BASE_BUFFED ).Select( p => ComputeStatEx( Attribute.BASE_VALUE, p.Value, null ).Value.FinalValue ).Sum();
+		computed_stat.ItemBonusMultiplicative = all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.MULTIPLICATIVE ).Select( p => p.Key.AttributeValue.Value ).Sum() +
+		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE ).Select( p => p.Key.AttributeValue.Value * p.Value.Value ).Sum() +
+		                                        all.Where( p => p.Key.AttributeOperation == PerksAttributeOperation.Operation.MULTIPLICATIVE_BASE_BUFFED ).Select( p => ComputeStatEx( Attribute.BASE_VALUE, p.Value, null ).Value.FinalValue ).Sum();
 		
 		
 		// BaseValue is set last, but the order does not matter because FinalValue is computed on

@@ -23,7 +23,7 @@ public class KillMessage : MonoBehaviour
     m_killer.color = killed.Team == SingletonBehaviour<InstanceController>.Instance.PlayerTeam ? new Color32(255, 40, 40, 255) : new Color32(40, 255, 40, 255);
 
     // Only cannon kills show the weapon icon; other items and null show the generic icon.
-    if (item != null && BaseItemRow.GetType(item.Value) == ItemSlotType.CANNON)
+    if (item != null && (ItemSlotType?)BaseItemRow.GetRow<ItemRow>(item.Value)?.SlotCategory == ItemSlotType.CANNON)
     {
       m_item.Prepare(item.Value);
     }

@@ -67,12 +67,13 @@ public class LoadingScreen : MonoBehaviour
     private IEnumerator CoLoad(LoadMap map)
     {
         MapRow row = StaticData.Maps.Data.Single(r => r.ID == map.map_id);
+        // Set before the load: the scene's objects read the map (type, waves) in Awake and Start.
+        InstanceController.CurrentMap = map;
         m_sceneLoad = SceneManager.LoadSceneAsync(row.FileName);
         while (!m_sceneLoad.isDone)
         {
             yield return null;
         }
-        InstanceController.CurrentMap = map;
 
         // An early load stays up until the login has finished.
         while (m_earlyLoad && SingletonPersistentBehaviour<Bootstrap>.Instance != null && SingletonPersistentBehaviour<Bootstrap>.Instance.Status != Bootstrap.State.DONE)

@@ -83,7 +83,7 @@ public class MatchMakingView : SingletonBehaviour<MatchMakingView>
 	{
 		// Counts attack items fitted on the active ship, skipping index -2; matchmaking needs at
 		// least one.
-		int items = SingletonBehaviour<InventoryController>.Instance.Items.Where(r => r.Value.Context == SingletonBehaviour<InventoryController>.Instance.ActiveShip && r.Value.Index != -2).Where(e => (e.Value.BaseData as ItemRow).SlotCategory == ItemSlotCategory.Ctg.Attack).Count();
+		int items = SingletonBehaviour<InventoryController>.Instance.Items.Where(r => r.Value.Context == SingletonBehaviour<InventoryController>.Instance.ActiveShip && r.Value.Index != -2).Where(e => (e.Value.BaseData as ItemRow).SlotCategory == ItemSlotCategory.Ctg.ATTACK).Count();
 
 		if (items <= 0)
 		{

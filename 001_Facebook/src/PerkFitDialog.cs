@@ -108,10 +108,10 @@ public class PerkFitDialog : Dialog
     maxItem.perks.AddRange(m_item.Perks);
     InventoryItem maxInventoryItem = new InventoryItem(maxItem);
 
-    float value = ItemSystem.ComputeStatEx(StaticData.Attribute.Value, m_item).Value.FinalValue;
+    float value = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, m_item).Value.FinalValue;
     // Passing int.MaxValue as the level asks for the value at the highest level.
-    float maxValue = ItemSystem.ComputeStatEx(StaticData.Attribute.Value, m_item, level: (uint)int.MaxValue).Value.FinalValue;
-    float maxItemValue = ItemSystem.ComputeStatEx(StaticData.Attribute.Value, maxInventoryItem, level: (uint)int.MaxValue).Value.FinalValue;
+    float maxValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, m_item, exp_override: (uint)int.MaxValue).Value.FinalValue;
+    float maxItemValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, maxInventoryItem, exp_override: (uint)int.MaxValue).Value.FinalValue;
 
     // Truncation toward zero is applied to all three values so the bar and its label agree.
     if (info.TruncateToInteger)
@@ -125,20 +125,20 @@ public class PerkFitDialog : Dialog
     m_attributeBarImage.sprite = SceneAssets.GetOrDefault<Sprite>(info.ValueIcon);
 
     // DPS is shown only for primary skills.
-    m_dps.gameObject.SetActive(info.Type == StaticData.Type.Skill && info.SlotCategory == StaticData.Ctg.Primary);
+    m_dps.gameObject.SetActive(info.Type == ItemType.Type.SKILL && info.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
 
     string[] groups = null;
 
     // Stats
     m_stats.DestroyChildren();
     m_statsIcon.SetActive(false);
-    if (info.Type == StaticData.Type.Skill)
+    if (info.Type == ItemType.Type.SKILL)
     {
       AddStats(m_item);
     }
     
     // Skill
-    if (info.Type == StaticData.Type.Skill)
+    if (info.Type == ItemType.Type.SKILL)
     {
       SkillRow skillRow = SkillRow.Get(info.TypeID);
 
@@ -148,7 +148,7 @@ public class PerkFitDialog : Dialog
       int projectileCount = 1;
       if (skillRow.ProjectileCount != null)
       {
-        projectileCount = (int)ItemSystem.ComputeStatEx(StaticData.Attribute.ProjectileCount, m_item).Value.FinalValue;
+        projectileCount = (int)ItemSystem.ComputeStatEx(PerksAttribute.Attribute.PROJECTILE_COUNT, m_item).Value.FinalValue;
       }
       var tickIntervalEffectName = skillRow.TickIntervalEffect;
       if (tickIntervalEffectName != null)
@@ -163,7 +163,7 @@ public class PerkFitDialog : Dialog
         var durationEffect = EffectRow.Get(durationEffectName);
         if (durationEffect.Duration != null)
         {
-          var value1 = ItemSystem.ComputeStatEx(StaticData.Attribute.DurationTimeMult, m_item).Value.FinalValue;
+          var value1 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.DURATION, m_item).Value.FinalValue;
           multiplier *= value1;
         }
       }
@@ -172,13 +172,13 @@ public class PerkFitDialog : Dialog
       if (projectileCount > 1)
       {
         var value1 = value * multiplier;
-        var dps = (int)(value1 / ItemSystem.ComputeStat(m_item, StaticData.Attribute.Charge));
+        var dps = (int)(value1 / ItemSystem.ComputeStat(m_item, PerksAttribute.Attribute.COOLDOWN));
         m_dps.SetArguments(projectileCount + "<size=45><color=#FFFFFFFF>x</color></size>" +dps);
       }
       else
       {
         var value1 = value * multiplier;
-        var dps = (int)(value1 / ItemSystem.ComputeStat(m_item, StaticData.Attribute.Charge));
+        var dps = (int)(value1 / ItemSystem.ComputeStat(m_item, PerksAttribute.Attribute.COOLDOWN));
         m_dps.SetArguments(dps);
       }
       // Groups decide which perks stay enabled in the inventory; they stay null for other item
@@ -186,7 +186,7 @@ public class PerkFitDialog : Dialog
       groups = skillRow.Group;
     }
     // Stats
-    else if (info.Type == StaticData.Type.Stat)
+    else if (info.Type == ItemType.Type.STAT)
     {
       StatsRow stats = StatsRow.Get(info.TypeID);
       groups = stats.Group;
@@ -298,13 +298,13 @@ public class PerkFitDialog : Dialog
     string[] groups = null;
 
     // Skill
-    if (itemRow.Type == StaticData.Type.Skill)
+    if (itemRow.Type == ItemType.Type.SKILL)
     {
       SkillRow skillRow = SkillRow.Get(itemRow.TypeID);
       groups = skillRow.Group;
     }
     // Stats
-    else if (itemRow.Type == StaticData.Type.Stat)
+    else if (itemRow.Type == ItemType.Type.STAT)
     {
       StatsRow stats = StatsRow.Get(itemRow.TypeID);
       groups = stats.Group;
@@ -319,13 +319,13 @@ public class PerkFitDialog : Dialog
     // The stats icon is shown only when at least one stat row was added.
     bool statsAdded = false;
 
-    statsAdded |= AddStat(item, StaticData.Attribute.Charge);
-    statsAdded |= AddStat(item, StaticData.Attribute.Range);
-    statsAdded |= AddStat(item, StaticData.Attribute.Duration);
-    statsAdded |= AddStat(item, StaticData.Attribute.ProjectileCount);
-    statsAdded |= AddStat(item, StaticData.Attribute.Time);
-    statsAdded |= AddStat(item, StaticData.Attribute.DropSkillPowerMult);
-    statsAdded |= AddStat(item, StaticData.Attribute.DurationTimeMult);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.COOLDOWN);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.MAX_RANGE);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.DURATION);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.PROJECTILE_COUNT);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.CRITICAL_CHANCE);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.PROC_RATE);
+    statsAdded |= AddStat(item, PerksAttribute.Attribute.DURATION);
 
     if (statsAdded)
     {
@@ -333,7 +333,7 @@ public class PerkFitDialog : Dialog
     }
   }
 
-  private bool AddStat(InventoryItemBase item, StaticData.Attribute attr)
+  private bool AddStat(InventoryItemBase item, PerksAttribute.Attribute attr)
   {
     // Get the stat
     var stat = ItemSystem.ComputeStatEx(attr, item);
@@ -343,7 +343,7 @@ public class PerkFitDialog : Dialog
     }
 
     // Exceptions
-    if (attr == StaticData.Attribute.Time)
+    if (attr == PerksAttribute.Attribute.CRITICAL_CHANCE)
     {
       if (stat.Value.FinalValue == 0)
       {
@@ -351,7 +351,7 @@ public class PerkFitDialog : Dialog
       }
     }
 
-    if (attr == StaticData.Attribute.ProjectileCount)
+    if (attr == PerksAttribute.Attribute.PROJECTILE_COUNT)
     {
       if (stat.Value.FinalValue <= 1)
       {
@@ -359,7 +359,7 @@ public class PerkFitDialog : Dialog
       }
     }
 
-    if (attr == StaticData.Attribute.Range)
+    if (attr == PerksAttribute.Attribute.MAX_RANGE)
     {
       if (stat.Value.FinalValue == 0)
       {

@@ -46,7 +46,7 @@ public class PerkIcon : BaseItemIcon {
         Item = icon.Item;
 	}
 	
-	public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon) {
+	public override void OpenInfoFromClick(ItemInfoDialog.Mode mode, ShopItemIcon shopicon = null) {
         SetClickAction(delegate () {
 			PerkInfoDialog dialog = PerkInfoDialog.Create(this, mode, shopicon);
 			dialog.Show();

@@ -110,7 +110,7 @@ public class PerkInfoDialog : Dialog {
 			break;
 		case ItemInfoDialog.Mode.Sell:
 			m_sellGroup.SetActive(true);
-			m_sellPriceLabel.Prepare((int) SourceItem.PerkData.SellPrice, SourceItem.PerkData.BuyCurrency, actualPrice: true);
+			m_sellPriceLabel.Prepare((int) SourceItem.PerkData.SellPrice, SourceItem.PerkData.BuyCurrency, gain: true);
 			break;
         case ItemInfoDialog.Mode.Salvage:
             m_salvageGroup.SetActive(true);

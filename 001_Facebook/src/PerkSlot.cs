@@ -14,7 +14,7 @@ public class PerkSlot : MonoBehaviour, IDropHandler {
     /// This is a flags field, so a slot can accept several categories.
     /// </summary>
     [EnumFlags]
-    public ItemSlotCategory.Ctg m_slotCategory = ItemSlotCategory.Ctg.PerkGeneric;
+    public ItemSlotCategory.Ctg m_slotCategory = ItemSlotCategory.Ctg.PERK;
 
 	//===== Private ================================
 	private List<Draggable> m_dragged = new List<Draggable>();

@@ -122,7 +122,7 @@ public class PlayerBoat : Boat
 		if (Mathf.Abs(m_lastSent.TurretOrientation - orientation) > PHYS_TURRET_ANGLE_TOLERANCE ||
 		    Mathf.Abs(m_lastSent.TurretPitch - pitch) > PHYS_TURRET_PITCH_TOLERANCE)
 		{
-			const int DURATION = (int) Combat.InputTimeWindow + 1;
+			const int DURATION = (int) Combat.PhysicsConstants.InputTimeWindow + 1;
 
 			// Near the start of the session the subtraction would go before frame zero, so frame
 			// zero is used instead.
@@ -145,7 +145,7 @@ public class PlayerBoat : Boat
 		if (Mathf.Abs(m_lastSent.TurretAngularVelocity - angularVelocity) > PHYS_TURRET_ANGULAR_VELOCITY_TOLERANCE ||
 		    Mathf.Abs(m_lastSent.TurretPitchVelocity - pitchVelocity) > PHYS_TURRET_PITCH_VELOCITY_TOLERANCE)
 		{
-			const int DURATION = (int) Combat.InputTimeWindow + 1;
+			const int DURATION = (int) Combat.PhysicsConstants.InputTimeWindow + 1;
 
 			if ((long) SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame.Id <= DURATION)
 			{
@@ -155,7 +155,7 @@ public class PlayerBoat : Boat
 			{
 				// Unlike SetTurretOrientation this subtracts InputTimeWindow and then adds 1, so
 				// the result lands two frames later than Frame - DURATION.
-				m_lastInputChangeFrame = SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame - (int)Combat.InputTimeWindow + 1;
+				m_lastInputChangeFrame = SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame - (int)Combat.PhysicsConstants.InputTimeWindow + 1;
 			}
 		}
 
@@ -190,6 +190,7 @@ public class PlayerBoat : Boat
 		m_current = pu.ToPhysicsState();
 
 		var frame = SingletonPersistentBehaviour<RealtimeConnection>.Instance.MakeFrame(pu.timestamp);
+		m_current.Time = frame.Time;
 		var endFrame = m_lastUpdateFrame;
 		var stats = Stats;
 
@@ -637,7 +638,7 @@ public class PlayerBoat : Boat
 	{
 		// Input windows are sent only while the last input change is within InputTimeWindow
 		// frames.
-		if (SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame - m_lastInputChangeFrame < Combat.InputTimeWindow)
+		if (SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame - m_lastInputChangeFrame < Combat.PhysicsConstants.InputTimeWindow)
 		{
 			var canonical = Canonical;
 			var pu = new InputUpdate();
@@ -696,14 +697,14 @@ public class PlayerBoat : Boat
 	private int LerpFrames(float diff, float minInterval, float maxInterval)
 	{
 		// Maps diff linearly onto 1..InputTimeWindow frames between minInterval and maxInterval.
-		var slope = (Combat.InputTimeWindow - 1) / (maxInterval - minInterval);
+		var slope = (Combat.PhysicsConstants.InputTimeWindow - 1) / (maxInterval - minInterval);
 		if (diff <= minInterval)
 		{
 			return 1;
 		}
 		else if (diff >= maxInterval)
 		{
-			return (int)Combat.InputTimeWindow;
+			return (int)Combat.PhysicsConstants.InputTimeWindow;
 		}
 		else
 		{
@@ -711,8 +712,8 @@ public class PlayerBoat : Boat
 		}
 	}
 
-	private DeltaWindow<float> m_throttleWindow = new DeltaWindow<float>((int)Combat.InputTimeWindow, 0f);
-	private DeltaWindow<float> m_turningWindow = new DeltaWindow<float>((int)Combat.InputTimeWindow, 0f);
+	private DeltaWindow<float> m_throttleWindow = new DeltaWindow<float>((int)Combat.PhysicsConstants.InputTimeWindow, 0f);
+	private DeltaWindow<float> m_turningWindow = new DeltaWindow<float>((int)Combat.PhysicsConstants.InputTimeWindow, 0f);
 	private Frame m_lastInputChangeFrame = new Frame();
 
 	private bool IsInputChanged()

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Ocean.Proto;
+using Resources = UnityEngine.Resources;
 
 /// <summary>
 /// Lives on a boat and owns that boat's indicator object, which is parented under the shared
@@ -39,7 +40,7 @@ public class PlayerIndicatorController : MonoBehaviour
 	GameObject CreateIndicator()
 	{
 		// Hub maps use one prefab for everyone; elsewhere friend or foe is chosen by team.
-		if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.Hub) {
+		if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.HUB) {
 			return Instantiate(Resources.Load<GameObject>(m_hubIndicatorPrefab)) as GameObject;
 		} else if(m_boat.Player.Team == InstanceController.Instance.PlayerTeam) {
 			return Instantiate(Resources.Load<GameObject>(m_friendlyIndicatorPrefab)) as GameObject;

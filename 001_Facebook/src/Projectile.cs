@@ -293,29 +293,29 @@ public class Projectile : MonoBehaviour
                     break;
                 case CollisionType.PLAYER_ENEMY:
                     // Repair shots skip dead boats. Every other type still reaches the callback.
-                    if(!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                    if(!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                     m_skill.OnCollisionEnemy(this, c);
                     break;
                 case CollisionType.PLAYER_TEAM:
-                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                     m_skill.OnCollisionTeam(this, c);
                     break;
                 case CollisionType.PLAYER_OTHERS:
-                        if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                        if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                             m_skill.OnCollisionOthers(this, c);
                         break;
                 case CollisionType.PLAYER_SELF:
-                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                     m_skill.OnCollisionSelf(this, c);
                     break;
                 case CollisionType.PLAYER_NOT_SELF:
                     // Water and terrain NOT_SELF entries carry no boat, so a null check is needed
                     // before reading Dead.
-                    if (c.Boat == null || !c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                    if (c.Boat == null || !c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                         m_skill.OnCollisionNotSelf(this, c);
                     break;
                 case CollisionType.PLAYER_TEAMMATES:
-                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.Repair)
+                    if (!c.Boat.Dead || m_projectileData.Type != Ocean.Data.ProjectileType.Type.REPAIR)
                         m_skill.OnCollisionTeammates(this, c);
                     break;
                 case CollisionType.SHIELD:
@@ -619,7 +619,7 @@ public class Projectile : MonoBehaviour
             }
 
             // Trap shots pass through shields.
-            if(m_projectileData.Type != Ocean.Data.ProjectileType.Type.Trap && (1 << hit.collider.gameObject.layer & ShieldMask) != 0)
+            if(m_projectileData.Type != Ocean.Data.ProjectileType.Type.FLOATING && (1 << hit.collider.gameObject.layer & ShieldMask) != 0)
             {
                 float t = Vector3.Dot(hit.point - s0.Position, rayDir.normalized);
 

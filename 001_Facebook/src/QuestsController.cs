@@ -244,13 +244,13 @@ public class QuestsController : SingletonBehaviour<QuestsController>
 		}
 
 		for (int i = 0; State.dailies != null && i < State.dailies.Count; i++) {
-			if (State.dailies [i].state == QuestState.State.STATE_UNSEEN) {
-				State.dailies [i].state = QuestState.State.STATE_SEEN;
+			if (State.dailies [i].state == QuestState.State.NEW) {
+				State.dailies [i].state = QuestState.State.IN_PROGRESS;
 			}
 		}
 
-		if (State.weekly != null && State.weekly.state == QuestState.State.STATE_UNSEEN) {
-			State.weekly.state = QuestState.State.STATE_SEEN;
+		if (State.weekly != null && State.weekly.state == QuestState.State.NEW) {
+			State.weekly.state = QuestState.State.IN_PROGRESS;
 		}
 	}
 
@@ -261,12 +261,12 @@ public class QuestsController : SingletonBehaviour<QuestsController>
 		}
 
 		for (int i = 0; State.dailies != null && i < State.dailies.Count; i++) {
-			if (State.dailies [i].state == QuestState.State.STATE_UNSEEN) {
+			if (State.dailies [i].state == QuestState.State.NEW) {
 				return true;
 			}
 		}
 
-		if (State.weekly != null && State.weekly.state == QuestState.State.STATE_UNSEEN) {
+		if (State.weekly != null && State.weekly.state == QuestState.State.NEW) {
 			return true;
 		}
 

@@ -73,12 +73,12 @@ public class RayAiming : Aiming
     {
         // In an arena the aim is only shown while the arena controller exists and the state is
         // Fighting.
-        if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.Arena && SingletonBehaviour<ArenaController>.Instance == null)
+        if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.ARENA && SingletonBehaviour<ArenaController>.Instance == null)
         {
             HideAimingVisuals();
             return;
         }
-        else if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.Arena && SingletonBehaviour<ArenaController>.Instance.ArenaState != Ocean.Proto.ArenaState.State.Fighting)
+        else if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.ARENA && SingletonBehaviour<ArenaController>.Instance.ArenaState != Ocean.Proto.ArenaState.State.STARTED)
         {
             HideAimingVisuals();
             return;
@@ -247,13 +247,13 @@ public class RayAiming : Aiming
         float enter = 0.0f;
         bool hit = false;
 
-        if (currentSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.MovingTargetHorizontal)
+        if (currentSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.MOVING_TARGET_HORIZONTAL)
         {
             // A horizontal plane at the own ship's height.
             Plane plane = new Plane(Vector3.up, m_pb.MeshRoot.transform.position);
             hit = plane.Raycast(ray, out enter);
         }
-        else if (currentSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.Enemy)
+        else if (currentSkill.Static.Aiming == Ocean.Data.SkillAiming.Type.ENEMY)
         {
             // A vertical plane through the target that faces the own ship; y is zeroed so the
             // plane stays upright.

@@ -14,7 +14,7 @@ public class Rudder : MonoBehaviour
     private void Awake()
     {
         // No rudder animation without map data or on trading maps.
-        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.Trading)
+        if (InstanceController.MapData == null || InstanceController.MapData.Type == Ocean.Data.MapType.Type.TRADING)
         {
             Destroy(this);
         }

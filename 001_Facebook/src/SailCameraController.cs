@@ -217,9 +217,9 @@ public class SailCameraController : CameraController
         // Aiming types with no case here leave the previous camera values in place.
         switch (currentSkill.Static.Aiming)
         {
-            case Ocean.Data.SkillAiming.Type.FAN:
+            case Ocean.Data.SkillAiming.Type.CONE:
             case Ocean.Data.SkillAiming.Type.LINE:
-            case Ocean.Data.SkillAiming.Type.BEAM:
+            case Ocean.Data.SkillAiming.Type.INSTANT:
                 {
                     m_cameraBaseHeight = m_lowArcCameraHeight;
                     m_lookAtHeight = m_lowArcLookAtHeight;
@@ -228,7 +228,7 @@ public class SailCameraController : CameraController
                     m_targetHorizontalMovementMultiplier = m_horizontalMovementMultiplier;
                 }
                 break;
-            case Ocean.Data.SkillAiming.Type.ARC:
+            case Ocean.Data.SkillAiming.Type.HIGH_ARC:
                 {
                     m_cameraBaseHeight = m_highArcCameraHeight;
                     m_lookAtHeight = m_highArcLookAtHeight;
@@ -332,7 +332,7 @@ public class SailCameraController : CameraController
         float targetHorizontalMovementMultiplier = m_targetHorizontalMovementMultiplier;
         Aiming aiming = SingletonBehaviour<AimingSelector>.Instance.SelectedAiming;
         // Point aiming turns off hull-tilt following, so the aim stays steady in world space.
-        if (aiming.GetAimingType() == Ocean.Data.SkillAiming.Type.POINT)
+        if (aiming.GetAimingType() == Aiming.AimingType.AIMING_RAY)
         {
             targetHorizontalMovementMultiplier = 0f;
         }

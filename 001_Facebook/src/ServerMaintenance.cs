@@ -44,7 +44,7 @@ public class ServerMaintenance : MonoBehaviour
 	{
 		// Outside Pirate maps the dialog stays hidden; the coroutine keeps calling this every
 		// second.
-		if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.Pirate)
+		if (InstanceController.MapData.Type != Ocean.Data.MapType.Type.OPEN_WORLD)
 		{
 			m_dialog.SetActive(false);
 			return;

@@ -2,6 +2,7 @@ using Ocean.Data;
 using Ocean.Proto;
 using UnityEngine;
 using UnityEngine.UI;
+using Resources = UnityEngine.Resources;
 
 /// <summary>
 /// Shows one ship in the shipyard or ship tree and refreshes itself when inventory, captain level
@@ -123,7 +124,7 @@ public class ShipButton : BaseItemIcon
 				m_area.SelectShip (Item.Context);
 			} else {
 				// Purchase the next ship in the chain
-				BuyShipDialog.Create (ShipData).Show ();
+				BuyShipDialog.Create (ShipData, m_area.m_currentShip).Show ();
 			}
 		} else {
 			// Update shipyard

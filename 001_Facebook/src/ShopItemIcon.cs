@@ -56,7 +56,7 @@ public class ShopItemIcon : MonoBehaviour
 
     void SetState()
     {
-        if (Msg.state == Ocean.Proto.ShopItem.State.NEW)
+        if (Msg.state == Ocean.Proto.ShopItem.State.Visible)
         {
             var group = GetComponent<CanvasGroup>();
             // Removing the group rather than resetting it restores full opacity and raycasts for
@@ -64,7 +64,7 @@ public class ShopItemIcon : MonoBehaviour
             if (group != null) Destroy(group);
             m_price.gameObject.SetActive(true);
         }
-        else if (Msg.state == Ocean.Proto.ShopItem.State.BOUGHT)
+        else if (Msg.state == Ocean.Proto.ShopItem.State.Hidden)
         {
             var group = gameObject.GetOrAddComponent<CanvasGroup>();
             // Bought items become invisible and unclickable but keep their slot, so the grid
@@ -73,7 +73,7 @@ public class ShopItemIcon : MonoBehaviour
             group.blocksRaycasts = false;
             m_price.gameObject.SetActive(false);
         }
-        else if (Msg.state == Ocean.Proto.ShopItem.State.BLOCKED)
+        else if (Msg.state == Ocean.Proto.ShopItem.State.Blocked)
         {
             var group = gameObject.GetOrAddComponent<CanvasGroup>();
             group.alpha = 0.5f;
@@ -86,7 +86,7 @@ public class ShopItemIcon : MonoBehaviour
     {
         // The shared message is changed in place, so every icon and cart copy holding it sees the
         // new state.
-        Msg.state = Ocean.Proto.ShopItem.State.BOUGHT;
+        Msg.state = Ocean.Proto.ShopItem.State.Hidden;
         SetState();
         // A cart copy of a bought item is dropped so it cannot be purchased twice.
         if (SingletonBehaviour<ShoppingCartArea>.Instance.IsInShoppingCart(gameObject))

@@ -153,7 +153,7 @@ public class ShoppingCartArea : SingletonBehaviour<ShoppingCartArea>, IDropHandl
         if (m_prices.Count == 0)
         {
             // An empty cart still shows a zero gold price.
-            m_prices.Add(new Price(Ocean.Data.ResourceType.Type.GOLD, 0));
+            m_prices.Add(new Price(Ocean.Data.ResourceType.Type.SC_ITEM, 0));
         }
         for (int i = 0; i < m_prices.Count; ++i)
         {

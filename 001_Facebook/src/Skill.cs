@@ -5,6 +5,7 @@ using Ocean.Data;
 using Ocean.Proto;
 using Ocean.Proto.Serialize;
 using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 public class Skill {
 
@@ -73,7 +74,7 @@ public class Skill {
         float diffY = target.y - source.y;
 
         // AoE arc calculations (make plane fly in an arc)
-        if (Static.Aiming == SkillAiming.Type.AoE  || Static.Aiming == SkillAiming.Type.Rocket) {
+        if (Static.Aiming == SkillAiming.Type.LOW_ARC  || Static.Aiming == SkillAiming.Type.LOW_ARC) {
             // tmax = r / s, maximum glide time for the plane
             // Get the actual time as well, for both horizontal and vertical velocity calculations
             vel.x = Dynamic.projectile_speed;
@@ -102,7 +103,7 @@ public class Skill {
             }
         }
         // Gun toss arc calculations
-        else if (Static.Aiming == SkillAiming.Type.GunToss) {
+        else if (Static.Aiming == SkillAiming.Type.HIGH_ARC) {
             // bombs/mines are dropped with a minimum speed and will always travel arc's min range
             // arc has: fixed max range, fixed min range, fixed time-to-fall(constant for upwards and downwards motion)
 
@@ -146,7 +147,7 @@ public class Skill {
             }
         }
         // Straight line direct projectile (no gravity)
-        else if (Static.Aiming == SkillAiming.Type.Direct) {
+        else if (Static.Aiming == SkillAiming.Type.LINE) {
             Vector3 dir = (target - source);
             // A zero-length direction normalizes to zero, giving zero velocity.
             vel = dir.normalized * Dynamic.projectile_speed;
@@ -200,7 +201,7 @@ public class Skill {
         // Spawn all necessary projectiles
         for (int i = 0; i < Effects.Length; ++i) {
             // Local effects spawn at once, without waiting for the server reply.
-            if (Effects[i].Static.Reason == EffectsReason.Reason.Activate)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.ACTIVATE)
                 Effects[i].OnActivate(source.position, velocity, m_gravity, player, SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame, ia);
         }
 
@@ -240,7 +241,7 @@ public class Skill {
     public void OnActivate(InstanceController.Player player, Vector3 position, Vector3 velocity, float gravity, Frame frame, ItemActivate ia) {
         // Spawn all necessary projectiles
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.Activate)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.ACTIVATE)
                 Effects[i].OnActivate(position, velocity, gravity, player, frame, ia);
         }
     }
@@ -250,7 +251,7 @@ public class Skill {
     public void OnLifetime(Projectile projectile, Vector3 position) {
         // Only effects whose reason is Expire react.
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.Expire) {
+            if (Effects[i].Static.Reason == EffectsReason.Reason.LIFETIME) {
                 Effects[i].OnLifetime(projectile, position, Vector3.up);
             }
         }              
@@ -259,7 +260,7 @@ public class Skill {
     /// <summary> Called when projectile passes through some time while it is travelling through air </summary>
     public void OnPeriodically() {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.TravelTime) {
+            if (Effects[i].Static.Reason == EffectsReason.Reason.PERIODICALLY_PROJECTILE) {
                 Effects[i].OnPeriodically();
             }
         }
@@ -270,77 +271,77 @@ public class Skill {
         // Each collision handler dispatches only to effects whose Reason matches that collision
         // kind.
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionAny)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION)
                 Effects[i].OnCollision(projectile, collision);
         }
     }
 
     public void OnCollisionWater(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionWater)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_WATER)
                 Effects[i].OnCollisionWater(projectile, collision);
         }
     }
 
     public void OnCollisionTerrain(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionTerrain)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_TERRAIN)
                 Effects[i].OnCollisionTerrain(projectile, collision);
         }
     }
 
     public void OnCollisionSelf(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionSelf)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_SELF)
                 Effects[i].OnCollisionSelf(projectile, collision);
         }
     }
 
     public void OnCollisionNotSelf(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionNotSelf)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_NOT_SELF)
                 Effects[i].OnCollisionNotSelf(projectile, collision);
         }
     }
 
     public void OnCollisionTeam(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionTeam)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_TEAM)
                 Effects[i].OnCollisionTeam(projectile, collision);
         }
     }
 
     public void OnCollisionEnemy(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionEnemy)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_ENEMY)
                 Effects[i].OnCollisionEnemy(projectile, collision);
         }
     }
 
     public void OnCollisionTorpedo(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionTorpedo)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_TORPEDO)
                 Effects[i].OnCollisionTorpedo(projectile, collision);
         }
     }
 
     public void OnCollisionOthers(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionOthers)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_OTHERS)
                 Effects[i].OnCollisionOthers(projectile, collision);
         }
     }
 
     public void OnCollisionTeammates(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionTeammates)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_TEAMMATES)
                 Effects[i].OnCollisionTeammates(projectile, collision);
         }
     }
 
     public void OnCollisionShield(Projectile projectile, Projectile.Collision collision) {
         for (int i = 0; i < Effects.Length; ++i) {
-            if (Effects[i].Static.Reason == EffectsReason.Reason.CollisionShield)
+            if (Effects[i].Static.Reason == EffectsReason.Reason.COLLISION_SHIELD)
                 Effects[i].OnCollisionShield(projectile, collision);
         }
     }

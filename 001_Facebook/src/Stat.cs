@@ -139,7 +139,7 @@ public class Stat : MonoBehaviour
 		// is shown as the cap in green, e.g. speed 12 with MaxSpeed 10 shows 10.
 		if (shipData != null)
 		{
-			if (m_attr == Attribute.Speed)
+			if (m_attr == Attribute.SPEED)
 			{
 				max = shipData.MaxSpeed;
 				if (stat.Value.FinalValue >= max)
@@ -148,7 +148,7 @@ public class Stat : MonoBehaviour
 					isMaxed = true;
 				}
 			}
-			else if (m_attr == Attribute.Agility)
+			else if (m_attr == Attribute.AGILITY)
 			{
 				max = shipData.MaxAgility;
 				if (stat.Value.FinalValue >= max)
@@ -157,7 +157,7 @@ public class Stat : MonoBehaviour
 					isMaxed = true;
 				}
 			}
-			else if (m_attr == Attribute.TurretAgility)
+			else if (m_attr == Attribute.TURRET_ANGULAR_VELOCITY)
 			{
 				max = shipData.MaxTurretAngularVelocity;
 				if (stat.Value.FinalValue >= max)
@@ -166,7 +166,7 @@ public class Stat : MonoBehaviour
 					isMaxed = true;
 				}
 			}
-			else if (m_attr == Attribute.Defence)
+			else if (m_attr == Attribute.DEFENCE)
 			{
 				max = shipData.MaxDefence;
 				if (stat.Value.FinalValue >= max)
@@ -183,7 +183,7 @@ public class Stat : MonoBehaviour
 		var itemAdditive = stat.Value.ItemBonusAdditive;
 		var finalValue = totalValue;
 		// Health on ships is truncated, not rounded, so 149.9 shows as 149.
-		if (shipData != null && m_attr == Attribute.Health) // These should never be floats
+		if (shipData != null && m_attr == Attribute.HIT_POINTS) // These should never be floats
 		{
 			itemAdditive = (int)itemAdditive;
 			finalValue = (int)finalValue;

@@ -80,10 +80,10 @@ public class UpgradeShipDialog : Dialog
 			itemSlot.m_points.gameObject.SetActive(true);
 			itemSlot.transform.SetParent(parent, false);
 		}
-		m_healthOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.Health);
-		m_speedOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.Speed);
-		m_agilityOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.Agility);
-		m_agilityTurretOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.TurretAgility);
+		m_healthOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.HIT_POINTS);
+		m_speedOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.SPEED);
+		m_agilityOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.AGILITY);
+		m_agilityTurretOld.Prepare(dataOld.ID, Ocean.Data.PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY);
 
 		// Setup the new ship.
 		var dataNew = ship.ShipData.UpgradeToResolved;
@@ -102,10 +102,10 @@ public class UpgradeShipDialog : Dialog
 			itemSlot.m_points.gameObject.SetActive(true);
 			itemSlot.transform.SetParent(parent, false);
 		}
-		m_healthNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.Health);
-		m_speedNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.Speed);
-		m_agilityNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.Agility);
-		m_agilityTurretNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.TurretAgility);
+		m_healthNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.HIT_POINTS);
+		m_speedNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.SPEED);
+		m_agilityNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.AGILITY);
+		m_agilityTurretNew.Prepare(dataNew.ID, Ocean.Data.PerksAttribute.Attribute.TURRET_ANGULAR_VELOCITY);
 		
 		// Prepare the buy price
 		m_buyPriceLabel.Prepare((int)dataNew.BuyPrice, dataNew.BuyCurrency);
@@ -141,13 +141,13 @@ public class UpgradeShipDialog : Dialog
     {
         switch (category)
         {
-        case Ocean.Data.ItemSlotCategory.Ctg.Attack:
+        case Ocean.Data.ItemSlotCategory.Ctg.ATTACK:
             return newShip ? m_attackNew : m_attackOld;
-        case Ocean.Data.ItemSlotCategory.Ctg.Control:
+        case Ocean.Data.ItemSlotCategory.Ctg.CONTROL:
             return newShip ? m_controlNew : m_controlOld;
-        case Ocean.Data.ItemSlotCategory.Ctg.Passive:
+        case Ocean.Data.ItemSlotCategory.Ctg.PASSIVE:
             return newShip ? m_passiveNew : m_passiveOld;
-        case Ocean.Data.ItemSlotCategory.Ctg.Defence:
+        case Ocean.Data.ItemSlotCategory.Ctg.DEFENSE:
             return newShip ? m_defenseNew : m_defenseOld;
         }
 

@@ -169,7 +169,7 @@ public class ViewGuildDialog : Dialog
 			playerGO.transform.SetParent(m_players, false);
 			var playerObject = playerGO.GetComponent<GuildMemberEntry>();
 			// Show the invite flag on all the invites in the list
-			member.flags |= Group.MemberFlags.kFlagInvited;
+			member.flags |= Group.MemberFlags.MEMBER_INVITEE;
 			playerObject.Prepare(i, member);
 		}
 
@@ -184,12 +184,12 @@ public class ViewGuildDialog : Dialog
 			playerGO.transform.SetParent(m_players, false);
 			var playerObject = playerGO.GetComponent<GuildMemberEntry>();
 			// Show the request to join flag on all the requests in the list
-			member.flags |= Group.MemberFlags.kFlagRequestedToJoin;
+			member.flags |= Group.MemberFlags.MEMBER_JOIN_REQUEST;
 			playerObject.Prepare(i, member);
 		}
 
 		// Prepare the price
-		m_joinPrice.Prepare(StaticData.GetConfigInt("GUILD_JOINING_FEE"), Ocean.Data.ResourceType.Type.kTypeResourceTwo, false);
+		m_joinPrice.Prepare(StaticData.GetConfigInt("GUILD_JOINING_FEE"), Ocean.Data.ResourceType.Type.HC, false);
 	}
 
 	/// <summary>

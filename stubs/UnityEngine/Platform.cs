@@ -351,8 +351,11 @@ namespace UnityEngine
 
     public static class NavMesh
     {
-        public static NavMeshTriangulation CalculateTriangulation() =>
-            new NavMeshTriangulation { vertices = new Vector3[0], indices = new int[0], areas = new int[0] };
+        // Stands in for the loaded scene's baked nav mesh: the host (or a test) that builds a
+        // scene sets it; none by default.
+        public static NavMeshTriangulation Baked = new NavMeshTriangulation { vertices = new Vector3[0], indices = new int[0], areas = new int[0] };
+
+        public static NavMeshTriangulation CalculateTriangulation() => Baked;
     }
 
     public struct RaycastHit

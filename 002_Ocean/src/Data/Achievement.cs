@@ -22,7 +22,10 @@ namespace Ocean.Data
       COMBAT = 2,
             
       [global::ProtoBuf.ProtoEnum(Name=@"HEROIC", Value=3)]
-      HEROIC = 3
+      HEROIC = 3,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"ALL", Value=4)]
+      ALL = 4
     }
    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -91,7 +91,46 @@ namespace Ocean.Data
       VISUALIZATION = 22,
             
       [global::ProtoBuf.ProtoEnum(Name=@"BUFF_TARGET_FALLOFF", Value=23)]
-      BUFF_TARGET_FALLOFF = 23
+      BUFF_TARGET_FALLOFF = 23,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"PUSH", Value=24)]
+      PUSH = 24,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"REFLECT", Value=25)]
+      REFLECT = 25,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"ACTIVATE_VISUAL", Value=26)]
+      ACTIVATE_VISUAL = 26,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"DEACTIVATE_VISUAL", Value=27)]
+      DEACTIVATE_VISUAL = 27,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"DEACTIVATE_VISUAL_FIRST", Value=28)]
+      DEACTIVATE_VISUAL_FIRST = 28,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"DESTROY_VISUAL", Value=29)]
+      DESTROY_VISUAL = 29,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"ADD_COOLDOWN", Value=30)]
+      ADD_COOLDOWN = 30,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"ADD_CASTTIME", Value=31)]
+      ADD_CASTTIME = 31,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"PROCING_BUFFS", Value=32)]
+      PROCING_BUFFS = 32,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"INCREASE_CHARGES", Value=33)]
+      INCREASE_CHARGES = 33,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"DECREASE_CHARGES", Value=34)]
+      DECREASE_CHARGES = 34,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"ADD_CHARGE", Value=35)]
+      ADD_CHARGE = 35,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"REMOVE_CHARGE", Value=36)]
+      REMOVE_CHARGE = 36
     }
    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

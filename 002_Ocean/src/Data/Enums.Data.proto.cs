@@ -76,6 +76,18 @@ namespace Ocean.Data
             [global::ProtoBuf.ProtoEnum(Name=@"ADMIN", Value=6)]
             ADMIN = 6,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"LOBBY", Value=7)]
+            LOBBY = 7,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"TRADING", Value=8)]
+            TRADING = 8,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"WAR", Value=9)]
+            WAR = 9,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"RANKED_SOLO", Value=10)]
+            RANKED_SOLO = 10,
+            
             /// <summary>
             /// FALLBACK shares the value 1 with HUB, so the two cannot be told apart once read.
             /// Both cannot appear as cases in one switch, and ToString on the value may print
@@ -159,6 +171,9 @@ namespace Ocean.Data
             
             [global::ProtoBuf.ProtoEnum(Name=@"AIMING_SPREAD", Value=17)]
             AIMING_SPREAD = 17,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"CRITICAL_CHANCE", Value=18)]
+            CRITICAL_CHANCE = 18,
             
             /// <summary>
             /// UNSPECIFIED holds the same value as NONE, so the two compare equal.
@@ -354,6 +369,9 @@ namespace Ocean.Data
             
             [global::ProtoBuf.ProtoEnum(Name=@"THIS_ITEM", Value=5)]
             THIS_ITEM = 5,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"GROUP", Value=6)]
+            GROUP = 6,
         }
         
     }
@@ -423,6 +441,9 @@ namespace Ocean.Data
             
             [global::ProtoBuf.ProtoEnum(Name=@"SHIELD", Value=8)]
             SHIELD = 8,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"REPAIR", Value=9)]
+            REPAIR = 9,
         }
         
     }
@@ -566,6 +587,15 @@ namespace Ocean.Data
             
             [global::ProtoBuf.ProtoEnum(Name=@"HIGH_ARC", Value=5)]
             HIGH_ARC = 5,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"NONE", Value=6)]
+            NONE = 6,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"ENEMY", Value=7)]
+            ENEMY = 7,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"MOVING_TARGET_HORIZONTAL", Value=8)]
+            MOVING_TARGET_HORIZONTAL = 8,
         }
         
     }

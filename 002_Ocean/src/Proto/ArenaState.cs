@@ -27,6 +27,8 @@ namespace Ocean.Proto
             OVER = 3,
             [ProtoEnum(Name = @"TIMEOUT", Value = 4)]
             TIMEOUT = 4,
+            [ProtoEnum(Name = @"WAITING_FOR_PLAYERS", Value = 5)]
+            WAITING_FOR_PLAYERS = 5,
         }
 
         private ArenaState.State _state;

@@ -31,6 +31,10 @@ namespace Ocean.Proto
             PRAY = 5,
             [ProtoEnum(Name = @"TRY_HARDER", Value = 6)]
             TRY_HARDER = 6,
+            [ProtoEnum(Name = @"ATTACK", Value = 7)]
+            ATTACK = 7,
+            [ProtoEnum(Name = @"DEFEND", Value = 8)]
+            DEFEND = 8,
         }
 
         private uint? _sender;

@@ -37,6 +37,14 @@ namespace Ocean.Proto
             CATEGORY = 7,
             [ProtoEnum(Name = @"GROUP", Value = 8)]
             GROUP = 8,
+            [ProtoEnum(Name = @"NAME_TAKEN", Value = 9)]
+            NAME_TAKEN = 9,
+            [ProtoEnum(Name = @"SERVICE_UNAVAILABLE", Value = 10)]
+            SERVICE_UNAVAILABLE = 10,
+            [ProtoEnum(Name = @"INSUFFICIENT_CURRENCY", Value = 11)]
+            INSUFFICIENT_CURRENCY = 11,
+            [ProtoEnum(Name = @"INSUFFICIENT_RESOURCES", Value = 12)]
+            INSUFFICIENT_RESOURCES = 12,
         }
 
         private GroupError.Code _error;

@@ -37,6 +37,18 @@ namespace Ocean.Proto
             STATUS_ADDING_TO_RESOURCES = 8,
             [ProtoEnum(Name = @"STATUS_COMPLETE", Value = 9)]
             STATUS_COMPLETE = 9,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_SUCCEEDED", Value = 10)]
+            STATUS_PURCHASE_SUCCEEDED = 10,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_FAILED", Value = 11)]
+            STATUS_PURCHASE_FAILED = 11,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_CANCELLED", Value = 12)]
+            STATUS_PURCHASE_CANCELLED = 12,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_PENDING", Value = 13)]
+            STATUS_PURCHASE_PENDING = 13,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_RESTORED", Value = 14)]
+            STATUS_PURCHASE_RESTORED = 14,
+            [ProtoEnum(Name = @"STATUS_PURCHASE_TIMEOUT", Value = 15)]
+            STATUS_PURCHASE_TIMEOUT = 15,
         }
 
         private IAPProgress.Status _status;

@@ -23,6 +23,10 @@ namespace Ocean.Proto
             Region = 0,
             [ProtoEnum(Name = @"Datacenter", Value = 1)]
             Datacenter = 1,
+            [ProtoEnum(Name = @"Restart", Value = 2)]
+            Restart = 2,
+            [ProtoEnum(Name = @"Lockdown", Value = 3)]
+            Lockdown = 3,
         }
 
         private ServerMaintenance.Scope _scope;

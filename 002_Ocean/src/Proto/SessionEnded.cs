@@ -27,6 +27,14 @@ namespace Ocean.Proto
             Respawn = 3,
             [ProtoEnum(Name = @"Quit_Game", Value = 4)]
             Quit_Game = 4,
+            [ProtoEnum(Name = @"Reboot", Value = 5)]
+            Reboot = 5,
+            [ProtoEnum(Name = @"Kick", Value = 6)]
+            Kick = 6,
+            [ProtoEnum(Name = @"Ban", Value = 7)]
+            Ban = 7,
+            [ProtoEnum(Name = @"Shutdown", Value = 8)]
+            Shutdown = 8,
         }
 
         private SessionEnded.Reason _reason;

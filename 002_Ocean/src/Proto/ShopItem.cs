@@ -19,6 +19,8 @@ namespace Ocean.Proto
             Hidden = 1,
             [ProtoEnum(Name = @"Visible", Value = 2)]
             Visible = 2,
+            [ProtoEnum(Name = @"Blocked", Value = 3)]
+            Blocked = 3,
         }
 
         private uint _type;

@@ -539,6 +539,8 @@ namespace Ocean.Proto {
         switch (value_) {
           case ServerMaintenance.Scope.Region: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Region, writer); break;
           case ServerMaintenance.Scope.Datacenter: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Datacenter, writer); break;
+          case ServerMaintenance.Scope.Restart: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Restart, writer); break;
+          case ServerMaintenance.Scope.Lockdown: pb::ProtoWriter.WriteInt32((int)ServerMaintenance.Scope.Lockdown, writer); break;
           default: pb::ProtoWriter.ThrowEnumException(writer, value_); break;
         }
       } while (false);
@@ -604,6 +606,8 @@ namespace Ocean.Proto {
             switch (intEnumValue = reader.ReadInt32()) {
               case (int)ServerMaintenance.Scope.Region: value_ = ServerMaintenance.Scope.Region; break;
               case (int)ServerMaintenance.Scope.Datacenter: value_ = ServerMaintenance.Scope.Datacenter; break;
+              case (int)ServerMaintenance.Scope.Restart: value_ = ServerMaintenance.Scope.Restart; break;
+              case (int)ServerMaintenance.Scope.Lockdown: value_ = ServerMaintenance.Scope.Lockdown; break;
               default: reader.ThrowEnumException(typeof(ServerMaintenance.Scope), intEnumValue); break;
             }
             obj.scope = value_;

@@ -144,6 +144,18 @@ namespace Ocean.Proto {
 			case GroupError.Code.GROUP:
 				ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 				break;
+			case GroupError.Code.NAME_TAKEN:
+				ProtoBuf.ProtoWriter.WriteInt32(9, writer);
+				break;
+			case GroupError.Code.SERVICE_UNAVAILABLE:
+				ProtoBuf.ProtoWriter.WriteInt32(10, writer);
+				break;
+			case GroupError.Code.INSUFFICIENT_CURRENCY:
+				ProtoBuf.ProtoWriter.WriteInt32(11, writer);
+				break;
+			case GroupError.Code.INSUFFICIENT_RESOURCES:
+				ProtoBuf.ProtoWriter.WriteInt32(12, writer);
+				break;
 			default:
 				ProtoBuf.ProtoWriter.ThrowEnumException(writer, error);
 				break;
@@ -201,6 +213,18 @@ namespace Ocean.Proto {
 						break;
 					case 8:
 						error = ((GroupError.Code.GROUP));
+						break;
+					case 9:
+						error = ((GroupError.Code.NAME_TAKEN));
+						break;
+					case 10:
+						error = ((GroupError.Code.SERVICE_UNAVAILABLE));
+						break;
+					case 11:
+						error = ((GroupError.Code.INSUFFICIENT_CURRENCY));
+						break;
+					case 12:
+						error = ((GroupError.Code.INSUFFICIENT_RESOURCES));
 						break;
 					default:
 						reader.ThrowEnumException(typeof(GroupError.Code), raw);
@@ -272,6 +296,18 @@ namespace Ocean.Proto {
 			case GroupError.Code.GROUP:
 				ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 				break;
+			case GroupError.Code.NAME_TAKEN:
+				ProtoBuf.ProtoWriter.WriteInt32(9, writer);
+				break;
+			case GroupError.Code.SERVICE_UNAVAILABLE:
+				ProtoBuf.ProtoWriter.WriteInt32(10, writer);
+				break;
+			case GroupError.Code.INSUFFICIENT_CURRENCY:
+				ProtoBuf.ProtoWriter.WriteInt32(11, writer);
+				break;
+			case GroupError.Code.INSUFFICIENT_RESOURCES:
+				ProtoBuf.ProtoWriter.WriteInt32(12, writer);
+				break;
 			default:
 				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
@@ -308,6 +344,18 @@ namespace Ocean.Proto {
 				break;
 			case 8:
 				result = ((GroupError.Code.GROUP));
+				break;
+			case 9:
+				result = ((GroupError.Code.NAME_TAKEN));
+				break;
+			case 10:
+				result = ((GroupError.Code.SERVICE_UNAVAILABLE));
+				break;
+			case 11:
+				result = ((GroupError.Code.INSUFFICIENT_CURRENCY));
+				break;
+			case 12:
+				result = ((GroupError.Code.INSUFFICIENT_RESOURCES));
 				break;
 			default:
 				reader.ThrowEnumException(typeof(GroupError.Code), raw);

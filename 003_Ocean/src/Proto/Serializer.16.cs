@@ -232,7 +232,7 @@ namespace Ocean.Proto {
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(val, dest);
       }
-      // action has no optional flag. Only the six listed members are accepted; any other value
+      // action has no optional flag. Only the eight listed members are accepted; any other value
       // throws rather than being written.
       Emote.Action val0 = obj.action;
       ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
@@ -243,6 +243,8 @@ namespace Ocean.Proto {
         case Emote.Action.THUMBSUP: ProtoWriter.WriteInt32(4, dest); break;
         case Emote.Action.PRAY: ProtoWriter.WriteInt32(5, dest); break;
         case Emote.Action.TRY_HARDER: ProtoWriter.WriteInt32(6, dest); break;
+        case Emote.Action.ATTACK: ProtoWriter.WriteInt32(7, dest); break;
+        case Emote.Action.DEFEND: ProtoWriter.WriteInt32(8, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val0); break;
       }
       Vector3 val1 = obj.point;
@@ -280,7 +282,7 @@ namespace Ocean.Proto {
             // throw overwrites it.
             Emote.Action val0 = default(Emote.Action);
             int value = source.ReadInt32();
-            // Wire values 1 to 6 are the only ones accepted. A 0, or any other number, throws
+            // Wire values 1 to 8 are the only ones accepted. A 0, or any other number, throws
             // rather than being stored.
             switch (value) {
               case 1: val0 = (Emote.Action)1; break;
@@ -289,6 +291,8 @@ namespace Ocean.Proto {
               case 4: val0 = (Emote.Action)4; break;
               case 5: val0 = (Emote.Action)5; break;
               case 6: val0 = (Emote.Action)6; break;
+              case 7: val0 = (Emote.Action)7; break;
+              case 8: val0 = (Emote.Action)8; break;
               default: source.ThrowEnumException(typeof(Emote.Action), value); break;
             }
             val0 = (Emote.Action)val0;
@@ -337,6 +341,8 @@ namespace Ocean.Proto {
         case Emote.Action.THUMBSUP: ProtoWriter.WriteInt32(4, dest); break;
         case Emote.Action.PRAY: ProtoWriter.WriteInt32(5, dest); break;
         case Emote.Action.TRY_HARDER: ProtoWriter.WriteInt32(6, dest); break;
+        case Emote.Action.ATTACK: ProtoWriter.WriteInt32(7, dest); break;
+        case Emote.Action.DEFEND: ProtoWriter.WriteInt32(8, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, val); break;
       }
     }
@@ -349,6 +355,8 @@ namespace Ocean.Proto {
         case 4: x = (Emote.Action)4; break;
         case 5: x = (Emote.Action)5; break;
         case 6: x = (Emote.Action)6; break;
+        case 7: x = (Emote.Action)7; break;
+        case 8: x = (Emote.Action)8; break;
         default: source.ThrowEnumException(typeof(Emote.Action), value); break;
       }
       return x;

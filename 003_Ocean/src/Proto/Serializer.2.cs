@@ -6,7 +6,7 @@ using ProtoBuf.Meta;
 namespace Ocean.Proto {
     public sealed partial class Serializer: TypeModel {
         /// <summary>
-        /// Writes an Action as field 1, varint. The wire numbers run 1 to 23 and are the stored and
+        /// Writes an Action as field 1, varint. The wire numbers run 1 to 36 and are the stored and
         /// exchanged form, so renumbering a case breaks existing data; each number must match the
         /// one Read maps back.
         /// </summary>
@@ -87,6 +87,45 @@ namespace Ocean.Proto {
                 case Data.EffectsProcAction.Action.BUFF_TARGET_FALLOFF:
                     ProtoWriter.WriteInt32(23, b);
                     break;
+                case Data.EffectsProcAction.Action.PUSH:
+                    ProtoWriter.WriteInt32(24, b);
+                    break;
+                case Data.EffectsProcAction.Action.REFLECT:
+                    ProtoWriter.WriteInt32(25, b);
+                    break;
+                case Data.EffectsProcAction.Action.ACTIVATE_VISUAL:
+                    ProtoWriter.WriteInt32(26, b);
+                    break;
+                case Data.EffectsProcAction.Action.DEACTIVATE_VISUAL:
+                    ProtoWriter.WriteInt32(27, b);
+                    break;
+                case Data.EffectsProcAction.Action.DEACTIVATE_VISUAL_FIRST:
+                    ProtoWriter.WriteInt32(28, b);
+                    break;
+                case Data.EffectsProcAction.Action.DESTROY_VISUAL:
+                    ProtoWriter.WriteInt32(29, b);
+                    break;
+                case Data.EffectsProcAction.Action.ADD_COOLDOWN:
+                    ProtoWriter.WriteInt32(30, b);
+                    break;
+                case Data.EffectsProcAction.Action.ADD_CASTTIME:
+                    ProtoWriter.WriteInt32(31, b);
+                    break;
+                case Data.EffectsProcAction.Action.PROCING_BUFFS:
+                    ProtoWriter.WriteInt32(32, b);
+                    break;
+                case Data.EffectsProcAction.Action.INCREASE_CHARGES:
+                    ProtoWriter.WriteInt32(33, b);
+                    break;
+                case Data.EffectsProcAction.Action.DECREASE_CHARGES:
+                    ProtoWriter.WriteInt32(34, b);
+                    break;
+                case Data.EffectsProcAction.Action.ADD_CHARGE:
+                    ProtoWriter.WriteInt32(35, b);
+                    break;
+                case Data.EffectsProcAction.Action.REMOVE_CHARGE:
+                    ProtoWriter.WriteInt32(36, b);
+                    break;
             }
         }
 
@@ -98,7 +137,7 @@ namespace Ocean.Proto {
             // This default only satisfies definite assignment. An unknown number reaches the
             // throwing branch and never returns it.
             Data.EffectsProcAction.Action result = default(Data.EffectsProcAction.Action);
-            // A number outside 1 to 23, including 0, is rejected below rather than mapped to a
+            // A number outside 1 to 36, including 0, is rejected below rather than mapped to a
             // member.
             int value = b.ReadInt32();
             switch (value) {
@@ -173,6 +212,45 @@ namespace Ocean.Proto {
                     break;
                 case 23:
                     result = Data.EffectsProcAction.Action.BUFF_TARGET_FALLOFF;
+                    break;
+                case 24:
+                    result = Data.EffectsProcAction.Action.PUSH;
+                    break;
+                case 25:
+                    result = Data.EffectsProcAction.Action.REFLECT;
+                    break;
+                case 26:
+                    result = Data.EffectsProcAction.Action.ACTIVATE_VISUAL;
+                    break;
+                case 27:
+                    result = Data.EffectsProcAction.Action.DEACTIVATE_VISUAL;
+                    break;
+                case 28:
+                    result = Data.EffectsProcAction.Action.DEACTIVATE_VISUAL_FIRST;
+                    break;
+                case 29:
+                    result = Data.EffectsProcAction.Action.DESTROY_VISUAL;
+                    break;
+                case 30:
+                    result = Data.EffectsProcAction.Action.ADD_COOLDOWN;
+                    break;
+                case 31:
+                    result = Data.EffectsProcAction.Action.ADD_CASTTIME;
+                    break;
+                case 32:
+                    result = Data.EffectsProcAction.Action.PROCING_BUFFS;
+                    break;
+                case 33:
+                    result = Data.EffectsProcAction.Action.INCREASE_CHARGES;
+                    break;
+                case 34:
+                    result = Data.EffectsProcAction.Action.DECREASE_CHARGES;
+                    break;
+                case 35:
+                    result = Data.EffectsProcAction.Action.ADD_CHARGE;
+                    break;
+                case 36:
+                    result = Data.EffectsProcAction.Action.REMOVE_CHARGE;
                     break;
             }
             return result;

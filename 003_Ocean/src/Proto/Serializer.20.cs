@@ -380,7 +380,13 @@ namespace Ocean.Proto
           case IAPProgress.Status.STATUS_ADDING_TO_INVENTORY: ProtoWriter.WriteInt32(7, dest); break;
           case IAPProgress.Status.STATUS_ADDING_TO_RESOURCES: ProtoWriter.WriteInt32(8, dest); break;
           case IAPProgress.Status.STATUS_COMPLETE: ProtoWriter.WriteInt32(9, dest); break;
-          // A Status value outside the mapped nine throws, so an unmapped enum value stops the
+          case IAPProgress.Status.STATUS_PURCHASE_SUCCEEDED: ProtoWriter.WriteInt32(10, dest); break;
+          case IAPProgress.Status.STATUS_PURCHASE_FAILED: ProtoWriter.WriteInt32(11, dest); break;
+          case IAPProgress.Status.STATUS_PURCHASE_CANCELLED: ProtoWriter.WriteInt32(12, dest); break;
+          case IAPProgress.Status.STATUS_PURCHASE_PENDING: ProtoWriter.WriteInt32(13, dest); break;
+          case IAPProgress.Status.STATUS_PURCHASE_RESTORED: ProtoWriter.WriteInt32(14, dest); break;
+          case IAPProgress.Status.STATUS_PURCHASE_TIMEOUT: ProtoWriter.WriteInt32(15, dest); break;
+          // A Status value outside the mapped fifteen throws, so an unmapped enum value stops the
           // write instead of sending a number the peer would reject.
           default: ProtoWriter.ThrowEnumException(dest, tmp); break;
         }
@@ -412,6 +418,12 @@ namespace Ocean.Proto
                 case 7: tmp0 = IAPProgress.Status.STATUS_ADDING_TO_INVENTORY; break;
                 case 8: tmp0 = IAPProgress.Status.STATUS_ADDING_TO_RESOURCES; break;
                 case 9: tmp0 = IAPProgress.Status.STATUS_COMPLETE; break;
+                case 10: tmp0 = IAPProgress.Status.STATUS_PURCHASE_SUCCEEDED; break;
+                case 11: tmp0 = IAPProgress.Status.STATUS_PURCHASE_FAILED; break;
+                case 12: tmp0 = IAPProgress.Status.STATUS_PURCHASE_CANCELLED; break;
+                case 13: tmp0 = IAPProgress.Status.STATUS_PURCHASE_PENDING; break;
+                case 14: tmp0 = IAPProgress.Status.STATUS_PURCHASE_RESTORED; break;
+                case 15: tmp0 = IAPProgress.Status.STATUS_PURCHASE_TIMEOUT; break;
                 // An unknown status number throws here instead of falling into extension data.
                 // This differs from how unknown field numbers are treated.
                 default: source.ThrowEnumException(typeof (IAPProgress.Status), tmp1); break;
@@ -452,7 +464,7 @@ namespace Ocean.Proto
     }
 
     /// <summary>
-    /// Standalone form of the status mapping, written as field 1. The numbers 1 to 9 must match the
+    /// Standalone form of the status mapping, written as field 1. The numbers 1 to 15 must match the
     /// inline mapping in the IAPProgress writer.
     /// </summary>
     private static void Write(IAPProgress.Status e, ProtoWriter dest)
@@ -469,6 +481,12 @@ namespace Ocean.Proto
         case IAPProgress.Status.STATUS_ADDING_TO_INVENTORY: ProtoWriter.WriteInt32(7, dest); break;
         case IAPProgress.Status.STATUS_ADDING_TO_RESOURCES: ProtoWriter.WriteInt32(8, dest); break;
         case IAPProgress.Status.STATUS_COMPLETE: ProtoWriter.WriteInt32(9, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_SUCCEEDED: ProtoWriter.WriteInt32(10, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_FAILED: ProtoWriter.WriteInt32(11, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_CANCELLED: ProtoWriter.WriteInt32(12, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_PENDING: ProtoWriter.WriteInt32(13, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_RESTORED: ProtoWriter.WriteInt32(14, dest); break;
+        case IAPProgress.Status.STATUS_PURCHASE_TIMEOUT: ProtoWriter.WriteInt32(15, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, e); break;
       }
     }
@@ -488,6 +506,12 @@ namespace Ocean.Proto
         case 7: result = IAPProgress.Status.STATUS_ADDING_TO_INVENTORY; break;
         case 8: result = IAPProgress.Status.STATUS_ADDING_TO_RESOURCES; break;
         case 9: result = IAPProgress.Status.STATUS_COMPLETE; break;
+        case 10: result = IAPProgress.Status.STATUS_PURCHASE_SUCCEEDED; break;
+        case 11: result = IAPProgress.Status.STATUS_PURCHASE_FAILED; break;
+        case 12: result = IAPProgress.Status.STATUS_PURCHASE_CANCELLED; break;
+        case 13: result = IAPProgress.Status.STATUS_PURCHASE_PENDING; break;
+        case 14: result = IAPProgress.Status.STATUS_PURCHASE_RESTORED; break;
+        case 15: result = IAPProgress.Status.STATUS_PURCHASE_TIMEOUT; break;
         default: source.ThrowEnumException(typeof (IAPProgress.Status), val); break;
       }
       return result;

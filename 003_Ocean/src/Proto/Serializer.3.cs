@@ -386,7 +386,8 @@ public sealed partial class Serializer : TypeModel {
 		return value;
 	}
 	/// <summary>
-	/// Codes 1 to 6 map to FIELD, DUNGEON, BOSS, BATTLE_ROYAL, VILLAGE and RAID in that order.
+	/// Codes 1 to 10 map to HUB, ARENA, SOLO_DEBUG, OPEN_WORLD, TUTORIAL, ADMIN, LOBBY, TRADING,
+	/// WAR and RANKED_SOLO in that order.
 	/// </summary>
 	private static void Write(global::Ocean.Data.MapType.Type value, ProtoBuf.ProtoWriter/*!*/ dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -414,6 +415,22 @@ public sealed partial class Serializer : TypeModel {
 		{
 			ProtoWriter.WriteInt32(6, dest);
 		}
+		else if(value == global::Ocean.Data.MapType.Type.LOBBY)
+		{
+			ProtoWriter.WriteInt32(7, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.TRADING)
+		{
+			ProtoWriter.WriteInt32(8, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.WAR)
+		{
+			ProtoWriter.WriteInt32(9, dest);
+		}
+		else if(value == global::Ocean.Data.MapType.Type.RANKED_SOLO)
+		{
+			ProtoWriter.WriteInt32(10, dest);
+		}
 		else if(value == global::Ocean.Data.MapType.Type.HUB)
 		{
 			ProtoWriter.WriteInt32(1, dest);
@@ -424,7 +441,7 @@ public sealed partial class Serializer : TypeModel {
 		}
 	}
 	/// <summary>
-	/// Code 0 and codes above 6 match no branch and throw.
+	/// Code 0 and codes above 10 match no branch and throw.
 	/// </summary>
 	private static global::Ocean.Data.MapType.Type Read(global::Ocean.Data.MapType.Type value, ProtoBuf.ProtoReader/*!*/ source) {
 		global::Ocean.Data.MapType.Type result = default(global::Ocean.Data.MapType.Type);
@@ -452,6 +469,22 @@ public sealed partial class Serializer : TypeModel {
 		else if(num == 6)
 		{
 			result = global::Ocean.Data.MapType.Type.ADMIN;
+		}
+		else if(num == 7)
+		{
+			result = global::Ocean.Data.MapType.Type.LOBBY;
+		}
+		else if(num == 8)
+		{
+			result = global::Ocean.Data.MapType.Type.TRADING;
+		}
+		else if(num == 9)
+		{
+			result = global::Ocean.Data.MapType.Type.WAR;
+		}
+		else if(num == 10)
+		{
+			result = global::Ocean.Data.MapType.Type.RANKED_SOLO;
 		}
 		else if(num == 1)
 		{
@@ -572,6 +605,10 @@ public sealed partial class Serializer : TypeModel {
 		else if(value == global::Ocean.Data.PerksAttribute.Attribute.AIMING_SPREAD)
 		{
 			ProtoWriter.WriteInt32(17, dest);
+		}
+		else if(value == global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_CHANCE)
+		{
+			ProtoWriter.WriteInt32(18, dest);
 		}
 		else if(value == global::Ocean.Data.PerksAttribute.Attribute.NONE)
 		{
@@ -701,6 +738,10 @@ public sealed partial class Serializer : TypeModel {
 		else if(num == 17)
 		{
 			result = global::Ocean.Data.PerksAttribute.Attribute.AIMING_SPREAD;
+		}
+		else if(num == 18)
+		{
+			result = global::Ocean.Data.PerksAttribute.Attribute.CRITICAL_CHANCE;
 		}
 		else if(num == 99)
 		{

@@ -299,6 +299,12 @@ namespace Ocean.Proto {
         case ServerMaintenance.Scope.Datacenter:
           ProtoWriter.WriteInt32(1, writer);
           break;
+        case ServerMaintenance.Scope.Restart:
+          ProtoWriter.WriteInt32(2, writer);
+          break;
+        case ServerMaintenance.Scope.Lockdown:
+          ProtoWriter.WriteInt32(3, writer);
+          break;
         default:
           ProtoWriter.ThrowEnumException(writer, scope);
           break;
@@ -340,6 +346,12 @@ namespace Ocean.Proto {
                 break;
               case (int)ServerMaintenance.Scope.Datacenter:
                 scope = ServerMaintenance.Scope.Datacenter;
+                break;
+              case (int)ServerMaintenance.Scope.Restart:
+                scope = ServerMaintenance.Scope.Restart;
+                break;
+              case (int)ServerMaintenance.Scope.Lockdown:
+                scope = ServerMaintenance.Scope.Lockdown;
                 break;
               default:
                 reader.ThrowEnumException(typeof(ServerMaintenance.Scope), key);
@@ -430,6 +442,12 @@ namespace Ocean.Proto {
         case ServerMaintenance.Scope.Datacenter:
           ProtoWriter.WriteInt32(1, writer);
           break;
+        case ServerMaintenance.Scope.Restart:
+          ProtoWriter.WriteInt32(2, writer);
+          break;
+        case ServerMaintenance.Scope.Lockdown:
+          ProtoWriter.WriteInt32(3, writer);
+          break;
         default:
           ProtoWriter.ThrowEnumException(writer, value);
           break;
@@ -445,6 +463,12 @@ namespace Ocean.Proto {
         case (int)ServerMaintenance.Scope.Datacenter:
           result = ServerMaintenance.Scope.Datacenter;
           break;
+        case (int)ServerMaintenance.Scope.Restart:
+          result = ServerMaintenance.Scope.Restart;
+          break;
+        case (int)ServerMaintenance.Scope.Lockdown:
+          result = ServerMaintenance.Scope.Lockdown;
+          break;
         default:
           reader.ThrowEnumException(typeof(ServerMaintenance.Scope), key);
           break;
@@ -454,7 +478,7 @@ namespace Ocean.Proto {
     static void Write(SessionEnded value, ProtoBuf.ProtoWriter writer) {
       if(value.GetType() != typeof(SessionEnded))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SessionEnded), value.GetType());
-      // Only the four listed reasons can be written; any other value throws. The field is always
+      // Only the eight listed reasons can be written; any other value throws. The field is always
       // present because there is no presence flag for it.
       SessionEnded.Reason reason = value.reason;
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -470,6 +494,18 @@ namespace Ocean.Proto {
           break;
         case SessionEnded.Reason.Quit_Game:
           ProtoWriter.WriteInt32(4, writer);
+          break;
+        case SessionEnded.Reason.Reboot:
+          ProtoWriter.WriteInt32(5, writer);
+          break;
+        case SessionEnded.Reason.Kick:
+          ProtoWriter.WriteInt32(6, writer);
+          break;
+        case SessionEnded.Reason.Ban:
+          ProtoWriter.WriteInt32(7, writer);
+          break;
+        case SessionEnded.Reason.Shutdown:
+          ProtoWriter.WriteInt32(8, writer);
           break;
         default:
           ProtoWriter.ThrowEnumException(writer, reason);
@@ -505,6 +541,18 @@ namespace Ocean.Proto {
                 break;
               case (int)SessionEnded.Reason.Quit_Game:
                 reason = SessionEnded.Reason.Quit_Game;
+                break;
+              case (int)SessionEnded.Reason.Reboot:
+                reason = SessionEnded.Reason.Reboot;
+                break;
+              case (int)SessionEnded.Reason.Kick:
+                reason = SessionEnded.Reason.Kick;
+                break;
+              case (int)SessionEnded.Reason.Ban:
+                reason = SessionEnded.Reason.Ban;
+                break;
+              case (int)SessionEnded.Reason.Shutdown:
+                reason = SessionEnded.Reason.Shutdown;
                 break;
               default:
                 reader.ThrowEnumException(typeof(SessionEnded.Reason), key);
@@ -562,6 +610,18 @@ namespace Ocean.Proto {
         case SessionEnded.Reason.Quit_Game:
           ProtoWriter.WriteInt32(4, writer);
           break;
+        case SessionEnded.Reason.Reboot:
+          ProtoWriter.WriteInt32(5, writer);
+          break;
+        case SessionEnded.Reason.Kick:
+          ProtoWriter.WriteInt32(6, writer);
+          break;
+        case SessionEnded.Reason.Ban:
+          ProtoWriter.WriteInt32(7, writer);
+          break;
+        case SessionEnded.Reason.Shutdown:
+          ProtoWriter.WriteInt32(8, writer);
+          break;
         default:
           ProtoWriter.ThrowEnumException(writer, value);
           break;
@@ -582,6 +642,18 @@ namespace Ocean.Proto {
           break;
         case (int)SessionEnded.Reason.Quit_Game:
           result = SessionEnded.Reason.Quit_Game;
+          break;
+        case (int)SessionEnded.Reason.Reboot:
+          result = SessionEnded.Reason.Reboot;
+          break;
+        case (int)SessionEnded.Reason.Kick:
+          result = SessionEnded.Reason.Kick;
+          break;
+        case (int)SessionEnded.Reason.Ban:
+          result = SessionEnded.Reason.Ban;
+          break;
+        case (int)SessionEnded.Reason.Shutdown:
+          result = SessionEnded.Reason.Shutdown;
           break;
         default:
           reader.ThrowEnumException(typeof(SessionEnded.Reason), key);

@@ -127,7 +127,8 @@ namespace Ocean.Proto
                 case global::Ocean.Proto.ShopItem.State.Unashwed: global::ProtoBuf.ProtoWriter.WriteInt32((int) state, writer); break;
                 case global::Ocean.Proto.ShopItem.State.Hidden: global::ProtoBuf.ProtoWriter.WriteInt32((int) state, writer); break;
                 case global::Ocean.Proto.ShopItem.State.Visible: global::ProtoBuf.ProtoWriter.WriteInt32((int) state, writer); break;
-                // A state outside the three listed members throws rather than putting an unknown
+                case global::Ocean.Proto.ShopItem.State.Blocked: global::ProtoBuf.ProtoWriter.WriteInt32((int) state, writer); break;
+                // A state outside the four listed members throws rather than putting an unknown
                 // number on the wire.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, state); break;
             }
@@ -201,6 +202,7 @@ namespace Ocean.Proto
                 case global::Ocean.Proto.ShopItem.State.Unashwed: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 case global::Ocean.Proto.ShopItem.State.Hidden: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 case global::Ocean.Proto.ShopItem.State.Visible: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
+                case global::Ocean.Proto.ShopItem.State.Blocked: global::ProtoBuf.ProtoWriter.WriteInt32((int) value, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
             ;
@@ -215,6 +217,7 @@ namespace Ocean.Proto
                 case (int) global::Ocean.Proto.ShopItem.State.Unashwed: result = global::Ocean.Proto.ShopItem.State.Unashwed; break;
                 case (int) global::Ocean.Proto.ShopItem.State.Hidden: result = global::Ocean.Proto.ShopItem.State.Hidden; break;
                 case (int) global::Ocean.Proto.ShopItem.State.Visible: result = global::Ocean.Proto.ShopItem.State.Visible; break;
+                case (int) global::Ocean.Proto.ShopItem.State.Blocked: result = global::Ocean.Proto.ShopItem.State.Blocked; break;
                 default: source.ThrowEnumException(typeof(global::Ocean.Proto.ShopItem.State), raw); break;
             }
             return result;

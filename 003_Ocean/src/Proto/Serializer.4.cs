@@ -171,11 +171,12 @@ namespace Ocean.Proto
                 case global::Ocean.Data.PerksScope.Scope.TEAMMATES: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.TEAMMATES, dest); break;
                 case global::Ocean.Data.PerksScope.Scope.ENEMY: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.ENEMY, dest); break;
                 case global::Ocean.Data.PerksScope.Scope.THIS_ITEM: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.THIS_ITEM, dest); break;
+                case global::Ocean.Data.PerksScope.Scope.GROUP: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.PerksScope.Scope.GROUP, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
         /// <summary>
-        /// A zero on the wire is accepted only if one of these five members has the value zero;
+        /// A zero on the wire is accepted only if one of these six members has the value zero;
         /// anything else is rejected.
         /// </summary>
         private static global::Ocean.Data.PerksScope.Scope Read(global::Ocean.Data.PerksScope.Scope value, global::ProtoBuf.ProtoReader source)
@@ -188,6 +189,7 @@ namespace Ocean.Proto
                 case (int) global::Ocean.Data.PerksScope.Scope.TEAMMATES: return global::Ocean.Data.PerksScope.Scope.TEAMMATES;
                 case (int) global::Ocean.Data.PerksScope.Scope.ENEMY: return global::Ocean.Data.PerksScope.Scope.ENEMY;
                 case (int) global::Ocean.Data.PerksScope.Scope.THIS_ITEM: return global::Ocean.Data.PerksScope.Scope.THIS_ITEM;
+                case (int) global::Ocean.Data.PerksScope.Scope.GROUP: return global::Ocean.Data.PerksScope.Scope.GROUP;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.PerksScope.Scope), t); return default(global::Ocean.Data.PerksScope.Scope);
             }
         }
@@ -292,6 +294,7 @@ namespace Ocean.Proto
                 case global::Ocean.Data.ProjectileType.Type.TORPEDO: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.TORPEDO, dest); break;
                 case global::Ocean.Data.ProjectileType.Type.MISSILE: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.MISSILE, dest); break;
                 case global::Ocean.Data.ProjectileType.Type.SHIELD: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.SHIELD, dest); break;
+                case global::Ocean.Data.ProjectileType.Type.REPAIR: global::ProtoBuf.ProtoWriter.WriteInt32((int) global::Ocean.Data.ProjectileType.Type.REPAIR, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
             }
         }
@@ -311,6 +314,7 @@ namespace Ocean.Proto
                 case (int) global::Ocean.Data.ProjectileType.Type.TORPEDO: return global::Ocean.Data.ProjectileType.Type.TORPEDO;
                 case (int) global::Ocean.Data.ProjectileType.Type.MISSILE: return global::Ocean.Data.ProjectileType.Type.MISSILE;
                 case (int) global::Ocean.Data.ProjectileType.Type.SHIELD: return global::Ocean.Data.ProjectileType.Type.SHIELD;
+                case (int) global::Ocean.Data.ProjectileType.Type.REPAIR: return global::Ocean.Data.ProjectileType.Type.REPAIR;
                 default: source.ThrowEnumException(typeof(global::Ocean.Data.ProjectileType.Type), t); return default(global::Ocean.Data.ProjectileType.Type);
             }
         }

@@ -33,9 +33,21 @@ namespace Ocean.Proto
       {
         ProtoWriter.WriteInt32(5, dest);
       }
+      else if (obj == global::Ocean.Data.SkillAiming.Type.NONE)
+      {
+        ProtoWriter.WriteInt32(6, dest);
+      }
+      else if (obj == global::Ocean.Data.SkillAiming.Type.ENEMY)
+      {
+        ProtoWriter.WriteInt32(7, dest);
+      }
+      else if (obj == global::Ocean.Data.SkillAiming.Type.MOVING_TARGET_HORIZONTAL)
+      {
+        ProtoWriter.WriteInt32(8, dest);
+      }
       else
       {
-        // Any value outside the five members, such as an arbitrary integer cast to the enum,
+        // Any value outside the eight members, such as an arbitrary integer cast to the enum,
         // throws instead of being written.
         ProtoWriter.ThrowEnumException(dest, obj);
       }
@@ -46,7 +58,7 @@ namespace Ocean.Proto
       global::Ocean.Data.SkillAiming.Type result = default(global::Ocean.Data.SkillAiming.Type);
       int number = source.ReadInt32();
       // Read matches the wire number against each member's own integer value, while Write emits
-      // fixed literals 1 to 5. A value survives a round trip only while each member's integer
+      // fixed literals 1 to 8. A value survives a round trip only while each member's integer
       // equals the literal Write emits for it.
       if (number == (int)global::Ocean.Data.SkillAiming.Type.LOW_ARC)
       {
@@ -67,6 +79,18 @@ namespace Ocean.Proto
       else if (number == (int)global::Ocean.Data.SkillAiming.Type.HIGH_ARC)
       {
         result = global::Ocean.Data.SkillAiming.Type.HIGH_ARC;
+      }
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.NONE)
+      {
+        result = global::Ocean.Data.SkillAiming.Type.NONE;
+      }
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.ENEMY)
+      {
+        result = global::Ocean.Data.SkillAiming.Type.ENEMY;
+      }
+      else if (number == (int)global::Ocean.Data.SkillAiming.Type.MOVING_TARGET_HORIZONTAL)
+      {
+        result = global::Ocean.Data.SkillAiming.Type.MOVING_TARGET_HORIZONTAL;
       }
       else
       {

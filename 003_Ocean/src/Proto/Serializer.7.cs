@@ -467,8 +467,11 @@ namespace Ocean.Proto {
                 case Ocean.Proto.ArenaState.State.TIMEOUT:
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
+                case Ocean.Proto.ArenaState.State.WAITING_FOR_PLAYERS:
+                    ProtoBuf.ProtoWriter.WriteInt32(5, writer);
+                    break;
                 default:
-                    // Any state outside the four mapped members throws here, after the field 1
+                    // Any state outside the five mapped members throws here, after the field 1
                     // header has been written.
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, state);
                     break;
@@ -494,7 +497,7 @@ namespace Ocean.Proto {
                         if ((obj == null)) {
                             ProtoBuf.ProtoReader.NoteObject(obj = new Ocean.Proto.ArenaState(), reader);
                         }
-                        // Wire values 1 to 4 are accepted. 0 has no mapping and is rejected like
+                        // Wire values 1 to 5 are accepted. 0 has no mapping and is rejected like
                         // any other unknown number.
                         int num2 = reader.ReadInt32();
                         switch (num2) {
@@ -509,6 +512,9 @@ namespace Ocean.Proto {
                                 break;
                             case 4:
                                 state = Ocean.Proto.ArenaState.State.TIMEOUT;
+                                break;
+                            case 5:
+                                state = Ocean.Proto.ArenaState.State.WAITING_FOR_PLAYERS;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(Ocean.Proto.ArenaState.State), num2);
@@ -572,7 +578,7 @@ namespace Ocean.Proto {
         }
         
         /// <summary>
-        /// Writes a State as field 1 using wire values 1 to 4. There is no wire value 0, so an enum
+        /// Writes a State as field 1 using wire values 1 to 5. There is no wire value 0, so an enum
         /// value without a mapping throws.
         /// </summary>
         private static void Write(Ocean.Proto.ArenaState.State obj, ProtoBuf.ProtoWriter writer) {
@@ -590,6 +596,9 @@ namespace Ocean.Proto {
                 case Ocean.Proto.ArenaState.State.TIMEOUT:
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     return;
+                case Ocean.Proto.ArenaState.State.WAITING_FOR_PLAYERS:
+                    ProtoBuf.ProtoWriter.WriteInt32(5, writer);
+                    return;
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj);
                     return;
@@ -597,7 +606,7 @@ namespace Ocean.Proto {
         }
 
         /// <summary>
-        /// This is the inverse of Write(ArenaState.State). Wire 0 and anything above 4 are
+        /// This is the inverse of Write(ArenaState.State). Wire 0 and anything above 5 are
         /// rejected.
         /// </summary>
         private static Ocean.Proto.ArenaState.State Read(Ocean.Proto.ArenaState.State obj, ProtoBuf.ProtoReader reader) {
@@ -615,6 +624,9 @@ namespace Ocean.Proto {
                     break;
                 case 4:
                     result = Ocean.Proto.ArenaState.State.TIMEOUT;
+                    break;
+                case 5:
+                    result = Ocean.Proto.ArenaState.State.WAITING_FOR_PLAYERS;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(Ocean.Proto.ArenaState.State), num);

@@ -65,11 +65,14 @@ namespace Ocean.Proto
           case Ocean.Data.Achievement.Group.HEROIC:
             ProtoWriter.WriteInt32(3, dest);
             break;
+          case Ocean.Data.Achievement.Group.ALL:
+            ProtoWriter.WriteInt32(4, dest);
+            break;
           case Ocean.Data.Achievement.Group.CAPTAIN:
             ProtoWriter.WriteInt32(1, dest);
             break;
           default:
-            // A value with no named member, such as one cast from 0 or 4, throws instead of
+            // A value with no named member, such as one cast from 0 or 5, throws instead of
             // writing an unknown number.
             ProtoWriter.ThrowEnumException(dest, (object) instance);
             break;
@@ -96,6 +99,9 @@ namespace Ocean.Proto
           break;
         case 3:
           group = Ocean.Data.Achievement.Group.HEROIC;
+          break;
+        case 4:
+          group = Ocean.Data.Achievement.Group.ALL;
           break;
         default:
           source.ThrowEnumException(typeof (Ocean.Data.Achievement.Group), number);

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Thrown by the deliberate debug crash.
+/// </summary>
+public class DebugCrashException : Exception
+{
+    public DebugCrashException() : base("Debug crash")
+    {
+    }
+}

@@ -1,0 +1,303 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The first-session hub tutorial as a string state, one of the TutorialStep names. On the hub
+/// itself (no view or dialog open) the step is picked from the player's progress: crew, shop,
+/// shipyard, three battles, more crew, done. Inside a view the view's own scripts move the step
+/// on (e.g. Shipyard sets ShipyardOpenBox). Each new step fires the "Enter" + step trigger, shows
+/// only the arrows that belong to it, and the highlights raise targets above the dimmed interface.
+/// </summary>
+public class HubTutorial : SingletonBehaviour<HubTutorial>
+{
+    public GameObject m_arrowPrefab;
+    public Animator m_animator;
+    /// <summary>
+    /// The hub's views (shop, crew, shipyard, matchmaking); the hub step is only picked while all
+    /// of them are closed.
+    /// </summary>
+    public GameObject[] m_views = new GameObject[0];
+    /// <summary>
+    /// Played on inventory icons to show they can be dragged onto the ship.
+    /// </summary>
+    public RuntimeAnimatorController m_iconAnimation;
+
+    // Arrows created by the icons and buttons that need them, once each.
+    public Transform m_swiftArrow;
+    public Transform m_isakArrow;
+    public Transform m_boxArrow;
+    public Transform m_fuseTargetItemArrow;
+    public Transform m_shopItemArrow;
+
+    // Scene targets.
+    public Transform m_shoppingCartArrow;
+    public Transform m_buyItemButton;
+    public Transform m_fuseItemButton;
+    public Transform m_doFuseButton;
+    public Transform m_tutorialShipyardDropArea;
+
+    const int TutorialBattles = 3;
+    // The shop achievement; its progress counts shop purchases.
+    const uint ShopAchievement = 34;
+    // The item type that has to be fitted on the ship.
+    const uint EquipItemType = 1;
+
+    readonly List<Transform> m_highlighted = new List<Transform>();
+
+    /// <summary>
+    /// Static so that a new hub scene carries on from the step the last one left.
+    /// </summary>
+    public static string State { get; private set; }
+
+    // Set once the shop step is done, since the shop achievement may not have counted it yet.
+    static bool sm_itemBought;
+
+    public static bool IsTutorial
+    {
+        get { return Instance != null && State != TutorialStep.HubTutorialComplete; }
+    }
+
+    public override void Awake()
+    {
+        base.Awake();
+        // The saved mark is the record of a finished tutorial.
+        if (PlayerPrefs.HasKey(ServerEnvironment.GetKey("TutorialEnded")))
+        {
+            State = TutorialStep.HubTutorialComplete;
+        }
+        else if (State == TutorialStep.HubTutorialComplete)
+        {
+            State = null;
+            sm_itemBought = false;
+        }
+    }
+
+    void Start()
+    {
+        RealtimeConnection.AddListener<Ocean.Proto.AddInventory>(OnAddInventory);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        RealtimeConnection.RemoveListenersForTarget(this);
+    }
+
+    void Update()
+    {
+        if (!IsTutorial)
+        {
+            return;
+        }
+
+        var instance = SingletonBehaviour<InstanceController>.Instance;
+        if (instance == null || !instance.HasShowMapCalled)
+        {
+            return;
+        }
+
+        if (State == TutorialStep.ShipyardEquip && HasEquipped())
+        {
+            SetState(TutorialStep.ShipyardEquipDone);
+        }
+
+        if (!m_views.Any(v => v != null && v.activeInHierarchy) &&
+            (SingletonBehaviour<DialogManager>.Instance == null || !SingletonBehaviour<DialogManager>.Instance.IsShowingDialog()))
+        {
+            SetState(PickHubStep());
+        }
+    }
+
+    string PickHubStep()
+    {
+        // Bhurt trained with his talent picked and Swift hired (CrewPanel walks through these).
+        if (CrewController.GetLevel(2u) == 0 && !CrewController.IsTraining(2u))
+        {
+            return CrewController.GetLevel(1u) == 1 && !CrewController.IsTraining(1u) ? TutorialStep.HubWelcome : TutorialStep.HubContinueCrew;
+        }
+        if (AchievementsController.GetAchievementStatus(ShopAchievement).Progress == 0 && !sm_itemBought)
+        {
+            return TutorialStep.HubShop;
+        }
+        var items = SingletonBehaviour<InventoryController>.Instance.Items.Values;
+        if (items.Any(i => BaseItemRow.GetType(i.TypeID) == BaseItemRow.ItemCategory.Box))
+        {
+            return TutorialStep.HubShipyardOpenBox;
+        }
+        // Left the shipyard in the middle of fusing.
+        if (State == TutorialStep.ShipyardFuse || State == TutorialStep.ShipyardFusing)
+        {
+            return TutorialStep.HubContinueShipyard;
+        }
+        if (!HasEquipped())
+        {
+            return TutorialStep.HubShipyardEquip;
+        }
+        // MatchMakingView counts the battles started in the tutorial.
+        switch (PlayerPrefs.GetInt(ServerEnvironment.GetKey("BattleCount"), 0))
+        {
+            case 0: return TutorialStep.HubBattle1;
+            case 1: return TutorialStep.HubBattle2;
+            case 2: return TutorialStep.HubBattle3;
+        }
+        if (CrewController.IsTalentUnpicked(2u, 1) || (CrewController.GetLevel(3u) == 0 && !CrewController.IsTraining(3u)))
+        {
+            return TutorialStep.HubCrewMoreTraining;
+        }
+        return TutorialStep.HubTutorialComplete;
+    }
+
+    static bool HasEquipped()
+    {
+        return SingletonBehaviour<InventoryController>.Instance.Items.Values.Any(
+            i => i.Context == (int)InventoryItem.EContext.SHIP && i.TypeID == EquipItemType);
+    }
+
+    void OnAddInventory(Ocean.Proto.AddInventory msg)
+    {
+        if (State == TutorialStep.Shop)
+        {
+            SetState(TutorialStep.ShopItemBought);
+        }
+    }
+
+    /// <summary>
+    /// Moves to the step; setting the current step again does nothing. The last step ends the
+    /// tutorial for good.
+    /// </summary>
+    public void SetState(string state)
+    {
+        if (state == State)
+        {
+            return;
+        }
+
+        State = state;
+        sm_itemBought |= state == TutorialStep.ShopItemBought;
+        if (m_animator != null)
+        {
+            m_animator.SetTrigger("Enter" + state);
+        }
+
+        SetActive(m_swiftArrow, state == TutorialStep.CrewSelectSwift);
+        SetActive(m_isakArrow, state == TutorialStep.CrewSelectIsak);
+        SetActive(m_boxArrow, state == TutorialStep.ShipyardOpenBox);
+        SetActive(m_fuseTargetItemArrow, state == TutorialStep.ShipyardFuse);
+        SetActive(m_shopItemArrow, state == TutorialStep.Shop);
+        SetActive(m_tutorialShipyardDropArea, state == TutorialStep.ShipyardEquip);
+
+        if (state == TutorialStep.HubTutorialComplete)
+        {
+            ClearHighlights();
+            PlayerPrefs.SetInt(ServerEnvironment.GetKey("TutorialEnded"), 1);
+            PlayerPrefs.Save();
+        }
+    }
+
+    static void SetActive(Transform target, bool active)
+    {
+        if (target != null)
+        {
+            target.gameObject.SetActive(active);
+        }
+    }
+
+    /// <summary>
+    /// Raises the target above the dimmed interface with its own sorting canvas, optionally
+    /// pulsating, or lowers it again. An exclusive highlight first lowers all others.
+    /// </summary>
+    public void ShowHighlight(Transform target, bool show = true, bool pulsate = true, int sortingOrder = 1000, bool exclusive = false)
+    {
+        if (show && exclusive)
+        {
+            ClearHighlights();
+        }
+
+        if (!show)
+        {
+            Lower(target);
+            m_highlighted.Remove(target);
+            return;
+        }
+
+        var canvas = target.gameObject.GetOrAddComponent<TutorialCanvasWorkaround>();
+        canvas.SortOrder = sortingOrder;
+        if (pulsate)
+        {
+            target.gameObject.GetOrAddComponent<SinScaler>();
+        }
+        if (!m_highlighted.Contains(target))
+        {
+            m_highlighted.Add(target);
+        }
+    }
+
+    public void ClearHighlights()
+    {
+        foreach (var target in m_highlighted)
+        {
+            Lower(target);
+        }
+        m_highlighted.Clear();
+    }
+
+    static void Lower(Transform target)
+    {
+        // The target may be gone already, e.g. an icon of a rebuilt grid.
+        if (target == null)
+        {
+            return;
+        }
+        var canvas = target.GetComponent<TutorialCanvasWorkaround>();
+        if (canvas != null)
+        {
+            Destroy(canvas);
+        }
+        var scaler = target.GetComponent<SinScaler>();
+        if (scaler != null)
+        {
+            Destroy(scaler);
+        }
+    }
+
+    /// <summary>
+    /// Plays the drag hint on an inventory icon.
+    /// </summary>
+    public void LoadIconAnimation(ItemIcon icon)
+    {
+        icon.gameObject.GetOrAddComponent<Animator>().runtimeAnimatorController = m_iconAnimation;
+    }
+
+    /// <summary>
+    /// Places an arrow at the left edge of its parent, pointing right at it.
+    /// </summary>
+    public static void SetArrowFromLeft(Transform arrow)
+    {
+        PlaceArrow(arrow, new Vector2(0f, 0.5f), 90f);
+    }
+
+    /// <summary>
+    /// Places an arrow at the top edge of its parent, pointing down at it.
+    /// </summary>
+    public static void SetArrowFromTop(Transform arrow)
+    {
+        PlaceArrow(arrow, new Vector2(0.5f, 1f), 0f);
+    }
+
+    static void PlaceArrow(Transform arrow, Vector2 anchor, float angle)
+    {
+        var rect = arrow as RectTransform;
+        if (rect != null)
+        {
+            rect.anchorMin = anchor;
+            rect.anchorMax = anchor;
+            rect.anchoredPosition = Vector2.zero;
+        }
+        else
+        {
+            arrow.localPosition = Vector3.zero;
+        }
+        arrow.localEulerAngles = new Vector3(0f, 0f, angle);
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace OceanHost
+{
+    /// <summary>
+    /// Starts the client: registers the first scene and the prefabs, loads scene 0, and runs the
+    /// frame loop at 30 frames a second. A key press (or a line on standard input) is the touch on
+    /// the title screen.
+    ///   OceanHost --server http://127.0.0.1:8080 [--seconds N] [--prefs FILE] [--touch]
+    /// </summary>
+    public static class Program
+    {
+        const float FrameSeconds = 1.0f / 30.0f;
+
+        public static int Main(string[] args)
+        {
+            string server = "http://127.0.0.1:8080";
+            double seconds = double.PositiveInfinity;
+            bool touchAtOnce = false;
+            for (int i = 0; i < args.Length; ++i)
+            {
+                switch (args[i])
+                {
+                    case "--server": server = args[++i]; break;
+                    case "--seconds": seconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
+                    case "--prefs": PlayerPrefs.FilePath = args[++i]; break;
+                    case "--touch": touchAtOnce = true; break;
+                    default: Console.Error.WriteLine("unknown argument " + args[i]); return 2;
+                }
+            }
+            ServerEnvironment.ServerURL = server.TrimEnd('/');
+
+            Scenes.Register();
+            SceneManager.LoadScene(0);
+
+            int touches = touchAtOnce ? 1 : 0;
+            Thread input = new Thread(() =>
+            {
+                while (Console.In.ReadLine() != null)
+                    Interlocked.Increment(ref touches);
+            }) { IsBackground = true };
+            input.Start();
+
+            Bootstrap.State? status = null;
+            Stopwatch clock = Stopwatch.StartNew();
+            long frame = 0;
+            while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
+            {
+                if (Interlocked.Exchange(ref touches, 0) > 0)
+                    Touch();
+                EngineHost.Step(FrameSeconds);
+
+                Bootstrap bootstrap = SingletonPersistentBehaviour<Bootstrap>.Instance;
+                if (bootstrap != null && bootstrap.Status != status)
+                {
+                    status = bootstrap.Status;
+                    Console.WriteLine("[host] Bootstrap: " + status);
+                }
+
+                ++frame;
+                double ahead = frame * FrameSeconds - clock.Elapsed.TotalSeconds;
+                if (ahead > 0)
+                    Thread.Sleep(TimeSpan.FromSeconds(ahead));
+            }
+            EngineHost.ApplicationQuit();
+            EngineHost.Step(FrameSeconds);
+            return 0;
+        }
+
+        /// <summary>
+        /// The touch on the title screen.
+        /// </summary>
+        static void Touch()
+        {
+            Splashes splashes = UnityEngine.Object.FindObjectOfType<Splashes>();
+            if (splashes != null)
+            {
+                Console.WriteLine("[host] touch");
+                splashes.OnClick();
+            }
+        }
+    }
+}
