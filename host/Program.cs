@@ -46,12 +46,14 @@ namespace OceanHost
             input.Start();
 
             Bootstrap.State? status = null;
+            bool shown = false;
             Stopwatch clock = Stopwatch.StartNew();
             long frame = 0;
             while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
             {
-                if (Interlocked.Exchange(ref touches, 0) > 0)
-                    Touch();
+                // A touch waits until the title screen is there to take it.
+                if (touches > 0 && Touch())
+                    Interlocked.Exchange(ref touches, 0);
                 EngineHost.Step(FrameSeconds);
 
                 Bootstrap bootstrap = SingletonPersistentBehaviour<Bootstrap>.Instance;
@@ -59,6 +61,14 @@ namespace OceanHost
                 {
                     status = bootstrap.Status;
                     Console.WriteLine("[host] Bootstrap: " + status);
+                }
+
+                InstanceController instance = InstanceController.Instance;
+                if (instance != null && instance.HasShowMapCalled != shown)
+                {
+                    shown = instance.HasShowMapCalled;
+                    if (shown)
+                        PrintMap(instance);
                 }
 
                 ++frame;
@@ -71,17 +81,25 @@ namespace OceanHost
             return 0;
         }
 
+        static void PrintMap(InstanceController instance)
+        {
+            Console.WriteLine("[host] map shown: " + InstanceController.MapData.Name + " (" + InstanceController.MapData.Type + "), player " + InstanceController.PlayerID);
+            foreach (Ocean.Data.ResourceType.Type type in Enum.GetValues(typeof(Ocean.Data.ResourceType.Type)))
+                Console.WriteLine("[host]   " + type + " = " + OceanResources.Get(type));
+            Console.WriteLine("[host]   infamy = " + Captain.Infamy + ", captain level = " + Captain.Level);
+        }
+
         /// <summary>
         /// The touch on the title screen.
         /// </summary>
-        static void Touch()
+        static bool Touch()
         {
             Splashes splashes = UnityEngine.Object.FindObjectOfType<Splashes>();
-            if (splashes != null)
-            {
-                Console.WriteLine("[host] touch");
-                splashes.OnClick();
-            }
+            if (splashes == null)
+                return false;
+            Console.WriteLine("[host] touch");
+            splashes.OnClick();
+            return true;
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace OceanHost
@@ -9,6 +11,7 @@ namespace OceanHost
     public static class Scenes
     {
         public const string Splash = "Splash";
+        public const string Hub = "Hub";
 
         /// <summary>
         /// Registers the scenes (the first one registered is build index 0) and the prefabs.
@@ -16,6 +19,7 @@ namespace OceanHost
         public static void Register()
         {
             EngineHost.RegisterScene(Splash, BuildSplash);
+            EngineHost.RegisterScene(Hub, BuildHub);
             EngineHost.RegisterResource("prefabs/Bootstrap", () => EngineHost.CreateAsset(BuildBootstrapPrefab));
         }
 
@@ -47,7 +51,72 @@ namespace OceanHost
             root.AddComponent<SocialController>();
             root.AddComponent<FaceBookController>().m_FBLoginFailedAlertPrefab = EngineHost.CreateAsset(BuildAlert);
             root.AddComponent<AudioSettings>();
+            root.AddComponent<Ads>();
             return root;
+        }
+
+        /// <summary>
+        /// The hub: the objects that handle the hub's server messages.
+        /// </summary>
+        static void BuildHub()
+        {
+            GameObject root = new GameObject("Hub");
+            root.SetActive(false);
+            root.AddComponent<InstanceController>();
+            root.AddComponent<HubController>();
+            root.AddComponent<InventoryController>();
+            root.AddComponent<CrewController>();
+            root.AddComponent<QuestsController>();
+            root.AddComponent<ShopController>();
+            root.AddComponent<OfferController>();
+            root.AddComponent<AchievementsController>();
+            root.AddComponent<LeaderboardsController>();
+            root.AddComponent<ChatController>();
+            root.AddComponent<HubTutorial>();
+            Wire(root);
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// Fills the fields a scene would have set in the editor on every component under root:
+        /// each empty engine-object field gets a plain object of its type (a GameObject, or a child
+        /// holding the component), and the components made so get the same, to the given depth.
+        /// </summary>
+        public static void Wire(GameObject root, int depth = 2)
+        {
+            foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>(true))
+                WireFields(behaviour, depth);
+        }
+
+        static void WireFields(Component component, int depth)
+        {
+            if (depth <= 0)
+                return;
+            for (Type type = component.GetType(); type != null && type.Assembly != typeof(GameObject).Assembly; type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    bool editable = field.IsPublic || field.IsDefined(typeof(SerializeField), false);
+                    if (!editable || field.IsInitOnly || !typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType) || (UnityEngine.Object)field.GetValue(component) != null)
+                        continue;
+                    GameObject holder = new GameObject(field.Name);
+                    holder.transform.SetParent(component.transform, false);
+                    if (field.FieldType == typeof(GameObject))
+                    {
+                        field.SetValue(component, holder);
+                    }
+                    else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract)
+                    {
+                        Component made = field.FieldType == typeof(Transform) ? holder.transform : holder.AddComponent(field.FieldType);
+                        field.SetValue(component, made);
+                        WireFields(made, depth - 1);
+                    }
+                    else
+                    {
+                        UnityEngine.Object.Destroy(holder);
+                    }
+                }
+            }
         }
 
         static GameObject BuildAlert()
