@@ -46,15 +46,23 @@ namespace OceanHost
             input.Start();
 
             Bootstrap.State? status = null;
+            string scene = null;
             bool shown = false;
             Stopwatch clock = Stopwatch.StartNew();
             long frame = 0;
             while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
             {
-                // A touch waits until the title screen is there to take it.
-                if (touches > 0 && Touch())
+                // A touch waits until the title screen is there to take it; with --touch every title
+                // screen is touched, again after a reboot.
+                if ((touches > 0 || touchAtOnce) && Touch())
                     Interlocked.Exchange(ref touches, 0);
                 EngineHost.Step(FrameSeconds);
+
+                if (SceneManager.GetActiveScene().name != scene)
+                {
+                    scene = SceneManager.GetActiveScene().name;
+                    Console.WriteLine("[host] scene: " + scene);
+                }
 
                 Bootstrap bootstrap = SingletonPersistentBehaviour<Bootstrap>.Instance;
                 if (bootstrap != null && bootstrap.Status != status)
@@ -89,14 +97,17 @@ namespace OceanHost
             Console.WriteLine("[host]   infamy = " + Captain.Infamy + ", captain level = " + Captain.Level);
         }
 
+        static Splashes s_touched;
+
         /// <summary>
-        /// The touch on the title screen.
+        /// The touch on the title screen; once per title screen.
         /// </summary>
         static bool Touch()
         {
             Splashes splashes = UnityEngine.Object.FindObjectOfType<Splashes>();
-            if (splashes == null)
+            if (splashes == null || splashes == s_touched)
                 return false;
+            s_touched = splashes;
             Console.WriteLine("[host] touch");
             splashes.OnClick();
             return true;

@@ -21,6 +21,8 @@ namespace OceanHost
             EngineHost.RegisterScene(Splash, BuildSplash);
             EngineHost.RegisterScene(Hub, BuildHub);
             EngineHost.RegisterResource("prefabs/Bootstrap", () => EngineHost.CreateAsset(BuildBootstrapPrefab));
+            SessionScenes.Register();
+            BattleScenes.Register();
         }
 
         /// <summary>
@@ -52,6 +54,7 @@ namespace OceanHost
             root.AddComponent<FaceBookController>().m_FBLoginFailedAlertPrefab = EngineHost.CreateAsset(BuildAlert);
             root.AddComponent<AudioSettings>();
             root.AddComponent<Ads>();
+            SessionScenes.AddToBootstrap(root);
             return root;
         }
 
@@ -73,7 +76,10 @@ namespace OceanHost
             root.AddComponent<LeaderboardsController>();
             root.AddComponent<ChatController>();
             root.AddComponent<HubTutorial>();
+            SessionScenes.AddToHub(root);
+            BattleScenes.AddToHub(root);
             Wire(root);
+            SessionScenes.AfterWire(root);
             root.SetActive(true);
         }
 

@@ -113,7 +113,7 @@ public class ItemRow : BaseItemRow
 	public string CrewIcon;
 	public ItemSlotCategory.Ctg SlotCategory;
 	public int SlotCost;
-	public string[] TalentRequirements;
+	public string[] TalentRequirements = new string[0];
     public int Tier;
 	public int PerkSlots;
 	public string CurveID;

@@ -56,6 +56,10 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     public string LoginErrorMessage { get; private set; }
     public List<AccountEntry> Accounts { get; private set; }
     public Ralriro.Session Session { get; private set; }
+    /// <summary>
+    /// The SDK's services (analytics) for as long as this root lives.
+    /// </summary>
+    public Ralriro.ServiceManager ServiceManager { get; private set; }
     public LoginInfo LoginInfo { get; private set; }
 
     /// <summary>
@@ -71,6 +75,7 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         if (!AwakeBase())
             return;
         Accounts = new List<AccountEntry>();
+        ServiceManager = new Ralriro.ServiceManager(new Ralriro.IdentitySessionParameters());
         OptionsMigration.MigrateOptions();
     }
 
@@ -174,6 +179,8 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     {
         if (AppController.Instance != null)
             AppController.Instance.OnLoadMapReceived.RemoveListener(OnLoadMap);
+        if (ServiceManager != null)
+            ServiceManager.Dispose();
         base.OnDestroy();
     }
 
@@ -281,6 +288,8 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     public void LogAnalytics(string eventName, Dictionary<string, string> parameters)
     {
         Debug.Log("Analytics: " + eventName + (parameters == null ? "" : " " + string.Join(", ", new List<string>(FormatParameters(parameters)).ToArray())));
+        using (Ralriro.ServiceAnalytics analytics = ServiceManager.GetServiceAnalytics())
+            analytics.LogEvent(eventName, parameters);
     }
 
     static IEnumerable<string> FormatParameters(Dictionary<string, string> parameters)

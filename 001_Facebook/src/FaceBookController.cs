@@ -17,11 +17,14 @@ public class FaceBookController : SingletonPersistentBehaviour<FaceBookControlle
 
   /// <summary>
   /// Login stays disabled until FB.Init reports success, so Login calls made before then are
-  /// dropped without running the callback.
+  /// dropped without running the callback. After a reboot the SDK is still initialized, so login
+  /// is enabled at once.
   /// </summary>
   void Start() {
     if (!FB.IsInitialized) {
       FB.Init(OnInitComplete);
+    } else {
+      OnInitComplete();
     }
   }
 

@@ -27,6 +27,14 @@ namespace OceanServer
         {
             public string AccountID;
             public string DisplayName;
+            /// <summary>
+            /// The player's user id: Self.client_id of its latest session; 0 until one opens.
+            /// </summary>
+            public uint UserId;
+            /// <summary>
+            /// Leaderboard scores that battles add (AddScore); Points are the infamy.
+            /// </summary>
+            public readonly Dictionary<Leaderboard.Type, uint> Scores = new Dictionary<Leaderboard.Type, uint>();
             public uint XP;
             public uint Infamy;
             public readonly Dictionary<ResourceKind, int> Resources = new Dictionary<ResourceKind, int>();
@@ -35,6 +43,11 @@ namespace OceanServer
             public int ActiveShip;
             public uint NextTransientId = 1;
             public readonly List<CrewMember> Crew = new List<CrewMember>();
+            /// <summary>
+            /// When the crew training and the talent relearning under way end, by crew member id.
+            /// </summary>
+            public readonly Dictionary<uint, DateTime> CrewTrainingEnds = new Dictionary<uint, DateTime>();
+            public readonly Dictionary<uint, DateTime> CrewRespecEnds = new Dictionary<uint, DateTime>();
             public readonly List<Achievement> Achievements = new List<Achievement>();
             public readonly List<QuestState> Dailies = new List<QuestState>();
             public uint NextQuestId = 1;
@@ -43,6 +56,21 @@ namespace OceanServer
             public DateTime NextWeeklyQuestAt;
             public Shop Shop;
             public DateTime ShopExpiresAt;
+            /// <summary>
+            /// The store user the payment backend knows the player by: the app environment of the
+            /// Ralriro session the latest login named (HatchData.AppEnvHeader).
+            /// </summary>
+            public string StoreUser;
+            /// <summary>
+            /// Offers by IAP id, with the time each ends (a bought one has ended); null until the
+            /// hub first offers them.
+            /// </summary>
+            public Dictionary<uint, DateTime> Offers;
+            /// <summary>
+            /// The bonus an ad would add to the last battle's rewards (ArenaResult.bonus_resources),
+            /// granted once by AdWatched.
+            /// </summary>
+            public readonly List<Resource> AdBonus = new List<Resource>();
             /// <summary>
             /// The platform user linked to the account, and the token the client logs in with.
             /// </summary>
@@ -136,6 +164,7 @@ namespace OceanServer
             int objectives = step == null || step.Objectives == null ? 0 : step.Objectives.Length;
             for (int i = 0; i < objectives; ++i)
                 state.progress.Add(0);
+            state.reward.AddRange(QuestRewards(quest));
             return state;
         }
 
@@ -154,8 +183,8 @@ namespace OceanServer
             for (int i = 0; i < Math.Min(ShopSize, stock.Count); ++i)
             {
                 BaseItemRow row = stock[(int)(((id - 1) * ShopSize + i) % stock.Count)];
-                // The first member: not shown to the player yet.
-                var entry = new ShopItem { type = row.ID, state = (ShopItem.State)Enum.GetValues(typeof(ShopItem.State)).GetValue(0) };
+                // Visible: buyable (the client's icons show only Visible, Hidden and Blocked entries).
+                var entry = new ShopItem { type = row.ID, state = ShopItem.State.Visible };
                 entry.price.Add(new Resource { type = row.BuyCurrency, amount = row.BuyPrice });
                 shop.items.Add(entry);
             }
@@ -249,6 +278,7 @@ namespace OceanServer
 
                 m_offered.Clear();
                 m_lastLogin = account.AccountID;
+                account.StoreUser = request.HatchData != null ? request.HatchData.AppEnvHeader : null;
                 SessionTicket ticket = IssueTicket(account.AccountID, 0);
 
                 LoginStatus assets = HoldsAssets(request.AssetsIndex) ? LoginStatus.Success : LoginStatus.AssetsMissing;

@@ -38,6 +38,11 @@ namespace OceanServer
         public DataTable<AchievementRow> Achievements;
         public DataTable<Quest> Quests;
         public DataTable<QuestStep> QuestSteps;
+        public DataTable<QuestObjective> QuestObjectives;
+        public DataTable<IAPRow> IAPs;
+        public DataTable<OfferBundleRow> OfferBundles;
+        public DataTable<BundleRow> Bundles;
+        public DataTable<TimeToHCRow> TimeToHC;
 
         public MapRow Hub { get; private set; }
 
@@ -72,6 +77,11 @@ namespace OceanServer
             data.Achievements = data.Table<AchievementRow>("achievements");
             data.Quests = data.Table<Quest>("quests");
             data.QuestSteps = data.Table<QuestStep>("quest_steps");
+            data.QuestObjectives = data.Table<QuestObjective>("quest_objectives");
+            data.IAPs = data.Table<IAPRow>("iaps");
+            data.OfferBundles = data.Table<OfferBundleRow>("offer_bundles");
+            data.Bundles = data.Table<BundleRow>("bundles");
+            data.TimeToHC = data.Table<TimeToHCRow>("time_to_HC");
 
             data.Hub = data.Maps.Data.FirstOrDefault(r => r.Type == Ocean.Data.MapType.Type.HUB);
             if (data.Hub == null)
@@ -106,14 +116,18 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// The captain level reached with xp: the highest level whose requirement it meets.
+        /// The captain level reached with xp: the highest level whose requirement it meets, each
+        /// level's XPReq counting on from the level before (as the client's CrewController.CaptainXP
+        /// takes it, so with 0;100;200 level 3 needs 300).
         /// </summary>
         public uint CaptainLevel(uint xp)
         {
             int level = 1;
-            foreach (CaptainRow row in Captain.Data)
+            long needed = 0;
+            foreach (CaptainRow row in Captain.Data.OrderBy(r => r.LevelID))
             {
-                if (row.XPReq <= xp && row.LevelID > level)
+                needed += row.XPReq;
+                if (needed <= xp && row.LevelID > level)
                     level = row.LevelID;
             }
             return (uint)level;

@@ -30,7 +30,7 @@ namespace OceanServer
         Self MakeSelf(Session session, Account account)
         {
             // The server's instance clock is the session's own clock, so the origin never moves.
-            var self = new Self { client_id = session.ClientId, clock_offset = 0, infamy = account.Infamy, xp = account.XP, team = 0, country = 0 };
+            var self = new Self { client_id = session.ClientId, clock_offset = 0, infamy = account.Infamy, xp = account.XP, team = ArenaTeam(session), country = 0 };
             if (account.DisplayName != null)
                 self.username = account.DisplayName;
             return self;
@@ -61,6 +61,8 @@ namespace OceanServer
             Send(session, MakeSelf(session, account));
             if (map != null && map.Type == Ocean.Data.MapType.Type.HUB)
                 SendState(session, account);
+            else
+                SendBattleMap(session);
             Send(session, new ShowMap());
             session.MapShown = true;
         }
@@ -106,6 +108,7 @@ namespace OceanServer
             DateTime now = DateTime.UtcNow;
             lock (m_accountsLock)
             {
+                FinishCrewWork(account, now);
                 foreach (var pair in account.Resources.OrderBy(p => p.Key))
                 {
                     resources.types.Add(pair.Key);
@@ -113,8 +116,8 @@ namespace OceanServer
                 }
                 infamy = account.Infamy;
                 level = m_data.CaptainLevel(account.XP);
-                crew.members.AddRange(account.Crew);
-                inventory.items.AddRange(account.Items);
+                crew.members.AddRange(CrewFor(account, frame, now));
+                inventory.items.AddRange(account.Items.Select(ItemToSend));
                 inventory.slots = account.InventorySlots;
                 activeShip = account.ActiveShip;
                 achievements.achievements.AddRange(account.Achievements);
@@ -146,7 +149,8 @@ namespace OceanServer
             Send(session, achievements);
             Send(session, quests);
             Send(session, shop);
-            Send(session, new StandingGroupRequests());
+            SendOffers(session, account);
+            SendGroups(session, account);
         }
 
         /// <summary>

@@ -215,6 +215,10 @@ namespace OceanServer
             Log("#" + session.SessionID + " opened from " + from + " for account " + ticket.AccountID + ", client id " + session.ClientId);
             ListenHub(session);
             ListenMatchmaking(session);
+            ListenSocial(session);
+            ListenInventory(session);
+            ListenBattle(session);
+            ListenShop(session);
             EnterMap(session, ticket.MapId != 0 && m_data.Map(ticket.MapId) != null ? ticket.MapId : m_data.Hub.ID);
             return session;
         }

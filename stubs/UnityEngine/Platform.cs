@@ -124,10 +124,11 @@ namespace UnityEngine
             Environment.OSVersion.Platform == PlatformID.Win32NT ? RuntimePlatform.WindowsPlayer
             : Environment.OSVersion.Platform == PlatformID.MacOSX ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
 
-        // Settable by the host; default a folder under the system temp directory.
+        // Settable by the host; default a folder under the system temp directory. Like the
+        // engine's, the folder exists once asked for.
         public static string persistentDataPath
         {
-            get => s_persistent ?? Path.Combine(Path.GetTempPath(), "OceanClient");
+            get => Directory.CreateDirectory(s_persistent ?? Path.Combine(Path.GetTempPath(), "OceanClient")).FullName;
             set { s_persistent = value; PlayerPrefs.Forget(); }
         }
         public static string streamingAssetsPath

@@ -2,6 +2,9 @@
 // put in it (empty by default) and every purchase answers unpaid (PurchaseFailed with
 // ERROR_STORE_UNAVAILABLE). Only a test's own call to Payment.TestSetPaid(productId) makes the
 // next purchase of that product answer paid. Callbacks run synchronously inside the call.
+// A paid purchase leaves a voucher (the product id) in the store user's wallet, which the store
+// keeps (here: in this process) by the session's app environment; the game server claims it
+// with ClaimVouchers, each voucher once.
 using System;
 using System.Collections.Generic;
 
@@ -72,6 +75,7 @@ namespace Ralriro
         private static readonly object s_lock = new object();
         private static List<Product> s_catalog = new List<Product>();
         private static readonly HashSet<string> s_paidOnce = new HashSet<string>();
+        private static readonly Dictionary<string, List<string>> s_wallets = new Dictionary<string, List<string>>();
 
         /// <summary>Test hook: the products the store lists from now on.</summary>
         public static void TestSetCatalog(params Product[] products)
@@ -96,6 +100,7 @@ namespace Ralriro
             {
                 s_catalog = new List<Product>();
                 s_paidOnce.Clear();
+                s_wallets.Clear();
             }
         }
 
@@ -105,7 +110,6 @@ namespace Ralriro
 
         private readonly Session m_session;
         private readonly CatalogBackend m_backend;
-        private readonly List<string> m_vouchers = new List<string>();
         private Action<Info> m_onProgress;
         private bool m_initialized;
         private bool m_disposed;
@@ -153,7 +157,30 @@ namespace Ralriro
         /// <summary>Ids of paid purchases the game server has not granted yet.</summary>
         public List<string> GetVouchers()
         {
-            lock (m_vouchers) { return new List<string>(m_vouchers); }
+            lock (s_lock) { return new List<string>(Wallet(m_session.GetEncodedAppEnv())); }
+        }
+
+        /// <summary>
+        /// The store's side, for the game server: takes the unclaimed vouchers of the store user
+        /// whose session has this app environment (Session.GetEncodedAppEnv); each is given once.
+        /// </summary>
+        public static List<string> ClaimVouchers(string encodedAppEnv)
+        {
+            lock (s_lock)
+            {
+                List<string> wallet = Wallet(encodedAppEnv ?? string.Empty);
+                var claimed = new List<string>(wallet);
+                wallet.Clear();
+                return claimed;
+            }
+        }
+
+        private static List<string> Wallet(string encodedAppEnv)
+        {
+            List<string> wallet;
+            if (!s_wallets.TryGetValue(encodedAppEnv, out wallet))
+                s_wallets[encodedAppEnv] = wallet = new List<string>();
+            return wallet;
         }
 
         public string GetProviderName()
@@ -178,7 +205,7 @@ namespace Ralriro
 
             if (paid)
             {
-                lock (m_vouchers) { m_vouchers.Add(product.GetId()); }
+                lock (s_lock) { Wallet(m_session.GetEncodedAppEnv()).Add(product.GetId()); }
                 if (onSuccess != null) onSuccess(new Info(product, Info.PurchaseStatus.PurchaseSucceeded));
             }
             else if (onError != null)

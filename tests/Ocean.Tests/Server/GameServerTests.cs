@@ -16,6 +16,7 @@ using Semantic = Ocean.Proto.Channel.Semantic;
 namespace Ocean.Tests.Server
 {
     using Inventory = Ocean.Proto.Inventory;
+    using Shop = Ocean.Proto.Shop;
 
     // The server builds its tables with the client's DataTable, whose row post-processing fills
     // static look-ups that the static data tests also use, so these tests run on their own.
@@ -29,7 +30,7 @@ namespace Ocean.Tests.Server
     {
         static readonly HttpClient s_http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
-        static GameServer Start(LoginStatus? status = null, string error = null)
+        internal static GameServer Start(LoginStatus? status = null, string error = null)
         {
             var server = new GameServer(new GameServer.Options { Port = 0, DataFolder = StaticData.ShippedData.Folder, LoginStatus = status, ErrorMessage = error }, TextWriter.Null);
             server.Start();
@@ -45,7 +46,7 @@ namespace Ocean.Tests.Server
             return (T)new JsonReader(response.Content.ReadAsStringAsync().Result).Deserialize(typeof(T));
         }
 
-        static LoginResponse Login(GameServer server, LoginRequest request)
+        internal static LoginResponse Login(GameServer server, LoginRequest request)
         {
             request.Version = "1.6.0";
             return Post<LoginResponse>(server, "/login", request);
@@ -59,7 +60,7 @@ namespace Ocean.Tests.Server
         /// <summary>
         /// A client-side RTC on its own socket, keeping every message it is handed.
         /// </summary>
-        sealed class Player : IDisposable
+        internal sealed class Player : IDisposable
         {
             public readonly RTC Rtc = new RTC(false);
             public readonly List<object> Got = new List<object>();
@@ -204,7 +205,7 @@ namespace Ocean.Tests.Server
 
             Assert.True(player.Until(() => player.Has<ShowMap>()));
             int shown = player.Got.FindIndex(m => m is ShowMap);
-            foreach (Type state in new[] { typeof(Ocean.Proto.Resources), typeof(Infamy), typeof(CaptainLevel), typeof(Crew), typeof(Inventory), typeof(ActiveShip), typeof(AchievementData), typeof(DailyQuestState), typeof(Shop), typeof(StandingGroupRequests) })
+            foreach (Type state in new[] { typeof(Ocean.Proto.Resources), typeof(Infamy), typeof(CaptainLevel), typeof(Crew), typeof(Inventory), typeof(ActiveShip), typeof(AchievementData), typeof(DailyQuestState), typeof(Ocean.Proto.Shop), typeof(StandingGroupRequests) })
                 Assert.InRange(player.Got.FindIndex(m => m.GetType() == state), 0, shown - 1);
             Inventory inventory = player.Got.OfType<Inventory>().Single();
             Assert.Contains(inventory.items, i => i.context == 0 && i.index == -2);

@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace OceanHost
+{
+    /// <summary>
+    /// What the battle's scenes and prefabs hold: the arena scene (one per ARENA map, under its
+    /// FileName) with the objects that handle the arena's server messages and its HUD, the boat
+    /// roots InstanceController instantiates, the ship, weapon, projectile and effect models the
+    /// tables name, the aiming prefabs, and the hub's matchmaking view with its map-reveal
+    /// animation. Scenes.cs calls these while it registers and builds the scenes.
+    /// </summary>
+    public static class BattleScenes
+    {
+        /// <summary>
+        /// Half the side of the arena's water (the nav mesh the boats sail on).
+        /// </summary>
+        const float WaterHalfSize = 500.0f;
+        /// <summary>
+        /// How long the hub's map-reveal animation plays before it reports done.
+        /// </summary>
+        const float RevealSeconds = 1.0f;
+
+        public static void Register()
+        {
+            EngineHost.RegisterResource(InstanceController.PlayerBoatPrefab, () => EngineHost.CreateAsset(BuildPlayerBoat));
+            EngineHost.RegisterResource(InstanceController.RemoteBoatPrefab, () => EngineHost.CreateAsset(BuildRemoteBoat));
+            EngineHost.RegisterResource("prefabs/RayAiming", () => EngineHost.CreateAsset(() => BuildAiming<RayAiming>()));
+            EngineHost.RegisterResource("prefabs/OffsetAiming", () => EngineHost.CreateAsset(() => BuildAiming<OffsetAiming>()));
+            EngineHost.RegisterResource("prefabs/SkillIcon", () => EngineHost.CreateAsset(() => Wired<SkillIcon>("SkillIcon")));
+            EngineHost.RegisterResource(InstanceController.DefaultShipPrefab, () => EngineHost.CreateAsset(() => BuildShip(InstanceController.DefaultShipPrefab)));
+            EngineHost.RegisterResource("weapons/Cannon_1", () => EngineHost.CreateAsset(() => BuildWeapon("weapons/Cannon_1")));
+        }
+
+        /// <summary>
+        /// The arena scenes, under every ARENA map's FileName, and the models the tables name;
+        /// registered once the static data is loaded (from the hub, before any match).
+        /// </summary>
+        static void RegisterArenas()
+        {
+            foreach (MapRow map in StaticData.Maps.Data.Where(r => r.Type == Ocean.Data.MapType.Type.ARENA))
+                EngineHost.RegisterScene(map.FileName, BuildArena);
+
+            // The models the tables name: ships (with their wrecks and explosions), weapons,
+            // projectiles, effect visuals and the aiming visualisations.
+            foreach (ShipRow ship in StaticData.Ships.Data)
+            {
+                foreach (string path in new[] { ship.Prefab, ship.DeadPrefab }.Where(p => !string.IsNullOrEmpty(p)))
+                    EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => BuildShip(path)));
+                if (!string.IsNullOrEmpty(ship.DeathEffect))
+                    EngineHost.RegisterResource(ship.DeathEffect, () => EngineHost.CreateAsset(() => new GameObject(ship.DeathEffect)));
+            }
+            foreach (ItemRow item in StaticData.Items.Data.Where(r => r.SlotCategory == Ocean.Data.ItemSlotCategory.Ctg.ATTACK && !string.IsNullOrEmpty(r.Prefab)))
+            {
+                string path = item.Prefab;
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => BuildWeapon(path)));
+            }
+            foreach (ProjectileRow projectile in StaticData.Projectiles.Data.Where(r => !string.IsNullOrEmpty(r.Visual)))
+            {
+                string path = projectile.Visual;
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<Projectile>(path)));
+            }
+            foreach (EffectRow effect in StaticData.Effects.Data.Where(r => !string.IsNullOrEmpty(r.Visual)))
+            {
+                string path = effect.Visual;
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => new GameObject(path)));
+            }
+            foreach (SkillRow skill in StaticData.Skills.Data.Where(r => !string.IsNullOrEmpty(r.AimingVisualization)))
+            {
+                string path = "prefabs/aiming/" + skill.AimingVisualization;
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<ArcTrajectory>(path)));
+            }
+        }
+
+        /// <summary>
+        /// The arena: the instance and arena controllers, the water and its nav mesh, the camera,
+        /// the skill bar, buffs, the combat HUD with its results screen and fleet command
+        /// messages, the kill feed, the player indicators and fleet command menu.
+        /// </summary>
+        static void BuildArena()
+        {
+            UnityEngine.NavMesh.Baked = new NavMeshTriangulation
+            {
+                vertices = new[] { new Vector3(-WaterHalfSize, 0, -WaterHalfSize), new Vector3(WaterHalfSize, 0, -WaterHalfSize), new Vector3(WaterHalfSize, 0, WaterHalfSize), new Vector3(-WaterHalfSize, 0, WaterHalfSize) },
+                indices = new[] { 0, 2, 1, 0, 3, 2 },
+                areas = new[] { 0, 0 },
+            };
+
+            GameObject root = new GameObject("Arena");
+            root.SetActive(false);
+            root.AddComponent<InstanceController>();
+            root.AddComponent<ArenaController>();
+            root.AddComponent<BuffSystem>();
+            // The scene's icon table, as the engine hands it over after loading (empty here).
+            root.AddComponent<SceneAssets>().OnAfterDeserialize();
+
+            GameObject water = Child(root, "Water");
+            water.AddComponent<MeshFilter>();
+            water.AddComponent<MeshRenderer>();
+            water.AddComponent<SubdivisionWater>();
+
+            GameObject camera = Child(root, "Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            camera.AddComponent<GaussianBlur>();
+            camera.AddComponent<SimpleCamera>().Camera = camera.GetComponent<Camera>();
+            Child(camera, "FlightMode").AddComponent<FlightMode>();
+
+            Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
+            Child(root, "CombatSkills").AddComponent<CombatSkills>();
+
+            CombatHUD hud = Child(root, "CombatHUD").AddComponent<CombatHUD>();
+            hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
+            hud.m_fleetCommandMessagePrefab = EngineHost.CreateAsset(() => Wired<FleetCommandMessage>("FleetCommandMessage"));
+            FleetCommandSelection commands = Child(hud.gameObject, "FleetCommandSelection").AddComponent<FleetCommandSelection>();
+            commands.m_innerButtons = new List<GameObject>();
+            commands.m_outerButtons = new List<GameObject>();
+
+            Child(root, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject message = Wired<KillMessage>("KillMessage");
+                message.AddComponent<CanvasGroup>();
+                return message;
+            });
+
+            Scenes.Wire(root);
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// The results screen CombatHUD instantiates: its texts, the three stars and the players'
+        /// rows.
+        /// </summary>
+        static GameObject BuildResults()
+        {
+            GameObject go = new GameObject("ArenaResults");
+            ArenaResultsUI results = go.AddComponent<ArenaResultsUI>();
+            for (int i = 0; i < results.m_stars.Length; ++i)
+                results.m_stars[i] = Child(go, "Star" + i);
+            foreach (GameObject star in results.m_stars)
+                star.SetActive(false);
+            results.m_resultPlayerFriendlyStatsPrefab = Wired<ResultPlayerStats>("FriendlyStats");
+            results.m_resultPlayerEnemyStatsPrefab = Wired<ResultPlayerStats>("EnemyStats");
+            results.m_appRaterPopupPrefab = Wired<AlertBox>("AppRater");
+            Scenes.Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// prefabs/PlayerBoat: the local boat with its sailing camera, the observer camera used
+        /// once it sinks, and the aiming it fires through.
+        /// </summary>
+        static GameObject BuildPlayerBoat()
+        {
+            GameObject go = new GameObject("PlayerBoat");
+            go.AddComponent<PlayerBoat>();
+            go.AddComponent<SailCameraController>();
+            go.AddComponent<ObserverCameraController>().enabled = false;
+            go.AddComponent<AimingSelector>().m_aiming = new List<string> { "RayAiming", "OffsetAiming" };
+            go.AddComponent<Targeting>();
+            return go;
+        }
+
+        static GameObject BuildRemoteBoat()
+        {
+            GameObject go = new GameObject("RemoteBoat");
+            RemoteBoat boat = go.AddComponent<RemoteBoat>();
+            boat.m_predictor = go.AddComponent<Predictor>();
+            return go;
+        }
+
+        /// <summary>
+        /// An aiming prefab: inactive, so that it wakes under the boat AimingSelector puts it on.
+        /// </summary>
+        static GameObject BuildAiming<T>() where T : Aiming
+        {
+            GameObject go = Wired<T>(typeof(T).Name);
+            go.SetActive(false);
+            return go;
+        }
+
+        /// <summary>
+        /// A ship model with the hardpoint its weapon is mounted on.
+        /// </summary>
+        static GameObject BuildShip(string name)
+        {
+            GameObject go = new GameObject(name);
+            Child(go, "Weapon").transform.localPosition = new Vector3(0, 1.5f, 0);
+            return go;
+        }
+
+        /// <summary>
+        /// A turret: its base, barrel and the muzzle projectiles leave from.
+        /// </summary>
+        static GameObject BuildWeapon(string name)
+        {
+            GameObject go = new GameObject(name);
+            Turret turret = go.AddComponent<Turret>();
+            turret.Barrel = Child(go, "Barrel").transform;
+            turret.ShootingPos = Child(turret.Barrel.gameObject, "ShootingPos").transform;
+            Scenes.Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// The hub's matchmaking view, inactive until the battle button (GoToMatchmaking) turns it
+        /// on, with a map marker per map whose reveal animation reports done.
+        /// </summary>
+        public static void AddToHub(GameObject root)
+        {
+            RegisterArenas();
+            GameObject view = Child(root, "MatchMaking");
+            view.SetActive(false);
+            MatchMakingView matchmaking = view.AddComponent<MatchMakingView>();
+            matchmaking.m_uiToDisableWhenMatchFound = new GameObject[0];
+            matchmaking.m_loadingTipPrefab = EngineHost.CreateAsset(() => new GameObject("LoadingTip"));
+            matchmaking.m_levels = Child(view, "Levels").transform;
+            foreach (MapRow map in StaticData.Maps.Data)
+                Child(matchmaking.m_levels.gameObject, map.FileName).AddComponent<MapRevealAnimation>().gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// Stands in for the map-reveal animation: once a map's marker shows, it plays for
+        /// RevealSeconds and then reports done, as its animation event would.
+        /// </summary>
+        public sealed class MapRevealAnimation : MonoBehaviour
+        {
+            float m_shownAt;
+            bool m_done;
+
+            void OnEnable()
+            {
+                m_shownAt = Time.time;
+                m_done = false;
+            }
+
+            void Update()
+            {
+                if (!m_done && Time.time - m_shownAt >= RevealSeconds && MatchMakingView.Instance != null)
+                {
+                    MatchMakingView.Instance.SetAnimationDone();
+                    m_done = true;
+                }
+            }
+        }
+
+        static GameObject Wired<T>(string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<T>();
+            Scenes.Wire(go);
+            return go;
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace OceanHost
+{
+    /// <summary>
+    /// What the scenes and prefabs hold for the session's ends (the Disconnected scene, server
+    /// maintenance), the dialogs with the options and their platform buttons, audio and the debug
+    /// tools. Scenes.cs calls these while it builds the scenes.
+    /// </summary>
+    public static class SessionScenes
+    {
+        public const string Disconnected = "Disconnected";
+        public const string TopmostCanvasTag = "TopmostCanvas";
+
+        public static void Register()
+        {
+            EngineHost.RegisterScene(Disconnected, BuildDisconnected);
+            EngineHost.RegisterResource("prefabs/ServerMaintenance", () => EngineHost.CreateAsset(BuildServerMaintenance));
+        }
+
+        /// <summary>
+        /// The page shown after a timeout, a kick or a ban: the dialog with its texts, its reconnect
+        /// button, the forum link and the UDP-failure alert it instantiates.
+        /// </summary>
+        static void BuildDisconnected()
+        {
+            GameObject root = new GameObject("Disconnected");
+            root.SetActive(false);
+            DisconnectedDialog dialog = root.AddComponent<DisconnectedDialog>();
+            dialog.m_udpFailurePrefab = EngineHost.CreateAsset(() => Alert("ALERT_UDP_FAILURE"));
+            Scenes.Wire(root);
+            root.SetActive(true);
+        }
+
+        static GameObject BuildServerMaintenance()
+        {
+            GameObject go = new GameObject("ServerMaintenance");
+            go.AddComponent<ServerMaintenance>();
+            Scenes.Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// The persistent objects beside the controllers: the audio mixer and event manager that
+        /// AudioSettings drives, and the debug console that DebugFeatures hides and shows.
+        /// </summary>
+        public static void AddToBootstrap(GameObject root)
+        {
+            root.AddComponent<Fabric.FabricManager>();
+            root.AddComponent<Fabric.EventManager>();
+            Child(root, "DebugConsole").AddComponent<DebugConsole>();
+        }
+
+        /// <summary>
+        /// The hub's UI that handles no server message itself: the dialog stack and the dialogs it
+        /// shows, the options dialog, the topmost canvas, and the debug map list and item cheat
+        /// panel the hub's debug entries open. Called before Scenes.Wire(root).
+        /// </summary>
+        public static void AddToHub(GameObject root)
+        {
+            Child(root, "TopmostCanvas").tag = TopmostCanvasTag;
+            root.AddComponent<DialogManager>();
+            DialogAssets assets = root.AddComponent<DialogAssets>();
+            GameObject dialogs = Child(root, "Dialogs");
+            // Each field names its dialog's class.
+            foreach (FieldInfo field in typeof(DialogAssets).GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                Type type = typeof(DialogAssets).Assembly.GetType(field.Name);
+                if (field.FieldType != typeof(GameObject) || type == null || !typeof(Dialog).IsAssignableFrom(type))
+                    continue;
+                GameObject dialog = Child(dialogs, field.Name);
+                dialog.SetActive(false);
+                dialog.AddComponent(type);
+                field.SetValue(assets, dialog);
+            }
+            BuildOptions(dialogs);
+
+            HubController hub = root.GetComponent<HubController>();
+            if (hub != null)
+            {
+                hub.m_mapSelector = Child(root, "MapSelector");
+                hub.m_mapSelector.AddComponent<DebugMapList>().m_buttonPrefab = EngineHost.CreateAsset(() =>
+                {
+                    GameObject button = new GameObject("DebugMapButton");
+                    button.AddComponent<DebugMapButton>().m_text = Child(button, "Text").AddComponent<Text>();
+                    return button;
+                });
+                hub.m_itemCheatPanel = Child(root, "ItemCheatPanel");
+                hub.m_itemCheatPanel.SetActive(false);
+                ItemCheatPanel cheats = hub.m_itemCheatPanel.AddComponent<ItemCheatPanel>();
+                cheats.rarities = Toggles(hub.m_itemCheatPanel, "Rarity", 5);
+                cheats.evos = Toggles(hub.m_itemCheatPanel, "Evo", 3);
+            }
+        }
+
+        /// <summary>
+        /// What the wired objects need beside them: a tab button shows its state on the image of
+        /// its own object.
+        /// </summary>
+        public static void AfterWire(GameObject root)
+        {
+            foreach (DialogTabButton button in root.GetComponentsInChildren<DialogTabButton>(true))
+            {
+                if (button.GetComponent<Image>() == null)
+                    button.gameObject.AddComponent<Image>();
+            }
+        }
+
+        /// <summary>
+        /// The options dialog: the general tab (volumes, name change, account id, platform buttons,
+        /// links), the controls tab and the language tab, each with its tab button.
+        /// </summary>
+        static void BuildOptions(GameObject parent)
+        {
+            GameObject options = Child(parent, "OptionsDialog");
+            options.SetActive(false);
+            OptionsDialog dialog = options.AddComponent<OptionsDialog>();
+
+            OptionsGeneralDialogTab general = Tab<OptionsGeneralDialogTab>(options, dialog, "General");
+            GameObject account = Child(general.gameObject, "AccountID");
+            account.AddComponent<TextLocalizer>().TextID = "OPTIONS_ACCOUNT_ID";
+            account.AddComponent<AccountID>().m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
+            Child(general.gameObject, "Links").AddComponent<OpenURL>();
+            FBButton facebook = Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
+            facebook.m_loginLocalizationID = "OPTIONS_FACEBOOK_LOGIN";
+            facebook.m_logoutLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
+            GooglePlayGamesButton play = Child(Child(general.gameObject, "GooglePlayGamesRow"), "GooglePlayGamesButton").AddComponent<GooglePlayGamesButton>();
+            play.m_service = GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES;
+            play.m_loginLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGIN";
+            play.m_logoutLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";
+
+            Tab<OptionsControlsDialogTab>(options, dialog, "Controls");
+            OptionsLanguageDialogTab language = Tab<OptionsLanguageDialogTab>(options, dialog, "Language");
+            language.m_languageSelectionEntryPrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject entry = new GameObject("LanguageSelectionEntry");
+                LanguageSelectionEntry component = entry.AddComponent<LanguageSelectionEntry>();
+                component.m_flag = Child(entry, "Flag").AddComponent<Image>();
+                component.m_languageName = Child(entry, "Name").AddComponent<Text>();
+                return entry;
+            });
+
+            // The logout dialog refreshes the buttons it was opened from.
+            Transform logoutDialog = parent.transform.Find("FacebookLogoutDialog");
+            FacebookLogoutDialog logout = logoutDialog == null ? null : logoutDialog.GetComponent<FacebookLogoutDialog>();
+            if (logout != null)
+            {
+                logout.m_fbButton = facebook;
+                logout.m_googlePlayButton = play;
+            }
+        }
+
+        static T Tab<T>(GameObject dialog, Dialog parent, string name) where T : OptionsDialogTab
+        {
+            GameObject tab = Child(dialog, name);
+            tab.SetActive(false);
+            T component = tab.AddComponent<T>();
+            component.m_parent = parent;
+            GameObject button = Child(dialog, name + "TabButton");
+            button.AddComponent<Image>();
+            component.m_tabButton = button.AddComponent<DialogTabButton>();
+            return component;
+        }
+
+        static List<Toggle> Toggles(GameObject parent, string name, int count)
+        {
+            var toggles = new List<Toggle>();
+            for (int i = 0; i < count; ++i)
+                toggles.Add(Child(parent, name + (i + 1)).AddComponent<Toggle>());
+            return toggles;
+        }
+
+        static GameObject Alert(string messageId)
+        {
+            GameObject alert = new GameObject("Alert");
+            alert.SetActive(false);
+            AlertBox box = alert.AddComponent<AlertBox>();
+            box.m_message = Child(alert, "Message").AddComponent<TextLocalizer>();
+            box.MessageID = messageId;
+            return alert;
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Ocean.Tests.StaticData;
+using OceanServer;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Ocean.Tests.Session
+{
+    /// <summary>
+    /// The program as the host starts it: the server stand-in in-process on a free loopback port,
+    /// the host's scenes and prefabs, scene 0 loaded, fresh preferences in a file of their own, and
+    /// signed-out platform stand-ins. Frames are stepped the way the host steps them, each title
+    /// screen touched once.
+    /// </summary>
+    sealed class Game : IDisposable
+    {
+        public readonly GameServer Server;
+        /// <summary>
+        /// The server's log.
+        /// </summary>
+        public readonly StringWriter Log = new StringWriter();
+        public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "ocean_session_" + Guid.NewGuid().ToString("N") + ".txt");
+        Splashes m_touched;
+
+        public Game(LoginStatus? status = null)
+        {
+            EngineHost.Reset();
+            // The client's asset cache outlives the engine reset, so it is emptied.
+            typeof(RTC).Assembly.GetType("ResourcesCache").GetMethod("Clear").Invoke(null, null);
+            Facebook.Unity.FB.TestReset();
+            GooglePlayGames.PlayGamesPlatform.TestReset();
+            PlayerPrefs.FilePath = PrefsFile;
+            // A new program: no texts loaded, no language chosen.
+            Localization.Instance.Reset();
+            RealtimeConnection.IsMultiThreaded = true;
+
+            Server = new GameServer(new GameServer.Options { Port = 0, DataFolder = ShippedData.Folder, LoginStatus = status }, Log);
+            Server.Start();
+            ServerEnvironment.ServerURL = Server.URL;
+
+            OceanHost.Scenes.Register();
+            SceneManager.LoadScene(0);
+        }
+
+        public static Bootstrap Bootstrap => SingletonPersistentBehaviour<Bootstrap>.Instance;
+
+        public static bool HubShown => InstanceController.Instance != null && InstanceController.Instance.HasShowMapCalled;
+
+        public static string Scene => SceneManager.GetActiveScene().name;
+
+        /// <summary>
+        /// Steps frames (30 a second, as the host) until done, for at most the given seconds.
+        /// </summary>
+        public bool Until(Func<bool> done, double seconds = 15)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (clock.Elapsed.TotalSeconds > seconds)
+                    return false;
+                Splashes splashes = UnityEngine.Object.FindObjectOfType<Splashes>();
+                if (splashes != null && splashes != m_touched)
+                {
+                    m_touched = splashes;
+                    splashes.OnClick();
+                }
+                EngineHost.Step(1 / 30f);
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Steps frames for the given seconds.
+        /// </summary>
+        public void Run(double seconds)
+        {
+            Until(() => false, seconds);
+        }
+
+        public void Dispose()
+        {
+            EngineHost.ApplicationQuit();
+            EngineHost.Reset();
+            Server.Dispose();
+            File.Delete(PrefsFile);
+        }
+    }
+}
