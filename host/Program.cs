@@ -84,8 +84,16 @@ namespace OceanHost
                 if (ahead > 0)
                     Thread.Sleep(TimeSpan.FromSeconds(ahead));
             }
+            // The quit message goes out with the last frame; then every object is destroyed, as
+            // the engine does on quitting, which ends the scripts' own threads.
             EngineHost.ApplicationQuit();
-            EngineHost.Step(FrameSeconds);
+            for (int i = 0; i < 3; ++i)
+            {
+                EngineHost.Step(FrameSeconds);
+                Thread.Sleep(TimeSpan.FromSeconds(FrameSeconds));
+            }
+            EngineHost.Reset();
+            Console.WriteLine("[host] stopped");
             return 0;
         }
 

@@ -74,8 +74,20 @@ namespace OceanHost
                     continue;
                 GameObject dialog = Child(dialogs, field.Name);
                 dialog.SetActive(false);
-                dialog.AddComponent(type);
+                Component made = dialog.AddComponent(type);
                 field.SetValue(assets, dialog);
+                // The store dialogs list their products in placements: an offer has one, the
+                // store one per product slot of iaps.csv.
+                IAPShopDialog store = made as IAPShopDialog;
+                if (store != null)
+                {
+                    store.m_placements = new IAPPlacement[store is OfferDialog ? 1 : 2];
+                    for (int i = 0; i < store.m_placements.Length; ++i)
+                    {
+                        GameObject placement = Child(dialog, "Placement" + i);
+                        store.m_placements[i] = store is OfferDialog ? (IAPPlacement)placement.AddComponent<IAPOffer>() : placement.AddComponent<IAPItem>();
+                    }
+                }
             }
             BuildOptions(dialogs);
 
