@@ -38,7 +38,7 @@ namespace Ocean.Tests.Inventory
         public void InventoryMessageFromTheServerFillsTheControllerWithItsItems()
         {
             var controller = NewController(connected: true);
-            using var server = new ServerEnd();
+            using var server = new Ocean.Tests.Instance.ServerEnd(RealtimeConnection.Instance);
 
             var msg = new Ocean.Proto.Inventory { slots = 25 };
             msg.items.Add(NewItem(1, Ship, 0, -2));
