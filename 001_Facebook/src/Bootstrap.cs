@@ -287,15 +287,8 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
 
     public void LogAnalytics(string eventName, Dictionary<string, string> parameters)
     {
-        Debug.Log("Analytics: " + eventName + (parameters == null ? "" : " " + string.Join(", ", new List<string>(FormatParameters(parameters)).ToArray())));
         using (Ralriro.ServiceAnalytics analytics = ServiceManager.GetServiceAnalytics())
             analytics.LogEvent(eventName, parameters);
-    }
-
-    static IEnumerable<string> FormatParameters(Dictionary<string, string> parameters)
-    {
-        foreach (KeyValuePair<string, string> p in parameters)
-            yield return p.Key + "=" + p.Value;
     }
 
     public void OpenForumLink()
