@@ -30,7 +30,16 @@ namespace OceanHost
             EngineHost.RegisterResource(InstanceController.RemoteBoatPrefab, () => EngineHost.CreateAsset(BuildRemoteBoat));
             EngineHost.RegisterResource("prefabs/RayAiming", () => EngineHost.CreateAsset(() => BuildAiming<RayAiming>()));
             EngineHost.RegisterResource("prefabs/OffsetAiming", () => EngineHost.CreateAsset(() => BuildAiming<OffsetAiming>()));
-            EngineHost.RegisterResource("prefabs/SkillIcon", () => EngineHost.CreateAsset(() => Wired<SkillIcon>("SkillIcon")));
+            EngineHost.RegisterResource("prefabs/SkillIcon", () => EngineHost.CreateAsset(() =>
+            {
+                // The icon is a button (SkillIcon.SetClickAction).
+                GameObject icon = new GameObject("SkillIcon");
+                icon.AddComponent<Button>();
+                icon.AddComponent<SkillIcon>();
+                Scenes.Wire(icon);
+                return icon;
+            }));
+            EngineHost.RegisterResource("prefabs/BuffIcon", () => EngineHost.CreateAsset(() => Wired<BuffIcon>("BuffIcon")));
             EngineHost.RegisterResource(InstanceController.DefaultShipPrefab, () => EngineHost.CreateAsset(() => BuildShip(InstanceController.DefaultShipPrefab)));
             EngineHost.RegisterResource("weapons/Cannon_1", () => EngineHost.CreateAsset(() => BuildWeapon("weapons/Cannon_1")));
         }
@@ -66,7 +75,7 @@ namespace OceanHost
             foreach (EffectRow effect in StaticData.Effects.Data.Where(r => !string.IsNullOrEmpty(r.Visual)))
             {
                 string path = effect.Visual;
-                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => new GameObject(path)));
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<EffectBehaviour>(path)));
             }
             foreach (SkillRow skill in StaticData.Skills.Data.Where(r => !string.IsNullOrEmpty(r.AimingVisualization)))
             {
@@ -114,10 +123,30 @@ namespace OceanHost
 
             CombatHUD hud = Child(root, "CombatHUD").AddComponent<CombatHUD>();
             hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
-            hud.m_fleetCommandMessagePrefab = EngineHost.CreateAsset(() => Wired<FleetCommandMessage>("FleetCommandMessage"));
+            hud.m_fleetCommandMessagePrefab = EngineHost.CreateAsset(() =>
+            {
+                // Its message text is localised (FleetCommandMessage.Prepare sets the TextID).
+                GameObject message = Wired<FleetCommandMessage>("FleetCommandMessage");
+                message.GetComponent<FleetCommandMessage>().m_message.gameObject.AddComponent<TextLocalizer>();
+                return message;
+            });
             FleetCommandSelection commands = Child(hud.gameObject, "FleetCommandSelection").AddComponent<FleetCommandSelection>();
             commands.m_innerButtons = new List<GameObject>();
             commands.m_outerButtons = new List<GameObject>();
+            // The radial menu: its centre button, the menu and its two rings (a width is the ring's
+            // outer radius), with one inner button per command (FleetCommand is the client's own).
+            commands.m_commandButton = RectChild(commands.gameObject, "CommandButton", 60);
+            commands.m_commandSelection = RectChild(commands.gameObject, "CommandSelection", 300);
+            commands.m_innerButtonContainer = RectChild(commands.m_commandSelection.gameObject, "InnerButtons", 200);
+            commands.m_outerButtonContainer = RectChild(commands.m_commandSelection.gameObject, "OuterButtons", 300);
+            Type fleetCommand = typeof(FleetCommandSelection).Assembly.GetType("FleetCommand");
+            foreach (Ocean.Proto.Emote.Action action in new[] { Ocean.Proto.Emote.Action.ATTACK, Ocean.Proto.Emote.Action.DEFEND, Ocean.Proto.Emote.Action.TRY_HARDER })
+            {
+                GameObject button = Child(commands.m_innerButtonContainer.gameObject, action.ToString());
+                button.AddComponent<Image>();
+                fleetCommand.GetField("Action").SetValue(button.AddComponent(fleetCommand), action);
+                commands.m_innerButtons.Add(button);
+            }
 
             Child(root, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
             {
@@ -253,6 +282,13 @@ namespace OceanHost
             go.AddComponent<T>();
             Scenes.Wire(go);
             return go;
+        }
+
+        static RectTransform RectChild(GameObject parent, string name, float width)
+        {
+            RectTransform rect = Child(parent, name).AddComponent<RectTransform>();
+            rect.sizeDelta = new Vector2(width, width);
+            return rect;
         }
 
         static GameObject Child(GameObject parent, string name)

@@ -62,7 +62,11 @@ namespace OceanHost
         /// </summary>
         public static void AddToHub(GameObject root)
         {
-            Child(root, "TopmostCanvas").tag = TopmostCanvasTag;
+            // The canvas dragged icons are moved onto while they follow the pointer.
+            GameObject canvas = Child(root, "TopmostCanvas");
+            canvas.tag = TopmostCanvasTag;
+            canvas.AddComponent<RectTransform>();
+            canvas.AddComponent<Canvas>();
             root.AddComponent<DialogManager>();
             DialogAssets assets = root.AddComponent<DialogAssets>();
             GameObject dialogs = Child(root, "Dialogs");
@@ -111,7 +115,8 @@ namespace OceanHost
 
         /// <summary>
         /// What the wired objects need beside them: a tab button shows its state on the image of
-        /// its own object.
+        /// its own object, an item icon is a button, a bar's fill parts hold their art, the box
+        /// opening dialog animates its box icon, the item dialogs' drop areas and prefabs.
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -120,6 +125,54 @@ namespace OceanHost
                 if (button.GetComponent<Image>() == null)
                     button.gameObject.AddComponent<Image>();
             }
+            // An item icon is a button that opens the item's info.
+            foreach (BaseItemIcon icon in root.GetComponentsInChildren<BaseItemIcon>(true))
+            {
+                if (icon.GetComponent<Button>() == null)
+                    icon.gameObject.AddComponent<Button>();
+            }
+            // A bar's fill parts each hold their art as a child.
+            foreach (Attributebar bar in root.GetComponentsInChildren<Attributebar>(true))
+            {
+                foreach (RectTransform part in new[] { bar.m_current, bar.m_potential })
+                {
+                    if (part != null && part.childCount == 0)
+                        Child(part.gameObject, "Art").AddComponent<RectTransform>();
+                }
+            }
+            // The hub's item dialogs, where the root holds them.
+            DialogAssets assets = root.GetComponent<DialogAssets>();
+            if (assets == null)
+                return;
+            // The box opening dialog animates its box icon and fades its tip in.
+            BoxOpeningDialog box = assets.BoxOpeningDialog.GetComponent<BoxOpeningDialog>();
+            box.m_boxIcon.gameObject.AddComponent<Animator>();
+            box.m_tip.AddComponent<Image>();
+            // The fuse dialog's drop area belongs to the dialog and colours its own image.
+            FuseDialog fuse = assets.FuseDialog.GetComponent<FuseDialog>();
+            UnityEngine.Object.Destroy(fuse.m_fuseArea.m_dialog.gameObject);
+            fuse.m_fuseArea.m_dialog = fuse;
+            fuse.m_fuseArea.gameObject.AddComponent<Image>();
+            // The perk dialog's slot and stat prefabs.
+            PerkFitDialog perks = assets.PerkFitDialog.GetComponent<PerkFitDialog>();
+            perks.m_perkSlotPrefab = EngineHost.CreateAsset(() => Prefab<PerkSlot>("PerkSlot"));
+            perks.m_statPrefab = EngineHost.CreateAsset(() => Prefab<Stat>("Stat"));
+        }
+
+        /// <summary>
+        /// A prefab's object: its component with the fields the editor would have set, a button to
+        /// click it and, for a stat, the tool tip it fills.
+        /// </summary>
+        static GameObject Prefab<T>(string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<RectTransform>();
+            go.AddComponent<Button>();
+            go.AddComponent<T>();
+            if (typeof(T) == typeof(Stat))
+                go.AddComponent<ToolTip>();
+            Scenes.Wire(go);
+            return go;
         }
 
         /// <summary>

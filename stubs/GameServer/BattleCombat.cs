@@ -786,7 +786,8 @@ namespace OceanServer
 
         /// <summary>
         /// A buff of effect on target for the effect's duration (NewBuff); its perk's HIT_POINTS
-        /// change applies every TriggerInterval seconds while it lasts.
+        /// change applies every TriggerInterval seconds while it lasts; a STUN perk holds the boat
+        /// (no sailing, no firing) until it ends.
         /// </summary>
         void AddBuff(Fighter target, Fighter source, uint skillIndex, SkillEffect effect, ItemRow weapon)
         {
@@ -803,6 +804,8 @@ namespace OceanServer
             };
             buff.NextTick = buff.Start + (row.TriggerInterval ?? duration);
             arena.Buffs.Add(buff);
+            if (buff.Perk != null && buff.Perk.BuffType == PerksBuffType.BuffType.STUN)
+                target.StunnedUntil = Math.Max(target.StunnedUntil, buff.End);
             Broadcast(arena, f => new NewBuff
             {
                 id = buff.Id, target_player = target.ClientId, source_player = source.ClientId,

@@ -33,6 +33,8 @@ namespace OceanServer
             var self = new Self { client_id = session.ClientId, clock_offset = 0, infamy = account.Infamy, xp = account.XP, team = ArenaTeam(session), country = 0 };
             if (account.DisplayName != null)
                 self.username = account.DisplayName;
+            else if (FighterOf(session) != null)
+                self.username = FighterOf(session).Name; // in an arena: the name its ArenaInfo shows
             return self;
         }
 

@@ -131,6 +131,121 @@ namespace Ocean.Tests.Battle
         }
 
         /// <summary>
+        /// From the hub into a started arena, every bot held still (as a scripted client pauses
+        /// them), with the skills' global cooldown left by earlier games in this process cleared.
+        /// </summary>
+        static Game InTheArena()
+        {
+            var game = AtTheHub(wait: 1, length: 60, almostOver: 5);
+            View.GoToMatchmaking();
+            Assert.True(game.Until(() => Game.Scene == "Arena01" && Game.HubShown && InstanceController.Instance.CurrentPlayerBoat != null && Boats.Count() == 6));
+            foreach (Boat bot in Boats.Where(b => b != InstanceController.Instance.CurrentPlayerBoat))
+                RealtimeConnection.Send(new CommandBotPause { user_id = bot.Player.ID });
+            Assert.True(game.Until(() => ArenaController.Instance.ArenaState == ArenaState.State.STARTED));
+            SkillSystem.ResetGlobalCooldown();
+            return game;
+        }
+
+        /// <summary>
+        /// A scripted bot's orders, sent as AIPathFollower sends them: it fires at the player, whose
+        /// boat the hit damages and stuns (effects.csv cannon_stun, a BUFF_TARGET of the perk
+        /// "stunned"): the debuff icon shows for the row's 2 seconds, the skills are locked, and
+        /// when the server ends the buff both are gone. Then it sails to a waypoint and the server
+        /// reports it there.
+        /// </summary>
+        [Fact]
+        public void ACommandedBotsHitStunsThePlayerForTheBuffsDurationAndItSailsToItsWaypoint()
+        {
+            using var game = InTheArena();
+            PlayerBoat own = InstanceController.Instance.CurrentPlayerBoat;
+            Boat bot = Boats.Where(b => b.Player.Team != InstanceController.Instance.PlayerTeam).OrderBy(b => (b.transform.position - own.transform.position).magnitude).First();
+            EffectRow stun = SD.Effects.Data.Single(r => r.EffectID == "cannon_stun");
+            Assert.Equal(PerksBuffType.BuffType.STUN, EffectPerksRow.Get(stun.BuffPerk).BuffType);
+
+            Skill gun = InstanceController.Instance.m_skills[bot.Player.ID][0];
+            Vector3 muzzle = bot.GetComponentInChildren<Turret>().ShootingPos.position;
+            gun.CalculateProjectileFiringVector(muzzle, own.transform.position, out Vector3 velocity);
+            int hp = own.HP.Value;
+            RealtimeConnection.Send(new CommandBotFire { user_id = bot.Player.ID, skill_index = gun.Dynamic.index, position = muzzle.ToProto(), velocity = velocity.ToProto(), gravity = gun.m_gravity });
+            Assert.True(game.Until(() => own.HP < hp && UnityEngine.Object.FindObjectOfType<BuffIcon>() != null, 5));
+            Assert.Equal(hp - (int)gun.Dynamic.value, own.HP);
+            BuffIcon icon = UnityEngine.Object.FindObjectOfType<BuffIcon>();
+            Assert.Equal(UnityEngine.Object.FindObjectOfType<CombatHUD>().m_debuffs, icon.transform.parent);
+            Assert.InRange((int)(icon.EndFrame - icon.StartFrame), (int)(stun.Duration * 30) - 10, (int)(stun.Duration * 30) + 2);
+            Assert.True(SkillSystem.GlobalCooldown() > 0);
+            Assert.Equal(icon.EndFrame, (uint)SkillSystem.GlobalCooldownEnd());
+
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<BuffIcon>() == null, stun.Duration.Value + 1));
+            Assert.Equal(0, SkillSystem.GlobalCooldown());
+
+            // The waypoint, six units on towards the player: BotReachedTarget comes back once the
+            // server has sailed the bot there.
+            var reached = new List<uint>();
+            RealtimeConnection.AddListener<BotReachedTarget>(m => reached.Add(m.user_id));
+            Vector3 waypoint = bot.transform.position + (own.transform.position - bot.transform.position).normalized * 6;
+            RealtimeConnection.Send(new CommandBotPosition { user_id = bot.Player.ID, target = new UnityEngine.Vector2(waypoint.x, waypoint.z).ToProto() });
+            Assert.True(game.Until(() => reached.Contains(bot.Player.ID), 10));
+            RealtimeConnection.Send(new CommandBotPause { user_id = bot.Player.ID });
+            Assert.InRange((bot.transform.position - waypoint).magnitude, 0, 4);
+        }
+
+        /// <summary>
+        /// The fleet command menu in the program's arena, with two more players queued after it
+        /// (teams 0, 1, 0): pressing it, dragging to its first inner button (ATTACK) and letting go
+        /// sends the command, which reaches the team mate and not the enemy.
+        /// </summary>
+        [Fact]
+        public void FleetCommandMenuSendsItsCommandToTheTeamMate()
+        {
+            using var game = AtTheHub(wait: 1, length: 60, almostOver: 5);
+            game.Server.Arenas.QueueSeconds = 60;
+            MatchmakingStats stats = null;
+            RealtimeConnection.AddListener<MatchmakingStats>(m => stats = m);
+            View.GoToMatchmaking();
+            Assert.True(game.Until(() => stats != null));
+            var others = new[] { new ArenaPlayer(game.Server), new ArenaPlayer(game.Server) };
+            try
+            {
+                foreach (ArenaPlayer player in others)
+                {
+                    Assert.True(player.Until(() => player.All<LoadMap>().Any()));
+                    Assert.True(player.EnterMap());
+                    player.Rtc.Send(new JoinMatchmaking(), Ocean.Proto.Channel.Semantic.Reliable);
+                    Assert.True(player.Until(() => player.All<MatchmakingStats>().Any()));
+                }
+                others[0].Rtc.Send(new DebugForceStartMatches { fill_with_bots = true }, Ocean.Proto.Channel.Semantic.Reliable);
+                foreach (ArenaPlayer player in others)
+                {
+                    Assert.True(player.Until(() => player.All<LoadMap>().Any(m => m.arena_info != null)));
+                    Assert.True(player.EnterMap());
+                }
+                Assert.True(game.Until(() => Game.Scene == "Arena01" && Game.HubShown && InstanceController.Instance.CurrentPlayerBoat != null && Boats.Count() == 6));
+                ArenaPlayer mate = others.Single(p => p.All<Self>().Last().team == (uint)InstanceController.Instance.PlayerTeam);
+                ArenaPlayer enemy = others.Single(p => p != mate);
+
+                FleetCommandSelection menu = UnityEngine.Object.FindObjectOfType<FleetCommandSelection>();
+                var touch = new UnityEngine.EventSystems.PointerEventData(null) { position = new UnityEngine.Vector2(-26, 148) };
+                menu.OnPointerDown(touch);
+                game.Run(0.2);
+                touch.delta = new UnityEngine.Vector2(0, 20);
+                menu.OnDrag(touch);
+                menu.OnPointerUp(touch);
+
+                Assert.True(mate.Until(() => mate.All<Emote>().Any()));
+                Emote command = mate.All<Emote>().Single();
+                Assert.Equal(Emote.Action.ATTACK, command.action);
+                Assert.Equal(InstanceController.PlayerID, command.sender);
+                enemy.Until(() => false, 0.3);
+                Assert.Empty(enemy.All<Emote>());
+            }
+            finally
+            {
+                foreach (ArenaPlayer player in others)
+                    player.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Three players queue (two on team 0, one on team 1, bots fill the rest): the arena's
         /// clock, a boat's updates relayed to the others, a fleet command to the team mate only,
         /// and leaving back to the hub.

@@ -24,7 +24,7 @@ namespace Ocean.Tests.Inventory
     /// is read back as a second session of the same account receives it.
     /// </summary>
     [Collection("Engine")]
-    public class InventoryJobTests : IDisposable
+    public partial class InventoryJobTests : IDisposable
     {
         // Types of the shipped data.
         const uint Cannon = 1, Shooter2 = 100002, Brawler = 100003, Box = 500001;
@@ -101,6 +101,12 @@ namespace Ocean.Tests.Inventory
                 EngineHost.RegisterResource(model, () => EngineHost.CreateAsset(() => new GameObject(model)));
             foreach (var slot in new[] { "AttackSlot", "ControlSlot", "PassiveSlot", "DefenseSlot", "PerkSlot" })
                 Prefab<ItemSlot>("prefabs/" + slot);
+            // The glow and opening effects of items and boxes, one per rarity (and glow size).
+            for (int rarity = 1; rarity <= 5; ++rarity)
+            {
+                foreach (var effect in new[] { "effects/items/BoxOpen_" + rarity, "effects/items/Glow_" + rarity + "_320", "effects/items/Glow_" + rarity + "_512" })
+                    EngineHost.RegisterResource(effect, () => EngineHost.CreateAsset(() => new GameObject(effect)));
+            }
         }
 
         /// <summary>
@@ -118,6 +124,7 @@ namespace Ocean.Tests.Inventory
             return EngineHost.CreateAsset(() =>
             {
                 var go = new GameObject("PriceLabel");
+                go.AddComponent<RectTransform>();
                 go.AddComponent<PriceLabel>();
                 OceanHost.Scenes.Wire(go);
                 return go;
@@ -290,10 +297,6 @@ namespace Ocean.Tests.Inventory
         /// </summary>
         static ShipsArea OpenShipyard()
         {
-            var canvas = GameObject.FindGameObjectWithTag("TopmostCanvas");
-            canvas.AddComponent<RectTransform>();
-            if (canvas.GetComponent<Canvas>() == null)
-                canvas.AddComponent<Canvas>();
             // The plain stand-ins the hub's wiring made for these views give way to whole ones.
             foreach (var view in new MonoBehaviour[] { InventoryArea.Instance, FittingShip.Instance, ShipsArea.Instance })
                 if (view != null)
@@ -305,7 +308,10 @@ namespace Ocean.Tests.Inventory
             area.m_slotPrefab = EngineHost.CreateAsset(() =>
             {
                 var go = new GameObject("InventorySlot");
-                go.AddComponent<ItemSlot>().m_slotCategory = ItemSlotCategory.Ctg.NONE;
+                // The inventory holds any item: no slot points, no talent needed.
+                var slot = go.AddComponent<ItemSlot>();
+                slot.m_slotCategory = ItemSlotCategory.Ctg.NONE;
+                slot.m_disableSlotCountAndTalentRequirement = true;
                 OceanHost.Scenes.Wire(go);
                 return go;
             });
