@@ -132,5 +132,25 @@ namespace OceanServer
             }
             return (uint)level;
         }
+
+        /// <summary>
+        /// The hard currency that buys the given time, as the client's OceanResources.TimeToHC
+        /// works it out from time_to_HC (hours to HC, linear between rows, in proportion past the
+        /// last), before rounding.
+        /// </summary>
+        public float HCForTime(int seconds)
+        {
+            List<TimeToHCRow> rows = TimeToHC.Data.OrderBy(r => r.Hours).ToList();
+            if (seconds <= 0 || rows.Count == 0)
+                return 0;
+            float hours = seconds / 3600f;
+            TimeToHCRow last = rows[rows.Count - 1];
+            if (hours <= rows[0].Hours)
+                return rows[0].HC;
+            if (hours >= last.Hours)
+                return last.Hours > 0 ? last.HC * hours / last.Hours : last.HC;
+            int i = rows.FindIndex(r => r.Hours >= hours);
+            return rows[i - 1].HC + (rows[i].HC - rows[i - 1].HC) * (hours - rows[i - 1].Hours) / (rows[i].Hours - rows[i - 1].Hours);
+        }
     }
 }

@@ -43,7 +43,6 @@ namespace OceanServer
             public DataTable<CrewLevelRow> CrewLevels;
             public DataTable<TalentBonus> Talents;
             public DataTable<UnlearningRow> Unlearning;
-            public DataTable<TimeToHCRow> TimeToHC;
             public DataTable<InventoryUpgradePriceRow> UpgradePrices;
             public DataTable<BundleRow> Bundles;
             public DataTable<GroupRow> Skills;
@@ -57,7 +56,6 @@ namespace OceanServer
                 CrewLevels = Read<CrewLevelRow>(data, "crew_levels");
                 Talents = Read<TalentBonus>(data, "talents");
                 Unlearning = Read<UnlearningRow>(data, "unlearning_cost");
-                TimeToHC = Read<TimeToHCRow>(data, "time_to_HC");
                 UpgradePrices = Read<InventoryUpgradePriceRow>(data, "inventory_upgrade_prices");
                 Bundles = Read<BundleRow>(data, "bundles");
                 Skills = Read<GroupRow>(data, "skills");
@@ -68,38 +66,6 @@ namespace OceanServer
             {
                 ServerData.DataFile file;
                 return new DataTable<T>(data.Files.TryGetValue(name + ".csv", out file) ? Encoding.UTF8.GetString(file.Bytes) : null);
-            }
-
-            /// <summary>
-            /// The hard currency that buys the given time, as the client's OceanResources.TimeToHC
-            /// works it out from time_to_HC (hours to HC, linear between rows, in proportion past
-            /// the last).
-            /// </summary>
-            public int HCForTime(int seconds)
-            {
-                if (seconds <= 0 || TimeToHC.Data.Count == 0)
-                    return 0;
-                float hours = seconds / 3600f;
-                List<TimeToHCRow> rows = TimeToHC.Data.OrderBy(r => r.Hours).ToList();
-                float hc;
-                if (hours <= rows[0].Hours)
-                {
-                    hc = rows[0].HC;
-                }
-                else if (hours >= rows[rows.Count - 1].Hours)
-                {
-                    TimeToHCRow last = rows[rows.Count - 1];
-                    hc = last.Hours > 0 ? last.HC * hours / last.Hours : last.HC;
-                }
-                else
-                {
-                    int i = 1;
-                    while (rows[i].Hours < hours)
-                        ++i;
-                    TimeToHCRow a = rows[i - 1], b = rows[i];
-                    hc = a.HC + (b.HC - a.HC) * ((hours - a.Hours) / (b.Hours - a.Hours));
-                }
-                return (int)Math.Ceiling(hc);
             }
 
             /// <summary>

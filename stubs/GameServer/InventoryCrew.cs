@@ -223,7 +223,7 @@ namespace OceanServer
                 DateTime end;
                 if (!running.TryGetValue(crewId, out end))
                     Log("#" + session.SessionID + " " + what + " " + crewId + " refused: nothing under way");
-                else if (end <= now || PayFor(session, account, ResourceKind.HC, Rules.HCForTime((int)Math.Ceiling((end - now).TotalSeconds)), what))
+                else if (end <= now || PayFor(session, account, ResourceKind.HC, (int)Math.Ceiling(m_data.HCForTime((int)Math.Ceiling((end - now).TotalSeconds))), what))
                 {
                     running[crewId] = now;
                     hurried = true;

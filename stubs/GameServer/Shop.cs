@@ -357,24 +357,9 @@ namespace OceanServer
         /// </summary>
         int HurryPrice(int seconds)
         {
-            List<TimeToHCRow> rows = m_data.TimeToHC.Data.OrderBy(r => r.Hours).ToList();
-            if (seconds <= 0 || rows.Count == 0)
-                return 0;
             ConfigRow config = m_data.Config.Data.FirstOrDefault(r => r.Key == "SHOP_HURRY_MULTIPLIER");
             float factor = config != null && config.FloatVal.HasValue ? config.FloatVal.Value : 1f;
-            float hours = seconds / 3600f;
-            float hc;
-            TimeToHCRow last = rows[rows.Count - 1];
-            if (hours <= rows[0].Hours)
-                hc = rows[0].HC;
-            else if (hours >= last.Hours)
-                hc = last.Hours > 0 ? last.HC * hours / last.Hours : last.HC;
-            else
-            {
-                int i = rows.FindIndex(r => r.Hours >= hours);
-                hc = rows[i - 1].HC + (rows[i].HC - rows[i - 1].HC) * (hours - rows[i - 1].Hours) / (rows[i].Hours - rows[i - 1].Hours);
-            }
-            return (int)Math.Ceiling(hc * factor);
+            return (int)Math.Ceiling(m_data.HCForTime(seconds) * factor);
         }
     }
 }
