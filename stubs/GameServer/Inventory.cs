@@ -57,7 +57,7 @@ namespace OceanServer
                 Talents = Read<TalentBonus>(data, "talents");
                 Unlearning = Read<UnlearningRow>(data, "unlearning_cost");
                 UpgradePrices = Read<InventoryUpgradePriceRow>(data, "inventory_upgrade_prices");
-                Bundles = Read<BundleRow>(data, "bundles");
+                Bundles = data.Bundles;
                 Skills = Read<GroupRow>(data, "skills");
                 Stats = Read<GroupRow>(data, "stats");
             }
