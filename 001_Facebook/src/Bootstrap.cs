@@ -302,7 +302,7 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     /// </summary>
     public void ClearDisabledObjects()
     {
-        foreach (GameObject go in FindObjectsOfType<GameObject>())
+        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
         {
             if (go != null && !go.activeInHierarchy && go.transform.parent == null)
                 Destroy(go);

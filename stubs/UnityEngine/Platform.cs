@@ -231,6 +231,18 @@ namespace UnityEngine
         }
         public static ResourceRequest LoadAsync(string path) => new ResourceRequest(Load<Object>(path));
         public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
+        // Every live scene object of the type, inactive ones included (assets are not listed here).
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (var go in EngineHost.s_objects.ToArray())
+            {
+                if (go.m_destroyed) continue;
+                if (go is T g) found.Add(g);
+                foreach (var c in go.m_components.ToArray()) if (c is T t && !c.m_destroyed) found.Add(t);
+            }
+            return found.ToArray();
+        }
     }
 
     public class AsyncOperation : YieldInstruction
