@@ -99,7 +99,8 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
                 Status = State.ERROR;
                 yield break;
             }
-            if ((LoginStatus)response.Status == LoginStatus.Redirect)
+            // A redirect names the server to log in to instead; without one it is an error below.
+            if ((LoginStatus)response.Status == LoginStatus.Redirect && !string.IsNullOrEmpty(response.RedirectedURI))
             {
                 Debug.Log("Login redirected to " + response.RedirectedURI);
                 ServerEnvironment.ServerURL = response.RedirectedURI;
