@@ -115,13 +115,6 @@ namespace OceanServer
 
         // ----- wallet -----
 
-        static int HeldOf(Account account, ResourceKind type)
-        {
-            int value;
-            account.Resources.TryGetValue(type, out value);
-            return value;
-        }
-
         /// <summary>
         /// Takes the price if the wallet holds it; false (and nothing taken) otherwise.
         /// </summary>
@@ -129,42 +122,13 @@ namespace OceanServer
         {
             if (price <= 0)
                 return true;
-            if (HeldOf(account, type) < price)
+            if (Held(account, type) < price)
             {
-                Log("#" + session.SessionID + " " + what + " refused: " + price + " " + type + " needed, " + HeldOf(account, type) + " held");
+                Log("#" + session.SessionID + " " + what + " refused: " + price + " " + type + " needed, " + Held(account, type) + " held");
                 return false;
             }
-            account.Resources[type] = HeldOf(account, type) - (int)price;
+            account.Resources[type] = Held(account, type) - (int)price;
             return true;
-        }
-
-        /// <summary>
-        /// Adds to the wallet up to the captain level's cap for that resource, if it has one.
-        /// </summary>
-        void GiveCapped(Account account, ResourceKind type, int amount)
-        {
-            int old = HeldOf(account, type);
-            int value = old + amount;
-            uint level = m_data.CaptainLevel(account.XP);
-            CaptainRow row = m_data.Captain.Data.FirstOrDefault(r => r.LevelID == level);
-            int? cap = row == null ? (int?)null : type == ResourceKind.SC_ITEM ? row.SCItemLimit : type == ResourceKind.SC_CREW ? row.SCCrewLimit : type == ResourceKind.VICTORY_TOKEN ? row.VictoryTokenLimit : (int?)null;
-            if (cap.HasValue)
-                value = Math.Max(old, Math.Min(value, cap.Value));
-            account.Resources[type] = value;
-        }
-
-        void SendHeldResources(Session session, Account account)
-        {
-            var resources = new Resources();
-            lock (m_accountsLock)
-            {
-                foreach (var pair in account.Resources.OrderBy(p => p.Key))
-                {
-                    resources.types.Add(pair.Key);
-                    resources.values.Add(pair.Value);
-                }
-            }
-            Send(session, resources);
         }
 
         // ----- items -----
@@ -293,7 +257,7 @@ namespace OceanServer
                 Send(session, new BuyInventorySlotsResult { slots = slots });
             else
                 Send(session, new InventorySizeChanged { new_size = slots });
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -417,7 +381,7 @@ namespace OceanServer
                 add.items.Add(ItemToSend(bought));
                 Send(session, add);
             }
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -443,7 +407,7 @@ namespace OceanServer
             }
             if (upgraded != null)
                 Send(session, new UpdateInventory { items = { upgraded } });
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -510,7 +474,7 @@ namespace OceanServer
             Send(session, new UpdateInventory { items = { ItemToSend(target) } });
             if (fused)
                 Send(session, new FuseResult { exp_gain = gain });
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -550,7 +514,7 @@ namespace OceanServer
                 Send(session, new UpdateInventory { items = { evolved } });
                 Send(session, new EvolutionResult { item_id = evolved.transient_id });
             }
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -612,7 +576,7 @@ namespace OceanServer
                 Send(session, new AddInventory { items = { ItemToSend(salvaged) } });
                 Send(session, new SalvageResult { item_id = item.transient_id });
             }
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -647,7 +611,7 @@ namespace OceanServer
                         added.Add(NewInventoryItem(account, TypeOfIDText(id)));
                     foreach (var amount in BundleAmounts(bundle))
                     {
-                        GiveCapped(account, amount.Key, amount.Value);
+                        Credit(account, amount.Key, amount.Value, true);
                         result.resources.Add(new Resource { type = amount.Key, amount = (uint)amount.Value });
                     }
                     result.transient_id.AddRange(added.Select(i => i.transient_id));
@@ -663,7 +627,7 @@ namespace OceanServer
             if (add.items.Count > 0)
                 Send(session, add);
             Send(session, new RemoveInventory { items = { new Item { transient_id = box.transient_id } } });
-            SendHeldResources(session, account);
+            SendWallet(session, account);
             Send(session, result);
         }
 

@@ -88,7 +88,7 @@ namespace OceanServer
                         progress.Items.Add(NewInventoryItem(account, type));
                 }
                 foreach (var amount in BundleAmounts(bundle))
-                    GiveCapped(account, amount.Key, amount.Value);
+                    Credit(account, amount.Key, amount.Value, true);
                 if (bundle.InventorySlots.GetValueOrDefault() > 0)
                 {
                     account.InventorySlots += (uint)bundle.InventorySlots.Value;
@@ -111,7 +111,7 @@ namespace OceanServer
                 add.items.AddRange(progress.Items.Select(ItemToSend));
                 Send(session, add);
             }
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace OceanServer
             {
                 SendCrew(session, account);
             }
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace OceanServer
             SendProgress(session, account, progress);
             if (!hurried)
                 SendCrew(session, account);
-            SendHeldResources(session, account);
+            SendWallet(session, account);
         }
 
         void OnHurryCrewTraining(Session session, HurryCrewTraining msg)
