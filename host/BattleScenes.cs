@@ -39,7 +39,7 @@ namespace OceanHost
                 Scenes.Wire(icon);
                 return icon;
             }));
-            EngineHost.RegisterResource("prefabs/BuffIcon", () => EngineHost.CreateAsset(() => Wired<BuffIcon>("BuffIcon")));
+            EngineHost.RegisterResource("prefabs/BuffIcon", () => EngineHost.CreateAsset(() => Scenes.Wired<BuffIcon>("BuffIcon")));
             EngineHost.RegisterResource(InstanceController.DefaultShipPrefab, () => EngineHost.CreateAsset(() => BuildShip(InstanceController.DefaultShipPrefab)));
             EngineHost.RegisterResource("weapons/Cannon_1", () => EngineHost.CreateAsset(() => BuildWeapon("weapons/Cannon_1")));
         }
@@ -70,17 +70,17 @@ namespace OceanHost
             foreach (ProjectileRow projectile in StaticData.Projectiles.Data.Where(r => !string.IsNullOrEmpty(r.Visual)))
             {
                 string path = projectile.Visual;
-                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<Projectile>(path)));
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Scenes.Wired<Projectile>(path)));
             }
             foreach (EffectRow effect in StaticData.Effects.Data.Where(r => !string.IsNullOrEmpty(r.Visual)))
             {
                 string path = effect.Visual;
-                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<EffectBehaviour>(path)));
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Scenes.Wired<EffectBehaviour>(path)));
             }
             foreach (SkillRow skill in StaticData.Skills.Data.Where(r => !string.IsNullOrEmpty(r.AimingVisualization)))
             {
                 string path = "prefabs/aiming/" + skill.AimingVisualization;
-                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Wired<ArcTrajectory>(path)));
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Scenes.Wired<ArcTrajectory>(path)));
             }
         }
 
@@ -106,31 +106,31 @@ namespace OceanHost
             // The scene's icon table, as the engine hands it over after loading (empty here).
             root.AddComponent<SceneAssets>().OnAfterDeserialize();
 
-            GameObject water = Child(root, "Water");
+            GameObject water = Scenes.Child(root, "Water");
             water.AddComponent<MeshFilter>();
             water.AddComponent<MeshRenderer>();
             water.AddComponent<SubdivisionWater>();
 
-            GameObject camera = Child(root, "Camera");
+            GameObject camera = Scenes.Child(root, "Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
             camera.AddComponent<GaussianBlur>();
             camera.AddComponent<SimpleCamera>().Camera = camera.GetComponent<Camera>();
-            Child(camera, "FlightMode").AddComponent<FlightMode>();
+            Scenes.Child(camera, "FlightMode").AddComponent<FlightMode>();
 
-            Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
-            Child(root, "CombatSkills").AddComponent<CombatSkills>();
+            Scenes.Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
+            Scenes.Child(root, "CombatSkills").AddComponent<CombatSkills>();
 
-            CombatHUD hud = Child(root, "CombatHUD").AddComponent<CombatHUD>();
+            CombatHUD hud = Scenes.Child(root, "CombatHUD").AddComponent<CombatHUD>();
             hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
             hud.m_fleetCommandMessagePrefab = EngineHost.CreateAsset(() =>
             {
                 // Its message text is localised (FleetCommandMessage.Prepare sets the TextID).
-                GameObject message = Wired<FleetCommandMessage>("FleetCommandMessage");
+                GameObject message = Scenes.Wired<FleetCommandMessage>("FleetCommandMessage");
                 message.GetComponent<FleetCommandMessage>().m_message.gameObject.AddComponent<TextLocalizer>();
                 return message;
             });
-            FleetCommandSelection commands = Child(hud.gameObject, "FleetCommandSelection").AddComponent<FleetCommandSelection>();
+            FleetCommandSelection commands = Scenes.Child(hud.gameObject, "FleetCommandSelection").AddComponent<FleetCommandSelection>();
             commands.m_innerButtons = new List<GameObject>();
             commands.m_outerButtons = new List<GameObject>();
             // The radial menu: its centre button, the menu and its two rings (a width is the ring's
@@ -142,15 +142,15 @@ namespace OceanHost
             Type fleetCommand = typeof(FleetCommandSelection).Assembly.GetType("FleetCommand");
             foreach (Ocean.Proto.Emote.Action action in new[] { Ocean.Proto.Emote.Action.ATTACK, Ocean.Proto.Emote.Action.DEFEND, Ocean.Proto.Emote.Action.TRY_HARDER })
             {
-                GameObject button = Child(commands.m_innerButtonContainer.gameObject, action.ToString());
+                GameObject button = Scenes.Child(commands.m_innerButtonContainer.gameObject, action.ToString());
                 button.AddComponent<Image>();
                 fleetCommand.GetField("Action").SetValue(button.AddComponent(fleetCommand), action);
                 commands.m_innerButtons.Add(button);
             }
 
-            Child(root, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
+            Scenes.Child(root, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
             {
-                GameObject message = Wired<KillMessage>("KillMessage");
+                GameObject message = Scenes.Wired<KillMessage>("KillMessage");
                 message.AddComponent<CanvasGroup>();
                 return message;
             });
@@ -168,12 +168,12 @@ namespace OceanHost
             GameObject go = new GameObject("ArenaResults");
             ArenaResultsUI results = go.AddComponent<ArenaResultsUI>();
             for (int i = 0; i < results.m_stars.Length; ++i)
-                results.m_stars[i] = Child(go, "Star" + i);
+                results.m_stars[i] = Scenes.Child(go, "Star" + i);
             foreach (GameObject star in results.m_stars)
                 star.SetActive(false);
-            results.m_resultPlayerFriendlyStatsPrefab = Wired<ResultPlayerStats>("FriendlyStats");
-            results.m_resultPlayerEnemyStatsPrefab = Wired<ResultPlayerStats>("EnemyStats");
-            results.m_appRaterPopupPrefab = Wired<AlertBox>("AppRater");
+            results.m_resultPlayerFriendlyStatsPrefab = Scenes.Wired<ResultPlayerStats>("FriendlyStats");
+            results.m_resultPlayerEnemyStatsPrefab = Scenes.Wired<ResultPlayerStats>("EnemyStats");
+            results.m_appRaterPopupPrefab = Scenes.Wired<AlertBox>("AppRater");
             Scenes.Wire(go);
             return go;
         }
@@ -206,7 +206,7 @@ namespace OceanHost
         /// </summary>
         static GameObject BuildAiming<T>() where T : Aiming
         {
-            GameObject go = Wired<T>(typeof(T).Name);
+            GameObject go = Scenes.Wired<T>(typeof(T).Name);
             go.SetActive(false);
             return go;
         }
@@ -217,7 +217,7 @@ namespace OceanHost
         static GameObject BuildShip(string name)
         {
             GameObject go = new GameObject(name);
-            Child(go, "Weapon").transform.localPosition = new Vector3(0, 1.5f, 0);
+            Scenes.Child(go, "Weapon").transform.localPosition = new Vector3(0, 1.5f, 0);
             return go;
         }
 
@@ -228,8 +228,8 @@ namespace OceanHost
         {
             GameObject go = new GameObject(name);
             Turret turret = go.AddComponent<Turret>();
-            turret.Barrel = Child(go, "Barrel").transform;
-            turret.ShootingPos = Child(turret.Barrel.gameObject, "ShootingPos").transform;
+            turret.Barrel = Scenes.Child(go, "Barrel").transform;
+            turret.ShootingPos = Scenes.Child(turret.Barrel.gameObject, "ShootingPos").transform;
             Scenes.Wire(go);
             return go;
         }
@@ -241,14 +241,14 @@ namespace OceanHost
         public static void AddToHub(GameObject root)
         {
             RegisterArenas();
-            GameObject view = Child(root, "MatchMaking");
+            GameObject view = Scenes.Child(root, "MatchMaking");
             view.SetActive(false);
             MatchMakingView matchmaking = view.AddComponent<MatchMakingView>();
             matchmaking.m_uiToDisableWhenMatchFound = new GameObject[0];
             matchmaking.m_loadingTipPrefab = EngineHost.CreateAsset(() => new GameObject("LoadingTip"));
-            matchmaking.m_levels = Child(view, "Levels").transform;
+            matchmaking.m_levels = Scenes.Child(view, "Levels").transform;
             foreach (MapRow map in StaticData.Maps.Data)
-                Child(matchmaking.m_levels.gameObject, map.FileName).AddComponent<MapRevealAnimation>().gameObject.SetActive(false);
+                Scenes.Child(matchmaking.m_levels.gameObject, map.FileName).AddComponent<MapRevealAnimation>().gameObject.SetActive(false);
         }
 
         /// <summary>
@@ -276,26 +276,11 @@ namespace OceanHost
             }
         }
 
-        static GameObject Wired<T>(string name) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.AddComponent<T>();
-            Scenes.Wire(go);
-            return go;
-        }
-
         static RectTransform RectChild(GameObject parent, string name, float width)
         {
-            RectTransform rect = Child(parent, name).AddComponent<RectTransform>();
+            RectTransform rect = Scenes.Child(parent, name).AddComponent<RectTransform>();
             rect.sizeDelta = new Vector2(width, width);
             return rect;
-        }
-
-        static GameObject Child(GameObject parent, string name)
-        {
-            GameObject child = new GameObject(name);
-            child.transform.SetParent(parent.transform, false);
-            return child;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace OceanHost
 {
@@ -23,6 +24,9 @@ namespace OceanHost
             EngineHost.RegisterResource("prefabs/Bootstrap", () => EngineHost.CreateAsset(BuildBootstrapPrefab));
             SessionScenes.Register();
             BattleScenes.Register();
+            ShipyardScenes.Register();
+            ShopScenes.Register();
+            SocialScenes.Register();
         }
 
         /// <summary>
@@ -78,8 +82,14 @@ namespace OceanHost
             root.AddComponent<HubTutorial>();
             SessionScenes.AddToHub(root);
             BattleScenes.AddToHub(root);
+            ShipyardScenes.AddToHub(root);
+            ShopScenes.AddToHub(root);
+            SocialScenes.AddToHub(root);
             Wire(root);
             SessionScenes.AfterWire(root);
+            ShipyardScenes.AfterWire(root);
+            ShopScenes.AfterWire(root);
+            SocialScenes.AfterWire(root);
             root.SetActive(true);
         }
 
@@ -130,6 +140,47 @@ namespace OceanHost
             GameObject alert = new GameObject("Alert");
             alert.AddComponent<AlertBox>();
             return alert;
+        }
+
+        /// <summary>
+        /// A child object of parent.
+        /// </summary>
+        public static GameObject Child(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
+        }
+
+        /// <summary>
+        /// An object holding T, with the fields the editor would have set wired.
+        /// </summary>
+        public static GameObject Wired<T>(string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<T>();
+            Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// A prefab asset holding T, wired (a price label, a row, an icon).
+        /// </summary>
+        public static GameObject Prefab<T>(string name) where T : Component
+        {
+            return EngineHost.CreateAsset(() => Wired<T>(name));
+        }
+
+        /// <summary>
+        /// A button under parent whose touch calls onClick, as the scene sets it in the editor.
+        /// </summary>
+        public static Button Button(GameObject parent, string name, UnityEngine.Events.UnityAction onClick)
+        {
+            GameObject go = Child(parent, name);
+            go.AddComponent<Image>();
+            Button button = go.AddComponent<Button>();
+            button.onClick.AddListener(onClick);
+            return button;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace OceanHost
         {
             root.AddComponent<Fabric.FabricManager>();
             root.AddComponent<Fabric.EventManager>();
-            Child(root, "DebugConsole").AddComponent<DebugConsole>();
+            Scenes.Child(root, "DebugConsole").AddComponent<DebugConsole>();
         }
 
         /// <summary>
@@ -63,20 +63,20 @@ namespace OceanHost
         public static void AddToHub(GameObject root)
         {
             // The canvas dragged icons are moved onto while they follow the pointer.
-            GameObject canvas = Child(root, "TopmostCanvas");
+            GameObject canvas = Scenes.Child(root, "TopmostCanvas");
             canvas.tag = TopmostCanvasTag;
             canvas.AddComponent<RectTransform>();
             canvas.AddComponent<Canvas>();
             root.AddComponent<DialogManager>();
             DialogAssets assets = root.AddComponent<DialogAssets>();
-            GameObject dialogs = Child(root, "Dialogs");
+            GameObject dialogs = Scenes.Child(root, "Dialogs");
             // Each field names its dialog's class.
             foreach (FieldInfo field in typeof(DialogAssets).GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 Type type = typeof(DialogAssets).Assembly.GetType(field.Name);
                 if (field.FieldType != typeof(GameObject) || type == null || !typeof(Dialog).IsAssignableFrom(type))
                     continue;
-                GameObject dialog = Child(dialogs, field.Name);
+                GameObject dialog = Scenes.Child(dialogs, field.Name);
                 dialog.SetActive(false);
                 Component made = dialog.AddComponent(type);
                 field.SetValue(assets, dialog);
@@ -88,7 +88,7 @@ namespace OceanHost
                     store.m_placements = new IAPPlacement[store is OfferDialog ? 1 : 2];
                     for (int i = 0; i < store.m_placements.Length; ++i)
                     {
-                        GameObject placement = Child(dialog, "Placement" + i);
+                        GameObject placement = Scenes.Child(dialog, "Placement" + i);
                         store.m_placements[i] = store is OfferDialog ? (IAPPlacement)placement.AddComponent<IAPOffer>() : placement.AddComponent<IAPItem>();
                     }
                 }
@@ -98,14 +98,14 @@ namespace OceanHost
             HubController hub = root.GetComponent<HubController>();
             if (hub != null)
             {
-                hub.m_mapSelector = Child(root, "MapSelector");
+                hub.m_mapSelector = Scenes.Child(root, "MapSelector");
                 hub.m_mapSelector.AddComponent<DebugMapList>().m_buttonPrefab = EngineHost.CreateAsset(() =>
                 {
                     GameObject button = new GameObject("DebugMapButton");
-                    button.AddComponent<DebugMapButton>().m_text = Child(button, "Text").AddComponent<Text>();
+                    button.AddComponent<DebugMapButton>().m_text = Scenes.Child(button, "Text").AddComponent<Text>();
                     return button;
                 });
-                hub.m_itemCheatPanel = Child(root, "ItemCheatPanel");
+                hub.m_itemCheatPanel = Scenes.Child(root, "ItemCheatPanel");
                 hub.m_itemCheatPanel.SetActive(false);
                 ItemCheatPanel cheats = hub.m_itemCheatPanel.AddComponent<ItemCheatPanel>();
                 cheats.rarities = Toggles(hub.m_itemCheatPanel, "Rarity", 5);
@@ -137,7 +137,7 @@ namespace OceanHost
                 foreach (RectTransform part in new[] { bar.m_current, bar.m_potential })
                 {
                     if (part != null && part.childCount == 0)
-                        Child(part.gameObject, "Art").AddComponent<RectTransform>();
+                        Scenes.Child(part.gameObject, "Art").AddComponent<RectTransform>();
                 }
             }
             // The hub's item dialogs, where the root holds them.
@@ -181,19 +181,19 @@ namespace OceanHost
         /// </summary>
         static void BuildOptions(GameObject parent)
         {
-            GameObject options = Child(parent, "OptionsDialog");
+            GameObject options = Scenes.Child(parent, "OptionsDialog");
             options.SetActive(false);
             OptionsDialog dialog = options.AddComponent<OptionsDialog>();
 
             OptionsGeneralDialogTab general = Tab<OptionsGeneralDialogTab>(options, dialog, "General");
-            GameObject account = Child(general.gameObject, "AccountID");
+            GameObject account = Scenes.Child(general.gameObject, "AccountID");
             account.AddComponent<TextLocalizer>().TextID = "OPTIONS_ACCOUNT_ID";
             account.AddComponent<AccountID>().m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
-            Child(general.gameObject, "Links").AddComponent<OpenURL>();
-            FBButton facebook = Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
+            Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
+            FBButton facebook = Scenes.Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
             facebook.m_loginLocalizationID = "OPTIONS_FACEBOOK_LOGIN";
             facebook.m_logoutLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
-            GooglePlayGamesButton play = Child(Child(general.gameObject, "GooglePlayGamesRow"), "GooglePlayGamesButton").AddComponent<GooglePlayGamesButton>();
+            GooglePlayGamesButton play = Scenes.Child(Scenes.Child(general.gameObject, "GooglePlayGamesRow"), "GooglePlayGamesButton").AddComponent<GooglePlayGamesButton>();
             play.m_service = GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES;
             play.m_loginLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGIN";
             play.m_logoutLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";
@@ -204,8 +204,8 @@ namespace OceanHost
             {
                 GameObject entry = new GameObject("LanguageSelectionEntry");
                 LanguageSelectionEntry component = entry.AddComponent<LanguageSelectionEntry>();
-                component.m_flag = Child(entry, "Flag").AddComponent<Image>();
-                component.m_languageName = Child(entry, "Name").AddComponent<Text>();
+                component.m_flag = Scenes.Child(entry, "Flag").AddComponent<Image>();
+                component.m_languageName = Scenes.Child(entry, "Name").AddComponent<Text>();
                 return entry;
             });
 
@@ -221,11 +221,11 @@ namespace OceanHost
 
         static T Tab<T>(GameObject dialog, Dialog parent, string name) where T : OptionsDialogTab
         {
-            GameObject tab = Child(dialog, name);
+            GameObject tab = Scenes.Child(dialog, name);
             tab.SetActive(false);
             T component = tab.AddComponent<T>();
             component.m_parent = parent;
-            GameObject button = Child(dialog, name + "TabButton");
+            GameObject button = Scenes.Child(dialog, name + "TabButton");
             button.AddComponent<Image>();
             component.m_tabButton = button.AddComponent<DialogTabButton>();
             return component;
@@ -235,7 +235,7 @@ namespace OceanHost
         {
             var toggles = new List<Toggle>();
             for (int i = 0; i < count; ++i)
-                toggles.Add(Child(parent, name + (i + 1)).AddComponent<Toggle>());
+                toggles.Add(Scenes.Child(parent, name + (i + 1)).AddComponent<Toggle>());
             return toggles;
         }
 
@@ -244,16 +244,9 @@ namespace OceanHost
             GameObject alert = new GameObject("Alert");
             alert.SetActive(false);
             AlertBox box = alert.AddComponent<AlertBox>();
-            box.m_message = Child(alert, "Message").AddComponent<TextLocalizer>();
+            box.m_message = Scenes.Child(alert, "Message").AddComponent<TextLocalizer>();
             box.MessageID = messageId;
             return alert;
-        }
-
-        static GameObject Child(GameObject parent, string name)
-        {
-            GameObject child = new GameObject(name);
-            child.transform.SetParent(parent.transform, false);
-            return child;
         }
     }
 }

@@ -25,7 +25,10 @@ namespace Ocean.Tests.Session
         public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "ocean_session_" + Guid.NewGuid().ToString("N") + ".txt");
         Splashes m_touched;
 
-        public Game(LoginStatus? status = null)
+        /// <param name="status">the login status the server answers with, where it is forced</param>
+        /// <param name="returning">a player who has been through the hub tutorial (the mark the
+        /// client keeps once it ends)</param>
+        public Game(LoginStatus? status = null, bool returning = false)
         {
             EngineHost.Reset();
             // The client's asset cache outlives the engine reset, so it is emptied.
@@ -33,6 +36,8 @@ namespace Ocean.Tests.Session
             Facebook.Unity.FB.TestReset();
             GooglePlayGames.PlayGamesPlatform.TestReset();
             PlayerPrefs.FilePath = PrefsFile;
+            if (returning)
+                PlayerPrefs.SetInt(ServerEnvironment.GetKey("TutorialEnded"), 1);
             // A new program: no texts loaded, no language chosen.
             Localization.Instance.Reset();
             RealtimeConnection.IsMultiThreaded = true;
@@ -71,6 +76,43 @@ namespace Ocean.Tests.Session
                 Thread.Sleep(5);
             }
             return true;
+        }
+
+        /// <summary>
+        /// From the start into the hub, as the player gets there.
+        /// </summary>
+        public void EnterHub()
+        {
+            Xunit.Assert.True(Until(() => HubShown), "the hub was not shown");
+        }
+
+        /// <summary>
+        /// The active object of that name in the scene, or a failed test.
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            GameObject go = GameObject.Find(name);
+            Xunit.Assert.True(go != null, name + " is not shown");
+            return go;
+        }
+
+        /// <summary>
+        /// A touch on an object the scene shows: its pointer-click handlers (a Button calls its
+        /// onClick) get the left button's click, as the event system gives it.
+        /// </summary>
+        public static void Touch(GameObject target)
+        {
+            Xunit.Assert.True(target != null && target.activeInHierarchy, (target == null ? "null" : target.name) + " is not shown");
+            var click = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left, pointerPress = target };
+            Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(target, click, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler), target.name + " takes no touch");
+        }
+
+        /// <summary>
+        /// A touch on the shown object of that name.
+        /// </summary>
+        public static void Touch(string name)
+        {
+            Touch(Find(name));
         }
 
         /// <summary>
