@@ -30,5 +30,22 @@ namespace OceanHost
         public static void AfterWire(GameObject root)
         {
         }
+
+        /// <summary>
+        /// The name dialog (the hub's name change, the tutorial's name choice), inactive: its input
+        /// field checks each new text (OnValueChange), its done button sends the name (Done) and
+        /// fades while it may not be touched, its error text and its fee.
+        /// </summary>
+        public static InputNameDialog NameDialog(GameObject parent)
+        {
+            GameObject go = Scenes.Child(parent, "InputNameDialog");
+            go.SetActive(false);
+            InputNameDialog dialog = go.AddComponent<InputNameDialog>();
+            dialog.m_input = Scenes.Child(go, "Input").AddComponent<InputField>();
+            dialog.m_input.onValueChanged.AddListener(dialog.OnValueChange);
+            dialog.m_button = Scenes.Button(go, "DoneButton", dialog.Done).gameObject.AddComponent<CanvasGroup>();
+            Scenes.Wire(go);
+            return dialog;
+        }
     }
 }

@@ -524,7 +524,7 @@ namespace UnityEngine
             if (v == null) return null;
             if (v is Object o) return map.TryGetValue(o, out var m) ? m : o;
             if (v is string || v.GetType().IsValueType || depth > 6) return v;
-            if (v is Events.UnityEventBase ev) return ev.CloneEvent();
+            if (v is Events.UnityEventBase ev) return ev.CloneEvent(t => t is Object to && map.TryGetValue(to, out var mt) ? mt : t);
             if (v is Array a)
             {
                 var b = Array.CreateInstance(a.GetType().GetElementType(), a.Length);

@@ -11,10 +11,16 @@ namespace UnityEngine.Events
     {
         internal List<Delegate> m_listeners = new List<Delegate>();
         public void RemoveAllListeners() => m_listeners.Clear();
-        internal UnityEventBase CloneEvent()
+        // A copy for a cloned object: a listener on an object of the clone's source calls that
+        // object's copy (the engine's persistent listeners are retargeted so).
+        internal UnityEventBase CloneEvent(Func<object, object> copyOf)
         {
             var copy = (UnityEventBase)MemberwiseClone();
-            copy.m_listeners = new List<Delegate>(m_listeners);
+            copy.m_listeners = m_listeners.ConvertAll(d =>
+            {
+                object target = d.Target == null ? null : copyOf(d.Target);
+                return target == null || target == d.Target ? d : Delegate.CreateDelegate(d.GetType(), target, d.Method);
+            });
             return copy;
         }
         // Listeners run in the order they were added.

@@ -206,7 +206,17 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-        public virtual string text { get; set; } = "";
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+
+        string m_Text = "";
+        [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
+        public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        // A new text tells the listeners at once, whether typed or set by a script.
+        public virtual string text
+        {
+            get => m_Text;
+            set { string v = value ?? ""; if (v == m_Text) return; m_Text = v; m_OnValueChanged.Invoke(v); }
+        }
         public int characterLimit { get; set; }
         public OnValidateInput onValidateInput { get; set; }
     }
