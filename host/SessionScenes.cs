@@ -115,8 +115,7 @@ namespace OceanHost
 
         /// <summary>
         /// What the wired objects need beside them: a tab button shows its state on the image of
-        /// its own object, an item icon is a button, a bar's fill parts hold their art, the box
-        /// opening dialog animates its box icon, the item dialogs' drop areas and prefabs.
+        /// its own object, an item icon is a button, a bar's fill parts hold their art.
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -140,39 +139,6 @@ namespace OceanHost
                         Scenes.Child(part.gameObject, "Art").AddComponent<RectTransform>();
                 }
             }
-            // The hub's item dialogs, where the root holds them.
-            DialogAssets assets = root.GetComponent<DialogAssets>();
-            if (assets == null)
-                return;
-            // The box opening dialog animates its box icon and fades its tip in.
-            BoxOpeningDialog box = assets.BoxOpeningDialog.GetComponent<BoxOpeningDialog>();
-            box.m_boxIcon.gameObject.AddComponent<Animator>();
-            box.m_tip.AddComponent<Image>();
-            // The fuse dialog's drop area belongs to the dialog and colours its own image.
-            FuseDialog fuse = assets.FuseDialog.GetComponent<FuseDialog>();
-            UnityEngine.Object.Destroy(fuse.m_fuseArea.m_dialog.gameObject);
-            fuse.m_fuseArea.m_dialog = fuse;
-            fuse.m_fuseArea.gameObject.AddComponent<Image>();
-            // The perk dialog's slot and stat prefabs.
-            PerkFitDialog perks = assets.PerkFitDialog.GetComponent<PerkFitDialog>();
-            perks.m_perkSlotPrefab = EngineHost.CreateAsset(() => Prefab<PerkSlot>("PerkSlot"));
-            perks.m_statPrefab = EngineHost.CreateAsset(() => Prefab<Stat>("Stat"));
-        }
-
-        /// <summary>
-        /// A prefab's object: its component with the fields the editor would have set, a button to
-        /// click it and, for a stat, the tool tip it fills.
-        /// </summary>
-        static GameObject Prefab<T>(string name) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.AddComponent<RectTransform>();
-            go.AddComponent<Button>();
-            go.AddComponent<T>();
-            if (typeof(T) == typeof(Stat))
-                go.AddComponent<ToolTip>();
-            Scenes.Wire(go);
-            return go;
         }
 
         /// <summary>

@@ -1,28 +1,38 @@
 using System;
 using System.Linq;
 using Ocean.Data;
-using Ocean.Proto;
+using Ocean.Tests.Session;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Ocean.Tests.Inventory
 {
     /// <summary>
     /// The item jobs of the shipyard, each started where the player starts it: fitting by drag and
-    /// drop, fusing, evolving, slotting and salvaging perks, opening a box.
+    /// drop, fusing, evolving, slotting and salvaging perks, opening a box. Each starts with the
+    /// gunner hired, whose captain level brings a second cannon and a box, and the shipyard shown.
     /// </summary>
     public partial class InventoryJobTests
     {
         const uint Cannon2 = 2, Armor = 4, Perk = 400001;
+
+        static Game Shipyard()
+        {
+            var game = new Game(returning: true);
+            game.EnterHub();
+            HireGunner(game);
+            Game.Touch("ShipyardButton");
+            Assert.True(game.Until(() => IconOf(i => i.TypeID == Box) != null));
+            return game;
+        }
 
         /// <summary>
         /// The icon of an item as the shipyard shows it in a slot of the inventory or the ship.
         /// </summary>
         static BaseItemIcon IconOf(Func<InventoryItemBase, bool> which)
         {
-            return UnityEngine.Object.FindObjectsOfType<BaseItemIcon>().Single(i => i.Slot != null && i.Item != null && which(i.Item));
+            return UnityEngine.Object.FindObjectsOfType<BaseItemIcon>().SingleOrDefault(i => i.Slot != null && i.Item != null && which(i.Item));
         }
 
         /// <summary>
@@ -39,33 +49,37 @@ namespace Ocean.Tests.Inventory
             draggable.OnEndDrag(data);
         }
 
-        static void Click(Component icon)
-        {
-            icon.GetComponent<Button>().onClick.Invoke();
-        }
-
         static InventoryItemBase FittedCannon => Inventory.Items.Values.Single(i => i.Context == 0 && i.Index == 0);
 
         /// <summary>
-        /// The box of the captain's level-2 reward, opened from its icon in the shipyard's inventory:
-        /// a cannon, a cannon perk and armour, and 200 coins.
+        /// The fitted cannon's info, from a touch on its icon.
         /// </summary>
-        static BoxOpeningDialog OpenBox()
+        static ItemInfoDialog InfoOfFittedCannon()
         {
-            Click(IconOf(i => i.TypeID == Box));
+            var cannon = FittedCannon;
+            Game.Touch(IconOf(i => i == cannon).gameObject);
+            Assert.True(Shows<ItemInfoDialog>());
+            return Dialog<ItemInfoDialog>();
+        }
+
+        /// <summary>
+        /// The box of the captain's level-2 reward, opened from its icon in the inventory: a
+        /// cannon, a cannon perk and armour, and 200 coins.
+        /// </summary>
+        static BoxOpeningDialog OpenBox(Game game)
+        {
+            Game.Touch(IconOf(i => i.TypeID == Box).gameObject);
             var dialog = Dialog<BoxOpeningDialog>();
-            Assert.True(DialogManager.Instance.HasDialog(dialog.gameObject));
-            dialog.OpenClicked();
-            Assert.True(Until(() => dialog.m_items.childCount == 4));
+            Assert.True(Shows<BoxOpeningDialog>());
+            Game.Touch(dialog.m_boxIcon.gameObject);
+            Assert.True(game.Until(() => dialog.m_items.childCount == 4));
             return dialog;
         }
 
         [Fact]
         public void ADroppedItemSwapsWithTheFittedOneWhichThenMovesToTheFreeSlot()
         {
-            EnterHub();
-            HireGunner();
-            OpenShipyard();
+            using var game = Shipyard();
             uint fitted = FittedCannon.TemporaryID;
             uint reward = Inventory.Items.Values.Single(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
 
@@ -77,128 +91,120 @@ namespace Ocean.Tests.Inventory
             var free = first.transform.parent.GetComponentsInChildren<ItemSlot>().Single(s => s.Item == null && s.m_slotCategory == ItemSlotCategory.Ctg.ATTACK);
             Drag(IconOf(i => i.TemporaryID == fitted), free.OnDrop);
             Assert.Equal((0, 1), (Inventory.Items[fitted].Context, Inventory.Items[fitted].Index));
-            Settle();
+            game.Run(0.3);
 
-            var items = ServerState().OfType<Ocean.Proto.Inventory>().Single().items;
-            Assert.Contains(items, i => i.transient_id == reward && i.context == 0 && i.index == 0);
-            Assert.Contains(items, i => i.transient_id == fitted && i.context == 0 && i.index == 1);
+            LogInAgain(game);
+            Assert.Equal((0, 0), (Inventory.Items[reward].Context, Inventory.Items[reward].Index));
+            Assert.Equal((0, 1), (Inventory.Items[fitted].Context, Inventory.Items[fitted].Index));
         }
 
         [Fact]
         public void FusingACannonIntoTheFittedOneGivesItsXpForItsFusePrice()
         {
-            EnterHub();
-            HireGunner();
-            OpenShipyard();
+            using var game = Shipyard();
             var target = FittedCannon;
             uint material = Inventory.Items.Values.Single(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
-            Settle();
+            game.Run(0.3);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 
-            FuseDialog.Create((ItemIcon)IconOf(i => i == target)).Show();
+            Game.Touch(InfoOfFittedCannon().m_fuseButton);
             var fuse = Dialog<FuseDialog>();
+            Assert.True(Shows<FuseDialog>());
             Drag(IconOf(i => i.TemporaryID == material), fuse.OnDrop);
-            fuse.FuseClicked();
+            Game.Touch(fuse.m_fuseButton.gameObject);
 
             // A new cannon is worth its curve's first step, 100 XP; its fuse price is 50 coins.
-            Assert.False(DialogManager.Instance.HasDialog(fuse.gameObject));
+            Assert.False(Shows<FuseDialog>());
             Assert.False(Inventory.Items.ContainsKey(material));
             Assert.Equal(100, ((InventoryItem)Inventory.Items[target.TemporaryID]).TotalXP);
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 50));
-            var state = ServerState();
-            var items = state.OfType<Ocean.Proto.Inventory>().Single().items;
-            Assert.Equal(100u, items.Single(i => i.transient_id == target.TemporaryID).xp);
-            Assert.DoesNotContain(items, i => i.transient_id == material);
-            Assert.Equal(coins - 50, Held(state, ResourceType.Type.SC_ITEM));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 50));
+            LogInAgain(game);
+            Assert.Equal(100, ((InventoryItem)Inventory.Items[target.TemporaryID]).TotalXP);
+            Assert.False(Inventory.Items.ContainsKey(material));
+            Assert.Equal(coins - 50, OceanResources.Get(ResourceType.Type.SC_ITEM));
         }
 
         [Fact]
         public void ABoxOpensIntoItsItemsAndCoins()
         {
-            EnterHub();
-            HireGunner();
-            OpenShipyard();
-            Settle();
+            using var game = Shipyard();
+            game.Run(0.3);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 
-            OpenBox();
+            var dialog = OpenBox(game);
 
+            Assert.Equal(PriceLabel.FormatCurrency(200, true), dialog.m_items.GetComponentInChildren<PriceLabel>().m_price.text);
             Assert.False(Inventory.ContainsItem(Box));
             Assert.Equal(3, Inventory.Items.Values.Count(i => i.TypeID == Cannon));
             Assert.True(Inventory.ContainsItem(Perk) && Inventory.ContainsItem(Armor));
             Assert.Equal(coins + 200, OceanResources.Get(ResourceType.Type.SC_ITEM));
-            var state = ServerState();
-            var items = state.OfType<Ocean.Proto.Inventory>().Single().items;
-            Assert.DoesNotContain(items, i => i.type == Box);
-            Assert.Equal(new[] { Cannon, Cannon, Cannon, Perk, Armor }.OrderBy(t => t), items.Where(i => i.index != -2).Select(i => i.type).OrderBy(t => t));
-            Assert.Equal(coins + 200, Held(state, ResourceType.Type.SC_ITEM));
+            LogInAgain(game);
+            Assert.False(Inventory.ContainsItem(Box));
+            Assert.Equal(new[] { Cannon, Cannon, Cannon, Perk, Armor }.OrderBy(t => t), Inventory.Items.Values.Where(i => i.Index != -2).Select(i => i.TypeID).OrderBy(t => t));
+            Assert.Equal(coins + 200, OceanResources.Get(ResourceType.Type.SC_ITEM));
         }
 
         [Fact]
         public void APerkIsSlottedIntoTheFittedCannonAndSalvagedBackForItsPrice()
         {
-            EnterHub();
-            HireGunner();
-            OpenShipyard();
-            OpenBox();
-            DialogManager.Instance.PopAllDialogs();
-            var cannon = (InventoryItem)FittedCannon;
+            using var game = Shipyard();
+            OpenBox(game);
+            uint cannon = FittedCannon.TemporaryID;
             uint perk = Inventory.Items.Values.Single(i => i.TypeID == Perk).TemporaryID;
 
-            PerkFitDialog.Create((ItemIcon)IconOf(i => i == cannon)).Show();
+            // The info's perk slot opens the perk fitting.
+            var info = InfoOfFittedCannon();
+            Game.Touch(info.m_perks.GetChild(0).gameObject);
             var fit = Dialog<PerkFitDialog>();
-            var slot = fit.m_perks.GetComponentInChildren<PerkSlot>();
-            Drag(IconOf(i => i.TemporaryID == perk), slot.OnDrop);
-            fit.SlotPerks();
-            Assert.True(Until(() => !Inventory.Items.ContainsKey(perk) && ((InventoryItem)Inventory.Items[cannon.TemporaryID]).Perks.SequenceEqual(new[] { Perk })));
-            Settle();
+            Assert.True(Shows<PerkFitDialog>());
+            Drag(IconOf(i => i.TemporaryID == perk), fit.m_perks.GetComponentInChildren<PerkSlot>().OnDrop);
+            Game.Touch(fit.m_fitPerksButton.gameObject);
+            Assert.True(game.Until(() => !Inventory.Items.ContainsKey(perk) && ((InventoryItem)Inventory.Items[cannon]).Perks.SequenceEqual(new[] { Perk })));
+            game.Run(0.3);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 
-            // The fitted perk, clicked in its slot, opens its salvage info.
-            PerkFitDialog.Create((ItemIcon)IconOf(i => i.TemporaryID == cannon.TemporaryID)).Show();
-            EngineHost.Step(1 / 30f);
-            Click(fit.m_perks.GetComponentInChildren<PerkSlot>().GetComponentInChildren<PerkIcon>());
+            // Back in the info, the fitted perk, touched in its slot, opens its salvage info.
+            Assert.True(Shows<ItemInfoDialog>());
+            Game.Touch(info.m_perks.GetComponentInChildren<PerkIcon>().gameObject);
+            Assert.True(Shows<PerkInfoDialog>());
             Dialog<PerkInfoDialog>().SalvageClicked();
-            Assert.True(Until(() => Inventory.ContainsItem(Perk) && ((InventoryItem)Inventory.Items[cannon.TemporaryID]).Perks.Count == 0));
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 30));
+            Assert.True(game.Until(() => Inventory.ContainsItem(Perk) && ((InventoryItem)Inventory.Items[cannon]).Perks.Count == 0));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 30));
 
-            var state = ServerState();
-            var items = state.OfType<Ocean.Proto.Inventory>().Single().items;
-            Assert.Empty(items.Single(i => i.transient_id == cannon.TemporaryID).perks);
-            Assert.Contains(items, i => i.type == Perk && i.context == -1);
-            Assert.Equal(coins - 30, Held(state, ResourceType.Type.SC_ITEM));
+            LogInAgain(game);
+            Assert.Empty(((InventoryItem)Inventory.Items[cannon]).Perks);
+            Assert.Contains(Inventory.Items.Values, i => i.TypeID == Perk && i.Context == -1);
+            Assert.Equal(coins - 30, OceanResources.Get(ResourceType.Type.SC_ITEM));
         }
 
         [Fact]
         public void TheFittedCannonEvolvesFeedingTwoCannonsOnceTheGunnerHasHisFirstTalent()
         {
-            EnterHub();
-            HireGunner();
-            var talents = OpenTalents(Gunner);
-            talents.SelectTalent();
-            talents.ActivateClicked();
-            OpenShipyard();
-            OpenBox();
-            DialogManager.Instance.PopAllDialogs();
+            using var game = Shipyard();
+            Game.Touch("CrewButton");
+            Game.Touch(CrewUI.Instance.m_talentPanel.m_activate.gameObject);
+            Assert.Contains("gunner_1", CrewController.UniqueTalents);
+            OpenBox(game);
             var cannon = FittedCannon;
             var feed = Inventory.Items.Values.Where(i => i.TypeID == Cannon && i != cannon).Select(i => i.TemporaryID).ToList();
-            Settle();
+            game.Run(0.3);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 
-            EvolutionDialog.Create((ItemIcon)IconOf(i => i == cannon)).Show();
+            // The info offers evolving at the item's top level only; its handler opens the dialog.
+            InfoOfFittedCannon().EvolveClicked();
             var evolution = Dialog<EvolutionDialog>();
-            evolution.EvolveClicked();
+            Assert.True(Shows<EvolutionDialog>());
+            Game.Touch(evolution.m_evolveButton.gameObject);
 
             // The result closes the dialog; the cannon is now cannon_2, for 500 coins.
-            Assert.True(Until(() => !DialogManager.Instance.HasDialog(evolution.gameObject)));
+            Assert.True(game.Until(() => !Shows<EvolutionDialog>()));
             Assert.Equal(Cannon2, Inventory.Items[cannon.TemporaryID].TypeID);
             Assert.DoesNotContain(feed, Inventory.Items.ContainsKey);
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 500));
-            var state = ServerState();
-            var items = state.OfType<Ocean.Proto.Inventory>().Single().items;
-            Assert.Contains(items, i => i.transient_id == cannon.TemporaryID && i.type == Cannon2 && i.context == 0 && i.index == 0);
-            Assert.DoesNotContain(items, i => i.type == Cannon);
-            Assert.Equal(coins - 500, Held(state, ResourceType.Type.SC_ITEM));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 500));
+            LogInAgain(game);
+            Assert.Contains(Inventory.Items.Values, i => i.TemporaryID == cannon.TemporaryID && i.TypeID == Cannon2 && i.Context == 0 && i.Index == 0);
+            Assert.DoesNotContain(Inventory.Items.Values, i => i.TypeID == Cannon);
+            Assert.Equal(coins - 500, OceanResources.Get(ResourceType.Type.SC_ITEM));
         }
     }
 }
