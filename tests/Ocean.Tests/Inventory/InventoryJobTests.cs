@@ -47,8 +47,7 @@ namespace Ocean.Tests.Inventory
         }
 
         /// <summary>
-        /// The crew view's selected member hired, his training hurried: the crew member to pick
-        /// is the first button's, unless the view picks one itself.
+        /// A crew member chosen by his button in the crew view, hired and his training hurried.
         /// </summary>
         static void Hire(Game game, uint id)
         {
