@@ -174,6 +174,7 @@ namespace OceanHost
             results.m_resultPlayerFriendlyStatsPrefab = Scenes.Wired<ResultPlayerStats>("FriendlyStats");
             results.m_resultPlayerEnemyStatsPrefab = Scenes.Wired<ResultPlayerStats>("EnemyStats");
             results.m_appRaterPopupPrefab = Scenes.Wired<AlertBox>("AppRater");
+            results.m_adButton = Scenes.Button(go, "AdButton", results.WatchAd).gameObject;
             Scenes.Wire(go);
             return go;
         }

@@ -78,20 +78,8 @@ namespace OceanHost
                     continue;
                 GameObject dialog = Scenes.Child(dialogs, field.Name);
                 dialog.SetActive(false);
-                Component made = dialog.AddComponent(type);
+                dialog.AddComponent(type);
                 field.SetValue(assets, dialog);
-                // The store dialogs list their products in placements: an offer has one, the
-                // store one per product slot of iaps.csv.
-                IAPShopDialog store = made as IAPShopDialog;
-                if (store != null)
-                {
-                    store.m_placements = new IAPPlacement[store is OfferDialog ? 1 : 2];
-                    for (int i = 0; i < store.m_placements.Length; ++i)
-                    {
-                        GameObject placement = Scenes.Child(dialog, "Placement" + i);
-                        store.m_placements[i] = store is OfferDialog ? (IAPPlacement)placement.AddComponent<IAPOffer>() : placement.AddComponent<IAPItem>();
-                    }
-                }
             }
             BuildOptions(dialogs);
 
@@ -163,7 +151,7 @@ namespace OceanHost
         /// A prefab's object: its component with the fields the editor would have set, a button to
         /// click it and, for a stat, the tool tip it fills.
         /// </summary>
-        static GameObject Prefab<T>(string name) where T : Component
+        internal static GameObject Prefab<T>(string name) where T : Component
         {
             GameObject go = new GameObject(name);
             go.AddComponent<RectTransform>();
@@ -239,7 +227,7 @@ namespace OceanHost
             return toggles;
         }
 
-        static GameObject Alert(string messageId)
+        internal static GameObject Alert(string messageId)
         {
             GameObject alert = new GameObject("Alert");
             alert.SetActive(false);

@@ -1,5 +1,9 @@
 using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace OceanHost
@@ -11,24 +15,143 @@ namespace OceanHost
     public static class ShopScenes
     {
         /// <summary>
-        /// The prefabs the screens load by path.
+        /// The prefabs the screens load by path, and the store's catalog for this app: the
+        /// products of the game's iaps table by row id, the id IAPController matches.
         /// </summary>
         public static void Register()
         {
+            Ralriro.Payment.CatalogIds = () => StaticData.IAPs.Data.Select(r => r.ID.ToString(CultureInfo.InvariantCulture));
+            EngineHost.RegisterResource("prefabs/ItemIcon", () => Icon<ItemIcon>("ItemIcon"));
+            EngineHost.RegisterResource("prefabs/BoxIcon", () => Icon<BoxIcon>("BoxIcon"));
+            EngineHost.RegisterResource("prefabs/PerkIcon", () => Icon<PerkIcon>("PerkIcon"));
         }
 
         /// <summary>
-        /// The screens and their buttons on the hub. Called before Scenes.Wire(root).
+        /// An item, box or perk icon: a button that opens its info, dragged as a copy.
+        /// </summary>
+        static GameObject Icon<T>(string name) where T : BaseItemIcon
+        {
+            return EngineHost.CreateAsset(() =>
+            {
+                GameObject icon = SessionScenes.Prefab<T>(name);
+                icon.AddComponent<Draggable>();
+                return icon;
+            });
+        }
+
+        /// <summary>
+        /// The screens and their buttons on the hub: the shop view with its cart and the button
+        /// that opens it, the pearl store's button, the offers' buttons, the store dialogs'
+        /// product tiles, the icon table the icons read and the store warning. Called before
+        /// Scenes.Wire(root).
         /// </summary>
         public static void AddToHub(GameObject root)
         {
+            // The scene's icon table, as the engine hands it over after loading (no sprites here).
+            root.AddComponent<SceneAssets>().OnAfterDeserialize();
+            GameObject priceLabel = Scenes.Prefab<PriceLabel>("PriceLabel");
+
+            GameObject shop = Scenes.Child(root, "Shop");
+            shop.SetActive(false);
+            ShopUI ui = shop.AddComponent<ShopUI>();
+            ui.m_shopOfferTemplate = EngineHost.CreateAsset(() =>
+            {
+                GameObject item = new GameObject("ShopItem");
+                item.AddComponent<RectTransform>();
+                item.AddComponent<Draggable>();
+                item.AddComponent<ShopItemIcon>();
+                Scenes.Wire(item);
+                return item;
+            });
+            ui.m_hurryButton = Scenes.Button(shop, "ShopHurryButton", ui.HurryClicked).gameObject.AddComponent<CanvasGroup>();
+            ui.m_freeHurryButton = Scenes.Button(shop, "ShopFreeHurryButton", ui.FreeHurryClicked).gameObject.AddComponent<CanvasGroup>();
+            ui.m_offer = Scenes.Child(shop, "ShopOffer").AddComponent<RectTransform>();
+            ShopBackButton back = Scenes.Child(shop, "ShopBackButton").AddComponent<ShopBackButton>();
+            back.m_view = shop;
+            back.gameObject.AddComponent<Image>();
+            back.gameObject.AddComponent<Button>().onClick.AddListener(back.OnClick);
+
+            // Shop icons are dropped on the cart, which buys them all with its button.
+            ShoppingCartArea cart = Scenes.Child(shop, "ShoppingCart").AddComponent<ShoppingCartArea>();
+            cart.m_shopController = root.GetComponent<ShopController>();
+            cart.m_priceLabelPrefab = priceLabel;
+            cart.m_buyGroup = Scenes.Button(cart.gameObject, "ShoppingCartBuyButton", cart.Buy).gameObject.AddComponent<CanvasGroup>();
+
+            GameObject shopButton = Scenes.Button(root, "ShopButton", () => shop.SetActive(true)).gameObject;
+            shopButton.AddComponent<ShopButton>();
+            shopButton.AddComponent<ShopButtonNotification>();
+            Scenes.Button(root, "PearlStoreButton", () => IAPShopDialog.Create().Show());
+
+            Scenes.Child(root, "OfferButtons").AddComponent<OfferButtons>().m_buttonPrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject button = Scenes.Wired<OfferButton>("OfferButton");
+                button.AddComponent<Image>();
+                button.AddComponent<Button>().onClick.AddListener(button.GetComponent<OfferButton>().ShowOffer);
+                return button;
+            });
+
+            // The store dialogs list their products in tiles under their placements root, each
+            // touched to buy: an offer has one, the store one per product slot of iaps.csv.
+            foreach (IAPShopDialog store in root.GetComponentsInChildren<IAPShopDialog>(true))
+            {
+                bool offer = store is OfferDialog;
+                store.m_placementsRoot = Scenes.Child(store.gameObject, "Placements").AddComponent<CanvasGroup>();
+                store.m_placements = new IAPPlacement[offer ? 1 : 2];
+                for (int i = 0; i < store.m_placements.Length; ++i)
+                {
+                    GameObject tile = Scenes.Child(store.m_placementsRoot.gameObject, "Placement" + i);
+                    store.m_placements[i] = offer ? (IAPPlacement)tile.AddComponent<IAPOffer>() : tile.AddComponent<IAPItem>();
+                    tile.AddComponent<Image>();
+                    tile.AddComponent<Button>().onClick.AddListener(store.m_placements[i].Buy);
+                }
+            }
+
+            DialogAssets assets = root.GetComponent<DialogAssets>();
+            assets.BuyMissingResourcesDialog.GetComponent<BuyMissingResourcesDialog>().m_priceLabelPrefab = priceLabel;
+
+            // The store warning a returning player is shown once; its button closes the copy shown.
+            root.GetComponent<HubController>().m_IAPPopup = EngineHost.CreateAsset(() =>
+            {
+                GameObject alert = SessionScenes.Alert("ALERT_IAP_WARNING_ANDROID");
+                AlertBox box = alert.GetComponent<AlertBox>();
+                Scenes.Button(alert, "OkButton", (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), box, typeof(ShopScenes).GetMethod(nameof(AlertOk), BindingFlags.NonPublic | BindingFlags.Static)));
+                return alert;
+            });
         }
 
         /// <summary>
-        /// What the wired objects need beside them. Called after Scenes.Wire(root).
+        /// An alert's ok button (AlertBox.OnButton(0)); bound to the alert so that a copy's button
+        /// closes the copy.
+        /// </summary>
+        static void AlertOk(AlertBox box)
+        {
+            box.OnButton(0);
+        }
+
+        /// <summary>
+        /// What the wired objects need beside them: the item, box and perk info dialogs' buy
+        /// buttons (and sell buttons), which buy the shop icon they were opened from, the pay
+        /// dialogs' ok buttons and the offer dialog's close button. Called after Scenes.Wire(root).
         /// </summary>
         public static void AfterWire(GameObject root)
         {
+            DialogAssets assets = root.GetComponent<DialogAssets>();
+            BuyMissingResourcesDialog missing = assets.BuyMissingResourcesDialog.GetComponent<BuyMissingResourcesDialog>();
+            Scenes.Button(missing.gameObject, "OkButton", missing.OkClicked);
+            OutOfPearlsDialog pearls = assets.OutOfPearlsDialog.GetComponent<OutOfPearlsDialog>();
+            Scenes.Button(pearls.gameObject, "OkButton", pearls.OkClicked);
+            OfferDialog offer = assets.OfferDialog.GetComponent<OfferDialog>();
+            offer.m_closeButton.AddComponent<Image>();
+            offer.m_closeButton.AddComponent<Button>().onClick.AddListener(offer.Close);
+            ItemInfoDialog item = assets.ItemInfoDialog.GetComponent<ItemInfoDialog>();
+            Scenes.Button(item.m_buyGroup, "BuyButton", item.BuyClicked);
+            item.m_sellButton.AddComponent<Image>();
+            item.m_sellButton.AddComponent<Button>().onClick.AddListener(item.SellClicked);
+            PerkInfoDialog perk = assets.PerkInfoDialog.GetComponent<PerkInfoDialog>();
+            Scenes.Button(perk.m_buyGroup, "BuyButton", perk.BuyClicked);
+            Scenes.Button(perk.m_sellGroup, "SellButton", perk.SellClicked);
+            BoxInfoDialog box = assets.BoxInfoDialog.GetComponent<BoxInfoDialog>();
+            Scenes.Button(box.m_buyGroup, "BuyButton", box.BuyClicked);
         }
     }
 }

@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's ads over the ads service: a rewarded video after battles, a video that refreshes
-/// the shop for free and a cross-promotion. Each is a placement of the service, which reports the
-/// placement's state and, for videos, whether the reward was granted. A placement is only
-/// watchable once the service has reported it ready.
+/// The game's ads over the session's ads service: a rewarded video after battles, a video that
+/// refreshes the shop for free and a cross-promotion. Each is a placement of the service, which
+/// reports the placement's state and, for videos, whether the reward was granted. A placement is
+/// only watchable once the service has reported it ready; a video is fetched again once it
+/// closes, the cross-promotion only once.
 /// </summary>
 public class Ads : SingletonPersistentBehaviour<Ads>
 {
@@ -17,11 +18,30 @@ public class Ads : SingletonPersistentBehaviour<Ads>
     public const string CrossPromoPlacement = "cross_promo";
 
     readonly Dictionary<string, Ralriro.Ads.State> m_states = new Dictionary<string, Ralriro.Ads.State>();
+    Ralriro.ServiceAds m_service;
 
     // The placement on screen and its callbacks; only one ad shows at a time.
     string m_showing;
     AdWatched m_onWatched;
     AdHidden m_onHidden;
+
+    void Start()
+    {
+        m_service = SingletonPersistentBehaviour<Bootstrap>.Instance.ServiceManager.GetServiceAds();
+        m_service.SetHandlers(new Ralriro.ServiceAds.StateChangedHandler(OnStateChanged), new Ralriro.ServiceAds.RewardResultHandler(OnRewardResult));
+        m_service.Load(VideoRewardPlacement);
+        m_service.Load(ShopHurryPlacement);
+        m_service.Load(CrossPromoPlacement);
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        if (m_service != null)
+        {
+            m_service.Dispose();
+        }
+    }
 
     public bool HaveVideoReward
     {
@@ -78,6 +98,7 @@ public class Ads : SingletonPersistentBehaviour<Ads>
         m_onWatched = onWatched;
         m_onHidden = onHidden;
         m_states[placement] = Ralriro.Ads.State.Showing;
+        m_service.Show(placement);
     }
 
     /// <summary>
@@ -90,6 +111,10 @@ public class Ads : SingletonPersistentBehaviour<Ads>
 
         if (placement == m_showing && (state == Ralriro.Ads.State.Closed || state == Ralriro.Ads.State.Failed))
         {
+            if (placement != CrossPromoPlacement)
+            {
+                m_service.Load(placement);
+            }
             var onHidden = m_onHidden;
             m_showing = null;
             m_onWatched = null;

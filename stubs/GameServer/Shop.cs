@@ -14,9 +14,10 @@ namespace OceanServer
     public sealed partial class GameServer
     {
         /// <summary>
-        /// How long an offer stays up from the hub's first showing it; the tables give no duration.
+        /// How long an offer stays up from the hub's first showing it; the tables give no duration
+        /// (a test may shorten it before the player logs in).
         /// </summary>
-        static readonly TimeSpan OfferDuration = TimeSpan.FromDays(3);
+        public TimeSpan OfferDuration = TimeSpan.FromDays(3);
 
         void ListenShop(Session session)
         {

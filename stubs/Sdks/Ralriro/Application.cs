@@ -1,5 +1,5 @@
-// Stand-in for the RCS SDK's application hooks (per-frame update, suspend, resume). The stand-in
-// has no background work to pump; it only keeps the state for tests.
+// Stand-in for the RCS SDK's application hooks (per-frame update, suspend, resume). The update
+// makes the services' queued reports (the ads service's); the rest only keeps the state for tests.
 namespace Ralriro
 {
     public static class Application
@@ -10,6 +10,7 @@ namespace Ralriro
         public static void Update()
         {
             System.Threading.Interlocked.Increment(ref s_updateCount);
+            RCSSDKPINVOKE.DeliverReports();
         }
 
         public static void Suspend()

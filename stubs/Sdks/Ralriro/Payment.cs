@@ -1,10 +1,10 @@
-// Stand-in for the RCS SDK's store/billing service. The catalog lists whatever products a test
-// put in it (empty by default) and every purchase answers unpaid (PurchaseFailed with
-// ERROR_STORE_UNAVAILABLE). Only a test's own call to Payment.TestSetPaid(productId) makes the
-// next purchase of that product answer paid. Callbacks run synchronously inside the call.
-// A paid purchase leaves a voucher (the product id) in the store user's wallet, which the store
-// keeps (here: in this process) by the session's app environment; the game server claims it
-// with ClaimVouchers, each voucher once.
+// Stand-in for the RCS SDK's store/billing service. The catalog lists the products this app has
+// in the store (CatalogIds), with no price, as there is no store to price them; every purchase
+// answers unpaid (PurchaseFailed with ERROR_STORE_UNAVAILABLE). Only a test's own call to
+// Payment.TestSetPaid(productId) makes the next purchase of that product answer paid. Callbacks
+// run synchronously inside the call. A paid purchase leaves a voucher (the product id) in the
+// store user's wallet, which the store keeps (here: in this process) by the session's app
+// environment; the game server claims it with ClaimVouchers, each voucher once.
 using System;
 using System.Collections.Generic;
 
@@ -70,18 +70,18 @@ namespace Ralriro
             public Product GetProduct() { return m_product; }
         }
 
-        // ---- test hooks (shared by all Payment instances) -----------------------------------
+        // ---- the store's side, shared by all Payment instances: catalog, paid test hook, wallets --
 
         private static readonly object s_lock = new object();
-        private static List<Product> s_catalog = new List<Product>();
         private static readonly HashSet<string> s_paidOnce = new HashSet<string>();
         private static readonly Dictionary<string, List<string>> s_wallets = new Dictionary<string, List<string>>();
 
-        /// <summary>Test hook: the products the store lists from now on.</summary>
-        public static void TestSetCatalog(params Product[] products)
-        {
-            lock (s_lock) { s_catalog = new List<Product>(products ?? new Product[0]); }
-        }
+        /// <summary>
+        /// The ids of the products this app has in the store, as the store's console lists them;
+        /// set by the side that plays the platform (the host: the rows of the game's iaps table).
+        /// Read at each GetCatalog; none while unset.
+        /// </summary>
+        public static Func<IEnumerable<string>> CatalogIds;
 
         /// <summary>
         /// Test hook: the next purchase of this product id answers paid (PurchaseSucceeded) once.
@@ -91,17 +91,6 @@ namespace Ralriro
         {
             if (productId == null) throw new ArgumentNullException("productId");
             lock (s_lock) { s_paidOnce.Add(productId); }
-        }
-
-        /// <summary>Test hook: empty catalog, no paid purchases pending.</summary>
-        public static void TestReset()
-        {
-            lock (s_lock)
-            {
-                s_catalog = new List<Product>();
-                s_paidOnce.Clear();
-                s_wallets.Clear();
-            }
         }
 
         // ---- the service ------------------------------------------------------------------
@@ -143,7 +132,13 @@ namespace Ralriro
 
         public List<Product> GetCatalog()
         {
-            lock (s_lock) { return new List<Product>(s_catalog); }
+            var catalog = new List<Product>();
+            if (CatalogIds != null)
+            {
+                foreach (string id in CatalogIds())
+                    catalog.Add(new Product(id, string.Empty));
+            }
+            return catalog;
         }
 
         public ErrorCode FetchWallet(Action<string> onSuccess, Action<ErrorCode, string> onError)
@@ -194,13 +189,9 @@ namespace Ralriro
             if (!m_initialized) return ErrorCode.ERROR_NOT_INITIALIZED;
             if (product == null) return ErrorCode.ERROR_PRODUCT_NOT_FOUND;
 
-            bool listed;
+            bool listed = GetCatalog().Exists(p => p.GetId() == product.GetId());
             bool paid;
-            lock (s_lock)
-            {
-                listed = s_catalog.Exists(p => p.GetId() == product.GetId());
-                paid = listed && s_paidOnce.Remove(product.GetId());
-            }
+            lock (s_lock) { paid = listed && s_paidOnce.Remove(product.GetId()); }
             if (!listed) return ErrorCode.ERROR_PRODUCT_NOT_FOUND;
 
             if (paid)

@@ -2,8 +2,11 @@
 // There is no native library: a handle table keyed by IntPtr keeps managed objects that play the
 // native ones, so the SWIG wrappers in 001_Facebook/src/Ralriro work unchanged. Entry points keep
 // the wrappers' signatures. Events logged through Analytics/AppTrack are kept for tests to read.
+// The ads service loads and shows its placements' ads and reports their states and reward results
+// through the directors the wrapper connected, on the SDK's update (Application.Update).
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace Ralriro
 {
@@ -68,6 +71,8 @@ namespace Ralriro
             public string Config;
             public int RefCount;
             public IntPtr[] Directors;
+            public IntPtr[] Handlers;
+            public readonly Dictionary<string, Ads.State> Placements = new Dictionary<string, Ads.State>();
             public readonly List<LoggedEvent> Events = new List<LoggedEvent>();
         }
 
@@ -89,7 +94,13 @@ namespace Ralriro
             if (manager == null) return;
             lock (s_lock)
             {
-                foreach (IntPtr service in manager.Services.Values) s_objects.Remove(service.ToInt64());
+                foreach (IntPtr service in manager.Services.Values)
+                {
+                    ServiceObject released = s_objects[service.ToInt64()] as ServiceObject;
+                    if (released != null && released.Handlers != null)
+                        Array.ForEach(released.Handlers, h => GCHandle.FromIntPtr(h).Free());
+                    s_objects.Remove(service.ToInt64());
+                }
                 manager.Services.Clear();
             }
             Free(self);
@@ -164,8 +175,8 @@ namespace Ralriro
         public static void ServiceMailbox_AddRef(IntPtr self) { AddRef(self); }
 
         /// <summary>
-        /// Stores the six callback pointers. Nothing calls them back: no ad, mailbox message or
-        /// state change ever arrives in this stand-in.
+        /// Stores the six callback pointers. The ads service calls back through them; no mailbox
+        /// message or state change ever arrives in this stand-in.
         /// </summary>
         public static void ServiceAds_director_connect(IntPtr self, IntPtr d0, IntPtr d1, IntPtr d2, IntPtr d3, IntPtr d4, IntPtr d5)
         {
@@ -176,6 +187,89 @@ namespace Ralriro
         public static void ServiceMailbox_director_connect(IntPtr self, IntPtr d0, IntPtr d1, IntPtr d2, IntPtr d3, IntPtr d4, IntPtr d5)
         {
             ServiceAds_director_connect(self, d0, d1, d2, d3, d4, d5);
+        }
+
+        // ---- Ads: placements' states and reward results, reported on Application.Update ------------
+
+        // The directors' signatures; the pointers the wrapper connected give back its own delegates.
+        private delegate void StateChangedDirector(IntPtr cb, string placement, int state);
+        private delegate void RewardResultDirector(IntPtr cb, string placement, int result, string voucherId);
+
+        private static readonly Queue<Action> s_reports = new Queue<Action>();
+        private static int s_vouchers;
+        internal static bool AdsDeclined;
+
+        public static void Ads_SetHandlers(IntPtr self, Delegate stateChanged, Delegate rewardResult)
+        {
+            ServiceObject service = Require<ServiceObject>(self, "Ads");
+            lock (s_lock)
+            {
+                if (service.Handlers != null)
+                    Array.ForEach(service.Handlers, h => GCHandle.FromIntPtr(h).Free());
+                service.Handlers = new[] { GCHandle.ToIntPtr(GCHandle.Alloc(stateChanged)), GCHandle.ToIntPtr(GCHandle.Alloc(rewardResult)) };
+            }
+        }
+
+        public static void Ads_Load(IntPtr self, string placement)
+        {
+            Require<ServiceObject>(self, "Ads");
+            ReportState(self, placement, Ads.State.Loading);
+            ReportState(self, placement, Ads.State.Ready);
+        }
+
+        public static void Ads_Show(IntPtr self, string placement)
+        {
+            ServiceObject service = Require<ServiceObject>(self, "Ads");
+            Ads.State state;
+            lock (s_lock) { service.Placements.TryGetValue(placement, out state); }
+            if (state != Ads.State.Ready)
+            {
+                ReportState(self, placement, Ads.State.Failed);
+                return;
+            }
+            ReportState(self, placement, Ads.State.Showing);
+            Ads.RewardResult result = AdsDeclined ? Ads.RewardResult.Declined : Ads.RewardResult.Granted;
+            string voucher = result == Ads.RewardResult.Granted ? "ad-voucher-" + ++s_vouchers : null;
+            Report(self, (d, h) => Marshal.GetDelegateForFunctionPointer(d[5], typeof(RewardResultDirector)).DynamicInvoke(h[1], placement, (int)result, voucher));
+            ReportState(self, placement, Ads.State.Closed);
+        }
+
+        private static void ReportState(IntPtr self, string placement, Ads.State state)
+        {
+            lock (s_lock) { Lookup<ServiceObject>(self).Placements[placement] = state; }
+            Report(self, (d, h) => Marshal.GetDelegateForFunctionPointer(d[3], typeof(StateChangedDirector)).DynamicInvoke(h[0], placement, (int)state));
+        }
+
+        /// <summary>
+        /// Queues a call through the service's directors with the game's handlers, made on the next
+        /// update unless the service has been released by then.
+        /// </summary>
+        private static void Report(IntPtr self, Action<IntPtr[], IntPtr[]> call)
+        {
+            lock (s_lock)
+            {
+                s_reports.Enqueue(() =>
+                {
+                    ServiceObject service = Lookup<ServiceObject>(self);
+                    if (service != null && service.Directors != null && service.Handlers != null)
+                        call(service.Directors, service.Handlers);
+                });
+            }
+        }
+
+        /// <summary>Makes the queued reports (Application.Update).</summary>
+        internal static void DeliverReports()
+        {
+            while (true)
+            {
+                Action report;
+                lock (s_lock)
+                {
+                    if (s_reports.Count == 0) return;
+                    report = s_reports.Dequeue();
+                }
+                report();
+            }
         }
 
         /// <summary>Reference count a service has received through AddRef (for tests).</summary>

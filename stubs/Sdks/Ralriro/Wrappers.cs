@@ -67,6 +67,39 @@ namespace Ralriro
     {
         protected Ads(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn) { }
 
+        /// <summary>
+        /// Hands the service the game's handlers (ServiceAds.StateChangedHandler and
+        /// RewardResultHandler); each report comes back with them through the directors.
+        /// </summary>
+        public void SetHandlers(Delegate stateChanged, Delegate rewardResult)
+        {
+            RCSSDKPINVOKE.Ads_SetHandlers(swigCPtr, stateChanged, rewardResult);
+        }
+
+        /// <summary>Fetches an ad for the placement: reported Loading, then Ready.</summary>
+        public void Load(string placement)
+        {
+            RCSSDKPINVOKE.Ads_Load(swigCPtr, placement);
+        }
+
+        /// <summary>
+        /// Shows the placement's ad: reported Showing, then the reward result and Closed; a
+        /// placement without a ready ad is reported Failed. Another Load fetches the next ad.
+        /// </summary>
+        public void Show(string placement)
+        {
+            RCSSDKPINVOKE.Ads_Show(swigCPtr, placement);
+        }
+
+        /// <summary>
+        /// Test hook: the viewer closes the ads shown from now on before their end (the reward
+        /// declined) or, with false, watches them to the end (granted, the default).
+        /// </summary>
+        public static void TestSetDeclined(bool declined)
+        {
+            RCSSDKPINVOKE.AdsDeclined = declined;
+        }
+
         public enum State
         {
             Idle = 0,

@@ -38,8 +38,9 @@ namespace Ocean.Tests.Session
             PlayerPrefs.FilePath = PrefsFile;
             if (returning)
                 PlayerPrefs.SetInt(ServerEnvironment.GetKey("TutorialEnded"), 1);
-            // A new program: no texts loaded, no language chosen.
+            // A new program: no texts loaded, no language chosen, no offers.
             Localization.Instance.Reset();
+            OfferController.ClearOffers();
             RealtimeConnection.IsMultiThreaded = true;
 
             Server = new GameServer(new GameServer.Options { Port = 0, DataFolder = ShippedData.Folder, LoginStatus = status }, Log);
@@ -105,6 +106,21 @@ namespace Ocean.Tests.Session
             Xunit.Assert.True(target != null && target.activeInHierarchy, (target == null ? "null" : target.name) + " is not shown");
             var click = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left, pointerPress = target };
             Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(target, click, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler), target.name + " takes no touch");
+        }
+
+        /// <summary>
+        /// A drag of a shown object dropped on another, as the event system gives it: the dragged
+        /// object gets the drag's start, a move and its end, the target the drop between.
+        /// </summary>
+        public static void Drag(GameObject dragged, GameObject target)
+        {
+            Xunit.Assert.True(dragged.activeInHierarchy && target.activeInHierarchy, dragged.name + " or " + target.name + " is not shown");
+            var drag = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left, pointerPress = dragged, pointerDrag = dragged, position = new Vector2(0, 100) };
+            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.initializePotentialDrag);
+            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler);
+            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
+            Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(target, drag, UnityEngine.EventSystems.ExecuteEvents.dropHandler), target.name + " takes no drop");
+            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
         }
 
         /// <summary>

@@ -1,335 +1,281 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Ocean.Data;
 using Ocean.Proto;
-using Ocean.Tests.StaticData;
-using OceanServer;
+using Ocean.Tests.Session;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
-using Product = Ralriro.Payment.Product;
+using Object = UnityEngine.Object;
 
 namespace Ocean.Tests.Shop
 {
-    // The engine stand-in, PlayerPrefs, the static data and the client's singletons are shared, so
-    // these tests run one by one, with the other engine tests.
+    // The whole program runs (engine stand-in, client statics, the server in-process), so these
+    // run with the other engine tests, one by one.
     [Collection("Engine")]
-    public class ShopTests : IDisposable
+    public class ShopTests
     {
-        readonly string m_prefs = Path.Combine(Path.GetTempPath(), "hshop_prefs_" + Guid.NewGuid().ToString("N") + ".txt");
-        GameServer m_server;
-
-        public void Dispose()
-        {
-            RealtimeConnection.Instance?.RTC.Socket?.Close();
-            m_server?.Dispose();
-            Ralriro.Payment.TestReset();
-            File.Delete(m_prefs);
-        }
-
-        static bool Until(Func<bool> done, int milliseconds = 15000)
-        {
-            var clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.ElapsedMilliseconds > milliseconds)
-                    return false;
-                EngineHost.Step(1 / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// The program as the host starts it, against the server stand-in in this process: scene 0,
-        /// the touch on the title, until the hub is shown and the store is ready.
-        /// </summary>
-        void EnterHub()
-        {
-            EngineHost.Reset();
-            PlayerPrefs.FilePath = m_prefs;
-            Ralriro.Payment.TestReset();
-            Ralriro.Payment.TestSetCatalog(new Product("1", "0,99"), new Product("100", "4,99"));
-            OfferController.ClearOffers();
-            RealtimeConnection.IsMultiThreaded = false;
-            m_server = new GameServer(new GameServer.Options { Port = 0, DataFolder = ShippedData.Folder }, TextWriter.Null);
-            m_server.Start();
-            ServerEnvironment.ServerURL = m_server.URL;
-            OceanHost.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Until(() => UnityEngine.Object.FindObjectOfType<Splashes>() != null));
-            UnityEngine.Object.FindObjectOfType<Splashes>().OnClick();
-            Assert.True(Until(() => InstanceController.Instance != null && InstanceController.Instance.HasShowMapCalled &&
-                                    IAPController.Instance.State == IAPController.Status.READY && ShopController.Shop != null));
-        }
-
-        static PriceLabel NewPriceLabel(GameObject go)
-        {
-            var label = go.AddComponent<PriceLabel>();
-            label.m_price = new GameObject().AddComponent<Text>();
-            label.m_icon = new GameObject().AddComponent<Image>();
-            return label;
-        }
-
-        /// <summary>
-        /// A shop icon for entry index of the current shop, as ShopUI prepares it.
-        /// </summary>
-        static ShopItemIcon Icon(int index)
-        {
-            var icon = new GameObject("ShopItem").AddComponent<ShopItemIcon>();
-            icon.m_price = NewPriceLabel(new GameObject("Price"));
-            icon.ShopIndex = ShopController.Shop.id;
-            icon.ItemIndex = (uint)index;
-            icon.m_price.Prepare(ShopController.Shop.items[index].price[0]);
-            return icon;
-        }
-
-        static int Entry(string idText)
-        {
-            return ShopController.Shop.items.FindIndex(e => e.type == BaseItemRow.GetRow<BaseItemRow>(idText).ID);
-        }
-
         static InventoryController Inventory => SingletonBehaviour<InventoryController>.Instance;
 
-        [Fact]
-        public void BuyingAnAffordableItemAddsItAndTakesThePriceAndSellingItPaysTheSellPrice()
+        static int Gold => OceanResources.Get(ResourceType.Type.SC_ITEM);
+
+        static int Pearls => OceanResources.Get(ResourceType.Type.HC);
+
+        /// <summary>
+        /// The player at the hub, the offer shown on entry closed.
+        /// </summary>
+        static Game AtTheHub(Action<Game> before = null)
         {
-            EnterHub();
-            int gold = OceanResources.Get(ResourceType.Type.SC_ITEM);
-            int cannon = Entry("cannon_1");
-            uint type = ShopController.Shop.items[cannon].type;
-
-            // The info dialog's buy button.
-            ShopController.BuyItem(Icon(cannon));
-
-            Assert.True(Until(() => Inventory.ContainsItemInInventory(type) && ShopController.Shop.items[cannon].state == ShopItem.State.Hidden));
-            Assert.Equal(gold - 100, OceanResources.Get(ResourceType.Type.SC_ITEM));
-
-            // Bought once only: the same entry again is refused and nothing is taken.
-            ShopController.BuyItem(Icon(cannon));
-            Assert.False(Until(() => Inventory.ItemsInInventory() > 1 || OceanResources.Get(ResourceType.Type.SC_ITEM) != gold - 100, 500));
-
-            // Its sell button: cannon_1 sells for 25.
-            InventoryItemBase item = Inventory.Items.Values.Single(i => i.TypeID == type && i.Context == -1);
-            ShopController.SellItem(item);
-            Assert.True(Until(() => !Inventory.ContainsItemInInventory(type)));
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == gold - 100 + 25));
-        }
-
-        [Fact]
-        public void HurryingTheShopPaysTheTimeLeftInPearlsAndBringsTheNextShop()
-        {
-            EnterHub();
-            int pearls = OceanResources.Get(ResourceType.Type.HC);
-            var shop = ShopController.Shop;
-            var connection = RealtimeConnection.Instance;
-            int left = Mathf.CeilToInt(connection.MakeFrame(shop.expiration_time).Time - connection.Frame.Time);
-            int price = OceanResources.TimeToHC(left, global::StaticData.GetConfigFloat("SHOP_HURRY_MULTIPLIER"));
-            Assert.True(price > 0);
-
-            // ShopUI.HurryClicked with its hurry price.
-            bool done = false;
-            SingletonBehaviour<ShopController>.Instance.Hurry(new Price(ResourceType.Type.HC, price), () => done = true);
-
-            Assert.True(Until(() => ShopController.Shop.id == shop.id + 1));
-            Assert.True(done);
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.HC) == pearls - price));
-            Assert.True(ShopController.Shop.expiration_time > shop.expiration_time);
+            var game = new Game(returning: true);
+            before?.Invoke(game);
+            game.EnterHub();
+            OfferDialog offer = null;
+            Assert.True(game.Until(() => (offer = Object.FindObjectOfType<OfferDialog>()) != null));
+            Game.Touch(offer.m_closeButton);
+            return game;
         }
 
         /// <summary>
-        /// Places the icons in the cart as drops do (before its spacer) and presses its buy button.
+        /// The hub's shop view, opened by its button, once its icons are revealed.
         /// </summary>
-        static ShoppingCartArea Cart()
+        static ShopUI OpenShop(Game game)
         {
-            var go = new GameObject("Cart");
-            go.SetActive(false);
-            var cart = go.AddComponent<ShoppingCartArea>();
-            OceanHost.Scenes.Wire(go);
-            cart.m_priceLabelPrefab = EngineHost.CreateAsset(() => { var label = new GameObject("Price"); NewPriceLabel(label); return label; });
-            go.SetActive(true);
-            EngineHost.Step(1 / 30f);
-            return cart;
+            Game.Touch("ShopButton");
+            ShopUI shop = Game.Find("Shop").GetComponent<ShopUI>();
+            Assert.True(game.Until(() => Icons(shop).Length == ShopController.Shop.items.Count && Icons(shop).All(i => i.GetComponent<CanvasGroup>() == null)));
+            return shop;
         }
 
-        static void BuyAllWithCart(ShoppingCartArea cart, int except = -1)
+        static ShopItemIcon[] Icons(ShopUI shop) => shop.m_items.GetComponentsInChildren<ShopItemIcon>();
+
+        static ShopItemIcon Icon(ShopUI shop, string idText) => Icons(shop).Single(i => i.m_itemIcon.TypeID == BaseItemRow.GetRow<BaseItemRow>(idText).ID);
+
+        /// <summary>
+        /// The shop's entries of these items dragged into the cart.
+        /// </summary>
+        static void DropInCart(ShopUI shop, params string[] entries)
         {
-            for (int i = 0; i < ShopController.Shop.items.Count; ++i)
-            {
-                if (i == except || ShopController.Shop.items[i].price[0].type != ResourceType.Type.SC_ITEM)
-                    continue;
-                var icon = Icon(i);
-                icon.transform.SetParent(cart.m_root, false);
-                icon.transform.SetSiblingIndex(cart.m_root.childCount - 2);
-            }
-            cart.UpdatePrice();
-            cart.Buy();
+            foreach (string entry in entries)
+                Game.Drag(Icon(shop, entry).gameObject, Game.Find("ShoppingCart"));
+        }
+
+        static T Shown<T>(Game game) where T : Component
+        {
+            T shown = null;
+            Assert.True(game.Until(() => (shown = Object.FindObjectsOfType<T>().FirstOrDefault(c => c.gameObject.activeInHierarchy)) != null), typeof(T).Name + " is not shown");
+            return shown;
         }
 
         [Fact]
-        public void ACartThePlayerCannotAffordIsPaidWithPearlsForWhatIsMissing()
+        public void TwoShopEntriesDroppedInTheCartAreBoughtWithItsButton()
         {
-            EnterHub();
-            var cart = Cart();
-            var shopper = SingletonBehaviour<ShopController>.Instance;
-            int gold = OceanResources.Get(ResourceType.Type.SC_ITEM);
-            int cost = ShopController.Shop.items.Where(e => e.price[0].type == ResourceType.Type.SC_ITEM).Sum(e => (int)e.price[0].amount);
+            using var game = AtTheHub();
+            GameObject badge = Game.Find("ShopButton").GetComponent<ShopButton>().m_notification;
+            Assert.True(badge.activeSelf);
+            ShopUI shop = OpenShop(game);
+            Assert.False(badge.activeSelf);
+            int gold = Gold;
+            ShopItemIcon cannon = Icon(shop, "cannon_1"), armor = Icon(shop, "armor_1");
 
-            // Two shops bought empty of gold-priced stock.
+            DropInCart(shop, "cannon_1", "armor_1");
+            Assert.Equal(300, Game.Find("ShoppingCart").GetComponent<ShoppingCartArea>().m_buyButtonPriceRoot.GetComponentInChildren<PriceLabel>().Cost.Value);
+            Game.Touch("ShoppingCartBuyButton");
+
+            Assert.True(game.Until(() => Gold == gold - 300 && Inventory.ContainsItemInInventory(cannon.Msg.type) && Inventory.ContainsItemInInventory(armor.Msg.type)));
+            Assert.Equal(0, cannon.GetComponent<CanvasGroup>().alpha);
+            Assert.Equal(ShopItem.State.Hidden, armor.Msg.state);
+        }
+
+        [Fact]
+        public void AnEntryTheWalletCannotPayIsOfferedForPearlsForTheMissingGold()
+        {
+            using var game = AtTheHub();
+            ShopUI shop = OpenShop(game);
+            string[] forGold = Icons(shop).Where(i => i.Price.Type == ResourceType.Type.SC_ITEM).Select(i => BaseItemRow.GetRow<BaseItemRow>(i.Msg.type).IDText).ToArray();
+            // Two shops bought empty of what they sell for gold leave 1300 of the 5000.
             for (int round = 0; round < 2; ++round)
             {
                 uint id = ShopController.Shop.id;
-                BuyAllWithCart(cart);
-                Assert.True(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == gold - (round + 1) * cost));
-                shopper.Hurry(new Price(ResourceType.Type.HC, 1), () => { });
-                Assert.True(Until(() => ShopController.Shop.id == id + 1));
+                int gold = Gold;
+                DropInCart(shop, forGold);
+                Game.Touch("ShoppingCartBuyButton");
+                Assert.True(game.Until(() => Gold == gold - 1850));
+                Assert.True(game.Until(() => shop.m_hurryButton.interactable));
+                Game.Touch("ShopHurryButton");
+                Assert.True(game.Until(() => ShopController.Shop.id == id + 1 && Icons(shop).All(i => i.GetComponent<CanvasGroup>() == null)));
             }
-            gold = OceanResources.Get(ResourceType.Type.SC_ITEM);
-            int pearls = OceanResources.Get(ResourceType.Type.HC);
-            int items = Inventory.ItemsInInventory();
-            var dialogObject = SingletonBehaviour<DialogAssets>.Instance.BuyMissingResourcesDialog;
-            dialogObject.GetComponent<BuyMissingResourcesDialog>().m_priceLabelPrefab = EngineHost.CreateAsset(() => { var label = new GameObject("Price"); NewPriceLabel(label); return label; });
+            Assert.Equal(1300, Gold);
+            DropInCart(shop, "cannon_2", "mortar_1", "armor_1", "perk_ship_speed", "perk_cannon_cooldown");
+            Game.Touch("ShoppingCartBuyButton");
+            Assert.True(game.Until(() => Gold == 50));
+            int pearls = Pearls, items = Inventory.ItemsInInventory();
 
-            // The third cart costs more gold than is left: the missing gold is offered for pearls.
-            int cheapest = Entry("cannon_1");
-            BuyAllWithCart(cart, cheapest);
-            Assert.True(DialogManager.Instance.HasDialog(dialogObject));
-            var missing = new Price(ResourceType.Type.SC_ITEM, cost - 100 - gold);
-            int missingPearls = OceanResources.ConvertToHC(missing);
-            Assert.True(missing.Value > 0);
-            Assert.Equal(missingPearls, dialogObject.GetComponent<BuyMissingResourcesDialog>().m_cost.Cost.Value);
+            // The box for 500, from its info dialog: the 450 gold missing are offered for pearls.
+            ShopItemIcon box = Icon(shop, "box_common");
+            Game.Touch(box.m_itemIcon.gameObject);
+            Game.Touch(Shown<BoxInfoDialog>(game).m_buyGroup.transform.Find("BuyButton").gameObject);
+            BuyMissingResourcesDialog missing = Shown<BuyMissingResourcesDialog>(game);
+            int missingPearls = OceanResources.ConvertToHC(new Price(ResourceType.Type.SC_ITEM, 450));
+            Assert.Equal(missingPearls, missing.m_cost.Cost.Value);
+            Assert.Equal(450, missing.m_priceGroup.GetComponentInChildren<PriceLabel>().Cost.Value);
             Assert.Equal(items, Inventory.ItemsInInventory());
 
-            dialogObject.GetComponent<BuyMissingResourcesDialog>().OkClicked();
-
-            Assert.True(Until(() => Inventory.ItemsInInventory() == items + 6));
-            Assert.True(Until(() => OceanResources.Get(ResourceType.Type.HC) == pearls - missingPearls));
-            Assert.Equal(0, OceanResources.Get(ResourceType.Type.SC_ITEM));
-        }
-
-        /// <summary>
-        /// The store dialog with one placement for the product, as the pearl shop lists it.
-        /// </summary>
-        static IAPItem Placement(uint iapId)
-        {
-            var dialogObject = new GameObject("IAPShop");
-            dialogObject.SetActive(false);
-            var dialog = dialogObject.AddComponent<IAPShopDialog>();
-            var item = new GameObject("Placement").AddComponent<IAPItem>();
-            item.transform.SetParent(dialogObject.transform, false);
-            OceanHost.Scenes.Wire(dialogObject);
-            dialog.m_placements = new IAPPlacement[] { item };
-            IAPRow row;
-            Product product = IAPController.Instance.GetProduct((int)iapId, out row);
-            item.Prepare(row, product, dialog);
-            return item;
+            Game.Touch(missing.transform.Find("OkButton").gameObject);
+            Assert.True(game.Until(() => Inventory.ItemsInInventory() == items + 1 && Pearls == pearls - missingPearls));
+            Assert.Equal(0, Gold);
+            Assert.Equal(ShopItem.State.Hidden, box.Msg.state);
         }
 
         [Fact]
-        public void AnUnpaidStorePurchaseGrantsNothingWhileAPaidOneGrantsItsRowAndAnOffersBundle()
+        public void TheShopIsHurriedForPearlsAndOnceForFreeAfterAWatchedAd()
         {
-            EnterHub();
-            int pearls = OceanResources.Get(ResourceType.Type.HC);
-            var store = IAPController.Instance;
+            using var game = AtTheHub();
+            ShopUI shop = OpenShop(game);
+            uint id = ShopController.Shop.id;
+            int pearls = Pearls, price = shop.m_hurryPrice.Cost.Value;
+            Assert.True(price > 0);
 
-            // The billing answers unpaid: the purchase fails and the server is told of no purchase.
-            Placement(1).Buy();
-            Assert.True(Until(() => store.PurchaseState == IAPController.PurchaseStatus.FAILED));
-            Assert.False(Until(() => OceanResources.Get(ResourceType.Type.HC) != pearls, 500));
+            Assert.True(game.Until(() => shop.m_hurryButton.interactable));
+            Game.Touch("ShopHurryButton");
+            Assert.True(game.Until(() => ShopController.Shop.id == id + 1 && Pearls == pearls - price));
 
-            // Paid: its voucher is granted, 100 pearls, once.
-            Ralriro.Payment.TestSetPaid("1");
-            Placement(1).Buy();
-            Assert.True(Until(() => store.PurchaseState == IAPController.PurchaseStatus.RT_COMPLETE));
-            Assert.Equal(pearls + 100, OceanResources.Get(ResourceType.Type.HC));
-            store.InformServerAboutPurchase();
-            Assert.False(Until(() => OceanResources.Get(ResourceType.Type.HC) != pearls + 100, 500));
-
-            // The starter offer, up since the hub was shown: its bundle is cannon_2, box_epic and
-            // 100 pearls.
-            OfferController.Offer offer = SingletonBehaviour<OfferController>.Instance.ShopOffer;
-            Assert.Equal(1u, offer.OfferBundleID);
-            var connection = RealtimeConnection.Instance;
-            Assert.InRange(connection.MakeFrame(offer.ExpirationTime).Time - connection.Frame.Time, 3 * 86400 - 60, 3 * 86400);
-            Ralriro.Payment.TestSetPaid("100");
-            Placement(100).Buy();
-            Assert.True(Until(() => store.PurchaseState == IAPController.PurchaseStatus.RT_COMPLETE &&
-                                    Inventory.ContainsItemInInventory(BaseItemRow.GetRow<BaseItemRow>("box_epic").ID)));
-            Assert.True(Inventory.ContainsItemInInventory(BaseItemRow.GetRow<BaseItemRow>("cannon_2").ID));
-            Assert.Equal(pearls + 200, OceanResources.Get(ResourceType.Type.HC));
-        }
-
-        [Fact]
-        public void AnOfferExpiresAtItsTime()
-        {
-            EngineHost.Reset();
-            PlayerPrefs.FilePath = m_prefs;
-            global::StaticData.Load(ShippedData.Assets());
-            OfferController.ClearOffers();
-            RealtimeConnection.IsMultiThreaded = false;
-            new GameObject("Instance").AddComponent<InstanceController>();
-            var offers = new GameObject("Offers").AddComponent<OfferController>();
-            var root = new GameObject("Bootstrap");
-            using (var server = new Instance.ServerEnd(root.AddComponent<RealtimeConnection>()))
-            {
-                OfferController.Offer expired = null;
-                OfferController.OfferExpiredAction onExpired = o => expired = o;
-                OfferController.OnOfferExpired += onExpired;
-                try
-                {
-                    // The starter offer, ending a second from now.
-                    server.Send(new OfferBundleAvailable { iap_id = 100, expiration_time = RealtimeConnection.Instance.Frame.Id + 30 });
-                    Assert.True(server.Until(() => offers.ShopOffer != null));
-                    OfferController.Offer offer = offers.ShopOffer;
-                    Assert.Equal(1u, offer.OfferBundleID);
-                    // Half a second of frames: still up.
-                    for (int i = 0; i < 15; ++i)
-                        server.Pump();
-                    Assert.Null(expired);
-                    Assert.True(server.Until(() => expired != null, 3000));
-                    Assert.Same(offer, expired);
-                    Assert.Null(offers.ShopOffer);
-                }
-                finally
-                {
-                    OfferController.OnOfferExpired -= onExpired;
-                }
-            }
-        }
-
-        [Fact]
-        public void AnAdRewardIsGrantedOnlyAfterTheAdWasWatched()
-        {
-            EnterHub();
-            var ads = SingletonPersistentBehaviour<Ads>.Instance;
-            var shopper = SingletonBehaviour<ShopController>.Instance;
-            var shop = ShopController.Shop;
-            Assert.True(shop.free_shop_available);
-
-            // The free-refresh button with an ad that is shown but whose reward is not granted.
-            ads.OnStateChanged(Ads.ShopHurryPlacement, Ralriro.Ads.State.Ready);
-            shopper.FreeHurry();
-            ads.OnRewardResult(Ads.ShopHurryPlacement, Ralriro.Ads.RewardResult.Declined, null);
-            ads.OnStateChanged(Ads.ShopHurryPlacement, Ralriro.Ads.State.Closed);
-            Assert.False(Until(() => ShopController.Shop.id != shop.id, 500));
-
-            // Watched: the next shop, free, and no second free one.
-            ads.OnStateChanged(Ads.ShopHurryPlacement, Ralriro.Ads.State.Ready);
-            shopper.FreeHurry();
-            ads.OnRewardResult(Ads.ShopHurryPlacement, Ralriro.Ads.RewardResult.Granted, "voucher");
-            Assert.True(Until(() => ShopController.Shop.id == shop.id + 1));
+            // The free refresh is offered while an ad is ready and the shop's free skip unused.
+            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.interactable));
+            Game.Touch("ShopFreeHurryButton");
+            Assert.True(game.Until(() => ShopController.Shop.id == id + 2));
+            Assert.Equal(pearls - price, Pearls);
             Assert.False(ShopController.Shop.free_shop_available);
-            RealtimeConnection.Send(new FreeShopSkip(), Channel.Semantic.RELIABLE_ORDERED);
-            Assert.False(Until(() => ShopController.Shop.id != shop.id + 1, 500));
+            Assert.True(game.Until(() => !shop.m_freeHurryButton.gameObject.activeSelf));
+        }
 
-            // An ad after no battle has no bonus to add.
-            int gold = OceanResources.Get(ResourceType.Type.SC_ITEM);
-            RealtimeConnection.Send<AdWatched>(null, Channel.Semantic.Reliable);
-            Assert.False(Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) != gold, 500));
+        [Fact]
+        public void AFreeRefreshWhoseAdIsClosedBeforeItsEndBringsNoNewShop()
+        {
+            using var game = AtTheHub();
+            ShopUI shop = OpenShop(game);
+            uint id = ShopController.Shop.id;
+            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.interactable));
+            Ralriro.Ads.TestSetDeclined(true);
+            try
+            {
+                Game.Touch("ShopFreeHurryButton");
+                Assert.False(game.Until(() => ShopController.Shop.id != id, 1));
+            }
+            finally
+            {
+                Ralriro.Ads.TestSetDeclined(false);
+            }
+            // The next ad, watched to its end.
+            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf));
+            Game.Touch("ShopFreeHurryButton");
+            Assert.True(game.Until(() => ShopController.Shop.id == id + 1));
+        }
+
+        [Fact]
+        public void AnAdWatchedOnTheResultsScreenAddsTheBattlesBonus()
+        {
+            using var game = AtTheHub(g =>
+            {
+                g.Server.Arenas.QueueSeconds = 0;
+                g.Server.Arenas.WaitSeconds = 1;
+                g.Server.Arenas.LengthSeconds = 2;
+                g.Server.Arenas.AlmostOverSeconds = 1;
+            });
+            // Gold spent first, as the wallet starts full.
+            DropInCart(OpenShop(game), "cannon_2", "box_common");
+            Game.Touch("ShoppingCartBuyButton");
+            Assert.True(game.Until(() => Gold == 4100));
+            Game.Touch("ShopBackButton");
+            Object.FindObjectOfType<HubController>().GetComponentsInChildren<MatchMakingView>(true).Single().GoToMatchmaking();
+            ArenaResultsUI results = Shown<ArenaResultsUI>(game);
+            Assert.True(results.m_rewardsWithAds.activeSelf);
+            int bonus = ArenaController.Instance.ArenaResult.bonus_resources.Single(r => r.id == (uint)ResourceType.Type.SC_ITEM).diff;
+            Assert.True(bonus > 0);
+            Assert.True(game.Until(() => results.m_adButton.activeSelf, 20));
+            int gold = Gold;
+
+            Game.Touch(results.m_adButton);
+            Assert.True(game.Until(() => Gold == gold + bonus));
+            Assert.True(results.m_next.activeSelf);
+        }
+
+        [Fact]
+        public void ThePearlStoreListsItsProductsAndATouchedOneEndsUnpaidWithThePlayerTold()
+        {
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            // The store warning, shown once: its button keeps it from showing again.
+            AlertBox warning = Shown<AlertBox>(game);
+            Assert.Equal("Purchases need Google Play.", warning.m_message.Text.text);
+            Game.Touch(warning.transform.Find("OkButton").gameObject);
+            Assert.True(PlayerPrefs.HasKey(ServerEnvironment.GetKey("IAPWarningShowed")));
+
+            Game.Touch("PearlStoreButton");
+            IAPShopDialog store = Shown<IAPShopDialog>(game);
+            IAPItem[] tiles = store.GetComponentsInChildren<IAPItem>();
+            Assert.Equal(new[] { "A handful of gems", "A chest of gems" }, tiles.Select(t => t.m_text.Text.text));
+            Assert.Equal(new[] { 100, 1200 }, tiles.Select(t => t.m_content.Cost.Value));
+            Assert.All(tiles, t => Assert.Equal("", t.m_price.text));
+            int pearls = Pearls;
+
+            Game.Touch(tiles[0].gameObject);
+            ConfirmationDialog told = Shown<ConfirmationDialog>(game);
+            Assert.Equal("The purchase failed.", told.m_text.Text.text);
+            Assert.False(game.Until(() => Pearls != pearls, 1));
+        }
+
+        [Fact]
+        public void TheHubShowsTheOfferWithItsTileCountdownAndButtonUntilItsTimeIsUp()
+        {
+            using var game = new Game(returning: true);
+            game.Server.OfferDuration = TimeSpan.FromSeconds(10);
+            game.EnterHub();
+            // The starter offer: its bundle (a heavy cannon, an epic box and 100 pearls) and the
+            // time left.
+            OfferDialog offer = Shown<OfferDialog>(game);
+            IAPOffer tile = offer.GetComponentInChildren<IAPOffer>();
+            Assert.NotNull(tile);
+            Assert.Equal(new[] { "cannon_2", "box_epic" }, tile.m_itemContents.GetComponentsInChildren<BaseItemIcon>().Select(i => BaseItemRow.GetRow<BaseItemRow>(i.TypeID).IDText));
+            Assert.Equal("+100", tile.m_hcRewardAmount.text);
+            Assert.Matches(@"^\d+<size=\d+>s</size>$", tile.m_countdown.m_timer.text);
+
+            // Closed, the offer's button on the hub shows it again; the shop shows it too.
+            Game.Touch(offer.m_closeButton);
+            OfferButton button = Shown<OfferButton>(game);
+            Game.Touch(button.gameObject);
+            Assert.True(offer.gameObject.activeSelf);
+            Game.Touch(offer.m_closeButton);
+            ShopUI shop = OpenShop(game);
+            Assert.NotNull(shop.m_offer.GetComponentInChildren<IAPOffer>());
+
+            // Its time up, it is gone from the hub and the shop.
+            Assert.True(game.Until(() => button == null && shop.m_offer.GetComponentInChildren<OfferDialog>() == null, 15));
+        }
+
+        [Fact]
+        public void APaidPurchaseGrantsItsProductOnceAndAPaidOfferItsBundleEndingTheOffer()
+        {
+            using var game = AtTheHub();
+            int pearls = Pearls;
+            var store = IAPController.Instance;
+            Game.Touch("PearlStoreButton");
+            IAPItem small = Shown<IAPShopDialog>(game).GetComponentsInChildren<IAPItem>()[0];
+
+            Ralriro.Payment.TestSetPaid("1");
+            Game.Touch(small.gameObject);
+            Assert.True(game.Until(() => store.PurchaseState == IAPController.PurchaseStatus.RT_COMPLETE && Pearls == pearls + 100));
+            // The next one is unpaid again: nothing more.
+            Game.Touch(small.gameObject);
+            Shown<ConfirmationDialog>(game).OkClicked();
+            Assert.False(game.Until(() => Pearls != pearls + 100, 1));
+
+            // The offer's tile, from its hub button.
+            Game.Touch(Shown<OfferButton>(game).gameObject);
+            IAPOffer tile = Shown<IAPOffer>(game);
+            Ralriro.Payment.TestSetPaid("100");
+            Game.Touch(tile.gameObject);
+            Assert.True(game.Until(() => Inventory.ContainsItemInInventory(BaseItemRow.GetRow<BaseItemRow>("box_epic").ID) && Pearls == pearls + 200));
+            Assert.True(Inventory.ContainsItemInInventory(BaseItemRow.GetRow<BaseItemRow>("cannon_2").ID));
+            Assert.True(game.Until(() => Object.FindObjectOfType<OfferButton>() == null && !tile.gameObject.activeInHierarchy));
         }
     }
 }
