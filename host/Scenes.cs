@@ -79,7 +79,6 @@ namespace OceanHost
             root.AddComponent<AchievementsController>();
             root.AddComponent<LeaderboardsController>();
             root.AddComponent<ChatController>();
-            root.AddComponent<HubTutorial>();
             SessionScenes.AddToHub(root);
             BattleScenes.AddToHub(root);
             ShipyardScenes.AddToHub(root);

@@ -1,23 +1,17 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The first-session hub tutorial as a string state, one of the TutorialStep names. On the hub
-/// itself (no view or dialog open) the step is picked from the player's progress: crew, shop,
-/// shipyard, three battles, more crew, done. Inside a view the view's own scripts move the step
-/// on (e.g. Shipyard sets ShipyardOpenBox). Each new step fires the "Enter" + step trigger, shows
-/// only the arrows that belong to it, and the highlights raise targets above the dimmed interface.
+/// The first-session hub tutorial as a string state, one of the TutorialStep names, which the
+/// views' own scripts move on (e.g. Shipyard sets ShipyardOpenBox). It sits on the object of the
+/// hub's HubTutorialFlow and its animator: each new step fires the "Enter" + step trigger there,
+/// shows only the arrows that belong to it, and the highlights raise targets above the dimmed
+/// interface. The flow destroys the object once no step is left, which ends the tutorial for good.
 /// </summary>
 public class HubTutorial : SingletonBehaviour<HubTutorial>
 {
     public GameObject m_arrowPrefab;
     public Animator m_animator;
-    /// <summary>
-    /// The hub's views (shop, crew, shipyard, matchmaking); the hub step is only picked while all
-    /// of them are closed.
-    /// </summary>
-    public GameObject[] m_views = new GameObject[0];
     /// <summary>
     /// Played on inventory icons to show they can be dragged onto the ship.
     /// </summary>
@@ -37,21 +31,12 @@ public class HubTutorial : SingletonBehaviour<HubTutorial>
     public Transform m_doFuseButton;
     public Transform m_tutorialShipyardDropArea;
 
-    const int TutorialBattles = 3;
-    // The shop achievement; its progress counts shop purchases.
-    const uint ShopAchievement = 34;
-    // The item type that has to be fitted on the ship.
-    const uint EquipItemType = 1;
-
     readonly List<Transform> m_highlighted = new List<Transform>();
 
     /// <summary>
     /// Static so that a new hub scene carries on from the step the last one left.
     /// </summary>
     public static string State { get; private set; }
-
-    // Set once the shop step is done, since the shop achievement may not have counted it yet.
-    static bool sm_itemBought;
 
     public static bool IsTutorial
     {
@@ -61,104 +46,26 @@ public class HubTutorial : SingletonBehaviour<HubTutorial>
     public override void Awake()
     {
         base.Awake();
-        // The saved mark is the record of a finished tutorial.
+        // The saved mark is the record of a finished tutorial: the hub's tutorial goes at once.
         if (PlayerPrefs.HasKey(ServerEnvironment.GetKey("TutorialEnded")))
         {
             State = TutorialStep.HubTutorialComplete;
+            Destroy(gameObject);
         }
         else if (State == TutorialStep.HubTutorialComplete)
         {
             State = null;
-            sm_itemBought = false;
         }
-    }
-
-    void Start()
-    {
-        RealtimeConnection.AddListener<Ocean.Proto.AddInventory>(OnAddInventory);
     }
 
     public override void OnDestroy()
     {
         base.OnDestroy();
-        RealtimeConnection.RemoveListenersForTarget(this);
-    }
-
-    void Update()
-    {
-        if (!IsTutorial)
-        {
-            return;
-        }
-
+        // The flow ends (State.None) only on the shown hub, when no step is left.
         var instance = SingletonBehaviour<InstanceController>.Instance;
-        if (instance == null || !instance.HasShowMapCalled)
+        if (HubTutorialFlow.CurrentState == HubTutorialFlow.State.None && instance != null && instance.HasShowMapCalled)
         {
-            return;
-        }
-
-        if (State == TutorialStep.ShipyardEquip && HasEquipped())
-        {
-            SetState(TutorialStep.ShipyardEquipDone);
-        }
-
-        if (!m_views.Any(v => v != null && v.activeInHierarchy) &&
-            (SingletonBehaviour<DialogManager>.Instance == null || !SingletonBehaviour<DialogManager>.Instance.IsShowingDialog()))
-        {
-            SetState(PickHubStep());
-        }
-    }
-
-    string PickHubStep()
-    {
-        // Bhurt trained with his talent picked and Swift hired (CrewPanel walks through these).
-        if (CrewController.GetLevel(2u) == 0 && !CrewController.IsTraining(2u))
-        {
-            return CrewController.GetLevel(1u) == 1 && !CrewController.IsTraining(1u) ? TutorialStep.HubWelcome : TutorialStep.HubContinueCrew;
-        }
-        if (AchievementsController.GetAchievementStatus(ShopAchievement).Progress == 0 && !sm_itemBought)
-        {
-            return TutorialStep.HubShop;
-        }
-        var items = SingletonBehaviour<InventoryController>.Instance.Items.Values;
-        if (items.Any(i => BaseItemRow.GetType(i.TypeID) == BaseItemRow.ItemCategory.Box))
-        {
-            return TutorialStep.HubShipyardOpenBox;
-        }
-        // Left the shipyard in the middle of fusing.
-        if (State == TutorialStep.ShipyardFuse || State == TutorialStep.ShipyardFusing)
-        {
-            return TutorialStep.HubContinueShipyard;
-        }
-        if (!HasEquipped())
-        {
-            return TutorialStep.HubShipyardEquip;
-        }
-        // MatchMakingView counts the battles started in the tutorial.
-        switch (PlayerPrefs.GetInt(ServerEnvironment.GetKey("BattleCount"), 0))
-        {
-            case 0: return TutorialStep.HubBattle1;
-            case 1: return TutorialStep.HubBattle2;
-            case 2: return TutorialStep.HubBattle3;
-        }
-        if (CrewController.IsTalentUnpicked(2u, 1) || (CrewController.GetLevel(3u) == 0 && !CrewController.IsTraining(3u)))
-        {
-            return TutorialStep.HubCrewMoreTraining;
-        }
-        return TutorialStep.HubTutorialComplete;
-    }
-
-    static bool HasEquipped()
-    {
-        return SingletonBehaviour<InventoryController>.Instance.Items.Values.Any(
-            i => i.Context == (int)InventoryItem.EContext.SHIP && i.TypeID == EquipItemType);
-    }
-
-    void OnAddInventory(Ocean.Proto.AddInventory msg)
-    {
-        if (State == TutorialStep.Shop)
-        {
-            SetState(TutorialStep.ShopItemBought);
+            SetState(TutorialStep.HubTutorialComplete);
         }
     }
 
@@ -174,7 +81,6 @@ public class HubTutorial : SingletonBehaviour<HubTutorial>
         }
 
         State = state;
-        sm_itemBought |= state == TutorialStep.ShopItemBought;
         if (m_animator != null)
         {
             m_animator.SetTrigger("Enter" + state);

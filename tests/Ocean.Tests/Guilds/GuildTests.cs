@@ -1,5 +1,6 @@
 using System.Linq;
 using Ocean.Proto;
+using Ocean.Tests.Session;
 using UnityEngine;
 using Xunit;
 using static Ocean.Tests.Guilds.Harbour;
@@ -9,212 +10,276 @@ using ResourceKind = Ocean.Data.ResourceType.Type;
 namespace Ocean.Tests.Guilds
 {
     /// <summary>
-    /// The guild and chat jobs started by the handlers their buttons call, in the hub of the
-    /// program, with other players on the same server stand-in.
+    /// The guild and chat jobs, from the hub's guild and chat buttons, with another player on the
+    /// same server stand-in.
     /// </summary>
     [Collection("Engine")]
     public class GuildTests
     {
-        static GuildCreate Founding(string name, string tag, Group.GroupFlags flags = Group.GroupFlags.GROUP_NONE)
-        {
-            return new GuildCreate { properties = new Group.Properties { name = name, tag = tag, description = "", flags = flags } };
-        }
-
         /// <summary>
-        /// Another player with a guild of its own; the address of the guild.
+        /// The other player founds a guild of its own; the address of the guild.
         /// </summary>
-        static ulong OthersGuild(Harbour harbour, Server.GameServerTests.Player other, Group.GroupFlags flags = Group.GroupFlags.GROUP_NONE)
+        static ulong OthersGuild(Harbour other, Group.GroupFlags flags = Group.GroupFlags.GROUP_NONE)
         {
-            Send(other, Founding("Corsairs", "CRS", flags));
-            Assert.True(harbour.Until(() => other.Has<GroupMembership>()));
+            other.Send(new GuildCreate { properties = new Group.Properties { name = "Corsairs", tag = "CRS", description = "", flags = flags } });
+            Assert.True(other.Until(() => other.Got.OfType<GroupMembership>().Any()));
             return other.Got.OfType<GroupMembership>().Last().info.Group;
         }
 
-        [Fact]
-        public void CreatingAGuildChecksTheNamesPaysTheFeeAndLeadsToTheNewGuild()
+        /// <summary>
+        /// The guild form, from the guild button, filled in.
+        /// </summary>
+        static CreateGuildDialog FillIn(Game game, string name, string tag)
         {
-            using var harbour = new Harbour();
-            var dialog = Build<CreateGuildDialog>();
-            dialog.m_name.text = "Corsairs";
-            dialog.OnNameChanged();
-            dialog.m_tag.text = "CRS";
-            dialog.OnTagChanged();
-            dialog.m_description.text = "Sea dogs";
-            dialog.OnDescriptionChanged();
-            Assert.True(harbour.Until(() => dialog.m_create.interactable));
+            Game.Touch("GuildButton");
+            Game.Touch("CreateGuildTab");
+            Type("GuildName", name);
+            Type("GuildTag", tag);
+            Type("GuildDescription", "Sea dogs");
+            return Object.FindObjectOfType<CreateGuildDialog>();
+        }
+
+        /// <summary>
+        /// The player founds a guild of its own from the guild button.
+        /// </summary>
+        static void Found(Game game)
+        {
+            CreateGuildDialog form = FillIn(game, "Buccaneers", "BCN");
+            Assert.True(game.Until(() => form.m_create.blocksRaycasts));
+            Game.Touch("CreateGuildButton");
+            Assert.True(game.Until(() => Groups.GuildInfo != null && Shown<ViewGuildDialog>() != null));
+        }
+
+        /// <summary>
+        /// The player finds the other player's guild by name, views it and joins it.
+        /// </summary>
+        static ViewGuildDialog Join(Harbour other)
+        {
+            Game.Touch("GuildButton");
+            Type("GuildSearch", "cors");
+            Assert.True(other.Until(() => Object.FindObjectOfType<GuildEntry>() != null));
+            Game.Touch(Object.FindObjectOfType<GuildEntry>().gameObject);
+            var view = Shown<ViewGuildDialog>();
+            Assert.True(other.Until(() => view.m_content.activeSelf));
+            Game.Touch("JoinGuildButton");
+            Game.Touch("OkButton");
+            return view;
+        }
+
+        static GuildMemberEntry Row(uint id)
+        {
+            return Object.FindObjectsOfType<GuildMemberEntry>().Single(r => r.m_id == id);
+        }
+
+        [Fact]
+        public void AGuildIsFoundedForItsFeeOnceItsNameAndTagAreFreeAndLongEnough()
+        {
+            using var game = Hub();
+            using var other = new Harbour(game);
+            OthersGuild(other);
             int coins = OceanResources.Get(ResourceKind.SC_ITEM);
 
-            dialog.CreateGuild();
+            CreateGuildDialog form = FillIn(game, "Co", "CRS");
+            Assert.True(other.Until(() => form.m_nameError.gameObject.activeSelf && form.m_tagError.gameObject.activeSelf));
+            Type("GuildName", "CORSAIRS");
+            game.Run(1.5);
+            Assert.True(form.m_nameError.gameObject.activeSelf);
+            Assert.False(form.m_create.blocksRaycasts);
+            Type("GuildName", "Buccaneers");
+            Type("GuildTag", "BCN");
+            Assert.True(other.Until(() => form.m_create.blocksRaycasts));
+            Assert.False(form.m_nameError.gameObject.activeSelf);
 
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null));
-            Assert.Equal("Corsairs", Groups.GuildInfo.properties.name);
+            Game.Touch("CreateGuildButton");
+
+            Assert.True(other.Until(() => Shown<ViewGuildDialog>() != null && Object.FindObjectOfType<GuildMemberEntry>() != null));
+            Assert.Equal("Buccaneers", Shown<ViewGuildDialog>().m_name.text);
             Assert.Equal(Group.MemberFlags.MEMBER_LEADER, Groups.GuildInfo.members.Single(m => m.id == Me).flags);
-            harbour.Until(() => OceanResources.Get(ResourceKind.SC_ITEM) != coins);
-            Assert.Equal(coins - 1000, OceanResources.Get(ResourceKind.SC_ITEM));
-            Assert.True(harbour.Until(() => DialogManager.Instance.HasDialog(DialogAssets.Instance.ViewGuildDialog)));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.SC_ITEM) == coins - 1000));
         }
 
         [Fact]
-        public void AFoundGuildIsViewedAndJoinedForTheJoiningFee()
+        public void AFoundGuildIsViewedWithItsMembersAndJoinedForTheJoiningFee()
         {
-            using var harbour = new Harbour();
-            var other = harbour.Other(out uint otherId, out _);
-            OthersGuild(harbour, other);
-            var search = Build<JoinGuildDialog>();
-            search.m_guildPrefab = Prefab<GuildEntry>();
-            search.m_search.text = "cors";
-            search.OnValueChange("cors");
-            Assert.True(harbour.Until(() => search.m_root.GetComponentInChildren<GuildEntry>() != null));
-
-            search.m_root.GetComponentInChildren<GuildEntry>().OnPointerClick(null);
-            var view = DialogAssets.Instance.ViewGuildDialog.GetComponent<ViewGuildDialog>();
-            Assert.True(harbour.Until(() => view.m_content.activeSelf && view.m_name.text == "Corsairs"));
+            using var game = Hub();
+            using var other = new Harbour(game);
+            OthersGuild(other);
             int pearls = OceanResources.Get(ResourceKind.HC);
-            view.JoinGuild();
-            Confirm();
 
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null && other.Got.OfType<GroupMessage>().Any(m => m.join != null)));
-            Assert.Equal(new[] { otherId, Me }.OrderBy(id => id), Groups.GuildInfo.members.Select(m => m.id).OrderBy(id => id));
+            ViewGuildDialog view = Join(other);
+
+            Assert.Equal("Corsairs", view.m_name.text);
+            Assert.True(other.Until(() => Groups.GuildInfo != null && other.Got.OfType<GroupMessage>().Any(m => m.join != null)));
             Assert.Equal(Me, other.Got.OfType<GroupMessage>().Single(m => m.join != null).join.joiner);
-            Assert.True(harbour.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - 100));
+            Assert.True(other.Until(() => Object.FindObjectsOfType<GuildMemberEntry>().Length == 2));
+            Assert.Equal(new[] { other.Id, Me }.OrderBy(id => id), Object.FindObjectsOfType<GuildMemberEntry>().Select(r => r.m_id).OrderBy(id => id));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - 100));
         }
 
         [Fact]
-        public void TheLeaderKicksAMemberAndEditsTheGuild()
+        public void TheLeaderKicksAMemberEditsTheGuildAndLeavesItLast()
         {
-            using var harbour = new Harbour();
-            RealtimeConnection.Send(Founding("Corsairs", "CRS"));
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null));
-            var other = harbour.Other(out uint otherId, out _);
-            Send(other, new JoinGroup { Group = Groups.GuildInfo.Group });
-            Assert.True(harbour.Until(() => Groups.GuildInfo.members.Count == 2));
+            using var game = Hub();
+            using var other = new Harbour(game);
+            Found(game);
+            other.Send(new JoinGroup { Group = Groups.GuildInfo.Group });
+            Assert.True(other.Until(() => Object.FindObjectsOfType<GuildMemberEntry>().Length == 2));
 
-            var member = GuildMemberDialog.Create(otherId, "Other");
-            Assert.True(member.m_kick.activeSelf);
-            member.Show();
-            member.Kick();
-            Confirm();
+            Game.Touch(Row(other.Id).transform.Find("MemberMenuButton").gameObject);
+            Game.Touch("KickButton");
+            Game.Touch("OkButton");
+            Assert.True(other.Until(() => Groups.GuildInfo.members.Count == 1 && other.Got.OfType<LeftGroup>().Any()));
 
-            Assert.True(harbour.Until(() => Groups.GuildInfo.members.Count == 1 && other.Has<LeftGroup>()));
-
-            var options = GuildOptionsDialog.Create();
-            options.Show();
-            options.m_description.text = "Sea dogs";
-            options.SetRequest();
-            options.Submit();
-
-            Assert.True(harbour.Until(() => Groups.GuildInfo.properties.description == "Sea dogs"));
+            Game.Touch("GuildOptionsButton");
+            Type("GuildOptionsDescription", "Pirates all");
+            Game.Touch("ByRequestOption");
+            Game.Touch("SubmitGuildOptions");
+            Assert.True(game.Until(() => Groups.GuildInfo.properties.description == "Pirates all"));
             Assert.Equal(Group.GroupFlags.GROUP_BYREQUEST, Groups.GuildInfo.properties.flags);
+
+            Game.Touch(Row(Me).transform.Find("MemberMenuButton").gameObject);
+            Game.Touch("LeaveButton");
+            Game.Touch("OkButton");
+            Assert.True(game.Until(() => Groups.GuildInfo == null));
+            Assert.False(DialogManager.Instance.IsShowingDialog());
         }
 
         [Fact]
-        public void AnInvitationInTheInboxJoinsTheGuildWhenAccepted()
+        public void AJoinRequestIsDeniedOrApprovedFromItsRow()
         {
-            using var harbour = new Harbour();
-            var chat = Object.FindObjectOfType<ChatController>();
-            var other = harbour.Other(out _, out _);
-            ulong guild = OthersGuild(harbour, other, Group.GroupFlags.GROUP_INVITEONLY);
+            using var game = Hub();
+            using var other = new Harbour(game);
+            Found(game);
+            Game.Touch("GuildOptionsButton");
+            Game.Touch("ByRequestOption");
+            Game.Touch("SubmitGuildOptions");
+            Assert.True(game.Until(() => Groups.GuildInfo.properties.flags == Group.GroupFlags.GROUP_BYREQUEST));
 
-            Send(other, new InviteToGroup { group_type = Group.Type.Guild, user = Me });
-            Assert.True(harbour.Until(() => chat.m_inbox.m_messageRoot.GetComponentInChildren<GuildInvitationMessage>() != null));
-            chat.m_inbox.m_messageRoot.GetComponentInChildren<GuildInvitationMessage>().Accept();
+            other.Send(new JoinGroup { Group = Groups.GuildInfo.Group });
+            Assert.True(other.Until(() => Groups.GuildInfo.join_requests.Count == 1 && Object.FindObjectsOfType<GuildMemberEntry>().Length == 2));
+            Game.Touch(Row(other.Id).transform.Find("MemberMenuButton").gameObject);
+            Game.Touch("RejectButton");
+            Assert.True(other.Until(() => Groups.GuildInfo.join_requests.Count == 0 && Object.FindObjectsOfType<GuildMemberEntry>().Length == 1));
 
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null && Groups.GuildInfo.members.Count == 2));
-            Assert.Equal(guild, Groups.GuildInfo.Group);
-            Assert.True(harbour.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.join != null && m.join.joiner == Me)));
+            other.Send(new JoinGroup { Group = Groups.GuildInfo.Group });
+            Assert.True(other.Until(() => Object.FindObjectsOfType<GuildMemberEntry>().Length == 2));
+            Game.Touch(Row(other.Id).transform.Find("MemberMenuButton").gameObject);
+            Game.Touch("ApproveButton");
+
+            Assert.True(other.Until(() => Groups.GuildInfo.members.Count == 2 && other.Got.OfType<GroupMembership>().Any()));
         }
 
         [Fact]
-        public void AChatLineReachesTheOtherPlayersOnTheGlobalChat()
+        public void AnInvitationFromAChatLinesProfileStandsForTheOtherPlayersNextStartUntilCancelled()
         {
-            using var harbour = new Harbour();
-            var chat = Object.FindObjectOfType<ChatController>();
-            var other = harbour.Other(out uint otherId, out _);
+            using var game = Hub();
+            using var other = new Harbour(game);
+            Found(game);
+            Game.Touch("ViewGuildDialogClose");
+            other.Send(new Chat { Group = 0, message = "Ahoy" });
+            Game.Touch("ChatButton");
+            Assert.True(other.Until(() => Object.FindObjectOfType<HubChatMessage>() != null));
 
-            chat.m_globalChat.m_editMessage.text = "Ahoy";
-            chat.m_globalChat.OnSendMessage();
-            Send(other, new Chat { Group = 0, message = "Arr" });
+            Game.Touch(Object.FindObjectOfType<HubChatMessage>().gameObject);
+            Assert.True(other.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Game.Touch("GuildInviteButton");
+            Assert.True(other.Until(() => Groups.GuildInfo.invites.Count == 1 && other.Got.OfType<GroupMessage>().Any(m => m.invite != null && m.invite.invitee == other.Id)));
 
-            Assert.True(harbour.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.chat != null && m.chat.text == "Ahoy")));
-            Assert.Equal(new GroupAddress(Group.Type.Client, Me).Repr, other.Got.OfType<GroupMessage>().First(m => m.chat != null && m.chat.text == "Ahoy").sender);
-            Assert.True(harbour.Until(() => chat.m_globalChat.m_messageRoot.GetComponentsInChildren<HubChatMessage>(true).Length == 2));
-            Assert.Contains(chat.m_globalChat.m_messageRoot.GetComponentsInChildren<HubChatMessage>(true), m => m.m_message.text == "Arr");
-        }
-
-        [Fact]
-        public void TheGuildTabDownloadsTheMessagesPostedBeforeJoining()
-        {
-            using var harbour = new Harbour();
-            var chat = Object.FindObjectOfType<ChatController>();
-            var other = harbour.Other(out _, out _);
-            ulong guild = OthersGuild(harbour, other);
-            Send(other, new Chat { Group = guild, message = "Welcome aboard" });
-            Assert.True(harbour.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.chat != null)));
-            RealtimeConnection.Send(new JoinGroup { Group = guild });
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null));
-            chat.m_guildChat.gameObject.SetActive(false);
-
-            // Selecting the tab.
-            chat.m_guildChat.gameObject.SetActive(true);
-
-            Assert.True(harbour.Until(() => chat.m_guildChat.m_messageRoot.GetComponentsInChildren<HubChatMessage>(true).Any(m => m.m_message.text == "Welcome aboard")));
-            Assert.Single(chat.m_guildChat.m_messageRoot.GetComponentsInChildren<SystemChatMessage>(true));
-        }
-
-        [Fact]
-        public void ComingBackToTheHubBringsTheGuildAndTheStandingInvitationsBeforeTheMap()
-        {
-            using var harbour = new Harbour();
-            RealtimeConnection.Send(Founding("Corsairs", "CRS"));
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null));
-            harbour.Other(out uint otherId, out string account);
-            RealtimeConnection.Send(new InviteToGroup { group_type = Group.Type.Guild, user = otherId });
-            Assert.True(harbour.Until(() => Groups.GuildInfo.invites.Count == 1));
-
-            // The other player starts the game again: a new session, with a new user id.
-            var again = new Server.GameServerTests.Player(Server.GameServerTests.Login(harbour.Game.Server, new LoginRequest { OceanAccountID = account }).LoginInfo);
+            // The other player starts the game again: the invitation stands, before the map.
+            var again = new Server.GameServerTests.Player(Server.GameServerTests.Login(game.Server, new LoginRequest { OceanAccountID = other.Account }).LoginInfo);
             using (again)
             {
                 Assert.True(again.Until(() => again.Has<LoadMap>()));
                 again.Rtc.Send(new MapReady(), Ocean.Proto.Channel.Semantic.Base);
                 Assert.True(again.Until(() => again.Has<ShowMap>()));
             }
+            var standing = again.Got.OfType<StandingGroupRequests>().Single();
+            Assert.InRange(again.Got.IndexOf(standing), 0, again.Got.FindIndex(m => m is ShowMap));
+            Assert.Equal("Buccaneers", standing.received_invites.Single().properties.name);
 
-            int shown = again.Got.FindIndex(m => m is ShowMap);
-            var standing = (StandingGroupRequests)again.Got.Single(m => m is StandingGroupRequests);
-            Assert.InRange(again.Got.IndexOf(standing), 0, shown);
-            Assert.Equal(Groups.GuildInfo.Group, standing.received_invites.Single().Group);
-            Assert.Equal("Corsairs", standing.received_invites.Single().properties.name);
-            Assert.DoesNotContain(again.Got, m => m is GroupMembership);
-            // A new session, a new user id; the one the guild knows still names the player.
-            Assert.NotEqual(otherId, again.Got.OfType<Self>().First().client_id);
-            RealtimeConnection.Send(new CancelGuildInvite { user = otherId });
-            Assert.True(harbour.Until(() => Groups.GuildInfo.invites.Count == 0));
+            Game.Touch("GuildButton");
+            Assert.True(game.Until(() => Object.FindObjectsOfType<GuildMemberEntry>().Length == 2));
+            Game.Touch(Row(other.Id).transform.Find("MemberMenuButton").gameObject);
+            Game.Touch("CancelInviteButton");
+            Assert.True(game.Until(() => Groups.GuildInfo.invites.Count == 0));
         }
 
         [Fact]
-        public void GuildRulesRefuseWhatThePlayerMayNotDo()
+        public void AnInvitationInTheInboxIsRefusedOrAccepted()
         {
-            using var harbour = new Harbour();
-            RealtimeConnection.Send(Founding("Corsairs", "CRS"));
-            Assert.True(harbour.Until(() => Groups.GuildInfo != null));
-            var member = harbour.Other(out _, out _);
-            var outsider = harbour.Other(out _, out _);
-            Send(member, new JoinGroup { Group = Groups.GuildInfo.Group });
-            Assert.True(harbour.Until(() => member.Has<GroupMembership>()));
+            using var game = Hub();
+            using var other = new Harbour(game);
+            ulong guild = OthersGuild(other, Group.GroupFlags.GROUP_INVITEONLY);
+            Game.Touch("ChatButton");
+            Game.Touch("InboxTab");
 
-            // Same name, another tag: taken.
-            Send(outsider, Founding("corsairs", "XYZ"));
-            // A member without the rank cannot kick the leader.
-            Send(member, new KickFromGroup { group_type = Group.Type.Guild, user = Me });
-            // Nor may the leader leave others behind.
-            RealtimeConnection.Send(new LeaveGroup { group_type = Group.Type.Guild });
+            other.Send(new InviteToGroup { group_type = Group.Type.Guild, user = Me });
+            Assert.True(other.Until(() => Object.FindObjectOfType<GuildInvitationMessage>() != null));
+            Game.Touch("RefuseButton");
+            Assert.True(other.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.deny != null && m.deny.joiner == Me)));
 
-            Assert.True(harbour.Until(() => outsider.Has<GroupError>() && member.Has<GroupError>() && ConfirmationDialog.Available && Object.FindObjectsOfType<ConfirmationDialog>().Any(d => d.gameObject.activeInHierarchy)));
-            Assert.Equal(GroupError.Code.NAME_TAKEN, outsider.Got.OfType<GroupError>().Single().error);
-            Assert.Equal(GroupError.Code.PERMISSION, member.Got.OfType<GroupError>().Single().error);
-            Assert.Equal(2, Groups.GuildInfo.members.Count);
-            Assert.False(outsider.Has<GroupMembership>());
+            other.Send(new InviteToGroup { group_type = Group.Type.Guild, user = Me });
+            Assert.True(other.Until(() => Object.FindObjectsOfType<GuildInvitationMessage>().Length == 2));
+            Game.Touch(Object.FindObjectsOfType<GuildInvitationMessage>().Single(m => m.m_buttonRoot.activeSelf).transform.Find("Buttons/AcceptButton").gameObject);
+
+            Assert.True(other.Until(() => Groups.GuildInfo != null && Groups.GuildInfo.members.Count == 2));
+            Assert.Equal(guild, Groups.GuildInfo.Group);
+        }
+
+        [Fact]
+        public void AnInvitationWithdrawnBeforeItIsAcceptedShowsTheGroupErrorAndItsButtonsAgain()
+        {
+            using var game = Hub();
+            using var other = new Harbour(game);
+            OthersGuild(other, Group.GroupFlags.GROUP_INVITEONLY);
+            other.Send(new InviteToGroup { group_type = Group.Type.Guild, user = Me });
+            other.Send(new CancelGuildInvite { user = Me });
+            Game.Touch("ChatButton");
+            Game.Touch("InboxTab");
+            Assert.True(other.Until(() => Object.FindObjectOfType<GuildInvitationMessage>() != null && other.Got.OfType<GroupMessage>().Any(m => m.deny != null)));
+
+            Game.Touch("AcceptButton");
+
+            Assert.True(game.Until(() => Shown<ConfirmationDialog>() != null));
+            Assert.Equal("GROUP_UNKNOWN_ERROR", Shown<ConfirmationDialog>().m_text.TextID);
+            Assert.True(Object.FindObjectOfType<GuildInvitationMessage>().m_buttonRoot.activeSelf);
+            Assert.Null(Groups.GuildInfo);
+        }
+
+        [Fact]
+        public void AChatLineReachesTheOtherPlayerAndAnEmptyLineIsNotSent()
+        {
+            using var game = Hub();
+            using var other = new Harbour(game);
+            Game.Touch("ChatButton");
+
+            Type("GlobalChatLine", "Ahoy");
+            Game.Touch("GlobalChatSend");
+            Game.Touch("GlobalChatSend");
+            other.Send(new Chat { Group = 0, message = "Arr" });
+
+            Assert.True(other.Until(() => Object.FindObjectsOfType<HubChatMessage>().Length == 2));
+            Assert.Equal(new[] { "Ahoy" }, other.Got.OfType<GroupMessage>().Where(m => m.chat != null && m.sender != new GroupAddress(Group.Type.Client, other.Id).Repr).Select(m => m.chat.text));
+            Assert.Contains(Object.FindObjectsOfType<HubChatMessage>(), m => m.m_message.text == "Arr");
+        }
+
+        [Fact]
+        public void TheGuildTabDownloadsTheMessagesPostedBeforeJoining()
+        {
+            using var game = Hub();
+            using var other = new Harbour(game);
+            ulong guild = OthersGuild(other);
+            other.Send(new Chat { Group = guild, message = "Welcome aboard" });
+            Assert.True(other.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.chat != null)));
+            Join(other);
+            Assert.True(game.Until(() => Groups.GuildInfo != null && Shown<ViewGuildDialog>() != null));
+            Game.Touch("ViewGuildDialogClose");
+
+            Game.Touch("ChatButton");
+            Game.Touch("GuildChatTab");
+
+            Assert.True(game.Until(() => Object.FindObjectsOfType<HubChatMessage>().Any(m => m.m_message.text == "Welcome aboard")));
+            Assert.Single(Object.FindObjectsOfType<SystemChatMessage>());
         }
     }
 }

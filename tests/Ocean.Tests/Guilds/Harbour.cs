@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Ocean.Proto;
 using Ocean.Tests.Session;
 using UnityEngine;
@@ -14,30 +12,39 @@ using Semantic = Ocean.Proto.Channel.Semantic;
 namespace Ocean.Tests.Guilds
 {
     /// <summary>
-    /// The program as the host starts it, in the hub past the tutorial, with other players on the
-    /// same server stand-in: each a bare client session (RTC) that sends and keeps what it gets.
+    /// Another player on the game's server stand-in: a bare client session (RTC) of another user,
+    /// which sends and keeps what it gets.
     /// </summary>
     sealed class Harbour : IDisposable
     {
-        public readonly Game Game;
-        readonly List<GameServerTests.Player> m_others = new List<GameServerTests.Player>();
+        readonly Game m_game;
+        readonly GameServerTests.Player m_player;
+        /// <summary>
+        /// Its user id (from the Self it got) and account.
+        /// </summary>
+        public readonly uint Id;
+        public readonly string Account;
 
-        public Harbour()
+        public Harbour(Game game)
         {
-            Game = new Game();
-            PlayerPrefs.SetInt("TutorialEnded", 1);
-            Assert.True(Game.Until(() => Game.HubShown && QuestsController.State != null));
-            // The prefab of a guild's member row, which the scene's guild dialog holds.
-            DialogAssets.Instance.ViewGuildDialog.GetComponent<ViewGuildDialog>().m_playerPrefab = EngineHost.CreateAsset(() =>
-            {
-                var go = new GameObject("GuildMemberEntry");
-                OceanHost.Scenes.Wire(go.AddComponent<GuildMemberEntry>().gameObject);
-                var role = go.GetComponent<GuildMemberEntry>().m_role;
-                role.gameObject.AddComponent<Image>();
-                role.m_sprites = new Sprite[5];
-                return go;
-            });
-            Chat();
+            m_game = game;
+            LoginInfo login = GameServerTests.Login(game.Server, new LoginRequest()).LoginInfo;
+            m_player = new GameServerTests.Player(login);
+            Assert.True(Until(() => m_player.Has<Self>()));
+            Id = m_player.Got.OfType<Self>().First().client_id;
+            Account = login.AccountID;
+        }
+
+        /// <summary>
+        /// The program in the hub of a player past the tutorial, once the dialogs shown on entering
+        /// it (the day's quests, an offer) are up.
+        /// </summary>
+        public static Game Hub()
+        {
+            var game = new Game(returning: true);
+            game.EnterHub();
+            Assert.True(game.Until(() => DialogManager.Instance.HasDialog(QuestsController.Instance.m_questLoginDialog.gameObject)));
+            return game;
         }
 
         public static uint Me => InstanceController.PlayerID;
@@ -46,116 +53,44 @@ namespace Ocean.Tests.Guilds
 
         public static GroupController Groups => GroupController.Instance;
 
-        /// <summary>
-        /// Another player logged in and connected; its user id is in the Self it got.
-        /// </summary>
-        public GameServerTests.Player Other(out uint id, out string account)
-        {
-            LoginInfo login = GameServerTests.Login(Game.Server, new LoginRequest()).LoginInfo;
-            var player = new GameServerTests.Player(login);
-            m_others.Add(player);
-            Assert.True(Until(() => player.Has<Self>()));
-            id = player.Got.OfType<Self>().First().client_id;
-            account = login.AccountID;
-            return player;
-        }
+        public List<object> Got => m_player.Got;
 
-        public static void Send<T>(GameServerTests.Player player, T msg) where T : class
+        public void Send<T>(T msg) where T : class
         {
-            player.Rtc.Send(msg, Semantic.Base);
+            m_player.Rtc.Send(msg, Semantic.Base);
         }
 
         /// <summary>
-        /// Steps the program's frames and the other players' sessions until done (5 s at most).
+        /// Steps the program's frames, and this player's session with them, until done.
         /// </summary>
         public bool Until(Func<bool> done)
         {
-            var clock = Stopwatch.StartNew();
-            while (!done())
+            return m_game.Until(() =>
             {
-                if (clock.ElapsedMilliseconds > 5000)
-                    return false;
-                EngineHost.Step(1 / 30f);
-                foreach (var other in m_others)
-                    other.Rtc.Update();
-                Thread.Sleep(2);
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// A scene object holding T, with its editor fields filled as the host fills them.
-        /// </summary>
-        public static T Build<T>(bool active = true) where T : Component
-        {
-            var go = new GameObject(typeof(T).Name);
-            go.SetActive(false);
-            T component = go.AddComponent<T>();
-            OceanHost.Scenes.Wire(go);
-            OceanHost.SessionScenes.AfterWire(go);
-            // A bar's fills hold the art they clip as their first child.
-            foreach (Attributebar bar in go.GetComponentsInChildren<Attributebar>(true))
-            {
-                foreach (RectTransform fill in new[] { bar.m_current, bar.m_potential })
-                {
-                    var art = new GameObject("Art");
-                    art.AddComponent<RectTransform>();
-                    art.transform.SetParent(fill, false);
-                }
-            }
-            go.SetActive(active);
-            return component;
-        }
-
-        /// <summary>
-        /// A prefab of T (for Instantiate), its fields filled.
-        /// </summary>
-        public static GameObject Prefab<T>() where T : Component
-        {
-            return EngineHost.CreateAsset(() =>
-            {
-                var go = new GameObject(typeof(T).Name);
-                go.AddComponent<T>();
-                OceanHost.Scenes.Wire(go);
-                return go;
+                m_player.Rtc.Update();
+                return done();
             });
         }
 
         /// <summary>
-        /// The OK button of the confirmation showing.
+        /// Types the text into the shown input field of that name.
         /// </summary>
-        public static void Confirm()
+        public static void Type(string field, string text)
         {
-            UnityEngine.Object.FindObjectsOfType<ConfirmationDialog>().Last(d => d.gameObject.activeInHierarchy).OkClicked();
+            Game.Find(field).GetComponent<InputField>().text = text;
         }
 
         /// <summary>
-        /// The message, invitation and system message templates the hub's chat windows hold.
+        /// The dialog of type T on top of the hub's dialogs, or null.
         /// </summary>
-        static void Chat()
+        public static T Shown<T>() where T : Dialog
         {
-            ChatController chat = UnityEngine.Object.FindObjectOfType<ChatController>();
-            foreach (HubChatWindow window in new[] { chat.m_globalChat, chat.m_guildChat, chat.m_inbox })
-            {
-                window.m_messageTemplate = Prefab<HubChatMessage>();
-                window.m_systemMessageTemplate = Prefab<SystemChatMessage>();
-                window.m_inviteTemplate = EngineHost.CreateAsset(() =>
-                {
-                    var go = new GameObject("Invitation");
-                    go.AddComponent<GuildInvitationMessage>();
-                    OceanHost.Scenes.Wire(go);
-                    go.GetComponent<GuildInvitationMessage>().m_name.AddComponent<Text>();
-                    go.GetComponent<GuildInvitationMessage>().m_name.AddComponent<TextLocalizer>();
-                    return go;
-                });
-            }
+            return UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(d => d.gameObject.activeInHierarchy);
         }
 
         public void Dispose()
         {
-            foreach (var other in m_others)
-                other.Dispose();
-            Game.Dispose();
+            m_player.Dispose();
         }
     }
 }

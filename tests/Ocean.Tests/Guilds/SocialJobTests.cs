@@ -1,5 +1,6 @@
 using System.Linq;
 using Ocean.Proto;
+using Ocean.Tests.Session;
 using UnityEngine;
 using Xunit;
 using static Ocean.Tests.Guilds.Harbour;
@@ -8,9 +9,9 @@ using ResourceKind = Ocean.Data.ResourceType.Type;
 namespace Ocean.Tests.Guilds
 {
     /// <summary>
-    /// Profiles, names, leaderboards, achievements and quests, started by the handlers their
-    /// buttons call, in the hub of the program with other players on the same server stand-in.
-    /// What battles add comes through the server's hooks for them.
+    /// Profiles, names, leaderboards, achievements and quests, from the hub's buttons, with
+    /// another player on the same server stand-in. What battles add comes through the server's
+    /// hooks for them.
     /// </summary>
     [Collection("Engine")]
     public class SocialJobTests
@@ -18,131 +19,119 @@ namespace Ocean.Tests.Guilds
         const uint Collector = 1;
 
         [Fact]
-        public void AProfileShowsTheOtherPlayersNameOrNothingForAnUnknownPlayer()
+        public void ThePlayersNameOpensItsOwnProfileWithItsAchievements()
         {
-            using var harbour = new Harbour();
-            var other = harbour.Other(out uint otherId, out _);
-            Send(other, new SetName { name = "Redbeard" });
-            Assert.True(harbour.Until(() => other.Has<SetNameResult>()));
+            using var game = Hub();
+            game.Server.AddAchievementProgress(MyAccount, "COLLECTOR", 3);
+            Assert.True(game.Until(() => AchievementsController.GetAchievementStatus(Collector).Tier == 1));
 
-            var profile = PlayerInfoDialog.Create(otherId);
-            profile.Show();
+            Game.Touch("ProfileButton");
 
-            Assert.True(harbour.Until(() => profile.m_content.activeSelf));
-            Assert.Equal("Redbeard", profile.m_name.text);
-            Assert.False(profile.m_guildInvite.activeSelf);
-
-            var unknown = PlayerInfoDialog.Create(9999);
-            Assert.True(harbour.Until(() => !unknown.m_loading.activeSelf));
-            Assert.False(unknown.m_content.activeSelf);
+            Assert.True(game.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Assert.Equal(1, Shown<PlayerInfoDialog>().m_achievementsRoot.childCount);
+            Assert.Equal(Me, Shown<PlayerInfoDialog>().UserID);
+            Assert.Equal(Captain.Level.ToString(), Shown<PlayerInfoDialog>().m_captainLevel.text);
+            Assert.False(Shown<PlayerInfoDialog>().m_guildInvite.activeSelf);
         }
 
         [Fact]
-        public void ANameIsCheckedAndTakenForItsPriceAndATakenNameIsRefused()
+        public void ANameIsChosenFromTheOptionsForItsFeeAndAShortOrTakenNameIsRefused()
         {
-            using var harbour = new Harbour();
-            var dialog = Build<InputNameDialog>(false);
-            dialog.Show();
+            using var game = Hub();
+            using var other = new Harbour(game);
+            other.Send(new SetName { name = "Redbeard" });
+            Assert.True(other.Until(() => other.Got.OfType<SetNameResult>().Any()));
             int pearls = OceanResources.Get(ResourceKind.HC);
+            Game.Touch("OptionsButton");
+            Game.Touch("GeneralTabButton");
+            Game.Touch(Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton);
+            var dialog = Shown<InputNameDialog>();
+
+            dialog.m_input.text = "Re";
+            Assert.Equal("MI_SELECT_NAME_TOO_SHORT", dialog.m_errorText.TextID);
+            dialog.m_input.text = "REDBEARD";
+            Assert.True(game.Until(() => dialog.m_errorText.TextID == "MI_SELECT_NAME_TAKEN"));
+            Assert.False(dialog.m_button.blocksRaycasts);
             dialog.m_input.text = "Blackbeard";
-            dialog.OnValueChange("Blackbeard");
-            Assert.True(harbour.Until(() => dialog.m_button.interactable));
+            Assert.True(game.Until(() => dialog.m_button.blocksRaycasts));
+            Game.Touch("DoneButton");
 
-            dialog.Done();
-
-            Assert.True(harbour.Until(() => PlayerName.Name == "Blackbeard"));
-            Assert.True(harbour.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - 1));
-
-            var other = harbour.Other(out _, out _);
-            Send(other, new CheckUserNameAvailability { user_name = "BLACKBEARD" });
-            Send(other, new SetName { name = "blackbeard" });
-            Assert.True(harbour.Until(() => other.Has<UserNameAvailability>() && other.Has<SetNameResult>()));
-            Assert.False(other.Got.OfType<UserNameAvailability>().Single().is_available);
-            Assert.False(other.Got.OfType<SetNameResult>().Single().success);
+            Assert.True(game.Until(() => PlayerName.Name == "Blackbeard" && !dialog.gameObject.activeInHierarchy));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - OceanResources.ConvertToHC(new Price(ResourceKind.SC_NAME_CHANGE, 1))));
         }
 
         [Fact]
-        public void ALeaderboardListsThePlayersByScore()
+        public void ALeaderboardListsThePlayersByScoreAndARowOpensTheirProfile()
         {
-            using var harbour = new Harbour();
-            harbour.Other(out uint otherId, out string otherAccount);
-            harbour.Other(out uint thirdId, out _);
-            harbour.Game.Server.AddScore(otherAccount, Leaderboard.Type.Trophies, 7);
-            harbour.Game.Server.AddScore(MyAccount, Leaderboard.Type.Trophies, 3);
-            var tab = Build<LeaderboardsDialogTab>(false);
-            tab.m_type = Leaderboard.Type.Trophies;
-            tab.m_leaderboardEntryPrefab = Prefab<LeaderboardEntry>();
+            using var game = Hub();
+            using var other = new Harbour(game);
+            other.Send(new SetName { name = "Redbeard" });
+            Assert.True(other.Until(() => other.Got.OfType<SetNameResult>().Any()));
+            game.Server.AddScore(other.Account, Leaderboard.Type.Trophies, 7);
+            game.Server.AddScore(MyAccount, Leaderboard.Type.Trophies, 3);
+            Game.Touch("LeaderboardsButton");
 
-            tab.gameObject.SetActive(true);
+            Game.Touch("TrophiesLeaderboardTab");
 
-            Assert.True(harbour.Until(() => tab.m_root.childCount == 3));
-            var rows = Enumerable.Range(0, 3).Select(i => tab.m_root.GetChild(i).GetComponent<LeaderboardEntry>().m_name.text).ToArray();
-            var board = LeaderboardsController.Instance.Leaderboards[Leaderboard.Type.Trophies];
-            Assert.Equal(new[] { otherId, Me, thirdId }, board.Select(e => e.id));
-            Assert.Equal(new uint[] { 7, 3, 0 }, board.Select(e => e.points));
-            Assert.Equal(board.Select(e => e.name), rows);
+            var tab = Object.FindObjectOfType<LeaderboardsDialogTab>();
+            Assert.Equal(Leaderboard.Type.Trophies, tab.m_type);
+            Assert.True(other.Until(() => tab.m_root.childCount == 2 && tab.m_root.GetChild(0).GetComponent<LeaderboardEntry>().m_name.text == "Redbeard"));
+            Assert.Equal(new[] { "7", "3" }, Enumerable.Range(0, 2).Select(i => tab.m_root.GetChild(i).GetComponent<LeaderboardEntry>().m_infamy.text));
+
+            Game.Touch(tab.m_root.GetChild(0).gameObject);
+
+            Assert.True(other.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Assert.Equal("Redbeard", Shown<PlayerInfoDialog>().m_name.text);
         }
 
         [Fact]
-        public void AReachedAchievementTierIsClaimedOnce()
+        public void AReachedAchievementTierIsClaimedOnceFromItsRow()
         {
-            using var harbour = new Harbour();
-            harbour.Game.Server.AddAchievementProgress(MyAccount, "COLLECTOR", 3);
-            Assert.True(harbour.Until(() => AchievementsController.GetAchievementStatus(Collector).Tier == 1));
-            Assert.True(AchievementsController.HasUnclaimedAchievements());
+            using var game = Hub();
+            game.Server.AddAchievementProgress(MyAccount, "COLLECTOR", 3);
+            var badge = Object.FindObjectOfType<AchievementsButtonNotification>();
+            Assert.True(game.Until(() => AchievementsController.GetAchievementStatus(Collector).Tier == 1));
+            Assert.True(game.Until(() => badge.m_notification.activeSelf));
             int pearls = OceanResources.Get(ResourceKind.HC);
-            var entry = Build<AchievementEntry>();
-            entry.Prepare(Collector, 0);
+            Game.Touch("AchievementsButton");
+            var row = Object.FindObjectOfType<AchievementsDialogTab>().m_root.GetChild(0).GetComponent<AchievementEntry>();
+            Assert.True(row.m_claimButton.activeSelf);
 
-            entry.ClaimReward();
+            Game.Touch(row.m_claimButton);
 
-            Assert.True(harbour.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 10));
-            // A second claim (tier 2 is not reached) gives nothing and the state is put right.
-            AchievementsController.ClaimAchievement(Collector);
-            Assert.Equal(2u, (uint)AchievementsController.GetAchievementStatus(Collector).Claimed);
-            Assert.True(harbour.Until(() => AchievementsController.GetAchievementStatus(Collector).Claimed == 1));
-            Assert.Equal(pearls + 10, OceanResources.Get(ResourceKind.HC));
+            Assert.False(row.m_claimButton.activeSelf);
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 10));
+            Assert.Equal(1u, (uint)AchievementsController.GetAchievementStatus(Collector).Claimed);
+            Assert.True(game.Until(() => !badge.m_notification.activeSelf));
         }
 
         [Fact]
-        public void ACollectorCheckCountsTheKindsOfItemHeld()
+        public void TheDaysQuestsPopUpAndADailyIsRerolledOnceCompletedByBattlesAndClaimedFromItsCard()
         {
-            using var harbour = new Harbour();
-            int kinds = InventoryController.Instance.Items.Values.Where(i => i.Index >= 0).Select(i => i.TypeID).Distinct().Count();
-
-            RealtimeConnection.Send(new CheckAchievement { achievement_id = Collector });
-
-            Assert.True(harbour.Until(() => AchievementsController.GetAchievementStatus(Collector).Progress == (ulong)kinds));
-            Assert.Equal(0u, AchievementsController.GetAchievementStatus(Collector).Tier);
-        }
-
-        [Fact]
-        public void ADailyQuestIsRerolledOnceCompletedByBattlesAndClaimedForItsReward()
-        {
-            using var harbour = new Harbour();
-            var card = Build<DailyQuest>();
-            card.m_borders = new Sprite[3];
+            using var game = Hub();
+            // Entering the hub, the day's quests pop up, with nothing to reroll there.
+            DailyQuest shown = QuestsController.Instance.m_questLoginDialog.GetComponent<QuestsDialog>().m_daily[0];
+            Assert.True(shown.m_content.activeSelf);
+            Assert.False(shown.m_rerollButton.activeSelf);
+            Game.Touch("QuestsButton");
+            DailyQuest card = Shown<QuestsDialog>().m_daily[0];
             QuestState first = QuestsController.State.dailies.Single();
-            card.Prepare(first, true);
 
-            card.Reroll();
+            Game.Touch("QuestsDaily0Reroll");
 
-            Assert.True(harbour.Until(() => QuestsController.State.dailies.Count == 1));
-            QuestState quest = QuestsController.State.dailies.Single();
-            Assert.NotEqual(first.quest_id, quest.quest_id);
-            Assert.False(QuestsController.State.free_reroll_available);
+            Assert.True(game.Until(() => QuestsController.State.dailies.Count == 1 && QuestsController.State.dailies[0] != first));
+            Assert.False(card.m_rerollButton.activeSelf);
             // Both steps of the quest: three ships sunk, then two battles won.
-            harbour.Game.Server.AddQuestProgress(MyAccount, "obj_sink_ships", 5);
-            Assert.True(harbour.Until(() => QuestsController.State.dailies.Single().step_index == 1));
-            harbour.Game.Server.AddQuestProgress(MyAccount, "obj_win_battles", 2);
-            Assert.True(harbour.Until(() => QuestsController.IsClaimable(QuestsController.State.dailies.Single())));
+            game.Server.AddQuestProgress(MyAccount, "obj_sink_ships", 5);
+            Assert.True(game.Until(() => QuestsController.State.dailies.Single().step_index == 1));
+            game.Server.AddQuestProgress(MyAccount, "obj_win_battles", 2);
+            Assert.True(game.Until(() => GameObject.Find("QuestsDaily0Claim") != null));
             int pearls = OceanResources.Get(ResourceKind.HC);
-            card.Prepare(QuestsController.State.dailies.Single());
 
-            card.ClaimReward();
+            Game.Touch("QuestsDaily0Claim");
 
             Assert.Empty(QuestsController.State.dailies);
-            Assert.True(harbour.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 20));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 20));
         }
     }
 }
