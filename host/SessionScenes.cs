@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,9 +8,10 @@ using UnityEngine.UI;
 namespace OceanHost
 {
     /// <summary>
-    /// What the scenes and prefabs hold for the session's ends (the Disconnected scene, server
-    /// maintenance), the dialogs with the options and their platform buttons, audio and the debug
-    /// tools. Scenes.cs calls these while it builds the scenes.
+    /// What the scenes and prefabs hold for the start (the loading screen with the login's error
+    /// dialog and account choice), the session's ends (the Disconnected scene, server
+    /// maintenance), the dialogs with the options and their platform buttons, tool tips, audio and
+    /// the debug tools with the test maps. Scenes.cs calls these while it builds the scenes.
     /// </summary>
     public static class SessionScenes
     {
@@ -20,6 +22,71 @@ namespace OceanHost
         {
             EngineHost.RegisterScene(Disconnected, BuildDisconnected);
             EngineHost.RegisterResource("prefabs/ServerMaintenance", () => EngineHost.CreateAsset(BuildServerMaintenance));
+            EngineHost.RegisterResource("prefabs/LoadingScreen", () => EngineHost.CreateAsset(BuildLoadingScreen));
+            EngineHost.RegisterResource("prefabs/ToolTip", () => EngineHost.CreateAsset(() =>
+            {
+                GameObject tip = new GameObject("ToolTip");
+                tip.AddComponent<RectTransform>();
+                tip.AddComponent<ToolTipContent>().m_text = Scenes.Child(tip, "Text").AddComponent<TextLocalizer>();
+                return tip;
+            }));
+        }
+
+        /// <summary>
+        /// The overlay shown from the title screen until the first map is loaded: the progress bar
+        /// with the login's state, the login's error dialog (a generic one with its title and
+        /// text, and the version one with its store button) and the account choice with its button
+        /// prefab.
+        /// </summary>
+        static GameObject BuildLoadingScreen()
+        {
+            GameObject go = new GameObject("LoadingScreen");
+            LoadingScreen screen = go.AddComponent<LoadingScreen>();
+
+            LoadingBar bar = Scenes.Child(go, "LoadingBar").AddComponent<LoadingBar>();
+            bar.m_loadingScreen = screen;
+            GameObject progress = Scenes.Child(bar.gameObject, "Progressbar");
+            progress.AddComponent<RectTransform>();
+            bar.m_progressBar = progress.AddComponent<Progressbar>();
+            bar.m_progressBar.m_mask = Scenes.Child(progress, "Mask").AddComponent<RectTransform>();
+            Scenes.Child(bar.m_progressBar.m_mask.gameObject, "Fill").AddComponent<RectTransform>();
+
+            GameObject errors = Scenes.Child(go, "LoadingErrorDialog");
+            errors.SetActive(false);
+            LoadingErrorDialog error = screen.m_errorDialog = errors.AddComponent<LoadingErrorDialog>();
+            error.m_dialog = Scenes.Child(errors, "Dialog");
+            error.m_dialogTitle = Scenes.Child(error.m_dialog, "Title").AddComponent<TextLocalizer>();
+            error.m_dialogText = Scenes.Child(error.m_dialog, "Text").AddComponent<TextLocalizer>();
+            error.m_versionDialog = Scenes.Child(errors, "VersionDialog");
+            Scenes.Child(error.m_versionDialog, "Text").AddComponent<TextLocalizer>().TextID = "MI_NEW_VERSION_AVAILABLE";
+            Scenes.Child(Scenes.Button(error.m_versionDialog, "StoreButton", error.OpenStore).gameObject, "Text").AddComponent<TextLocalizer>().TextID = "MB_STORE";
+
+            GameObject accounts = Scenes.Child(go, "AccountSelection");
+            accounts.SetActive(false);
+            AccountSelectionList list = screen.m_accountSelection = accounts.AddComponent<AccountSelectionList>();
+            list.m_rootObject = accounts;
+            list.m_accountButtonPrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject button = Scenes.Wired<AccountSelectionButton>("AccountSelectionButton");
+                button.AddComponent<Image>();
+                button.AddComponent<Button>().onClick.AddListener(button.GetComponent<AccountSelectionButton>().SelectAccountToSync);
+                return button;
+            });
+            Scenes.Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// A test map the hub's debug map list travels to: the object that handles the map's
+        /// server messages.
+        /// </summary>
+        static void BuildDebugMap()
+        {
+            GameObject root = new GameObject("DebugMap");
+            root.SetActive(false);
+            root.AddComponent<InstanceController>();
+            Scenes.Wire(root);
+            root.SetActive(true);
         }
 
         /// <summary>
@@ -32,7 +99,11 @@ namespace OceanHost
             root.SetActive(false);
             DisconnectedDialog dialog = root.AddComponent<DisconnectedDialog>();
             dialog.m_udpFailurePrefab = EngineHost.CreateAsset(() => Alert("ALERT_UDP_FAILURE"));
+            dialog.m_reconnect = Scenes.Button(root, "ReconnectButton", dialog.Reconnect).gameObject;
+            dialog.m_forumLink = Scenes.Button(root, "ForumButton", dialog.OpenForumLink).gameObject;
             Scenes.Wire(root);
+            // The page's own text, which a ban keeps.
+            dialog.m_text.TextID = "SPLASH_ERROR_BANNED";
             root.SetActive(true);
         }
 
@@ -57,11 +128,19 @@ namespace OceanHost
 
         /// <summary>
         /// The hub's UI that handles no server message itself: the dialog stack and the dialogs it
-        /// shows, the options dialog, the topmost canvas, and the debug map list and item cheat
-        /// panel the hub's debug entries open. Called before Scenes.Wire(root).
+        /// shows, the options dialog with the button that opens it, the topmost canvas, the camera
+        /// that asks before the game exits, the player indicators, and the debug map list and item
+        /// cheat panel the hub's debug entries open. Called before Scenes.Wire(root).
         /// </summary>
         public static void AddToHub(GameObject root)
         {
+            foreach (MapRow map in StaticData.Maps.Data.Where(r => r.Type == Ocean.Data.MapType.Type.SOLO_DEBUG))
+                EngineHost.RegisterScene(map.FileName, BuildDebugMap);
+            GameObject camera = Scenes.Child(root, "Camera");
+            camera.AddComponent<Camera>();
+            camera.AddComponent<HubGameExitButton>();
+            Scenes.Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
+
             // The canvas dragged icons are moved onto while they follow the pointer.
             GameObject canvas = Scenes.Child(root, "TopmostCanvas");
             canvas.tag = TopmostCanvasTag;
@@ -93,7 +172,7 @@ namespace OceanHost
                     }
                 }
             }
-            BuildOptions(dialogs);
+            Scenes.Button(root, "OptionsButton", BuildOptions(dialogs).Show);
 
             HubController hub = root.GetComponent<HubController>();
             if (hub != null)
@@ -102,7 +181,9 @@ namespace OceanHost
                 hub.m_mapSelector.AddComponent<DebugMapList>().m_buttonPrefab = EngineHost.CreateAsset(() =>
                 {
                     GameObject button = new GameObject("DebugMapButton");
-                    button.AddComponent<DebugMapButton>().m_text = Scenes.Child(button, "Text").AddComponent<Text>();
+                    DebugMapButton map = button.AddComponent<DebugMapButton>();
+                    map.m_text = Scenes.Child(button, "Text").AddComponent<Text>();
+                    button.AddComponent<Button>().onClick.AddListener(map.OnClick);
                     return button;
                 });
                 hub.m_itemCheatPanel = Scenes.Child(root, "ItemCheatPanel");
@@ -110,6 +191,8 @@ namespace OceanHost
                 ItemCheatPanel cheats = hub.m_itemCheatPanel.AddComponent<ItemCheatPanel>();
                 cheats.rarities = Toggles(hub.m_itemCheatPanel, "Rarity", 5);
                 cheats.evos = Toggles(hub.m_itemCheatPanel, "Evo", 3);
+                Scenes.Button(hub.m_itemCheatPanel, "GiveButton", cheats.OnGiveClicked);
+                Scenes.Button(hub.m_itemCheatPanel, "ClearButton", cheats.OnClearClicked);
             }
         }
 
@@ -144,6 +227,8 @@ namespace OceanHost
             DialogAssets assets = root.GetComponent<DialogAssets>();
             if (assets == null)
                 return;
+            ConfirmationDialog confirmation = assets.ConfirmationDialog.GetComponent<ConfirmationDialog>();
+            Scenes.Button(confirmation.m_buttonGroup, "OkButton", confirmation.OkClicked);
             // The box opening dialog animates its box icon and fades its tip in.
             BoxOpeningDialog box = assets.BoxOpeningDialog.GetComponent<BoxOpeningDialog>();
             box.m_boxIcon.gameObject.AddComponent<Animator>();
@@ -176,24 +261,30 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// The options dialog: the general tab (volumes, name change, account id, platform buttons,
-        /// links), the controls tab and the language tab, each with its tab button.
+        /// The options dialog: the general tab, shown first (volumes, name change, account id with
+        /// its copy button, platform buttons, links), the controls tab and the language tab, each
+        /// with its tab button; and the logout dialog's texts and button.
         /// </summary>
-        static void BuildOptions(GameObject parent)
+        static OptionsDialog BuildOptions(GameObject parent)
         {
             GameObject options = Scenes.Child(parent, "OptionsDialog");
             options.SetActive(false);
             OptionsDialog dialog = options.AddComponent<OptionsDialog>();
 
             OptionsGeneralDialogTab general = Tab<OptionsGeneralDialogTab>(options, dialog, "General");
+            general.gameObject.SetActive(true);
             GameObject account = Scenes.Child(general.gameObject, "AccountID");
             account.AddComponent<TextLocalizer>().TextID = "OPTIONS_ACCOUNT_ID";
-            account.AddComponent<AccountID>().m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
+            AccountID accountId = account.AddComponent<AccountID>();
+            accountId.m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
+            Scenes.Button(account, "CopyButton", accountId.CopyIDToClipboard);
             Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
             FBButton facebook = Scenes.Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
+            facebook.gameObject.AddComponent<Button>().onClick.AddListener(facebook.Click);
             facebook.m_loginLocalizationID = "OPTIONS_FACEBOOK_LOGIN";
             facebook.m_logoutLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
             GooglePlayGamesButton play = Scenes.Child(Scenes.Child(general.gameObject, "GooglePlayGamesRow"), "GooglePlayGamesButton").AddComponent<GooglePlayGamesButton>();
+            play.gameObject.AddComponent<Button>().onClick.AddListener(play.Click);
             play.m_service = GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES;
             play.m_loginLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGIN";
             play.m_logoutLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";
@@ -216,7 +307,11 @@ namespace OceanHost
             {
                 logout.m_fbButton = facebook;
                 logout.m_googlePlayButton = play;
+                logout.m_facebookLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
+                logout.m_googlePlayGamesLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";
+                Scenes.Button(logout.gameObject, "LogoutButton", logout.LogoutClicked);
             }
+            return dialog;
         }
 
         static T Tab<T>(GameObject dialog, Dialog parent, string name) where T : OptionsDialogTab
@@ -225,9 +320,8 @@ namespace OceanHost
             tab.SetActive(false);
             T component = tab.AddComponent<T>();
             component.m_parent = parent;
-            GameObject button = Scenes.Child(dialog, name + "TabButton");
-            button.AddComponent<Image>();
-            component.m_tabButton = button.AddComponent<DialogTabButton>();
+            // The tab button's touch shows its tab, which hides the one shown before.
+            component.m_tabButton = Scenes.Button(dialog, name + "TabButton", () => tab.SetActive(true)).gameObject.AddComponent<DialogTabButton>();
             return component;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Text;
 using Pathfinding.Serialization.JsonFx;
@@ -27,11 +28,6 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         ERROR_BANNED,
         ERROR_SUSPENDED,
     }
-
-    /// <summary>
-    /// The client version sent with the login; the server answers ClientTooOld below its minimum.
-    /// </summary>
-    public const string ClientVersion = "1.6.0";
 
     const string AccountIDKey = "OCEAN_ACCOUNT_ID";
     const string SelectedAccountKey = "SELECTED_ACCOUNT";
@@ -70,6 +66,20 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         set { PlayerPrefs.SetString(SelectedAccountKey, value); PlayerPrefs.Save(); }
     }
 
+    /// <summary>
+    /// The downloaded data files, kept across starts under the persistent data path, with the
+    /// index of the entries they came with (sent at login, so that only changed files are fetched).
+    /// </summary>
+    static string AssetsFolder
+    {
+        get { return Path.Combine(Application.persistentDataPath, "assets"); }
+    }
+
+    static string AssetsIndexFile
+    {
+        get { return Path.Combine(AssetsFolder, "index.json"); }
+    }
+
     void Awake()
     {
         if (!AwakeBase())
@@ -86,13 +96,18 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         Status = State.LOGGING_HATCH;
         Session = new Ralriro.Session();
         HatchData hatchData = Session.GetHatchData();
+        AssetEntry[] held = File.Exists(AssetsIndexFile) ? ReadJson<AssetEntry[]>(File.ReadAllText(AssetsIndexFile)) : new AssetEntry[0];
+        // The texts held from an earlier start show the splash's states until the new ones load.
+        AssetEntry heldTexts = Array.Find(held, e => e.Name == "localization");
+        if (heldTexts != null)
+            Singleton<Localization>.Instance.Load(File.ReadAllText(Path.Combine(AssetsFolder, heldTexts.Name)));
         Progress = 0.1f;
 
         LoginResponse response = null;
         while (response == null)
         {
             Status = State.LOGGING_GAME;
-            LoginRequest request = MakeLoginRequest(hatchData);
+            LoginRequest request = MakeLoginRequest(hatchData, held);
             yield return StartCoroutine(Post(ServerEnvironment.LoginServerURL, request, r => response = ReadJson<LoginResponse>(r)));
             if (response == null)
             {
@@ -147,17 +162,33 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
 
         Status = State.LOADING_DATA;
         Assets assets = new Assets();
-        AssetEntry[] index = response.AssetsInfo != null ? response.AssetsInfo.AssetsIndex : new AssetEntry[0];
-        foreach (AssetEntry entry in index)
+        List<AssetEntry> kept = new List<AssetEntry>();
+        List<AssetEntry> missing = new List<AssetEntry>();
+        foreach (AssetEntry entry in response.AssetsInfo != null ? response.AssetsInfo.AssetsIndex : held)
         {
-            // The index names the files; they are fetched from the assets server.
+            // A file held with the same hash is read from the cache; the others are fetched from
+            // the assets server.
+            if (Array.Exists(held, h => h.Name == entry.Name && h.Hash == entry.Hash))
+            {
+                kept.Add(entry);
+                continue;
+            }
             if (!entry.URI.Contains("://"))
                 entry.URI = ServerEnvironment.AssetsServerURL + "/" + entry.URI;
+            missing.Add(entry);
         }
-        yield return StartCoroutine(Downloader.Download(index, assets.Add));
+        Directory.CreateDirectory(AssetsFolder);
+        yield return StartCoroutine(Downloader.Download(missing.ToArray(), (entry, data) =>
+        {
+            File.WriteAllText(Path.Combine(AssetsFolder, entry.Name), data);
+            kept.Add(entry);
+        }));
+        File.WriteAllText(AssetsIndexFile, ToJson(kept.ToArray()));
         Progress = 0.7f;
         try
         {
+            foreach (AssetEntry entry in kept)
+                assets.Add(entry, File.ReadAllText(Path.Combine(AssetsFolder, entry.Name)));
             StaticData.Load(assets);
             Singleton<Localization>.Instance.Load(assets.GetData("localization", true));
         }
@@ -201,12 +232,12 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         Status = state;
     }
 
-    LoginRequest MakeLoginRequest(HatchData hatchData)
+    LoginRequest MakeLoginRequest(HatchData hatchData, AssetEntry[] held)
     {
         return new LoginRequest
         {
-            Version = ClientVersion,
-            AssetsIndex = new AssetEntry[0],
+            Version = BuildInfo.Version,
+            AssetsIndex = held,
             HatchData = hatchData,
             OceanAccountID = PlayerPrefs.GetString(AccountIDKey, null),
             SelectedAccount = PlayerPrefs.GetString(SelectedAccountKey, null),
@@ -222,15 +253,20 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         return string.IsNullOrEmpty(text) ? default(T) : new JsonReader(text).Deserialize<T>();
     }
 
+    static string ToJson(object value)
+    {
+        StringBuilder json = new StringBuilder();
+        new JsonWriter(json).Write(value);
+        return json.ToString();
+    }
+
     /// <summary>
     /// Posts value as JSON and hands the answer's text to onDone (null on a transport error).
     /// </summary>
     IEnumerator Post(string url, object value, Action<string> onDone)
     {
-        StringBuilder json = new StringBuilder();
-        new JsonWriter(json).Write(value);
         Dictionary<string, string> headers = new Dictionary<string, string> { { "Content-Type", "application/json" } };
-        using (WWW www = new WWW(url, Encoding.UTF8.GetBytes(json.ToString()), headers))
+        using (WWW www = new WWW(url, Encoding.UTF8.GetBytes(ToJson(value)), headers))
         {
             yield return www;
             if (!string.IsNullOrEmpty(www.error))

@@ -6,16 +6,11 @@ using UnityEngine;
 public static class ClipboardTool
 {
     /// <summary>
-    /// The text last copied.
-    /// </summary>
-    public static string Contents { get; private set; }
-
-    /// <summary>
     /// Copies the text, then shows a copy of the confirmation alert prefab.
     /// </summary>
     public static void ExportString(string text, AlertBox confirmation)
     {
-        Contents = text;
+        GUIUtility.systemCopyBuffer = text;
         if (confirmation != null)
         {
             Object.Instantiate(confirmation).ShowAlert(null);

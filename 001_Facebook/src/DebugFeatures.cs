@@ -9,14 +9,11 @@ public static class DebugFeatures
     // Hidden consoles are remembered, because inactive objects cannot be found again.
     static readonly List<DebugConsole> sm_hidden = new List<DebugConsole>();
 
-    public static bool DebugConsoleVisible { get; private set; }
-
     /// <summary>
     /// Shows or hides every debug console, e.g. before a cheat panel opens over it.
     /// </summary>
     public static void ShowDebugConsole(bool show)
     {
-        DebugConsoleVisible = show;
         if (show)
         {
             foreach (var console in sm_hidden)

@@ -1,78 +1,39 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The debug cheat menu: actions and toggles registered by components, keyed by their owner so
-/// that each owner removes its own entries when it goes away. The console lists and runs them.
+/// The debug cheat menu: each action or toggle a component registers is a button on the debug
+/// console, named by its label, until its owner removes it.
 /// </summary>
 public static class DebugMenu
 {
-    public class Entry
+    class Entry
     {
-        public object Owner { get; private set; }
-        public string Label { get; private set; }
-        public bool IsToggle { get; private set; }
-        /// <summary>
-        /// The toggle's current value; always false for an action.
-        /// </summary>
-        public bool Value { get; private set; }
-
-        Action m_action;
-        Action<bool> m_onToggle;
-
-        public Entry(object owner, string label, Action action)
-        {
-            Owner = owner;
-            Label = label;
-            m_action = action;
-        }
-
-        public Entry(object owner, string label, bool initial, Action<bool> onToggle)
-        {
-            Owner = owner;
-            Label = label;
-            IsToggle = true;
-            Value = initial;
-            m_onToggle = onToggle;
-        }
-
-        /// <summary>
-        /// Runs the action, or flips the toggle and passes the new value on.
-        /// </summary>
-        public void Run()
-        {
-            if (IsToggle)
-            {
-                Value = !Value;
-                m_onToggle(Value);
-            }
-            else
-            {
-                m_action();
-            }
-        }
+        public object Owner;
+        public string Label;
+        public GameObject Button;
     }
 
     static readonly List<Entry> sm_entries = new List<Entry>();
 
-    public static event Action OnChanged;
-
-    /// <summary>
-    /// The registered entries in the order they were added.
-    /// </summary>
-    public static IList<Entry> Entries
-    {
-        get { return sm_entries.AsReadOnly(); }
-    }
-
     public static void AddAction(object owner, string label, Action action)
     {
-        Add(new Entry(owner, label, action));
+        Add(owner, label).onClick.AddListener(() => action());
     }
 
+    /// <summary>
+    /// Each touch flips the value, which starts at initial, and passes the new value on.
+    /// </summary>
     public static void AddToggle(object owner, string label, bool initial, Action<bool> onToggle)
     {
-        Add(new Entry(owner, label, initial, onToggle));
+        bool value = initial;
+        Add(owner, label).onClick.AddListener(() =>
+        {
+            value = !value;
+            onToggle(value);
+        });
     }
 
     /// <summary>
@@ -80,37 +41,23 @@ public static class DebugMenu
     /// </summary>
     public static void Remove(object owner, string label = null)
     {
-        if (sm_entries.RemoveAll(e => e.Owner == owner && (label == null || e.Label == label)) > 0)
+        Predicate<Entry> match = e => e.Owner == owner && (label == null || e.Label == label);
+        foreach (Entry entry in sm_entries.FindAll(match))
         {
-            Changed();
+            UnityEngine.Object.Destroy(entry.Button);
         }
+        sm_entries.RemoveAll(match);
     }
 
-    /// <summary>
-    /// Runs the first entry with this label; false when there is none.
-    /// </summary>
-    public static bool Run(string label)
+    static Button Add(object owner, string label)
     {
-        var entry = sm_entries.Find(e => e.Label == label);
-        if (entry == null)
+        GameObject button = new GameObject(label);
+        DebugConsole console = UnityEngine.Object.FindObjectOfType<DebugConsole>();
+        if (console != null)
         {
-            return false;
+            button.transform.SetParent(console.transform, false);
         }
-        entry.Run();
-        return true;
-    }
-
-    static void Add(Entry entry)
-    {
-        sm_entries.Add(entry);
-        Changed();
-    }
-
-    static void Changed()
-    {
-        if (OnChanged != null)
-        {
-            OnChanged();
-        }
+        sm_entries.Add(new Entry { Owner = owner, Label = label, Button = button });
+        return button.AddComponent<Button>();
     }
 }

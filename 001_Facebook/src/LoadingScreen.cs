@@ -7,32 +7,52 @@ using Resources = UnityEngine.Resources;
 
 /// <summary>
 /// The loading overlay: loads the scene of the map a LoadMap names and reports the progress of
-/// that load. The first ("early") load runs while Bootstrap is still logging in.
+/// that load. The first ("early") load runs while Bootstrap is still logging in; meanwhile the
+/// overlay shows the login's error dialog or the account choice when the login ends in one.
 /// </summary>
 public class LoadingScreen : MonoBehaviour
 {
     public static LoadingScreen Instance { get; private set; }
 
+    public LoadingErrorDialog m_errorDialog;
+    public AccountSelectionList m_accountSelection;
+
     private bool m_earlyLoad;
     private AsyncOperation m_sceneLoad;
 
     /// <summary>
-    /// Shows the overlay (from the prefabs/LoadingScreen prefab when there is one) and, when a map
-    /// is given, loads that map's scene.
+    /// Shows the overlay (from the prefabs/LoadingScreen prefab) and, when a map is given, loads
+    /// that map's scene.
     /// </summary>
     public static void Show(bool earlyLoad, LoadMap map)
     {
         if (Instance == null)
         {
-            GameObject prefab = Resources.Load<GameObject>("prefabs/LoadingScreen");
-            GameObject go = prefab != null ? Instantiate(prefab) : new GameObject("LoadingScreen");
+            GameObject go = Instantiate(Resources.Load<GameObject>("prefabs/LoadingScreen"));
             DontDestroyOnLoad(go);
-            Instance = go.GetComponent<LoadingScreen>() ?? go.AddComponent<LoadingScreen>();
+            Instance = go.GetComponent<LoadingScreen>();
         }
         Instance.m_earlyLoad = earlyLoad;
         if (map != null)
         {
             Instance.StartCoroutine(Instance.CoLoad(map));
+        }
+    }
+
+    private void Update()
+    {
+        Bootstrap bootstrap = SingletonPersistentBehaviour<Bootstrap>.Instance;
+        if (bootstrap == null)
+            return;
+        if (bootstrap.Status >= Bootstrap.State.ERROR && !m_errorDialog.gameObject.activeSelf)
+        {
+            m_errorDialog.gameObject.SetActive(true);
+            m_errorDialog.Prepare(bootstrap.Status);
+        }
+        else if (bootstrap.Status == Bootstrap.State.ACCOUNT_SELECTION && m_accountSelection != null)
+        {
+            // Once, until a choice destroys the list and reboots.
+            m_accountSelection.gameObject.SetActive(true);
         }
     }
 

@@ -109,16 +109,7 @@ public static class StaticData
 	private static void Load<T>(out T table, string path, Assets assets)
 		where T : class
 	{
-		try
-		{
-			table = System.Activator.CreateInstance(typeof(T), assets.GetData(path, false)) as T;
-		}
-		catch (System.Reflection.TargetInvocationException e)
-		{
-			// The table's own error (a bad cell, a failing PostProcess) arrives wrapped; it is
-			// passed on with the asset named.
-			throw new System.IO.InvalidDataException("Static data \"" + path + "\": " + e.InnerException.Message, e.InnerException);
-		}
+		table = System.Activator.CreateInstance(typeof(T), assets.GetData(path, false)) as T;
 	}
 
 	/// <summary>

@@ -110,6 +110,8 @@ namespace OceanServer
             session.Rtc.AddListener<SlotPerk>(msg => OnSlotPerk(session, msg));
             session.Rtc.AddListener<SalvagePerk>(msg => OnSalvagePerk(session, msg));
             session.Rtc.AddListener<OpenItem>(msg => OnOpenItem(session, msg));
+            session.Rtc.AddListener<DebugCheatItems>(msg => OnDebugCheatItems(session, msg));
+            session.Rtc.AddListener<DebugClearInventory>(msg => OnDebugClearInventory(session));
             ListenCrew(session);
         }
 
@@ -653,6 +655,59 @@ namespace OceanServer
                 new KeyValuePair<ResourceKind, int?>(ResourceKind.VICTORY_TOKEN, bundle.VICTORY_TOKEN),
             };
             return amounts.Where(a => a.Value.GetValueOrDefault() > 0).Select(a => new KeyValuePair<ResourceKind, int>(a.Key, a.Value.Value));
+        }
+
+        // ----- debug -----
+
+        /// <summary>
+        /// The item cheat panel's give: a new one of each item, perk and box kind asked for whose
+        /// rarity is asked for (items also of an evolution asked for), while the inventory has room;
+        /// then the whole inventory.
+        /// </summary>
+        void OnDebugCheatItems(Session session, DebugCheatItems msg)
+        {
+            Account account = AccountOf(session);
+            Inventory inventory;
+            lock (m_accountsLock)
+            {
+                var rows = new List<BaseItemRow>();
+                if (msg.items)
+                    rows.AddRange(m_data.Items.Data.Where(r => msg.evo.Contains((uint)r.Evolution)));
+                if (msg.perks)
+                    rows.AddRange(m_data.Perks.Data);
+                if (msg.boxes)
+                    rows.AddRange(m_data.Boxes.Data);
+                foreach (BaseItemRow row in rows.Where(r => msg.rarity.Contains((uint)r.Rarity) && InventoryCount(account) < account.InventorySlots))
+                    NewInventoryItem(account, row.ID);
+                inventory = InventoryOf(account);
+            }
+            Send(session, inventory);
+        }
+
+        /// <summary>
+        /// The item cheat panel's clear: the items in the inventory go (those fitted on ships stay);
+        /// then the whole inventory.
+        /// </summary>
+        void OnDebugClearInventory(Session session)
+        {
+            Account account = AccountOf(session);
+            Inventory inventory;
+            lock (m_accountsLock)
+            {
+                account.Items.RemoveAll(i => i.context == -1);
+                inventory = InventoryOf(account);
+            }
+            Send(session, inventory);
+        }
+
+        /// <summary>
+        /// The whole inventory, as the hub's state sends it (under the accounts' lock).
+        /// </summary>
+        Inventory InventoryOf(Account account)
+        {
+            var inventory = new Inventory { slots = account.InventorySlots };
+            inventory.items.AddRange(account.Items.Select(ItemToSend));
+            return inventory;
         }
     }
 }

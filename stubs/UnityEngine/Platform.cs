@@ -394,6 +394,12 @@ namespace UnityEngine
     {
         public static bool Button(Rect position, string text) => false;
     }
+
+    // The system clipboard: the text last copied.
+    public static class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; }
+    }
 }
 
 namespace UnityEngine.SceneManagement

@@ -2,8 +2,10 @@ using System.IO;
 using System.Linq;
 using Facebook.Unity;
 using GooglePlayGames;
+using Ocean.Data;
 using Ocean.Tests.Session;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Ocean.Tests.Platform
@@ -16,43 +18,37 @@ namespace Ocean.Tests.Platform
         const string FaceBookToken = "FACE_BOOK_TOKEN";
         const string GooglePlayToken = "GOOGLE_PLAY_GAMES_TOKEN";
 
-        static OptionsDialog OpenOptions()
+        /// <summary>
+        /// The hub's debug menu entry of that label, on the debug console.
+        /// </summary>
+        static GameObject DebugEntry(string label)
         {
-            OptionsDialog options = DialogManager.Instance.GetComponentsInChildren<OptionsDialog>(true).Single();
-            DialogManager.Instance.PushDialog(options);
-            return options;
-        }
-
-        static T OpenTab<T>(OptionsDialog options) where T : OptionsDialogTab
-        {
-            T tab = options.GetComponentsInChildren<T>(true).Single();
-            tab.gameObject.SetActive(true);
-            return tab;
+            return Object.FindObjectOfType<DebugConsole>().transform.Find(label).gameObject;
         }
 
         [Fact]
         public void FacebookLinkIsKeptAndTheSameUserIsRefusedForAnotherAccount()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
             FB.TestSignIn("fb-1001", "fb-access");
-            FBButton button = OpenTab<OptionsGeneralDialogTab>(OpenOptions()).GetComponentInChildren<FBButton>(true);
+            Game.Touch("OptionsButton");
+            FBButton button = Game.Find("FacebookButton").GetComponent<FBButton>();
             Assert.True(button.m_notSynchedText.activeSelf);
 
-            button.Click();
+            Game.Touch(button.gameObject);
 
             Assert.True(game.Until(() => PlayerPrefs.HasKey(FaceBookToken)));
             Assert.True(game.Until(() => button.m_synchedText.activeSelf));
             Assert.Equal("Log out of Facebook", button.m_loginoutText.text);
 
-            // Signed in, the button offers the logout dialog.
-            button.Click();
-            FacebookLogoutDialog logout = DialogAssets.Instance.FacebookLogoutDialog.GetComponent<FacebookLogoutDialog>();
-            Assert.True(DialogManager.Instance.HasDialog(logout.gameObject));
-            Assert.Equal(FacebookLogoutDialog.ServiceType.FACEBOOK, logout.GetDialogService());
-            logout.LogoutClicked();
+            // Signed in, the button offers the logout dialog under its header.
+            Game.Touch(button.gameObject);
+            FacebookLogoutDialog logout = Game.Find("FacebookLogoutDialog").GetComponent<FacebookLogoutDialog>();
+            Assert.Equal("Log out of Facebook", logout.m_headerText.Text.text);
+            Game.Touch("LogoutButton");
             Assert.False(FB.IsLoggedIn);
-            Assert.False(DialogManager.Instance.HasDialog(logout.gameObject));
+            Assert.False(logout.gameObject.activeSelf);
 
             // Another account on this device: the account forgotten, rebooted.
             string linked = Bootstrap.AccountGUID;
@@ -60,29 +56,32 @@ namespace Ocean.Tests.Platform
             PlayerPrefs.DeleteKey("FACE_BOOK_USER");
             PlayerPrefs.DeleteKey(FaceBookToken);
             AppController.Instance.Reboot();
-            Assert.True(game.Until(() => Game.HubShown && Bootstrap.AccountGUID != linked));
+            Assert.True(game.Until(() => Game.Bootstrap != null && Bootstrap.AccountGUID != linked));
+            game.EnterHub();
 
-            bool done = false;
-            FaceBookController.Instance.Login(() => done = true);
-            Assert.True(game.Until(() => done));
+            Game.Touch("OptionsButton");
+            Game.Touch("FacebookButton");
+            Assert.True(game.Until(() => game.Log.ToString().Contains("HTTP -> facebook Rejected")));
+            game.Run(0.1);
             Assert.False(PlayerPrefs.HasKey(FaceBookToken));
         }
 
         [Fact]
         public void GooglePlaySignInLinksOnlyASignedInPlayer()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
             // At start the silent and the interactive sign-in both failed: nothing linked.
             Assert.Equal(0, PlayerPrefs.GetInt(AchievementServiceAndroidImpl.KeyShouldAuthOnStart, -1));
-            GooglePlayGamesButton button = OpenTab<OptionsGeneralDialogTab>(OpenOptions()).GetComponentInChildren<GooglePlayGamesButton>(true);
-            button.Click();
+            Game.Touch("OptionsButton");
+            GooglePlayGamesButton button = Game.Find("GooglePlayGamesButton").GetComponent<GooglePlayGamesButton>();
+            Game.Touch(button.gameObject);
             game.Run(0.3);
             Assert.False(PlayerPrefs.HasKey(GooglePlayToken));
             Assert.False(SocialController.Instance.IsAuthenticated());
 
             PlayGamesPlatform.TestSignIn("gpg-2002", "auth-code");
-            button.Click();
+            Game.Touch(button.gameObject);
 
             Assert.True(game.Until(() => PlayerPrefs.HasKey(GooglePlayToken)));
             Assert.True(SocialController.Instance.IsAuthenticated());
@@ -90,102 +89,113 @@ namespace Ocean.Tests.Platform
             Assert.Equal("Sign out of Google Play Games", button.m_loginoutText.text);
         }
 
+        /// <summary>
+        /// A player who survived a win before wins again (the debug menu's Win!): the results offer
+        /// the share, which writes the shipped share image and is counted in the analytics, as the
+        /// match's frame rate is.
+        /// </summary>
         [Fact]
-        public void ShareWritesTheImageAndIsCountedInAnalytics()
+        public void AWinInARowIsSharedAndCountedInAnalytics()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
-            string source = Path.Combine(Path.GetTempPath(), "ocean_share_" + System.Guid.NewGuid().ToString("N") + ".png");
-            File.WriteAllBytes(source, new Texture2D(2, 2).EncodeToPNG());
-            try
-            {
-                SocialController.Instance.ShareImageAndText("title", "text", source);
-            }
-            finally
-            {
-                File.Delete(source);
-            }
+            using var game = new Game(returning: true);
+            PlayerPrefs.SetInt("NumberOfSurvivedWinsInRow", 1);
+            game.Server.Arenas.QueueSeconds = 0;
+            game.Server.Arenas.WaitSeconds = 0.5f;
+            game.EnterHub();
+
+            Object.FindObjectOfType<HubController>().GetComponentsInChildren<MatchMakingView>(true).Single().GoToMatchmaking();
+            Assert.True(game.Until(() => ArenaController.Instance != null && ArenaController.Instance.ArenaState == Ocean.Proto.ArenaState.State.STARTED));
+            game.Run(1.0);
+            Game.Touch(DebugEntry("Win!"));
+            Assert.True(game.Until(() => Object.FindObjectOfType<ArenaResultsUI>() != null && Object.FindObjectOfType<ArenaResultsUI>().m_shareButton.activeSelf, 30));
+
+            Object.FindObjectOfType<ArenaResultsUI>().ShareToSocialMedia();
 
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "shareimage.png")));
-            Assert.Contains(Game.Bootstrap.ServiceManager.GetServiceAnalytics().TestGetLoggedEvents(), e => e.Name == "share_clicked");
+            Object.FindObjectOfType<ArenaResultsUI>().Leave();
+            Assert.True(game.Until(() => Game.Scene == OceanHost.Scenes.Hub && Game.HubShown));
+            var events = Game.Bootstrap.ServiceManager.GetServiceAnalytics().TestGetLoggedEvents();
+            Assert.Contains(events, e => e.Name == "share_clicked");
+            Assert.InRange(int.Parse(events.Single(e => e.Name == "fps").Parameters["average_fps"]), 1, 1000);
         }
 
         [Fact]
-        public void MatchFrameRateReachesTheSdksAnalytics()
+        public void HubDebugEntriesHideThePlayerIndicatorsAndGiveAndClearItems()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            Game.Touch(DebugEntry("PlayerIndicators"));
+            Assert.False(PlayerIndicators.Instance.gameObject.activeSelf);
+            int held = InventoryController.Instance.Items.Count;
 
-            // As the arena adds it for a match; the report goes out when the match ends.
-            GameObject match = new GameObject("Arena");
-            match.AddComponent<FPSAnalytics>();
-            game.Run(1.5);
-            Object.Destroy(match);
-            game.Run(0.1);
-
-            var fps = Game.Bootstrap.ServiceManager.GetServiceAnalytics().TestGetLoggedEvents().Single(e => e.Name == "fps");
-            Assert.Equal(OceanHost.Scenes.Hub, fps.Parameters["map"]);
-            Assert.InRange(int.Parse(fps.Parameters["average_fps"]), 1, 1000);
-        }
-
-        [Fact]
-        public void HubDebugEntriesOpenTheItemCheatsOverTheHiddenConsoleAndTheMapSelector()
-        {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
-            HubController hub = Object.FindObjectOfType<HubController>();
-            Assert.True(Object.FindObjectOfType<DebugConsole>() != null);
-
-            Assert.True(DebugMenu.Run("Cheat items"));
-            Assert.True(hub.m_itemCheatPanel.activeSelf);
+            Game.Touch(DebugEntry("Cheat items"));
             Assert.True(Object.FindObjectOfType<DebugConsole>() == null);
-            Assert.False(DebugFeatures.DebugConsoleVisible);
-            DebugFeatures.ShowDebugConsole(true);
-            Assert.True(Object.FindObjectOfType<DebugConsole>() != null);
+            Game.Touch("GiveButton");
 
-            // The levels toggle starts on: the first run turns the selector off, the next on.
-            Assert.True(DebugMenu.Run("Levels button"));
-            Assert.True(DebugMenu.Run("Levels button"));
-            Assert.True(hub.m_mapSelector.activeSelf);
-            Assert.NotNull(hub.m_mapSelector.GetComponent<DebugMapList>());
+            // Every kind and rarity is ticked: one of each, as far as the inventory has room.
+            Assert.True(game.Until(() => InventoryController.Instance.Items.Count > held));
+            Assert.Contains(InventoryController.Instance.Items.Values, i => i is InventoryBox);
+            Game.Touch("ClearButton");
+            Assert.True(game.Until(() => InventoryController.Instance.Items.Values.All(i => i.Context != -1)));
+            Assert.NotEmpty(InventoryController.Instance.Items);
         }
 
         [Fact]
-        public void OptionsPersistThroughPlayerPrefsAndALanguageSwitchChangesTheTexts()
+        public void OptionsOpenFromTheHubTheirTabsPersistAndALanguageSwitchChangesTheTexts()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
-            OptionsDialog options = OpenOptions();
-            OptionsControlsDialogTab controls = OpenTab<OptionsControlsDialogTab>(options);
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            Game.Touch("OptionsButton");
+            OptionsGeneralDialogTab general = Game.Find("General").GetComponent<OptionsGeneralDialogTab>();
+            general.MusicValueChanged(0.25f);
+            general.EffectsValueChanged(-1f);
+            game.Run(0.1);
+            Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
+            TextLocalizer accountId = general.GetComponentInChildren<AccountID>().GetComponent<TextLocalizer>();
+            Assert.Equal("Account ID: " + Bootstrap.AccountGUID, accountId.Text.text);
+            Game.Touch("CopyButton");
+            Assert.Equal(Bootstrap.AccountGUID, GUIUtility.systemCopyBuffer);
+            Assert.Contains(Object.FindObjectsOfType<AlertBox>(), a => a.m_message.Text.text == "Copied.");
+
+            Game.Touch("ControlsTabButton");
+            Assert.False(general.gameObject.activeSelf);
+            OptionsControlsDialogTab controls = Game.Find("Controls").GetComponent<OptionsControlsDialogTab>();
             Assert.False(controls.m_stickyThrottle.isOn);
             controls.StickyThrottleChanged(true);
-            OptionsGeneralDialogTab general = OpenTab<OptionsGeneralDialogTab>(options);
-            general.MusicValueChanged(0.25f);
-            general.EffectsValueChanged(0f);
-            game.Run(0.1);
-            Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
-            TextLocalizer accountId = general.GetComponentInChildren<AccountID>(true).GetComponent<TextLocalizer>();
-            Assert.Equal("Account ID: " + Bootstrap.AccountGUID, accountId.Text.text);
-            accountId.GetComponent<AccountID>().CopyIDToClipboard();
-            Assert.Equal(Bootstrap.AccountGUID, ClipboardTool.Contents);
-
-            OptionsLanguageDialogTab language = OpenTab<OptionsLanguageDialogTab>(options);
-            LanguageSelectionEntry german = language.m_root.GetComponentsInChildren<LanguageSelectionEntry>().Single(e => e.m_languageName.text == "Deutsch");
-            german.OnPointerClick(null);
+            Game.Touch("LanguageTabButton");
+            Game.Touch(Game.Find("Language").GetComponentsInChildren<LanguageSelectionEntry>().Single(e => e.m_languageName.text == "Deutsch").gameObject);
             Assert.Equal("de", Localization.Instance.Locale);
-            OpenTab<OptionsGeneralDialogTab>(options);
+            Game.Touch("GeneralTabButton");
             Assert.Equal("Konto-ID: " + Bootstrap.AccountGUID, accountId.Text.text);
-            DialogManager.Instance.PopAllDialogs();
 
-            // Read back from the file after a reboot: the audio is set from it at start, the tab
+            // Read back from the file after a restart: the audio is set from it at start, the tab
             // shows it, and the texts stay German.
             PlayerPrefs.FilePath = game.PrefsFile;
-            AppController.Instance.Reboot();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.Server.Command("kick Reboot");
+            Assert.True(game.Until(() => !Game.HubShown));
+            game.EnterHub();
             Assert.Equal(0.25f, Fabric.FabricManager.Instance.GetComponentByName("Audio_Music").Volume);
             Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
-            Assert.True(OpenTab<OptionsControlsDialogTab>(OpenOptions()).m_stickyThrottle.isOn);
+            Game.Touch("OptionsButton");
+            Game.Touch("ControlsTabButton");
+            Assert.True(Game.Find("Controls").GetComponent<OptionsControlsDialogTab>().m_stickyThrottle.isOn);
             Assert.Equal("Hafen", Localization.Instance.Get("MAP_HUB"));
+        }
+
+        [Fact]
+        public void EscapeInTheHubAsksBeforeTheGameExits()
+        {
+            using var game = new Game(returning: true);
+            game.EnterHub();
+
+            Input.SimulateKeyDown(KeyCode.Escape);
+            game.Run(0.1);
+
+            ConfirmationDialog ask = Object.FindObjectOfType<ConfirmationDialog>();
+            Assert.Equal("Do you really want to leave?", ask.m_text.Text.text);
+            Assert.Equal("Exit", ask.m_buttonText.Text.text);
+            Game.Touch("OkButton");
+            Assert.True(EngineHost.QuitRequested);
         }
     }
 }

@@ -10,19 +10,24 @@ using UnityEngine.SceneManagement;
 namespace Ocean.Tests.Session
 {
     /// <summary>
-    /// The program as the host starts it: the server stand-in in-process on a free loopback port,
-    /// the host's scenes and prefabs, scene 0 loaded, fresh preferences in a file of their own, and
-    /// signed-out platform stand-ins. Frames are stepped the way the host steps them, each title
-    /// screen touched once.
+    /// The program as the host starts it on a new device: the server stand-in in-process on a free
+    /// loopback port, the host's scenes and prefabs, scene 0 loaded, fresh preferences and
+    /// persistent data (the asset cache) in a folder of their own, and signed-out platform
+    /// stand-ins. Frames are stepped the way the host steps them, each title screen touched once.
     /// </summary>
     sealed class Game : IDisposable
     {
         public readonly GameServer Server;
         /// <summary>
+        /// The server's settings, which it reads at each login.
+        /// </summary>
+        public readonly GameServer.Options Options;
+        /// <summary>
         /// The server's log.
         /// </summary>
         public readonly StringWriter Log = new StringWriter();
-        public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "ocean_session_" + Guid.NewGuid().ToString("N") + ".txt");
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "ocean_session_" + Guid.NewGuid().ToString("N"));
+        public string PrefsFile => Path.Combine(Folder, "prefs.txt");
         Splashes m_touched;
 
         /// <param name="status">the login status the server answers with, where it is forced</param>
@@ -35,6 +40,7 @@ namespace Ocean.Tests.Session
             typeof(RTC).Assembly.GetType("ResourcesCache").GetMethod("Clear").Invoke(null, null);
             Facebook.Unity.FB.TestReset();
             GooglePlayGames.PlayGamesPlatform.TestReset();
+            Application.persistentDataPath = Directory.CreateDirectory(Folder).FullName;
             PlayerPrefs.FilePath = PrefsFile;
             if (returning)
                 PlayerPrefs.SetInt(ServerEnvironment.GetKey("TutorialEnded"), 1);
@@ -42,7 +48,8 @@ namespace Ocean.Tests.Session
             Localization.Instance.Reset();
             RealtimeConnection.IsMultiThreaded = true;
 
-            Server = new GameServer(new GameServer.Options { Port = 0, DataFolder = ShippedData.Folder, LoginStatus = status }, Log);
+            Options = new GameServer.Options { Port = 0, DataFolder = ShippedData.Folder, LoginStatus = status };
+            Server = new GameServer(Options, Log);
             Server.Start();
             ServerEnvironment.ServerURL = Server.URL;
 
@@ -128,7 +135,8 @@ namespace Ocean.Tests.Session
             EngineHost.ApplicationQuit();
             EngineHost.Reset();
             Server.Dispose();
-            File.Delete(PrefsFile);
+            Application.persistentDataPath = null;
+            Directory.Delete(Folder, true);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Reflection;
 using Ocean.Data;
 using Ocean.Proto;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using SD = global::StaticData;
 
@@ -17,7 +18,7 @@ namespace Ocean.Tests.Session
         [Fact]
         public void StartReachesTheHubWithTheTablesTextsAndStateTheServerSent()
         {
-            using var game = new Game();
+            using var game = new Game(returning: true);
             Ocean.Proto.Resources resources = null;
             Infamy infamy = null;
             CaptainLevel level = null;
@@ -50,41 +51,53 @@ namespace Ocean.Tests.Session
         [Fact]
         public void MapTravelLoadsTheOtherMapsScene()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
-            MapRow tutorial = SD.Maps.Data.First(r => r.Type == MapType.Type.TUTORIAL);
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            MapRow test = SD.Maps.Data.Single(r => r.Type == MapType.Type.SOLO_DEBUG);
 
-            // The debug map list's button, as the hub's map selector makes it.
-            DebugMapList list = UnityEngine.Object.FindObjectOfType<HubController>().m_mapSelector.GetComponent<DebugMapList>();
-            GameObject button = UnityEngine.Object.Instantiate(list.m_buttonPrefab);
-            button.GetComponent<DebugMapButton>().Map = tutorial;
-            button.GetComponent<DebugMapButton>().OnClick();
+            // The debug menu's levels toggle starts on while the selector is hidden: off, then on.
+            Game.Touch("Levels button");
+            Game.Touch("Levels button");
+            Assert.True(game.Until(() => GameObject.Find("DebugMapButton(Clone)") != null));
+            Assert.Equal(test.FileName, Game.Find("DebugMapButton(Clone)").GetComponent<DebugMapButton>().m_text.text);
+            Game.Touch("DebugMapButton(Clone)");
 
-            Assert.True(game.Until(() => Game.Scene == tutorial.FileName));
-            Assert.Equal(tutorial.ID, InstanceController.CurrentMap.map_id);
+            Assert.True(game.Until(() => Game.Scene == test.FileName && Game.HubShown));
+            Assert.Equal(test.ID, InstanceController.CurrentMap.map_id);
         }
 
-        [Fact]
-        public void KickEndsInTheDisconnectedSceneWithItsReasonAndReconnectRebootsToTheHub()
+        /// <summary>
+        /// A kick or a ban shows the Disconnected page with its text; reconnecting starts again into
+        /// the hub, the data read from the files the first start downloaded.
+        /// </summary>
+        [Theory]
+        [InlineData(SessionEnded.Reason.Kick, "You have been disconnected by the server.")]
+        [InlineData(SessionEnded.Reason.Ban, "Your account has been banned.")]
+        public void KickOrBanShowsItsPageAndReconnectStartsAgainWithoutDownloading(SessionEnded.Reason reason, string text)
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
             Bootstrap first = Game.Bootstrap;
+            Assert.Single(AssetRequests(game));
 
-            game.Server.Command("kick Kick");
+            game.Server.Command("kick " + reason);
 
             Assert.True(game.Until(() => DisconnectedDialog.Instance != null));
             Assert.Equal(OceanHost.SessionScenes.Disconnected, Game.Scene);
-            Assert.Equal(SessionEnded.Reason.Kick, AppController.Instance.SessionEnded.reason);
-            Assert.Equal("SESSION_ENDED_KICK", DisconnectedDialog.Instance.m_text.TextID);
-            Assert.Equal("You have been disconnected by the server.", DisconnectedDialog.Instance.m_text.Text.text);
-            Assert.True(DisconnectedDialog.Instance.m_reconnect.activeSelf);
+            Assert.Equal(text, DisconnectedDialog.Instance.m_text.Text.text);
 
-            // Reconnect reboots: a new persistent root, the title screen, the login, the hub.
-            DisconnectedDialog.Instance.Reconnect();
-            Assert.True(game.Until(() => Game.HubShown && Game.Bootstrap != null && Game.Bootstrap != first));
+            Game.Touch("ReconnectButton");
+            Assert.True(game.Until(() => Game.Bootstrap != null && Game.Bootstrap != first));
+            game.EnterHub();
             Assert.True(first == null);
             Assert.Equal(Bootstrap.State.DONE, Game.Bootstrap.Status);
+            Assert.Single(AssetRequests(game));
+            Assert.Contains("HTTP -> login Success account=" + Bootstrap.AccountGUID, game.Log.ToString());
+        }
+
+        static string[] AssetRequests(Game game)
+        {
+            return game.Log.ToString().Split('\n').Where(l => l.Contains("GET /assets")).ToArray();
         }
 
         [Fact]
@@ -108,8 +121,8 @@ namespace Ocean.Tests.Session
         [Fact]
         public void ChangeServerReconnectsToTheNewSessionAndShowsTheHubAgain()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
             uint before = InstanceController.PlayerID;
 
             game.Server.Command("changeserver");
@@ -122,8 +135,8 @@ namespace Ocean.Tests.Session
         [Fact]
         public void MaintenanceNoticeGoesUnderTheTopmostCanvasAndLocksMatchmaking()
         {
-            using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            using var game = new Game(returning: true);
+            game.EnterHub();
 
             game.Server.Command("maintenance 1 Lockdown");
 
@@ -134,33 +147,52 @@ namespace Ocean.Tests.Session
             Assert.False(notice.m_dialog.activeSelf);
         }
 
+        /// <summary>
+        /// The server refuses the next login (or is not there): the loading screen shows the
+        /// refusal's dialog (its title and text, or the version dialog's text and store button),
+        /// in the texts the first start loaded.
+        /// </summary>
         [Theory]
-        [InlineData(LoginStatus.Banned, Bootstrap.State.ERROR_BANNED)]
-        [InlineData(LoginStatus.ServerMaintenance, Bootstrap.State.ERROR_MAINTENANCE)]
-        [InlineData(LoginStatus.ClientTooOld, Bootstrap.State.ERROR_TOO_OLD)]
-        public void RefusedLoginEndsInItsState(LoginStatus answer, Bootstrap.State state)
+        [InlineData(LoginStatus.Banned, "cheating", "Banned", "Your account has been banned: cheating")]
+        [InlineData(LoginStatus.Suspended, null, "Suspended", "Your account has been suspended: Suspended")]
+        [InlineData(LoginStatus.ServerMaintenance, null, "Error", "The servers are under maintenance. Please try again later.")]
+        [InlineData(LoginStatus.ClientTooOld, null, "A new version is available.", "Store")]
+        [InlineData(null, null, "Error", "Could not connect to the server.")]
+        public void ARefusedLoginShowsItsMessage(LoginStatus? answer, string reason, string first, string second)
         {
-            using var game = new Game(answer);
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            game.Options.LoginStatus = answer;
+            game.Options.ErrorMessage = reason;
+            if (answer == null)
+                ServerEnvironment.ServerURL = "http://127.0.0.1:1";
 
-            Assert.True(game.Until(() => Game.Bootstrap != null && Game.Bootstrap.Status == state));
-            Assert.Equal(answer.ToString(), Game.Bootstrap.LoginErrorMessage);
-            Assert.False(RealtimeConnection.Instance.IsConnectionEstablished);
+            game.Server.Command("kick Reboot");
+
+            Assert.True(game.Until(() => LoadingScreen.Instance != null && LoadingScreen.Instance.m_errorDialog.gameObject.activeSelf));
+            LoadingErrorDialog dialog = LoadingScreen.Instance.m_errorDialog;
+            bool tooOld = answer == LoginStatus.ClientTooOld;
+            Assert.Equal(tooOld, dialog.m_versionDialog.activeSelf);
+            Assert.Equal(!tooOld, dialog.m_dialog.activeSelf);
+            Assert.Equal(new[] { first, second }, (tooOld ? dialog.m_versionDialog : dialog.m_dialog).GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal("Error", LoadingScreen.Instance.GetComponentInChildren<Progressbar>().Status);
         }
 
         [Fact]
-        public void MultipleAccountsAsksForOneAndTheSelectedOneLogsInAfterTheReboot()
+        public void TwoAccountsShowTwoButtonsAndATouchOnOneLogsInWithIt()
         {
-            using var game = new Game(LoginStatus.MultipleAccounts);
-            Assert.True(game.Until(() => Game.Bootstrap != null && Game.Bootstrap.Status == Bootstrap.State.ACCOUNT_SELECTION));
-            Assert.True(Game.Bootstrap.Accounts.Count >= 2);
-            string chosen = Game.Bootstrap.Accounts[1].AccountID;
+            using var game = new Game(LoginStatus.MultipleAccounts, returning: true);
+            Assert.True(game.Until(() => GameObject.Find("AccountSelection") != null && GameObject.Find("AccountSelectionButton(Clone)") != null));
+            AccountSelectionButton[] buttons = Game.Find("AccountSelection").GetComponentsInChildren<AccountSelectionButton>();
+            Assert.Equal(Game.Bootstrap.Accounts.Select(a => a.DisplayName), buttons.Select(b => b.m_playerName.text));
+            Assert.Equal(2, buttons.Length);
+            string chosen = buttons[1].AccountID;
 
-            // As the account selection panel does on a click.
-            Game.Bootstrap.SelectedAccount = chosen;
-            AppController.Instance.Reboot();
+            Game.Touch(buttons[1].gameObject);
 
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             Assert.Equal(chosen, Bootstrap.AccountGUID);
+            Assert.True(GameObject.Find("AccountSelection") == null);
         }
     }
 }

@@ -47,36 +47,6 @@ namespace Ocean.Tests.Social
         }
 
         [Fact]
-        public void DebugMenuRunsARegisteredActionUntilItsOwnerRemovesIt()
-        {
-            ResetEngine();
-            var console = new GameObject("console").AddComponent<DebugConsole>();
-            var panel = new GameObject("cheats");
-            panel.SetActive(false);
-            var owner = new object();
-            bool? levels = null;
-            // As HubController registers its cheats.
-            DebugMenu.AddAction(owner, "Cheat items", () =>
-            {
-                DebugFeatures.ShowDebugConsole(false);
-                panel.SetActive(true);
-            });
-            DebugMenu.AddToggle(owner, "Levels button", true, enable => levels = enable);
-
-            Assert.True(DebugMenu.Run("Cheat items"));
-            Assert.True(DebugMenu.Run("Levels button"));
-
-            Assert.True(panel.activeSelf);
-            Assert.False(console.gameObject.activeSelf);
-            Assert.False(levels);
-
-            DebugMenu.Remove(owner, null);
-            Assert.False(DebugMenu.Run("Cheat items"));
-            DebugFeatures.ShowDebugConsole(true);
-            Assert.True(console.gameObject.activeSelf);
-        }
-
-        [Fact]
         public void AStandingGuildInvitationInTheInboxJoinsThatGuildWhenAccepted()
         {
             ResetEngine();

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Xunit;
@@ -97,19 +96,6 @@ namespace Ocean.Tests.StaticData
             Assert.Equal(2, SD.GetConfigIntOrDefault("UDP_FAILURE_POPUP_THRESHOLD", 99));
             foreach (var key in new[] { "ENABLE_MAIN_MENU_POPUP", "ENABLE_NAME_CHANGE", "SHOW_ADS_IN_TUTORIAL" })
                 Assert.Equal(SD.GetConfigBool(key), SD.GetConfigBoolOrDefault(key, !SD.GetConfigBool(key)));
-        }
-
-        [Fact]
-        public void AMalformedCellIsReportedWithTableAndColumn()
-        {
-            var assets = ShippedData.Assets();
-            assets.Add(new AssetEntry { Name = "ships" }, ShippedData.Read("ships").Replace(",1000,90,", ",lots,90,"));
-
-            var e = Assert.Throws<InvalidDataException>(() => SD.Load(assets));
-
-            Assert.Contains("\"ships\"", e.Message);
-            Assert.Contains("HP", e.Message);
-            Assert.Contains("lots", e.Message);
         }
 
         [Fact]
