@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace OceanHost
 {
     /// <summary>
     /// Starts the client: registers the first scene and the prefabs, loads scene 0, and runs the
-    /// frame loop at 30 frames a second. A key press (or a line on standard input) is the touch on
-    /// the title screen.
+    /// frame loop at 30 frames a second. An empty line on standard input is the touch on the title
+    /// screen; a line naming a shown object ("OptionsButton", or "name N" for the N-th of that
+    /// name) is a touch on it.
     ///   OceanHost --server http://127.0.0.1:8080 [--seconds N] [--prefs FILE] [--touch]
     /// </summary>
     public static class Program
@@ -38,24 +43,35 @@ namespace OceanHost
             SceneManager.LoadScene(0);
 
             int touches = touchAtOnce ? 1 : 0;
+            var lines = new ConcurrentQueue<string>();
             Thread input = new Thread(() =>
             {
-                while (Console.In.ReadLine() != null)
-                    Interlocked.Increment(ref touches);
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                    lines.Enqueue(line.Trim());
             }) { IsBackground = true };
             input.Start();
 
             Bootstrap.State? status = null;
             string scene = null;
             bool shown = false;
+            GameObject told = null;
             Stopwatch clock = Stopwatch.StartNew();
             long frame = 0;
             while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
             {
                 // A touch waits until the title screen is there to take it; with --touch every title
                 // screen is touched, again after a reboot.
+                string line;
+                while (lines.TryDequeue(out line))
+                {
+                    if (line.Length == 0)
+                        ++touches;
+                    else
+                        Touch(line);
+                }
                 if ((touches > 0 || touchAtOnce) && Touch())
-                    Interlocked.Exchange(ref touches, 0);
+                    touches = 0;
                 EngineHost.Step(FrameSeconds);
 
                 if (SceneManager.GetActiveScene().name != scene)
@@ -70,6 +86,22 @@ namespace OceanHost
                     status = bootstrap.Status;
                     Console.WriteLine("[host] Bootstrap: " + status);
                 }
+
+                // What a page asks of the player: a refused login's dialog or the choice of an
+                // account on the loading screen, the Disconnected page.
+                LoadingScreen loading = LoadingScreen.Instance;
+                GameObject asking = DisconnectedDialog.Instance != null ? DisconnectedDialog.Instance.gameObject
+                    : loading == null ? null
+                    : loading.m_errorDialog.gameObject.activeInHierarchy ? loading.m_errorDialog.gameObject
+                    : loading.m_accountSelection != null && loading.m_accountSelection.gameObject.activeInHierarchy && loading.m_accountSelection.m_accountList.childCount > 0 ? loading.m_accountSelection.gameObject : null;
+                if (asking != told && asking != null)
+                {
+                    foreach (Text text in asking.GetComponentsInChildren<Text>())
+                        Console.WriteLine("[host]   " + text.name + ": " + text.text);
+                    if (asking.GetComponent<AccountSelectionList>() != null)
+                        Console.WriteLine("[host]   (a line \"AccountSelectionButton(Clone) N\" chooses the N-th)");
+                }
+                told = asking;
 
                 InstanceController instance = InstanceController.Instance;
                 if (instance != null && instance.HasShowMapCalled != shown)
@@ -106,6 +138,30 @@ namespace OceanHost
         }
 
         static Splashes s_touched;
+
+        /// <summary>
+        /// A touch on the shown object of that name ("name N": the N-th of them), as the event
+        /// system gives a click.
+        /// </summary>
+        static void Touch(string line)
+        {
+            string name = line;
+            int n = 1;
+            int space = line.LastIndexOf(' ');
+            if (space > 0 && int.TryParse(line.Substring(space + 1), out int number))
+            {
+                name = line.Substring(0, space);
+                n = number;
+            }
+            GameObject target = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).Skip(n - 1).FirstOrDefault();
+            if (target == null)
+            {
+                Console.WriteLine("[host] nothing shown named " + line);
+                return;
+            }
+            Console.WriteLine("[host] touch " + line);
+            ExecuteEvents.Execute(target, new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target }, ExecuteEvents.pointerClickHandler);
+        }
 
         /// <summary>
         /// The touch on the title screen; once per title screen.

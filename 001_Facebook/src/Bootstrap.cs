@@ -97,10 +97,9 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
         Session = new Ralriro.Session();
         HatchData hatchData = Session.GetHatchData();
         AssetEntry[] held = File.Exists(AssetsIndexFile) ? ReadJson<AssetEntry[]>(File.ReadAllText(AssetsIndexFile)) : new AssetEntry[0];
-        // The texts held from an earlier start show the splash's states until the new ones load.
-        AssetEntry heldTexts = Array.Find(held, e => e.Name == "localization");
-        if (heldTexts != null)
-            Singleton<Localization>.Instance.Load(File.ReadAllText(Path.Combine(AssetsFolder, heldTexts.Name)));
+        // The texts the build ships show the login's states and errors until the downloaded ones
+        // load.
+        Singleton<Localization>.Instance.Load(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "localization.csv")));
         Progress = 0.1f;
 
         LoginResponse response = null;

@@ -148,9 +148,9 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
-        /// The server refuses the next login (or is not there): the loading screen shows the
-        /// refusal's dialog (its title and text, or the version dialog's text and store button),
-        /// in the texts the first start loaded.
+        /// The server refuses the login (or is not there): the loading screen shows the refusal's
+        /// dialog (its title and text, or the version dialog's text and store button), in the
+        /// texts the build ships.
         /// </summary>
         [Theory]
         [InlineData(LoginStatus.Banned, "cheating", "Banned", "Your account has been banned: cheating")]
@@ -160,14 +160,10 @@ namespace Ocean.Tests.Session
         [InlineData(null, null, "Error", "Could not connect to the server.")]
         public void ARefusedLoginShowsItsMessage(LoginStatus? answer, string reason, string first, string second)
         {
-            using var game = new Game(returning: true);
-            game.EnterHub();
-            game.Options.LoginStatus = answer;
+            using var game = new Game(answer);
             game.Options.ErrorMessage = reason;
             if (answer == null)
                 ServerEnvironment.ServerURL = "http://127.0.0.1:1";
-
-            game.Server.Command("kick Reboot");
 
             Assert.True(game.Until(() => LoadingScreen.Instance != null && LoadingScreen.Instance.m_errorDialog.gameObject.activeSelf));
             LoadingErrorDialog dialog = LoadingScreen.Instance.m_errorDialog;
