@@ -2,10 +2,8 @@ using System.IO;
 using System.Linq;
 using Facebook.Unity;
 using GooglePlayGames;
-using Ocean.Data;
 using Ocean.Tests.Session;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Ocean.Tests.Platform
