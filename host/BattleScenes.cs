@@ -2,19 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace OceanHost
 {
     /// <summary>
     /// What the battle's scenes and prefabs hold: the arena scene (one per ARENA map, under its
-    /// FileName) with the objects that handle the arena's server messages and its HUD, the boat
-    /// roots InstanceController instantiates, the ship, weapon, projectile and effect models the
-    /// tables name, the aiming prefabs, and the hub's matchmaking view with its map-reveal
-    /// animation. Scenes.cs calls these while it registers and builds the scenes.
+    /// FileName) and the Tutorial map's scene, each with the objects that handle the map's server
+    /// messages, its HUD and controls; the boat roots InstanceController instantiates with their
+    /// indicators, the ship, weapon, projectile and effect models the tables name, the aiming
+    /// prefabs, and the hub's matchmaking view with its map-reveal animation and its buttons.
+    /// Scenes.cs calls these while it registers and builds the scenes.
     /// </summary>
     public static class BattleScenes
     {
+        public const string Tutorial = "Tutorial";
+        public const string BackplaneTag = "Backplane";
         /// <summary>
         /// Half the side of the arena's water (the nav mesh the boats sail on).
         /// </summary>
@@ -23,9 +28,24 @@ namespace OceanHost
         /// How long the hub's map-reveal animation plays before it reports done.
         /// </summary>
         const float RevealSeconds = 1.0f;
+        /// <summary>
+        /// The arena's capture zone, as the server stand-in keeps it (BattleArena.cs): a circle of
+        /// this radius around the middle of the water.
+        /// </summary>
+        const float CaptureRadius = 10.0f;
+        /// <summary>
+        /// Where the server stand-in puts the boats (BattleCombat.cs AddFighter): a row per team,
+        /// team 0 at z = -SpawnRow facing +z, team 1 at z = +SpawnRow, SpawnSpacing apart.
+        /// </summary>
+        const float SpawnRow = 15.0f, SpawnSpacing = 25.0f;
+        /// <summary>
+        /// How far a tutorial bot sails ahead of its spawn point when it appears.
+        /// </summary>
+        const float AppearDistance = 8.0f;
 
         public static void Register()
         {
+            EngineHost.RegisterScene(Tutorial, BuildTutorial);
             EngineHost.RegisterResource(InstanceController.PlayerBoatPrefab, () => EngineHost.CreateAsset(BuildPlayerBoat));
             EngineHost.RegisterResource(InstanceController.RemoteBoatPrefab, () => EngineHost.CreateAsset(BuildRemoteBoat));
             EngineHost.RegisterResource("prefabs/RayAiming", () => EngineHost.CreateAsset(() => BuildAiming<RayAiming>()));
@@ -40,15 +60,18 @@ namespace OceanHost
                 return icon;
             }));
             EngineHost.RegisterResource("prefabs/BuffIcon", () => EngineHost.CreateAsset(() => Scenes.Wired<BuffIcon>("BuffIcon")));
+            foreach (string indicator in new[] { "prefabs/FriendlyPlayerIndicator", "prefabs/EnemyPlayerIndicator" })
+                EngineHost.RegisterResource(indicator, () => EngineHost.CreateAsset(() => BuildIndicator(indicator)));
             EngineHost.RegisterResource(InstanceController.DefaultShipPrefab, () => EngineHost.CreateAsset(() => BuildShip(InstanceController.DefaultShipPrefab)));
             EngineHost.RegisterResource("weapons/Cannon_1", () => EngineHost.CreateAsset(() => BuildWeapon("weapons/Cannon_1")));
         }
 
         /// <summary>
         /// The arena scenes, under every ARENA map's FileName, and the models the tables name;
-        /// registered once the static data is loaded (from the hub, before any match).
+        /// registered once the static data is loaded (from the hub, before any match, or from the
+        /// tutorial).
         /// </summary>
-        static void RegisterArenas()
+        static void RegisterMaps()
         {
             foreach (MapRow map in StaticData.Maps.Data.Where(r => r.Type == Ocean.Data.MapType.Type.ARENA))
                 EngineHost.RegisterScene(map.FileName, BuildArena);
@@ -77,19 +100,96 @@ namespace OceanHost
                 string path = effect.Visual;
                 EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Scenes.Wired<EffectBehaviour>(path)));
             }
+            // The arc an aimed skill draws (ArcTrajectory colours its renderer's material).
             foreach (SkillRow skill in StaticData.Skills.Data.Where(r => !string.IsNullOrEmpty(r.AimingVisualization)))
             {
                 string path = "prefabs/aiming/" + skill.AimingVisualization;
-                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() => Scenes.Wired<ArcTrajectory>(path)));
+                EngineHost.RegisterResource(path, () => EngineHost.CreateAsset(() =>
+                {
+                    GameObject arc = new GameObject(path);
+                    arc.AddComponent<MeshFilter>();
+                    arc.AddComponent<MeshRenderer>().material = new Material(null);
+                    arc.AddComponent<ArcTrajectory>();
+                    return arc;
+                }));
             }
         }
 
         /// <summary>
-        /// The arena: the instance and arena controllers, the water and its nav mesh, the camera,
-        /// the skill bar, buffs, the combat HUD with its results screen and fleet command
-        /// messages, the kill feed, the player indicators and fleet command menu.
+        /// The arena: the map's common objects, the arena controller, the skill bar, the HUD with
+        /// the weapon controls, the results screen and the status bar, and the capture zone.
         /// </summary>
         static void BuildArena()
+        {
+            GameObject root = BuildMap("Arena");
+            root.AddComponent<ArenaController>();
+            Scenes.Child(root, "CombatSkills").AddComponent<CombatSkills>();
+            BuildHUD(root, true);
+
+            // The capture zone, its marker floating on the waves.
+            CaptureArea capture = Scenes.Child(root, "CaptureArea").AddComponent<CaptureArea>();
+            capture.m_radius = CaptureRadius;
+            capture.gameObject.AddComponent<FollowWater>();
+            capture.m_indicator = Scenes.Child(capture.gameObject, "Indicator");
+            capture.m_indicator.AddComponent<MeshFilter>();
+            capture.m_indicator.AddComponent<Decal>();
+
+            Scenes.Wire(root);
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// The Tutorial map: the map's common objects, the HUD without weapons (no aiming in the
+        /// tutorial), the narrator, a path follower per tutorial bot (on the server's spawn rows,
+        /// the player on slot 0 of team 0), and the prompt whose done event opens the name choice.
+        /// </summary>
+        static void BuildTutorial()
+        {
+            RegisterMaps();
+            GameObject root = BuildMap(Tutorial);
+            CombatHUD hud = BuildHUD(root, false);
+
+            TutorialNarrator narrator = Scenes.Child(hud.gameObject, "Narrator").AddComponent<TutorialNarrator>();
+            narrator.m_text = UI<TextLocalizer>(narrator.gameObject, "Text");
+            narrator.m_animator = narrator.gameObject.AddComponent<Animator>();
+
+            int teamSize = Math.Max(1, StaticData.GetConfigInt("ARENA_TEAM_SIZE"));
+            uint id = 1;
+            for (int team = 0; team < 2; ++team)
+            {
+                for (int slot = team == 0 ? 1 : 0; slot < teamSize; ++slot)
+                {
+                    float side = team == 0 ? -1 : 1;
+                    AIPathFollower follower = Scenes.Child(root, "Bot" + id).AddComponent<AIPathFollower>();
+                    follower.m_spawnPoint = Scenes.Child(follower.gameObject, "SpawnPoint").AddComponent<SpawnPoint>();
+                    follower.m_spawnPoint.ID = id++;
+                    follower.m_spawnPoint.Team = team;
+                    follower.m_spawnPoint.transform.position = new Vector3((slot - 1) * SpawnSpacing, 0, side * SpawnRow);
+                    // Its way in: ahead of the spawn point, towards the middle.
+                    AIPath path = Scenes.Child(follower.gameObject, "AppearPath").AddComponent<AIPath>();
+                    for (int i = 1; i <= 2; ++i)
+                        Scenes.Child(path.gameObject, "Waypoint" + i).transform.position = follower.m_spawnPoint.transform.position - new Vector3(0, 0, side * AppearDistance * i / 2);
+                    follower.m_movementSequence = new List<AIPathFollower.AIMovement> { new AIPathFollower.AIMovement { State = AIPathFollower.AIState.APPEAR, Path = path } };
+                }
+            }
+
+            // The name choice, and the prompt that opens it.
+            InputNameDialog name = SocialScenes.NameDialog(hud.gameObject);
+            GameObject prompt = Scenes.Child(hud.gameObject, "TutorialFingerprint");
+            prompt.AddComponent<Image>();
+            UnityEvent done = (UnityEvent)typeof(TutorialFingerprint).GetField("m_onDone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(prompt.AddComponent<TutorialFingerprint>());
+            done.AddListener(() => name.gameObject.SetActive(true));
+
+            Scenes.Wire(root);
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// What every battle map holds, under an inactive root: the instance controller, buffs,
+        /// the scene's icon table, the water and its nav mesh, the camera and the player
+        /// indicators' canvas.
+        /// </summary>
+        static GameObject BuildMap(string name)
         {
             UnityEngine.NavMesh.Baked = new NavMeshTriangulation
             {
@@ -98,18 +198,19 @@ namespace OceanHost
                 areas = new[] { 0, 0 },
             };
 
-            GameObject root = new GameObject("Arena");
+            GameObject root = new GameObject(name);
             root.SetActive(false);
             root.AddComponent<InstanceController>();
-            root.AddComponent<ArenaController>();
             root.AddComponent<BuffSystem>();
             // The scene's icon table, as the engine hands it over after loading (empty here).
             root.AddComponent<SceneAssets>().OnAfterDeserialize();
 
+            // The water, and the shaders' wave clock.
             GameObject water = Scenes.Child(root, "Water");
             water.AddComponent<MeshFilter>();
             water.AddComponent<MeshRenderer>();
             water.AddComponent<SubdivisionWater>();
+            water.AddComponent<WaveTransform>();
 
             GameObject camera = Scenes.Child(root, "Camera");
             camera.tag = "MainCamera";
@@ -118,23 +219,116 @@ namespace OceanHost
             camera.AddComponent<SimpleCamera>().Camera = camera.GetComponent<Camera>();
             Scenes.Child(camera, "FlightMode").AddComponent<FlightMode>();
 
-            Scenes.Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
-            Scenes.Child(root, "CombatSkills").AddComponent<CombatSkills>();
+            GameObject indicators = Scenes.Child(root, "PlayerIndicators");
+            indicators.AddComponent<Canvas>();
+            indicators.AddComponent<PlayerIndicators>();
+            return root;
+        }
 
-            CombatHUD hud = Scenes.Child(root, "CombatHUD").AddComponent<CombatHUD>();
-            hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
+        /// <summary>
+        /// The combat HUD on its canvas: the backplane a drag on the screen turns the camera on,
+        /// the controls (the stick, and with weapons the fire, target and zoom buttons), the
+        /// player's health bar, the connection warning and the minimap, the kill feed and its
+        /// counters, the fleet command menu and messages, buff rows; with weapons also the arena's
+        /// clock, pre-battle timer, capture bar, ship lists and results screen.
+        /// </summary>
+        static CombatHUD BuildHUD(GameObject root, bool weapons)
+        {
+            GameObject go = Scenes.Child(root, "CombatHUD");
+            go.AddComponent<Canvas>();
+            CombatHUD hud = go.AddComponent<CombatHUD>();
+            GameObject backplane = UI<Image>(go, "Backplane").gameObject;
+            backplane.tag = BackplaneTag;
+            backplane.AddComponent<EventTrigger>();
+
+            hud.m_controls = Scenes.Child(go, "Controls");
+            hud.m_controls.AddComponent<CameraTurningButton>();
+            Joystick stick = Scenes.Child(hud.m_controls, "Joystick").AddComponent<Joystick>();
+            stick.m_background = UI<Image>(stick.gameObject, "Background");
+            stick.m_background.rectTransform.sizeDelta = new Vector2(200, 200);
+            stick.m_background.transform.localPosition = new Vector3(150, 150, 0);
+            stick.m_joystick = UI<Image>(stick.m_background.gameObject, "Stick");
+            if (weapons)
+            {
+                FireButton fire = UI<FireButton>(hud.m_controls, "FireButton");
+                fire.transform.localPosition = new Vector3(Screen.width - 150, 150, 0);
+                fire.m_button = fire.gameObject.AddComponent<Button>();
+                fire.m_greenBackground = UI<Image>(fire.gameObject, "Ready");
+                fire.m_greenBackground.rectTransform.sizeDelta = new Vector2(200, 200);
+                fire.m_redBackground = UI<Image>(fire.gameObject, "Reloading");
+                fire.m_fireButton = UI<Image>(fire.gameObject, "Knob");
+                GameObject next = UI<Button>(hud.m_controls, "NextTargetButton").gameObject;
+                next.AddComponent<CanvasGroup>();
+                next.AddComponent<NextTargetButton>();
+                UI<Image>(hud.m_controls, "ZoomButton").gameObject.AddComponent<ZoomButton>();
+            }
+
+            hud.m_preBattle = Scenes.Child(go, "PreBattle");
+            hud.m_observer = Scenes.Child(go, "Observer");
+            hud.m_battleHasEnded = Scenes.Child(go, "BattleHasEnded");
+            hud.m_exitButton = Scenes.Child(go, "ExitButton");
+            hud.m_exitButton.AddComponent<InstanceExitButton>();
+            // Each shows once the arena's state or the player's boat asks for it.
+            foreach (GameObject panel in new[] { hud.m_preBattle, hud.m_observer, hud.m_battleHasEnded, hud.m_exitButton })
+                panel.SetActive(false);
+
+            PlayerHealthbar health = Scenes.Child(go, "PlayerHealthbar").AddComponent<PlayerHealthbar>();
+            health.m_playerHealthbar = BuildHealthbar(health.gameObject);
+            health.m_playerDamaged = Scenes.Child(health.gameObject, "Damaged").AddComponent<PlayerDamagedIndicator>();
+            health.m_playerDamaged.m_canvasGroup = health.m_playerDamaged.gameObject.AddComponent<CanvasGroup>();
+            Scenes.Child(go, "ConnectionIndicator").AddComponent<ConnectionIndicator>();
+            Minimap minimap = Scenes.Child(go, "Minimap").AddComponent<Minimap>();
+            minimap.m_playerPrefab = UIPrefab<Image>("PlayerMapIcon");
+            minimap.m_friendlyPrefab = UIPrefab<Image>("FriendlyMapIcon");
+            minimap.m_enemyPrefab = UIPrefab<Image>("EnemyMapIcon");
+
+            Scenes.Child(go, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject message = Scenes.Wired<KillMessage>("KillMessage");
+                message.AddComponent<CanvasGroup>();
+                return message;
+            });
+            foreach (bool own in new[] { true, false })
+                UI<Text>(go, own ? "OwnKills" : "EnemyKills").gameObject.AddComponent<KillCounter>().m_playerTeam = own;
+
             hud.m_fleetCommandMessagePrefab = EngineHost.CreateAsset(() =>
             {
-                // Its message text is localised (FleetCommandMessage.Prepare sets the TextID).
+                // Its message text is localised (FleetCommandMessage.Prepare sets the TextID); it
+                // fades out through its canvas group.
                 GameObject message = Scenes.Wired<FleetCommandMessage>("FleetCommandMessage");
+                message.AddComponent<CanvasGroup>();
                 message.GetComponent<FleetCommandMessage>().m_message.gameObject.AddComponent<TextLocalizer>();
                 return message;
             });
+            BuildFleetCommands(hud);
+
+            if (weapons)
+            {
+                hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
+                UI<Text>(hud.m_preBattle, "Timer").gameObject.AddComponent<PreBattleTimer>();
+                UI<Text>(go, "Clock").gameObject.AddComponent<ArenaClock>();
+                Scenes.Child(go, "CaptureProgress").AddComponent<CaptureProgress>();
+                foreach (bool own in new[] { true, false })
+                {
+                    ArenaShipList ships = Scenes.Child(go, own ? "OwnShips" : "EnemyShips").AddComponent<ArenaShipList>();
+                    ships.m_playerTeam = own;
+                    ships.m_classIconPrefab = Scenes.Prefab<StatusBarPlayerIndicator>("ShipIcon");
+                }
+            }
+            return hud;
+        }
+
+        /// <summary>
+        /// The radial fleet command menu: its centre button, the menu and its two rings (a width
+        /// is the ring's outer radius), with one inner button per command (FleetCommand is the
+        /// client's own).
+        /// </summary>
+        static void BuildFleetCommands(CombatHUD hud)
+        {
             FleetCommandSelection commands = Scenes.Child(hud.gameObject, "FleetCommandSelection").AddComponent<FleetCommandSelection>();
+            hud.m_fleetCommands = commands.gameObject;
             commands.m_innerButtons = new List<GameObject>();
             commands.m_outerButtons = new List<GameObject>();
-            // The radial menu: its centre button, the menu and its two rings (a width is the ring's
-            // outer radius), with one inner button per command (FleetCommand is the client's own).
             commands.m_commandButton = RectChild(commands.gameObject, "CommandButton", 60);
             commands.m_commandSelection = RectChild(commands.gameObject, "CommandSelection", 300);
             commands.m_innerButtonContainer = RectChild(commands.m_commandSelection.gameObject, "InnerButtons", 200);
@@ -147,26 +341,17 @@ namespace OceanHost
                 fleetCommand.GetField("Action").SetValue(button.AddComponent(fleetCommand), action);
                 commands.m_innerButtons.Add(button);
             }
-
-            Scenes.Child(root, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
-            {
-                GameObject message = Scenes.Wired<KillMessage>("KillMessage");
-                message.AddComponent<CanvasGroup>();
-                return message;
-            });
-
-            Scenes.Wire(root);
-            root.SetActive(true);
         }
 
         /// <summary>
-        /// The results screen CombatHUD instantiates: its texts, the three stars and the players'
-        /// rows.
+        /// The results screen CombatHUD instantiates: its texts, the three stars, the players'
+        /// rows, and the next button that leaves the match.
         /// </summary>
         static GameObject BuildResults()
         {
             GameObject go = new GameObject("ArenaResults");
             ArenaResultsUI results = go.AddComponent<ArenaResultsUI>();
+            results.m_next = Scenes.Button(go, "Next", results.Leave).gameObject;
             for (int i = 0; i < results.m_stars.Length; ++i)
                 results.m_stars[i] = Scenes.Child(go, "Star" + i);
             foreach (GameObject star in results.m_stars)
@@ -180,7 +365,7 @@ namespace OceanHost
 
         /// <summary>
         /// prefabs/PlayerBoat: the local boat with its sailing camera, the observer camera used
-        /// once it sinks, and the aiming it fires through.
+        /// once it sinks, the aiming it fires through, its targeting and its indicator.
         /// </summary>
         static GameObject BuildPlayerBoat()
         {
@@ -190,6 +375,7 @@ namespace OceanHost
             go.AddComponent<ObserverCameraController>().enabled = false;
             go.AddComponent<AimingSelector>().m_aiming = new List<string> { "RayAiming", "OffsetAiming" };
             go.AddComponent<Targeting>();
+            go.AddComponent<PlayerIndicatorController>();
             return go;
         }
 
@@ -198,15 +384,58 @@ namespace OceanHost
             GameObject go = new GameObject("RemoteBoat");
             RemoteBoat boat = go.AddComponent<RemoteBoat>();
             boat.m_predictor = go.AddComponent<Predictor>();
+            go.AddComponent<PlayerIndicatorController>();
             return go;
         }
 
         /// <summary>
-        /// An aiming prefab: inactive, so that it wakes under the boat AimingSelector puts it on.
+        /// A boat's indicator (PlayerIndicatorController instantiates it under PlayerIndicators):
+        /// the label over the boat with its name and health bar, the off-screen arrow, and the
+        /// fleet command markers.
+        /// </summary>
+        static GameObject BuildIndicator(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<RectTransform>();
+            PlayerIndicator indicator = go.AddComponent<PlayerIndicator>();
+            indicator.m_playerGroupCanvas = UI<Canvas>(go, "PlayerGroup");
+            indicator.m_playerGroupCanvasGroup = indicator.m_playerGroupCanvas.gameObject.AddComponent<CanvasGroup>();
+            indicator.m_hudGroupCanvas = UI<Canvas>(go, "Arrow");
+            indicator.m_hudGroupCanvasGroup = indicator.m_hudGroupCanvas.gameObject.AddComponent<CanvasGroup>();
+            indicator.m_healthbar = BuildHealthbar(indicator.m_playerGroupCanvas.gameObject);
+            indicator.m_fleetCommandMarkers = Scenes.Child(indicator.m_playerGroupCanvas.gameObject, "FleetCommandMarkers").transform;
+            indicator.m_fleetCommandMarkerPrefab = EngineHost.CreateAsset(() =>
+            {
+                GameObject marker = Scenes.Wired<FleetCommandMarker>("FleetCommandMarker");
+                marker.AddComponent<CanvasGroup>();
+                return marker;
+            });
+            Scenes.Wire(go);
+            return go;
+        }
+
+        /// <summary>
+        /// A health bar (Scenes.Wire gives it its masks, text, change number and stacks) with the
+        /// floating damage and heal numbers it stacks.
+        /// </summary>
+        static Healthbar BuildHealthbar(GameObject parent)
+        {
+            Healthbar bar = UI<Healthbar>(parent, "Healthbar");
+            bar.m_floatingDamagePrefab = UIPrefab<FloatingDamage>("FloatingDamage");
+            bar.m_floatingHealPrefab = UIPrefab<FloatingDamage>("FloatingHeal");
+            return bar;
+        }
+
+        /// <summary>
+        /// An aiming prefab: inactive, so that it wakes under the boat AimingSelector puts it on,
+        /// with the reticle it shows on the indicators' canvas (and the distance to the aim).
         /// </summary>
         static GameObject BuildAiming<T>() where T : Aiming
         {
-            GameObject go = Scenes.Wired<T>(typeof(T).Name);
+            GameObject go = new GameObject(typeof(T).Name);
+            go.AddComponent<T>().m_aimingReticlePrefab = UIPrefab<AimingReticle>("AimingReticle");
+            UI<Text>(go.GetComponent<T>().m_aimingReticlePrefab, "Distance").gameObject.AddComponent<TargetDistance>();
+            Scenes.Wire(go);
             go.SetActive(false);
             return go;
         }
@@ -235,17 +464,26 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// The hub's matchmaking view, inactive until the battle button (GoToMatchmaking) turns it
-        /// on, with a map marker per map whose reveal animation reports done.
+        /// The hub's matchmaking view, inactive until the hub's battle button (GoToMatchmaking)
+        /// turns it on, with its back button (OnBackButton), the queue's figures, and a map marker
+        /// per map whose reveal animation reports done. The hub's buttons hide while queued.
         /// </summary>
         public static void AddToHub(GameObject root)
         {
-            RegisterArenas();
+            RegisterMaps();
             GameObject view = Scenes.Child(root, "MatchMaking");
             view.SetActive(false);
             MatchMakingView matchmaking = view.AddComponent<MatchMakingView>();
             matchmaking.m_uiToDisableWhenMatchFound = new GameObject[0];
             matchmaking.m_loadingTipPrefab = EngineHost.CreateAsset(() => new GameObject("LoadingTip"));
+            matchmaking.m_hubButtons = Scenes.Child(root, "HubButtons");
+            Scenes.Button(matchmaking.m_hubButtons, "BattleButton", matchmaking.GoToMatchmaking);
+            matchmaking.m_backButton = Scenes.Button(view, "BackButton", matchmaking.OnBackButton).gameObject;
+            MatchMakingStats stats = Scenes.Child(view, "Stats").AddComponent<MatchMakingStats>();
+            stats.m_queueSize = UI<TextLocalizer>(stats.gameObject, "QueueSize");
+            stats.m_queueSize.TextID = "MI_MATCHMAKING_QUEUE";
+            stats.m_timeEstimate = UI<TextLocalizer>(stats.gameObject, "TimeEstimate");
+            stats.m_timeEstimate.TextID = "MI_MATCHMAKING_WAIT";
             matchmaking.m_levels = Scenes.Child(view, "Levels").transform;
             foreach (MapRow map in StaticData.Maps.Data)
                 Scenes.Child(matchmaking.m_levels.gameObject, map.FileName).AddComponent<MapRevealAnimation>().gameObject.SetActive(false);
@@ -281,6 +519,31 @@ namespace OceanHost
             RectTransform rect = Scenes.Child(parent, name).AddComponent<RectTransform>();
             rect.sizeDelta = new Vector2(width, width);
             return rect;
+        }
+
+        /// <summary>
+        /// A UI element under parent: a child laid out by a RectTransform, holding T.
+        /// </summary>
+        static T UI<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject go = Scenes.Child(parent, name);
+            go.AddComponent<RectTransform>();
+            return go.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// A UI prefab asset: a RectTransform root holding T, wired.
+        /// </summary>
+        static GameObject UIPrefab<T>(string name) where T : Component
+        {
+            return EngineHost.CreateAsset(() =>
+            {
+                GameObject go = new GameObject(name);
+                go.AddComponent<RectTransform>();
+                go.AddComponent<T>();
+                Scenes.Wire(go);
+                return go;
+            });
         }
     }
 }

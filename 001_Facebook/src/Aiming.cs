@@ -22,7 +22,8 @@ public abstract class Aiming : MonoBehaviour
 
     internal Targeting m_targeting; // current targeting implementation
     internal PlayerBoat m_pb; // player boat
-    internal Turret m_turret; // turret in use
+    // turret in use: the boat's, which changes with the weapon of the selected skill
+    internal Turret m_turret { get { return m_pb.GetComponentInChildren<Turret>(); } }
     internal Skill m_selectedSkill; // skill set by artillery board
     internal AimingVisualization m_aimViz; // visualization for aiming
     internal SailCameraController m_sailCamera; // sail camera
@@ -137,9 +138,7 @@ public abstract class Aiming : MonoBehaviour
     {
         // boat and turret references
         m_pb = transform.parent.gameObject.GetComponent<PlayerBoat>();
-        // OnEnable expects the component to sit under a PlayerBoat; a different parent throws on
-        // the next line.
-        m_turret = m_pb.GetComponentInChildren<Turret>();
+        // OnEnable expects the component to sit under a PlayerBoat.
 
         // camera reference
         m_sailCamera = FindObjectOfType<SailCameraController>();

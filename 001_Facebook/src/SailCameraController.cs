@@ -330,9 +330,10 @@ public class SailCameraController : CameraController
 
         Vector3 toTarget = Vector3.zero;
         float targetHorizontalMovementMultiplier = m_targetHorizontalMovementMultiplier;
-        Aiming aiming = SingletonBehaviour<AimingSelector>.Instance.SelectedAiming;
+        // The tutorial has no aiming (AimingSelector removes itself there).
+        Aiming aiming = SingletonBehaviour<AimingSelector>.Instance != null ? SingletonBehaviour<AimingSelector>.Instance.SelectedAiming : null;
         // Point aiming turns off hull-tilt following, so the aim stays steady in world space.
-        if (aiming.GetAimingType() == Aiming.AimingType.AIMING_RAY)
+        if (aiming != null && aiming.GetAimingType() == Aiming.AimingType.AIMING_RAY)
         {
             targetHorizontalMovementMultiplier = 0f;
         }
@@ -399,7 +400,7 @@ public class SailCameraController : CameraController
         }
         else
         {
-            if (aiming.ManualAimingActive)
+            if (aiming != null && aiming.ManualAimingActive)
             {
                 targetHorizontalMovementMultiplier = 0f;
             }

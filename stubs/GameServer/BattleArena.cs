@@ -1,10 +1,12 @@
 // Stand-in for the game's server, written for this project (the real server is not available).
 // Arenas: the matchmaking queue starts an arena (a map of type ARENA) for the players who joined,
 // filling both teams with bots; the arena clock runs waiting → started → almost over → over
-// (ArenaState), and the end computes each player's result and rewards (ArenaResult), credits them
-// to the account (and to the leaderboards, achievements and quests of Social.cs) and takes the
-// player back to the hub on LeaveMatch. The fight itself (boats,
-// physics, weapons, effects, bots) is in BattleCombat.cs.
+// (ArenaState), the teams' capture scores grow while they hold the capture zone (CaptureState),
+// and the end (the clock, a team sunk or a team's capture) computes each player's result and
+// rewards (ArenaResult), credits them to the account (and to the leaderboards, achievements and
+// quests of Social.cs) and takes the player back to the hub on LeaveMatch. A new player's tutorial
+// (the TUTORIAL map) is an arena of its own with no clock, whose bots act on the orders of the
+// player's client. The fight itself (boats, physics, weapons, effects, bots) is in BattleCombat.cs.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -16,6 +18,8 @@ namespace OceanServer
     using Ocean.Proto;
     using ResourceKind = Ocean.Data.ResourceType.Type;
     using Semantic = Ocean.Proto.Channel.Semantic;
+    using Vector2 = UnityEngine.Vector2;
+    using Vector3 = UnityEngine.Vector3;
 
     public sealed partial class GameServer
     {
@@ -32,6 +36,14 @@ namespace OceanServer
 
         public readonly ArenaSettings Arenas = new ArenaSettings();
 
+        /// <summary>
+        /// The capture zone: a circle of this radius around the middle of the water (the arena
+        /// scene's CaptureArea); a team alone in it gains this many points a second for each of
+        /// its boats there.
+        /// </summary>
+        const float CaptureRadius = 10.0f;
+        const float CapturePointsPerSecond = 2.0f;
+
         sealed class Arena
         {
             public MapRow Map;
@@ -45,6 +57,11 @@ namespace OceanServer
             public double FightAt, AlmostOverAt, EndAt;
             public bool Ended;
             public readonly Dictionary<uint, ArenaResult.Result> Outcome = new Dictionary<uint, ArenaResult.Result>();
+            /// <summary>
+            /// Each team's capture points, and the arena time they were last counted at.
+            /// </summary>
+            public readonly double[] Capture = new double[2];
+            public double CaptureTime;
             public uint NextObjectId = 1000;
             public uint NextProjectileId = 1;
             public uint NextBuffId = 1;
@@ -66,6 +83,11 @@ namespace OceanServer
             public bool Fighting
             {
                 get { return State == ArenaState.State.STARTED || State == ArenaState.State.ALMOST_OVER; }
+            }
+
+            public bool Tutorial
+            {
+                get { return Map.Type == Ocean.Data.MapType.Type.TUTORIAL; }
             }
         }
 
@@ -93,8 +115,6 @@ namespace OceanServer
                 }, null, 1000 / FramesPerSecond, 1000 / FramesPerSecond);
             }
             session.Rtc.AddListener<DebugForceStartMatches>(msg => OnForceStartMatches(session, msg));
-            session.Rtc.AddListener<LeaveMatch>(msg => LeaveArena(session));
-            session.Rtc.AddListener<MapTravel>(msg => LeaveArena(session));
             ListenCombat(session);
         }
 
@@ -193,9 +213,8 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// An arena on the next map in the rotation: players split between the two teams in
-        /// queue order, bots for the places left, then Self and LoadMap (with the teams) to each
-        /// player; the rest follows the client's MapReady.
+        /// An arena on the next map in the rotation, with its clock: players split between the two
+        /// teams in queue order, bots for the places left.
         /// </summary>
         void StartArena(List<Session> players, int teamSize)
         {
@@ -215,12 +234,33 @@ namespace OceanServer
             arena.EndAt = arena.FightAt + ConfigSeconds(Arenas.LengthSeconds, "ARENA_LENGTH_SECONDS", 180);
             arena.AlmostOverAt = Math.Max(arena.FightAt, arena.EndAt - ConfigSeconds(Arenas.AlmostOverSeconds, "ARENA_ALMOST_OVER_SECONDS", 30));
             arena.Info.max_game_length = (uint)Math.Round((arena.EndAt - arena.FightAt) * FramesPerSecond);
-            arena.Info.teams.Add(new ArenaInfo.Team());
-            arena.Info.teams.Add(new ArenaInfo.Team());
+            OpenArena(arena, players, teamSize);
+        }
 
+        /// <summary>
+        /// A new player's tutorial on the tutorial map: the player on team 0 and bots for the
+        /// places left in teams of ARENA_TEAM_SIZE, fighting from the start with no clock, until
+        /// the player leaves.
+        /// </summary>
+        void StartTutorial(Session session, MapRow map)
+        {
+            var arena = new Arena { Map = map, Info = new ArenaInfo(), State = ArenaState.State.STARTED };
+            arena.AlmostOverAt = arena.EndAt = double.PositiveInfinity;
+            OpenArena(arena, new List<Session> { session }, Math.Max(1, m_data.ConfigInt("ARENA_TEAM_SIZE", 3)));
+        }
+
+        /// <summary>
+        /// The arena's teams (players in queue order, then bots), and Self and LoadMap (with the
+        /// teams) to each player; the rest follows the client's MapReady.
+        /// </summary>
+        void OpenArena(Arena arena, List<Session> players, int teamSize)
+        {
+            arena.Info.teams.Add(new ArenaInfo.Team());
+            arena.Info.teams.Add(new ArenaInfo.Team());
             for (int i = 0; i < players.Count; ++i)
             {
                 LeaveQueue(players[i]);
+                LeaveArena(players[i]);
                 AddFighter(arena, players[i], (uint)(i % 2));
             }
             int bots = 0;
@@ -263,7 +303,19 @@ namespace OceanServer
                 foreach (SkillData skill in fighter.Skills)
                     Send(session, skill);
             }
-            Send(session, StateOf(arena, session));
+            if (!arena.Tutorial)
+            {
+                Send(session, StateOf(arena, session));
+                if (arena.Capture.Any(c => c >= 1))
+                    Send(session, CaptureOf(arena));
+                return;
+            }
+            // The tutorial ends in the choice of a name: the one the player goes by here, if free.
+            lock (m_accountsLock)
+            {
+                if (NameFree(AccountOf(session), self.Name))
+                    Send(session, new UserNameSuggestion { name = self.Name });
+            }
         }
 
         ArenaState StateOf(Arena arena, Session session)
@@ -310,10 +362,12 @@ namespace OceanServer
         {
             double now = arena.Now;
             ArenaState.State state = arena.State;
-            if (!arena.Ended)
+            if (!arena.Ended && !arena.Tutorial)
             {
+                TickCapture(arena, now);
                 bool wipedOut = arena.Fighting && Enumerable.Range(0, 2).Any(team => arena.Fighters.All(f => f.Team != team || f.Dead));
-                if (now >= arena.EndAt || wipedOut)
+                bool captured = arena.Capture.Any(c => c >= CaptureRequirement);
+                if (now >= arena.EndAt || wipedOut || captured)
                     state = ArenaState.State.OVER;
                 else if (now >= arena.AlmostOverAt)
                     state = ArenaState.State.ALMOST_OVER;
@@ -335,9 +389,56 @@ namespace OceanServer
                 TickCombat(arena);
         }
 
+        uint CaptureRequirement
+        {
+            get { return (uint)m_data.ConfigInt("CAPTURE_POINT_REQUIREMENT", 200); }
+        }
+
         /// <summary>
-        /// The match's outcome per team (more boats afloat wins, then more damage done), each
-        /// player's rewards credited to the account, and ArenaResult to each player.
+        /// The capture zone, counted since the last tick while the fight is on: a team with boats
+        /// afloat in it and none of the other team's there gains CapturePointsPerSecond for each;
+        /// every player hears of a team's score as it passes a whole point.
+        /// </summary>
+        void TickCapture(Arena arena, double now)
+        {
+            double seconds = now - arena.CaptureTime;
+            arena.CaptureTime = now;
+            if (!arena.Fighting)
+                return;
+            int[] inside = new int[2];
+            foreach (Fighter fighter in arena.Fighters.Where(f => !f.Dead))
+            {
+                Vector3 position = PositionAt(fighter, now);
+                if (new Vector2(position.x, position.z).magnitude <= CaptureRadius)
+                    ++inside[fighter.Team];
+            }
+            for (int team = 0; team < 2; ++team)
+            {
+                if (inside[team] == 0 || inside[1 - team] > 0)
+                    continue;
+                double before = arena.Capture[team];
+                arena.Capture[team] = Math.Min(CaptureRequirement, before + inside[team] * CapturePointsPerSecond * seconds);
+                if (Math.Floor(arena.Capture[team]) != Math.Floor(before))
+                    Broadcast(arena, f => CaptureOf(arena));
+            }
+        }
+
+        /// <summary>
+        /// The teams' capture scores, those with points, the leader last (the capture bar shows
+        /// the last).
+        /// </summary>
+        static CaptureState CaptureOf(Arena arena)
+        {
+            var state = new CaptureState();
+            foreach (int team in new[] { 0, 1 }.Where(t => arena.Capture[t] >= 1).OrderBy(t => arena.Capture[t]))
+                state.scores.Add(new CaptureScore { team_index = (uint)team, score = (uint)arena.Capture[team] });
+            return state;
+        }
+
+        /// <summary>
+        /// The match's outcome per team (a team that captured the zone wins, else more boats
+        /// afloat, then more damage done), each player's rewards credited to the account, and
+        /// ArenaResult to each player.
         /// </summary>
         void EndArena(Arena arena)
         {
@@ -349,7 +450,8 @@ namespace OceanServer
                     ++afloat[fighter.Team];
                 damage[fighter.Team] += fighter.DamageDone;
             }
-            int lead = afloat[0] != afloat[1] ? afloat[0] - afloat[1] : damage[0] - damage[1];
+            int captured = Array.FindIndex(arena.Capture, c => c >= CaptureRequirement);
+            int lead = captured >= 0 ? 1 - 2 * captured : afloat[0] != afloat[1] ? afloat[0] - afloat[1] : damage[0] - damage[1];
             arena.Outcome[0] = lead > 0 ? ArenaResult.Result.VICTORY : lead < 0 ? ArenaResult.Result.LOSS : ArenaResult.Result.DRAW;
             arena.Outcome[1] = lead < 0 ? ArenaResult.Result.VICTORY : lead > 0 ? ArenaResult.Result.LOSS : ArenaResult.Result.DRAW;
 
@@ -453,8 +555,8 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// The player leaves the arena (LeaveMatch leads back to the hub, in Hub.cs): a boat left
-        /// during the fight sinks out of the match.
+        /// The player leaves the arena for another map (Hub.cs EnterMap) or a new arena: a boat
+        /// left during the fight sinks out of the match.
         /// </summary>
         void LeaveArena(Session session)
         {

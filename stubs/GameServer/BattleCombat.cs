@@ -405,8 +405,9 @@ namespace OceanServer
 
         /// <summary>
         /// A bot's steering and shooting: paused it stops; with a commanded target it sails there
-        /// (BotReachedTarget on arrival); otherwise it closes in on the nearest enemy to three
-        /// quarters of its weapon's range and fires whenever the enemy is in range.
+        /// (BotReachedTarget on arrival); otherwise, outside the tutorial, it closes in on the
+        /// nearest enemy to three quarters of its weapon's range and fires whenever the enemy is in
+        /// range.
         /// </summary>
         void Think(Fighter bot, double now)
         {
@@ -433,6 +434,12 @@ namespace OceanServer
                 {
                     Steer(bot, to, 1.0f);
                 }
+            }
+            else if (arena.Tutorial)
+            {
+                // The tutorial's bots go only where the player's client sends them.
+                state = "IDLE";
+                bot.Input = default(Combat.PlayerInput);
             }
             else
             {

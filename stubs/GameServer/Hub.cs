@@ -1,7 +1,7 @@
 // Stand-in for the game's server, written for this project (the real server is not available).
-// Maps and the hub: Self and LoadMap when a session enters a map, the player's state and ShowMap
-// once the client says the map is loaded (MapReady), travel between maps (MapTravel, LeaveMatch),
-// and quitting.
+// Maps and the hub: Self and LoadMap when a session enters a map (a new player enters the tutorial
+// first), the player's state and ShowMap once the client says the map is loaded (MapReady), travel
+// between maps (MapTravel, LeaveMatch), and quitting.
 using System;
 using System.Linq;
 
@@ -39,11 +39,24 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// A new map instance: Self (the instance), then LoadMap; the rest waits for MapReady.
+        /// A new map instance: Self (the instance), then LoadMap; the rest waits for MapReady. The
+        /// tutorial map is a tutorial of the player's own, and a new player (no name chosen yet)
+        /// goes there instead of the hub.
         /// </summary>
         void EnterMap(Session session, uint mapId)
         {
+            LeaveArena(session);
             Account account = AccountOf(session);
+            MapRow map = m_data.Map(mapId);
+            MapRow tutorial = m_data.Maps.Data.FirstOrDefault(r => r.Type == Ocean.Data.MapType.Type.TUTORIAL);
+            bool named;
+            lock (m_accountsLock)
+                named = account.DisplayName != null;
+            if (tutorial != null && (map == tutorial || (map.Type == Ocean.Data.MapType.Type.HUB && !named)))
+            {
+                StartTutorial(session, tutorial);
+                return;
+            }
             session.MapId = mapId;
             session.MapShown = false;
             Send(session, MakeSelf(session, account));
@@ -81,7 +94,8 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// Leaving a match or the tutorial leads back to the hub.
+        /// Leaving a match or the tutorial leads back to the hub (into the tutorial again while
+        /// the player has no name).
         /// </summary>
         void OnLeaveMatch(Session session)
         {

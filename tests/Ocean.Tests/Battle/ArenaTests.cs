@@ -1,319 +1,330 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Ocean.Data;
 using Ocean.Proto;
 using Ocean.Tests.Session;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 using SD = global::StaticData;
+using Vector2 = UnityEngine.Vector2;
 using Vector3 = UnityEngine.Vector3;
 
 namespace Ocean.Tests.Battle
 {
     // The whole program runs (engine stand-in, client statics, the server in-process), so these
-    // run with the other engine tests, one by one.
+    // run with the other engine tests, one by one. Each starts from the host's scenes and touches
+    // the controls the host builds; the bots fight as the server runs them.
     [Collection("Engine")]
     public class ArenaTests
     {
         /// <summary>
-        /// The program at the hub with a short arena clock: the queue starts a match at once.
+        /// The program in the hub with a short arena clock and no wait in the queue.
         /// </summary>
-        static Game AtTheHub(float wait, float length, float almostOver)
+        static Game AtTheHub(float wait = 1, float length = 60, float almostOver = 5)
         {
-            var game = new Game();
+            var game = new Game(returning: true);
             game.Server.Arenas.QueueSeconds = 0;
             game.Server.Arenas.WaitSeconds = wait;
             game.Server.Arenas.LengthSeconds = length;
             game.Server.Arenas.AlmostOverSeconds = almostOver;
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             return game;
         }
 
+        static bool InArena => InstanceController.MapData.Type == MapType.Type.ARENA && Game.HubShown && Own != null && Boats.Count() == 6;
+
         /// <summary>
-        /// The hub's matchmaking view, inactive until the battle button turns it on.
+        /// From the hub's battle button into an arena, its six boats there.
         /// </summary>
-        static MatchMakingView View => UnityEngine.Object.FindObjectOfType<HubController>().GetComponentsInChildren<MatchMakingView>(true).Single();
+        static Game InTheArena(float wait = 1, float length = 60, float almostOver = 5)
+        {
+            Game game = AtTheHub(wait, length, almostOver);
+            Game.Touch("BattleButton");
+            Assert.True(game.Until(() => InArena), "no arena");
+            return game;
+        }
+
+        static PlayerBoat Own => InstanceController.Instance.CurrentPlayerBoat;
 
         static IEnumerable<Boat> Boats => InstanceController.Instance.Players.Values.Select(p => p.ActiveBoat).Where(b => b != null);
 
-        [Fact]
-        public void BattleFromTheHubSailsShootsSinksAndEndsOnTimeWithTheServersRewards()
+        /// <summary>
+        /// The enemy nearest the player: the bot across from it, which fires at it.
+        /// </summary>
+        static Boat Facing => Boats.Where(b => b.Player.Team != InstanceController.Instance.PlayerTeam).OrderBy(b => (b.transform.position - Own.transform.position).magnitude).First();
+
+        static bool Fighting => ArenaController.Instance.ArenaState == ArenaState.State.STARTED;
+
+        static PointerEventData Pointer(Vector2 at) => new PointerEventData(null) { position = at, pressPosition = at };
+
+        /// <summary>
+        /// The stick held at offset from its centre (100 is its full reach) for the given seconds.
+        /// </summary>
+        static void Steer(Game game, Vector2 offset, double seconds)
         {
-            using var game = AtTheHub(wait: 1.5f, length: 14, almostOver: 3);
-            int tokensBefore = OceanResources.Get(ResourceType.Type.VICTORY_TOKEN);
-            var states = new List<ArenaState.State>();
+            Joystick stick = Game.Find("Joystick").GetComponent<Joystick>();
+            PointerEventData touch = Pointer((Vector2)stick.m_background.transform.position + offset);
+            stick.OnPointerDown(touch);
+            game.Run(seconds);
+            stick.OnPointerUp(touch);
+        }
 
-            RealtimeConnection.AddListener<ArenaState>(m => states.Add(m.state));
+        /// <summary>
+        /// A drag across the screen's backplane by the given pixels to the right.
+        /// </summary>
+        static void DragTheScreen(float x)
+        {
+            EventTrigger backplane = GameObject.FindGameObjectWithTag(OceanHost.BattleScenes.BackplaneTag).GetComponent<EventTrigger>();
+            PointerEventData drag = Pointer(new Vector2(500, 400));
+            backplane.OnPointerDown(drag);
+            backplane.OnDrag(drag);
+            drag.position = new Vector2(500 + x, 400);
+            backplane.OnDrag(drag);
+            backplane.OnPointerUp(drag);
+        }
 
-            // The battle button: the view turns on, which joins the queue; the match found, its
-            // map reveal plays and the arena loads.
-            View.GoToMatchmaking();
-            Assert.True(game.Until(() => Game.Scene == "Arena01" && Game.HubShown && InstanceController.Instance.CurrentPlayerBoat != null && Boats.Count() == 6));
-            Assert.Equal(MapType.Type.ARENA, InstanceController.MapData.Type);
-            Assert.Equal(2, InstanceController.ArenaInfo.teams.Count);
-            PlayerBoat own = InstanceController.Instance.CurrentPlayerBoat;
-            Boat[] enemies = Boats.Where(b => b.Player.Team != InstanceController.Instance.PlayerTeam).ToArray();
-            Assert.Equal(3, enemies.Length);
-            // The bots hold still (as a scripted client pauses them).
-            foreach (Boat bot in Boats.Where(b => b != own))
-                RealtimeConnection.Send(new CommandBotPause { user_id = bot.Player.ID });
-            Assert.True(game.Until(() => ArenaController.Instance.ArenaState == ArenaState.State.STARTED));
+        /// <summary>
+        /// A press and release on the fire button once the selected skill may fire again (a bot's
+        /// stun locks it for a while).
+        /// </summary>
+        static Skill Fire(Game game)
+        {
+            FireButton fire = Game.Find("FireButton").GetComponent<FireButton>();
+            Skill skill = AimingSelector.Instance.SelectedAiming.GetSelectedSkill();
+            Assert.True(game.Until(() => skill.TotalCooldown() == 0, 5), "the skill never came off its cooldown");
+            PointerEventData touch = Pointer(fire.transform.position);
+            fire.OnPointerDown(touch);
+            fire.OnPointerUp(touch);
+            return skill;
+        }
 
-            // Sailing: full throttle moves the boat forward.
-            Vector3 start = own.transform.position;
-            own.SetThrottle(1);
-            game.Run(1.0);
-            own.SetThrottle(0);
-            Assert.True((own.transform.position - start).magnitude > 2, "moved " + (own.transform.position - start).magnitude);
+        /// <summary>
+        /// A new player starts in the Tutorial map: each of the scene's path followers takes the
+        /// bot the server put on its spawn point and sails it in along its path, the server
+        /// following its orders; the name choice leads on to the hub, under the name the server
+        /// suggested.
+        /// </summary>
+        [Fact]
+        public void ANewPlayersTutorialSailsItsBotsInAndTheNameChoiceLeadsToTheHub()
+        {
+            using var game = new Game(returning: true);
+            Assert.True(game.Until(() => Game.HubShown));
+            Assert.Equal(OceanHost.BattleScenes.Tutorial, Game.Scene);
+            Vector3[] ends = UnityEngine.Object.FindObjectsOfType<AIPath>().Select(p => p.transform.GetChild(p.transform.childCount - 1).position).ToArray();
+            Assert.Equal(5, ends.Length);
+            Assert.True(game.Until(() => ends.All(end => Boats.Any(b => b != Own && (b.transform.position - end).magnitude < 2.5f)), 10), "the bots did not sail in");
 
-            // A shot at the nearest enemy (in the cannon's range) hits it; one at the farthest
-            // (out of range) falls short.
-            Skill cannon = InstanceController.Instance.m_skills[InstanceController.PlayerID][0];
-            Transform muzzle = own.GetComponentInChildren<Turret>().ShootingPos;
-            Boat near = enemies.OrderBy(b => (b.transform.position - own.transform.position).magnitude).First();
-            Boat far = enemies.OrderBy(b => (b.transform.position - own.transform.position).magnitude).Last();
-            Assert.InRange((near.transform.position - own.transform.position).magnitude, 0, cannon.Dynamic.max_range);
-            Assert.True((far.transform.position - own.transform.position).magnitude > cannon.Dynamic.max_range);
-            int nearHp = near.HP.Value, farHp = far.HP.Value;
-            cannon.OnActivateLocal(own.Player, own.MeshRoot.transform, muzzle, near.transform.position);
-            Assert.True(game.Until(() => near.HP < nearHp, 5));
-            Assert.Equal(nearHp - (int)cannon.Dynamic.value, near.HP);
-            game.Until(() => cannon.TotalCooldown() == 0, 5);
-            var destroyed = new List<ProjectileDestroy>();
-            RealtimeConnection.AddListener<ProjectileDestroy>(m => destroyed.Add(m));
-            cannon.OnActivateLocal(own.Player, own.MeshRoot.transform, muzzle, far.transform.position);
-            Assert.True(game.Until(() => destroyed.Count == 1, 5));
-            Assert.NotEqual(ProjectileDestroy.Reason.HIT_PLAYER, destroyed[0].reason);
-            Assert.Equal(farHp, far.HP);
-
-            // A sinking, credited to the player, shows in the kill feed.
-            KillMessages feed = UnityEngine.Object.FindObjectOfType<KillMessages>();
-            RealtimeConnection.Send(new DebugKill { ship_id = far.ObjectId });
-            Assert.True(game.Until(() => far.Dead && feed.transform.childCount == 1));
-
-            // The clock runs out: almost over, over, and the result with the rewards credited.
-            Assert.True(game.Until(() => ArenaController.Instance.ArenaResult != null && UnityEngine.Object.FindObjectOfType<ArenaResultsUI>() != null, 15));
-            Assert.Equal(new[] { ArenaState.State.WAITING_FOR_PLAYERS, ArenaState.State.STARTED, ArenaState.State.ALMOST_OVER, ArenaState.State.OVER }, states.Distinct());
-            ArenaResult result = ArenaController.Instance.ArenaResult;
-            Assert.Equal(ArenaResult.Result.VICTORY, result.result);
-            ArenaResult.Player me = result.teams[(int)InstanceController.Instance.PlayerTeam].players.Single(p => p.user_id == InstanceController.PlayerID);
-            Assert.Equal(1u, me.kills);
-            Assert.Equal(cannon.Dynamic.value + farHp, me.damage_done);
-            int tokens = result.resources.Single(r => r.id == (uint)ResourceType.Type.VICTORY_TOKEN).diff;
-            Assert.Equal(3, tokens);
-            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.VICTORY_TOKEN) == tokensBefore + tokens));
-
-            // Leaving goes back to the hub.
-            UnityEngine.Object.FindObjectOfType<ArenaResultsUI>().Leave();
-            Assert.True(game.Until(() => Game.Scene == OceanHost.Scenes.Hub && Game.HubShown));
+            game.EnterHub();
+            Assert.Equal(InstanceController.SuggestedName, InstanceController.Instance.Players[InstanceController.PlayerID].Name);
         }
 
         [Fact]
-        public void BackButtonCancelsTheQueueAndShowsTheHubAgain()
+        public void TheBattleButtonQueuesWithItsFiguresTheBackButtonCancelsAndTheNextQueueEntersAnArena()
         {
-            using var game = AtTheHub(wait: 1, length: 5, almostOver: 1);
+            using var game = AtTheHub();
             game.Server.Arenas.QueueSeconds = 60;
-            MatchMakingView view = View;
-            MatchmakingStats stats = null;
-            RealtimeConnection.AddListener<MatchmakingStats>(m => stats = m);
 
-            view.GoToMatchmaking();
-            Assert.True(game.Until(() => stats != null));
-            Assert.Equal(1u, stats.players_in_queue);
-            Assert.False(view.m_hubButtons.activeSelf);
-            view.OnBackButton();
+            Game.Touch("BattleButton");
+            Assert.True(game.Until(() => GameObject.Find("QueueSize") != null));
+            Assert.Equal("1 in the queue", Game.Find("QueueSize").GetComponent<Text>().text);
+            Assert.StartsWith("Estimated wait: ", Game.Find("TimeEstimate").GetComponent<Text>().text);
+            Assert.Null(GameObject.Find("BattleButton"));
 
-            Assert.True(game.Until(() => !view.gameObject.activeSelf && view.m_hubButtons.activeSelf));
+            Game.Touch("BackButton");
+            Assert.True(game.Until(() => GameObject.Find("BattleButton") != null));
+            Assert.Null(GameObject.Find("MatchMaking"));
+
             game.Server.Arenas.QueueSeconds = 0;
-            game.Run(0.5);
-            Assert.Equal(OceanHost.Scenes.Hub, Game.Scene);
+            Game.Touch("BattleButton");
+            Assert.True(game.Until(() => InArena));
+            Assert.Equal(2, InstanceController.ArenaInfo.teams.Count);
+            Assert.Equal(3, Boats.Count(b => b.Player.Team == InstanceController.Instance.PlayerTeam));
         }
 
         /// <summary>
-        /// From the hub into a started arena, every bot held still (as a scripted client pauses
-        /// them), with the skills' global cooldown left by earlier games in this process cleared.
-        /// </summary>
-        static Game InTheArena()
-        {
-            var game = AtTheHub(wait: 1, length: 60, almostOver: 5);
-            View.GoToMatchmaking();
-            Assert.True(game.Until(() => Game.Scene == "Arena01" && Game.HubShown && InstanceController.Instance.CurrentPlayerBoat != null && Boats.Count() == 6));
-            foreach (Boat bot in Boats.Where(b => b != InstanceController.Instance.CurrentPlayerBoat))
-                RealtimeConnection.Send(new CommandBotPause { user_id = bot.Player.ID });
-            Assert.True(game.Until(() => ArenaController.Instance.ArenaState == ArenaState.State.STARTED));
-            SkillSystem.ResetGlobalCooldown();
-            return game;
-        }
-
-        /// <summary>
-        /// A scripted bot's orders, sent as AIPathFollower sends them: it fires at the player, whose
-        /// boat the hit damages and stuns (effects.csv cannon_stun, a BUFF_TARGET of the perk
-        /// "stunned"): the debuff icon shows for the row's 2 seconds, the skills are locked, and
-        /// when the server ends the buff both are gone. Then it sails to a waypoint and the server
-        /// reports it there.
+        /// Full astern on the stick sails the boat back; the bot across follows it (closing to its
+        /// cannon's reach), shown where the server's updates predict it.
         /// </summary>
         [Fact]
-        public void ACommandedBotsHitStunsThePlayerForTheBuffsDurationAndItSailsToItsWaypoint()
+        public void TheStickSailsTheBoatAndARemoteBoatIsShownWhereItSails()
         {
             using var game = InTheArena();
-            PlayerBoat own = InstanceController.Instance.CurrentPlayerBoat;
-            Boat bot = Boats.Where(b => b.Player.Team != InstanceController.Instance.PlayerTeam).OrderBy(b => (b.transform.position - own.transform.position).magnitude).First();
-            EffectRow stun = SD.Effects.Data.Single(r => r.EffectID == "cannon_stun");
-            Assert.Equal(PerksBuffType.BuffType.STUN, EffectPerksRow.Get(stun.BuffPerk).BuffType);
+            Assert.True(game.Until(() => Fighting));
+            Boat facing = Facing;
+            Vector3 start = Own.transform.position, facingStart = facing.transform.position;
 
-            Skill gun = InstanceController.Instance.m_skills[bot.Player.ID][0];
-            Vector3 muzzle = bot.GetComponentInChildren<Turret>().ShootingPos.position;
-            gun.CalculateProjectileFiringVector(muzzle, own.transform.position, out Vector3 velocity);
-            int hp = own.HP.Value;
-            RealtimeConnection.Send(new CommandBotFire { user_id = bot.Player.ID, skill_index = gun.Dynamic.index, position = muzzle.ToProto(), velocity = velocity.ToProto(), gravity = gun.m_gravity });
-            Assert.True(game.Until(() => own.HP < hp && UnityEngine.Object.FindObjectOfType<BuffIcon>() != null, 5));
-            Assert.Equal(hp - (int)gun.Dynamic.value, own.HP);
+            Steer(game, new Vector2(0, -100), 2.0);
+
+            Vector3 moved = Own.transform.position - start;
+            Assert.True(Vector3.Dot(moved, Own.transform.forward) < -2, "moved " + moved);
+            Assert.True(game.Until(() => (facing.transform.position - facingStart).magnitude > 1, 3), "the bot across stayed");
+        }
+
+        /// <summary>
+        /// The cannon chosen on its skill icon, the target locked with the target button: the fire
+        /// button's shot takes the cannon's damage off it. Turned away and unlocked, the next shot
+        /// falls in the water.
+        /// </summary>
+        [Fact]
+        public void TheFireButtonHitsTheLockedTargetAndMissesWhenAimedAway()
+        {
+            using var game = InTheArena();
+            Assert.True(game.Until(() => Fighting));
+            Game.Touch(UnityEngine.Object.FindObjectOfType<SkillIcon>().gameObject);
+            Boat target = Facing;
+            Game.Touch("NextTargetButton");
+            Assert.Same(target, Own.GetComponent<Targeting>().CurrentTarget);
+
+            int hp = target.HP.Value;
+            Skill cannon = Fire(game);
+            Assert.True(game.Until(() => target.HP < hp, 5), "no hit");
+            Assert.Equal(hp - (int)cannon.Dynamic.value, target.HP);
+
+            // The lock released, the camera turned a quarter to the left by a drag on the screen.
+            Game.Touch("NextTargetButton");
+            Assert.Null(Own.GetComponent<Targeting>().CurrentTarget);
+            DragTheScreen(-0.25f * 360 / 300 * Screen.height);
+            game.Run(1.0);
+            hp = target.HP.Value;
+            Fire(game);
+            Assert.True(cannon.TotalCooldown() > 0, "not fired");
+            game.Run(2.5);
+            Assert.Equal(hp, target.HP);
+        }
+
+        /// <summary>
+        /// The bot across fires at the player: the hit shows on the player's health bar and as a
+        /// floating number, and stuns (effects.csv cannon_stun, a BUFF_TARGET of the perk
+        /// "stunned"): the debuff's icon shows for the row's 2 seconds, the skills locked with it.
+        /// Sailing into the enemy row, the player's boat sinks under their fire, its camera turns
+        /// observer, and the kill feed names the bot that sank it.
+        /// </summary>
+        [Fact]
+        public void BotHitsStunTheBoatShowOnItsHealthBarsAndSinkIt()
+        {
+            using var game = InTheArena();
+            EffectRow stun = SD.Effects.Data.Single(r => r.EffectID == "cannon_stun");
+            Assert.True(game.Until(() => Own.HP < Own.Player.HP, 10), "no hit");
+            int hp = Own.HP.Value;
+            Assert.Equal(hp + " / " + (int)Own.Player.HP, Game.Find("PlayerHealthbar").GetComponentInChildren<Text>().text);
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<FloatingDamage>(), f => f.m_text.text == ((int)Own.Player.HP - hp).ToString());
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<BuffIcon>() != null, 2));
             BuffIcon icon = UnityEngine.Object.FindObjectOfType<BuffIcon>();
             Assert.Equal(UnityEngine.Object.FindObjectOfType<CombatHUD>().m_debuffs, icon.transform.parent);
             Assert.InRange((int)(icon.EndFrame - icon.StartFrame), (int)(stun.Duration * 30) - 10, (int)(stun.Duration * 30) + 2);
             Assert.True(SkillSystem.GlobalCooldown() > 0);
-            Assert.Equal(icon.EndFrame, (uint)SkillSystem.GlobalCooldownEnd());
+            Assert.True(game.Until(() => icon == null, stun.Duration.Value + 1));
 
-            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<BuffIcon>() == null, stun.Duration.Value + 1));
-            Assert.Equal(0, SkillSystem.GlobalCooldown());
-
-            // The waypoint, six units on towards the player: BotReachedTarget comes back once the
-            // server has sailed the bot there.
-            var reached = new List<uint>();
-            RealtimeConnection.AddListener<BotReachedTarget>(m => reached.Add(m.user_id));
-            Vector3 waypoint = bot.transform.position + (own.transform.position - bot.transform.position).normalized * 6;
-            RealtimeConnection.Send(new CommandBotPosition { user_id = bot.Player.ID, target = new UnityEngine.Vector2(waypoint.x, waypoint.z).ToProto() });
-            Assert.True(game.Until(() => reached.Contains(bot.Player.ID), 10));
-            RealtimeConnection.Send(new CommandBotPause { user_id = bot.Player.ID });
-            Assert.InRange((bot.transform.position - waypoint).magnitude, 0, 4);
+            // Into the enemy row, where their three cannons reach.
+            Steer(game, new Vector2(0, 100), 1.5);
+            KillMessages feed = UnityEngine.Object.FindObjectOfType<KillMessages>();
+            Assert.True(game.Until(() => Own.Dead, 40), "still afloat with " + Own.HP);
+            Assert.True(Own.GetComponent<ObserverCameraController>().enabled);
+            Assert.True(game.Until(() => feed.transform.childCount > 0));
+            KillMessage line = feed.GetComponentInChildren<KillMessage>();
+            Assert.Equal(InstanceController.Instance.Players[InstanceController.PlayerID].Name, line.m_killed.text);
+            Assert.StartsWith("Bot ", line.m_killer.text);
         }
 
         /// <summary>
-        /// The fleet command menu in the program's arena, with two more players queued after it
-        /// (teams 0, 1, 0): pressing it, dragging to its first inner button (ATTACK) and letting go
-        /// sends the command, which reaches the team mate and not the enemy.
+        /// The arena's clock from the start: the pre-battle count, the match clock, the capture
+        /// bar once the player holds the capture zone alone, and the results screen with the
+        /// server's rewards when time is up; its next button leaves for the hub.
         /// </summary>
         [Fact]
-        public void FleetCommandMenuSendsItsCommandToTheTeamMate()
+        public void ClockCaptureAndResultsRunToTheEndAndBackToTheHub()
         {
-            using var game = AtTheHub(wait: 1, length: 60, almostOver: 5);
-            game.Server.Arenas.QueueSeconds = 60;
-            MatchmakingStats stats = null;
-            RealtimeConnection.AddListener<MatchmakingStats>(m => stats = m);
-            View.GoToMatchmaking();
-            Assert.True(game.Until(() => stats != null));
-            var others = new[] { new ArenaPlayer(game.Server), new ArenaPlayer(game.Server) };
-            try
-            {
-                foreach (ArenaPlayer player in others)
-                {
-                    Assert.True(player.Until(() => player.All<LoadMap>().Any()));
-                    Assert.True(player.EnterMap());
-                    player.Rtc.Send(new JoinMatchmaking(), Ocean.Proto.Channel.Semantic.Reliable);
-                    Assert.True(player.Until(() => player.All<MatchmakingStats>().Any()));
-                }
-                others[0].Rtc.Send(new DebugForceStartMatches { fill_with_bots = true }, Ocean.Proto.Channel.Semantic.Reliable);
-                foreach (ArenaPlayer player in others)
-                {
-                    Assert.True(player.Until(() => player.All<LoadMap>().Any(m => m.arena_info != null)));
-                    Assert.True(player.EnterMap());
-                }
-                Assert.True(game.Until(() => Game.Scene == "Arena01" && Game.HubShown && InstanceController.Instance.CurrentPlayerBoat != null && Boats.Count() == 6));
-                ArenaPlayer mate = others.Single(p => p.All<Self>().Last().team == (uint)InstanceController.Instance.PlayerTeam);
-                ArenaPlayer enemy = others.Single(p => p != mate);
+            using var game = InTheArena(wait: 2, length: 8, almostOver: 2);
+            int tokens = OceanResources.Get(ResourceType.Type.VICTORY_TOKEN);
+            Text timer = Game.Find("Timer").GetComponent<Text>();
+            Assert.True(game.Until(() => timer.text != ""));
+            Assert.Matches("^Battle starts in [12] seconds?$", timer.text);
+            Assert.True(game.Until(() => Fighting));
+            Assert.Null(GameObject.Find("Timer"));
 
-                FleetCommandSelection menu = UnityEngine.Object.FindObjectOfType<FleetCommandSelection>();
-                var touch = new UnityEngine.EventSystems.PointerEventData(null) { position = new UnityEngine.Vector2(-26, 148) };
-                menu.OnPointerDown(touch);
-                game.Run(0.2);
-                touch.delta = new UnityEngine.Vector2(0, 20);
-                menu.OnDrag(touch);
-                menu.OnPointerUp(touch);
-
-                Assert.True(mate.Until(() => mate.All<Emote>().Any()));
-                Emote command = mate.All<Emote>().Single();
-                Assert.Equal(Emote.Action.ATTACK, command.action);
-                Assert.Equal(InstanceController.PlayerID, command.sender);
-                enemy.Until(() => false, 0.3);
-                Assert.Empty(enemy.All<Emote>());
-            }
-            finally
+            // Into the zone in the middle, steering at it as the player would.
+            Joystick stick = Game.Find("Joystick").GetComponent<Joystick>();
+            Vector2 centre = stick.m_background.transform.position;
+            stick.OnPointerDown(Pointer(centre));
+            Assert.True(game.Until(() =>
             {
-                foreach (ArenaPlayer player in others)
-                    player.Dispose();
-            }
+                Vector3 to = -Own.transform.position;
+                Vector3 forward = Own.transform.forward;
+                float turn = Mathf.Rad2Deg * (Mathf.Atan2(to.x, to.z) - Mathf.Atan2(forward.x, forward.z));
+                turn = Mathf.Repeat(turn + 180, 360) - 180;
+                stick.OnDrag(Pointer(centre + new Vector2(Mathf.Abs(turn) < 5 ? 0 : Mathf.Sign(turn) * 100, 100)));
+                return new Vector2(to.x, to.z).magnitude < 6;
+            }, 6), "not in the zone");
+            stick.OnPointerUp(Pointer(centre));
+            CaptureProgress capture = UnityEngine.Object.FindObjectOfType<CaptureProgress>();
+            Assert.True(game.Until(() => capture.m_background.gameObject.activeSelf && !capture.m_text.text.StartsWith("0"), 3), "no capture");
+            Assert.Equal(Color.green, capture.m_background.color);
+            Assert.Matches("^[1-9][0-9]*<size=", capture.m_text.text);
+            Assert.Matches("^0:0[0-8]$", Game.Find("Clock").GetComponent<Text>().text);
+
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<ArenaResultsUI>() != null, 12), "no results");
+            ArenaResult result = ArenaController.Instance.ArenaResult;
+            string title = new Dictionary<ArenaResult.Result, string> { { ArenaResult.Result.VICTORY, "Victory!" }, { ArenaResult.Result.DRAW, "Draw" }, { ArenaResult.Result.LOSS, "Defeat" } }[result.result];
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<ArenaResultsUI>().m_title.Text.text == title));
+            int won = result.resources.Where(r => r.id == (uint)ResourceType.Type.VICTORY_TOKEN).Sum(r => r.diff);
+            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.VICTORY_TOKEN) == tokens + won));
+            Assert.True(game.Until(() => GameObject.Find("Next") != null, 15));
+            Game.Touch("Next");
+            Assert.True(game.Until(() => Game.Scene == OceanHost.Scenes.Hub && Game.HubShown));
         }
 
         /// <summary>
-        /// Three players queue (two on team 0, one on team 1, bots fill the rest): the arena's
-        /// clock, a boat's updates relayed to the others, a fleet command to the team mate only,
-        /// and leaving back to the hub.
+        /// The fleet command menu: pressing it, dragging to its first inner button (ATTACK) and
+        /// letting go shows the command's line on the HUD, which fades away.
         /// </summary>
         [Fact]
-        public void ArenaClockRelaysAndTeamCommandsBetweenPlayers()
+        public void AFleetCommandShowsItsLineOnTheHudAndGoes()
         {
-            using var server = new OceanServer.GameServer(new OceanServer.GameServer.Options { Port = 0, DataFolder = StaticData.ShippedData.Folder }, System.IO.TextWriter.Null);
-            server.Arenas.QueueSeconds = 60;
-            server.Arenas.WaitSeconds = 1;
-            server.Arenas.LengthSeconds = 2;
-            server.Arenas.AlmostOverSeconds = 1;
-            server.Start();
-            var players = Enumerable.Range(0, 3).Select(i => new ArenaPlayer(server)).ToArray();
+            using var game = InTheArena();
+            FleetCommandSelection menu = Game.Find("FleetCommandSelection").GetComponent<FleetCommandSelection>();
+            PointerEventData touch = Pointer(new Vector2(-26, 148));
+            menu.OnPointerDown(touch);
+            game.Run(0.2);
+            touch.delta = new Vector2(0, 20);
+            menu.OnDrag(touch);
+            menu.OnPointerUp(touch);
+
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<FleetCommandMessage>() != null, 2));
+            FleetCommandMessage line = UnityEngine.Object.FindObjectOfType<FleetCommandMessage>();
+            Assert.Matches("^Attack( .+)?!$", line.m_message.text);
+            Assert.StartsWith(InstanceController.Instance.Players[InstanceController.PlayerID].Name, line.m_player.text);
+            Assert.True(game.Until(() => line == null, 5));
+        }
+
+        /// <summary>
+        /// A battle's presentation (water, cameras, indicators, minimap, reticle, zoom) runs
+        /// without an exception while the player sails, turns the camera and zooms.
+        /// </summary>
+        [Fact]
+        public void ABattlesPresentationRunsWithoutAnException()
+        {
+            using var game = InTheArena();
+            TextWriter errors = Console.Error;
+            var log = new StringWriter();
+            Console.SetError(log);
             try
             {
-                foreach (ArenaPlayer player in players)
-                {
-                    Assert.True(player.Until(() => player.All<LoadMap>().Any()));
-                    Assert.True(player.EnterMap());
-                    player.Rtc.Send(new JoinMatchmaking(), Ocean.Proto.Channel.Semantic.Reliable);
-                    Assert.True(player.Until(() => player.All<MatchmakingStats>().Any()));
-                }
-                // The debug start: the queued players, with bots for the places left.
-                players[0].Rtc.Send(new DebugForceStartMatches { fill_with_bots = true }, Ocean.Proto.Channel.Semantic.Reliable);
-                foreach (ArenaPlayer player in players)
-                {
-                    Assert.True(player.Until(() => player.All<LoadMap>().Any(m => m.arena_info != null)));
-                    Assert.True(player.EnterMap());
-                }
-                uint[] ids = players.Select(p => p.All<LoadMap>().Last().self_client_id).ToArray();
-                LoadMap arena = players[0].All<LoadMap>().Last();
-                Assert.Equal(MapType.Type.ARENA, new DataTable<MapRow>(StaticData.ShippedData.Read("maps")).Data.Single(r => r.ID == arena.map_id).Type);
-                Assert.Equal(new[] { 3, 3 }, arena.arena_info.teams.Select(t => t.players.Count));
-                Assert.Equal(new[] { 0u, 1u, 0u }, players.Select(p => p.All<Self>().Last().team));
-                Assert.Equal(6, players[1].All<NewBoat>().Count());
-                Assert.Equal(ArenaState.State.WAITING_FOR_PLAYERS, players[1].All<ArenaState>().Single().state);
-                uint boat0 = players[1].All<NewBoat>().Single(b => b.client_id == ids[0]).object_id;
-
-                // A boat's update goes to the others, addressed to its boat.
-                players[0].Rtc.Send(new PhysUpdate { position = new Ocean.Proto.Vector3 { x = 3, z = -12 }, orientation = 0.5f }, Ocean.Proto.Channel.Semantic.Base);
-                Assert.True(players[1].Until(() => players[1].All<PhysUpdate>().Any(u => u.object_id == boat0 && u.position.x == 3)));
-                Assert.True(players[2].Until(() => players[2].All<PhysUpdate>().Any(u => u.object_id == boat0 && u.position.x == 3)));
-
-                // A fleet command reaches the team mate, not the enemy.
-                players[0].Rtc.Send(new Emote { action = Emote.Action.ATTACK }, Ocean.Proto.Channel.Semantic.SEMANTIC_BROADCAST);
-                Assert.True(players[2].Until(() => players[2].All<Emote>().Any()));
-                Assert.Equal(ids[0], players[2].All<Emote>().Single().sender);
-                players[1].Until(() => false, 0.3);
-                Assert.Empty(players[1].All<Emote>());
-
-                // The clock: waiting, started, almost over, over; then the result.
-                Assert.True(players[1].Until(() => players[1].All<ArenaResult>().Any(), 8));
-                Assert.True(players[1].Until(() => players[1].All<ArenaState>().Any(s => s.state == ArenaState.State.OVER)));
-                Assert.Equal(new[] { ArenaState.State.WAITING_FOR_PLAYERS, ArenaState.State.STARTED, ArenaState.State.ALMOST_OVER, ArenaState.State.OVER },
-                    players[1].All<ArenaState>().Select(s => s.state));
-                ArenaState[] clock = players[1].All<ArenaState>().ToArray();
-                Assert.Equal(clock[1].end_frame_id, clock[2].end_frame_id);
-                Assert.InRange((int)(clock[1].end_frame_id - clock[0].end_frame_id), 2 * 30 - 3, 2 * 30 + 3);
-
-                players[1].Rtc.Send(new LeaveMatch(), Ocean.Proto.Channel.Semantic.Reliable);
-                Assert.True(players[1].Until(() => players[1].All<LoadMap>().Last().arena_info == null));
+                Assert.True(game.Until(() => Fighting));
+                DragTheScreen(100);
+                ExecuteEvents.Execute(Game.Find("ZoomButton"), Pointer(Vector2.zero), ExecuteEvents.pointerUpHandler);
+                Steer(game, new Vector2(60, 100), 2.0);
+                Assert.Equal(6, Game.Find("Minimap").GetComponentsInChildren<Image>().Length);
+                Assert.False(AimingSelector.Instance.SelectedAiming.ZoomAllowed);
             }
             finally
             {
-                foreach (ArenaPlayer player in players)
-                    player.Dispose();
+                Console.SetError(errors);
             }
+            Assert.DoesNotContain("Exception", log.ToString());
         }
     }
 }

@@ -38,15 +38,17 @@ namespace Ocean.Tests.Battle
 
         static float Speed(PhysicsState st) => new Vector3(st.Velocity.x, 0, st.Velocity.z).magnitude;
 
-        // A RemoteBoat (with its Predictor) of the given radius, built as a prefab would hold it.
+        // The host's RemoteBoat prefab with a hit box of the given radius, woken as
+        // InstanceController wakes it (under an inactive spawn root, the hit box set first).
         static RemoteBoat MakeBoat(float radius)
         {
-            var go = new GameObject("boat");
-            go.SetActive(false);
-            var boat = go.AddComponent<RemoteBoat>();
-            boat.m_predictor = go.AddComponent<Predictor>();
+            EngineHost.Reset();
+            OceanHost.Scenes.Register();
+            var spawn = new GameObject("spawn");
+            spawn.SetActive(false);
+            var boat = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(InstanceController.RemoteBoatPrefab), spawn.transform).GetComponent<RemoteBoat>();
             boat.HitBox = new Bounds(Vector3.zero, new Vector3(2 * radius, 1, 2 * radius));
-            go.SetActive(true);
+            boat.transform.SetParent(null, true);
             return boat;
         }
 

@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.Threading;
 using UnityEngine;
 
 namespace Ocean.Tests.Instance
@@ -46,15 +44,7 @@ namespace Ocean.Tests.Instance
 
         public bool Until(Func<bool> done, int milliseconds = 5000)
         {
-            var clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.ElapsedMilliseconds > milliseconds)
-                    return false;
-                Pump();
-                Thread.Sleep(1);
-            }
-            return true;
+            return Transport.Link.Poll(Pump, done, milliseconds);
         }
 
         public void Dispose()

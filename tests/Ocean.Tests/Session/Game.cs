@@ -79,11 +79,23 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
-        /// From the start into the hub, as the player gets there.
+        /// From the start into the hub, as the player gets there. A new player starts in the
+        /// Tutorial map: its prompt's touch opens the name choice, which checks the name it guessed
+        /// with the server; the done button's touch takes it, and the tutorial leaves for the hub.
         /// </summary>
         public void EnterHub()
         {
-            Xunit.Assert.True(Until(() => HubShown), "the hub was not shown");
+            Xunit.Assert.True(Until(() => HubShown), "no map was shown");
+            if (Scene != OceanHost.BattleScenes.Tutorial)
+                return;
+            var touch = new UnityEngine.EventSystems.PointerEventData(null);
+            TutorialFingerprint prompt = Find("TutorialFingerprint").GetComponent<TutorialFingerprint>();
+            prompt.OnPointerDown(touch);
+            prompt.OnPointerUp(touch);
+            InputNameDialog name = Find("InputNameDialog").GetComponent<InputNameDialog>();
+            Xunit.Assert.True(Until(() => name.m_errorText.gameObject.activeSelf && name.m_button.interactable), "the name was not taken");
+            Touch("DoneButton");
+            Xunit.Assert.True(Until(() => Scene == OceanHost.Scenes.Hub && HubShown), "the hub was not shown");
         }
 
         /// <summary>

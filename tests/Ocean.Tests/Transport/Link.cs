@@ -76,12 +76,20 @@ namespace Ocean.Tests.Transport
 
         public bool Until(Func<bool> done, int milliseconds = 5000)
         {
+            return Poll(Pump, done, milliseconds);
+        }
+
+        /// <summary>
+        /// Pumps until done, for at most the given milliseconds; false if it never was.
+        /// </summary>
+        public static bool Poll(Action pump, Func<bool> done, int milliseconds)
+        {
             var clock = Stopwatch.StartNew();
             while (!done())
             {
                 if (clock.ElapsedMilliseconds > milliseconds)
                     return false;
-                Pump();
+                pump();
                 Thread.Sleep(1);
             }
             return true;
