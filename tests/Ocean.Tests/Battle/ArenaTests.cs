@@ -45,6 +45,9 @@ namespace Ocean.Tests.Battle
             Game game = AtTheHub(wait, length, almostOver);
             Game.Touch("BattleButton");
             Assert.True(game.Until(() => InArena), "no arena");
+            // The skills' global cooldown is static: what an earlier program in this process left
+            // is cleared.
+            SkillSystem.ResetGlobalCooldown();
             return game;
         }
 

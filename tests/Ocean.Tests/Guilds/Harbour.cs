@@ -26,7 +26,7 @@ namespace Ocean.Tests.Guilds
         {
             Game = new Game();
             PlayerPrefs.SetInt("TutorialEnded", 1);
-            Assert.True(Game.Until(() => Game.HubShown && QuestsController.State != null));
+            Game.EnterHub();
             // The prefab of a guild's member row, which the scene's guild dialog holds.
             DialogAssets.Instance.ViewGuildDialog.GetComponent<ViewGuildDialog>().m_playerPrefab = EngineHost.CreateAsset(() =>
             {

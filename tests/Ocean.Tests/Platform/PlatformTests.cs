@@ -34,7 +34,7 @@ namespace Ocean.Tests.Platform
         public void FacebookLinkIsKeptAndTheSameUserIsRefusedForAnotherAccount()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             FB.TestSignIn("fb-1001", "fb-access");
             FBButton button = OpenTab<OptionsGeneralDialogTab>(OpenOptions()).GetComponentInChildren<FBButton>(true);
             Assert.True(button.m_notSynchedText.activeSelf);
@@ -72,7 +72,7 @@ namespace Ocean.Tests.Platform
         public void GooglePlaySignInLinksOnlyASignedInPlayer()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             // At start the silent and the interactive sign-in both failed: nothing linked.
             Assert.Equal(0, PlayerPrefs.GetInt(AchievementServiceAndroidImpl.KeyShouldAuthOnStart, -1));
             GooglePlayGamesButton button = OpenTab<OptionsGeneralDialogTab>(OpenOptions()).GetComponentInChildren<GooglePlayGamesButton>(true);
@@ -94,7 +94,7 @@ namespace Ocean.Tests.Platform
         public void ShareWritesTheImageAndIsCountedInAnalytics()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             string source = Path.Combine(Path.GetTempPath(), "ocean_share_" + System.Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllBytes(source, new Texture2D(2, 2).EncodeToPNG());
             try
@@ -114,7 +114,7 @@ namespace Ocean.Tests.Platform
         public void MatchFrameRateReachesTheSdksAnalytics()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
 
             // As the arena adds it for a match; the report goes out when the match ends.
             GameObject match = new GameObject("Arena");
@@ -132,7 +132,7 @@ namespace Ocean.Tests.Platform
         public void HubDebugEntriesOpenTheItemCheatsOverTheHiddenConsoleAndTheMapSelector()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             HubController hub = Object.FindObjectOfType<HubController>();
             Assert.True(Object.FindObjectOfType<DebugConsole>() != null);
 
@@ -154,7 +154,7 @@ namespace Ocean.Tests.Platform
         public void OptionsPersistThroughPlayerPrefsAndALanguageSwitchChangesTheTexts()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             OptionsDialog options = OpenOptions();
             OptionsControlsDialogTab controls = OpenTab<OptionsControlsDialogTab>(options);
             Assert.False(controls.m_stickyThrottle.isOn);
@@ -181,7 +181,7 @@ namespace Ocean.Tests.Platform
             // shows it, and the texts stay German.
             PlayerPrefs.FilePath = game.PrefsFile;
             AppController.Instance.Reboot();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             Assert.Equal(0.25f, Fabric.FabricManager.Instance.GetComponentByName("Audio_Music").Volume);
             Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
             Assert.True(OpenTab<OptionsControlsDialogTab>(OpenOptions()).m_stickyThrottle.isOn);

@@ -51,7 +51,7 @@ namespace Ocean.Tests.Session
         public void MapTravelLoadsTheOtherMapsScene()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             MapRow tutorial = SD.Maps.Data.First(r => r.Type == MapType.Type.TUTORIAL);
 
             // The debug map list's button, as the hub's map selector makes it.
@@ -68,7 +68,7 @@ namespace Ocean.Tests.Session
         public void KickEndsInTheDisconnectedSceneWithItsReasonAndReconnectRebootsToTheHub()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             Bootstrap first = Game.Bootstrap;
 
             game.Server.Command("kick Kick");
@@ -109,7 +109,7 @@ namespace Ocean.Tests.Session
         public void ChangeServerReconnectsToTheNewSessionAndShowsTheHubAgain()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             uint before = InstanceController.PlayerID;
 
             game.Server.Command("changeserver");
@@ -123,7 +123,7 @@ namespace Ocean.Tests.Session
         public void MaintenanceNoticeGoesUnderTheTopmostCanvasAndLocksMatchmaking()
         {
             using var game = new Game();
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
 
             game.Server.Command("maintenance 1 Lockdown");
 
@@ -159,7 +159,7 @@ namespace Ocean.Tests.Session
             Game.Bootstrap.SelectedAccount = chosen;
             AppController.Instance.Reboot();
 
-            Assert.True(game.Until(() => Game.HubShown));
+            game.EnterHub();
             Assert.Equal(chosen, Bootstrap.AccountGUID);
         }
     }
