@@ -213,8 +213,9 @@ namespace Ocean.Tests.Battle
             EffectRow stun = SD.Effects.Data.Single(r => r.EffectID == "cannon_stun");
             Assert.True(game.Until(() => Own.HP < Own.Player.HP, 10), "no hit");
             int hp = Own.HP.Value;
-            Assert.Equal(hp + " / " + (int)Own.Player.HP, Game.Find("PlayerHealthbar").GetComponentInChildren<Text>().text);
             Assert.Contains(UnityEngine.Object.FindObjectsOfType<FloatingDamage>(), f => f.m_text.text == ((int)Own.Player.HP - hp).ToString());
+            Text health = Game.Find("PlayerHealthbar").GetComponentInChildren<Text>();
+            Assert.True(game.Until(() => health.text == hp + " / " + (int)Own.Player.HP, 1), health.text);
             Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<BuffIcon>() != null, 2));
             BuffIcon icon = UnityEngine.Object.FindObjectOfType<BuffIcon>();
             Assert.Equal(UnityEngine.Object.FindObjectOfType<CombatHUD>().m_debuffs, icon.transform.parent);
