@@ -33,6 +33,10 @@ namespace Ocean.Tests.Guilds
             Assert.True(Until(() => m_player.Has<Self>()));
             Id = m_player.Got.OfType<Self>().First().client_id;
             Account = login.AccountID;
+            // A user past the tutorial: the name chosen there, then on to the hub.
+            Send(new SetName { name = "Mate" + Id });
+            Assert.True(Until(() => m_player.Has<SetNameResult>()));
+            Send(new LeaveMatch());
         }
 
         /// <summary>

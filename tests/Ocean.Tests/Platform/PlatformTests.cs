@@ -107,7 +107,7 @@ namespace Ocean.Tests.Platform
             Game.Touch(DebugEntry("Win!"));
             Assert.True(game.Until(() => Object.FindObjectOfType<ArenaResultsUI>() != null && Object.FindObjectOfType<ArenaResultsUI>().m_shareButton.activeSelf, 30));
 
-            Object.FindObjectOfType<ArenaResultsUI>().ShareToSocialMedia();
+            Game.Touch("Share");
 
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "shareimage.png")));
             Object.FindObjectOfType<ArenaResultsUI>().Leave();

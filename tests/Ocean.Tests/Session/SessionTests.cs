@@ -33,8 +33,9 @@ namespace Ocean.Tests.Session
                     RealtimeConnection.AddListener<Infamy>(m => infamy = m);
                     RealtimeConnection.AddListener<CaptainLevel>(m => level = m);
                 }
-                return Game.HubShown;
+                return hooked;
             }));
+            game.EnterHub();
 
             Assert.Equal(Bootstrap.State.DONE, Game.Bootstrap.Status);
             Assert.Equal(OceanHost.Scenes.Hub, Game.Scene);
