@@ -73,6 +73,10 @@ namespace OceanHost
             FittingShip fitting = Scenes.Child(shipyard, "FittingShip").AddComponent<FittingShip>();
             fitting.m_inventoryArea = inventory;
             fitting.m_upgradeButton = Scenes.Button(fitting.gameObject, "UpgradeButton", fitting.Upgrade).gameObject;
+            // The hub tutorial's drop area over the fitted ship, shown in its equip step.
+            TutorialShipyardDropArea drop = Scenes.Child(shipyard, "TutorialShipyardDropArea").AddComponent<TutorialShipyardDropArea>();
+            drop.m_fittingShip = fitting;
+            drop.gameObject.SetActive(false);
             ShipsArea ships = Scenes.Child(shipyard, "ShipsArea").AddComponent<ShipsArea>();
             ships.m_currentShip = fitting;
             // The ship tree, which the debug menu's ship selector shows.

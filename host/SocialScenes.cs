@@ -87,11 +87,6 @@ namespace OceanHost
         /// </summary>
         public static void AfterWire(GameObject root)
         {
-            // The confirmation's OK, where no screen has given it one.
-            ConfirmationDialog confirm = root.GetComponent<DialogAssets>().ConfirmationDialog.GetComponent<ConfirmationDialog>();
-            if (confirm.m_buttonGroup.GetComponentInChildren<Button>(true) == null)
-                Scenes.Button(confirm.m_buttonGroup, "OkButton", confirm.OkClicked);
-
             // Only the weekly card counts down to its quest's end.
             foreach (QuestsDialog quests in root.GetComponentsInChildren<QuestsDialog>(true))
             {
@@ -102,13 +97,9 @@ namespace OceanHost
                 }
             }
 
-            // The options' name change, and its tab's button where it has none.
+            // The options' name change.
             OptionsGeneralDialogTab general = root.GetComponentInChildren<OptionsGeneralDialogTab>(true);
             OnTouch(general.m_changeNameButton, root.GetComponentInChildren<InputNameDialog>(true).Show);
-            if (general.m_tabButton.GetComponent<Button>() == null)
-                OnTouch(general.m_tabButton.gameObject, () => general.gameObject.SetActive(true));
-            if (Find(root, "OptionsButton") == null)
-                Scenes.Button(root, "OptionsButton", root.GetComponentInChildren<OptionsDialog>(true).Show);
 
             Tutorial(root);
         }
@@ -252,8 +243,7 @@ namespace OceanHost
         /// <summary>
         /// The hub tutorial's flow on its animated object: it locks the hub's entries (the canvas
         /// groups on their buttons) but the one of its step and hints at it. The entries of other
-        /// screens are found by their buttons' names; one that no screen has built yet is a bare
-        /// button the flow's hint listens to.
+        /// screens are found by their buttons' names.
         /// </summary>
         static void Tutorial(GameObject root)
         {
@@ -281,26 +271,16 @@ namespace OceanHost
             tutorial.m_buyItemButton = item.m_buyGroup.transform;
             tutorial.m_fuseItemButton = item.m_fuseButton.transform;
             tutorial.m_doFuseButton = assets.FuseDialog.GetComponent<FuseDialog>().m_fuseButton.transform;
-            ShoppingCartArea cart = root.GetComponentInChildren<ShoppingCartArea>(true);
-            if (cart != null)
-                tutorial.m_shoppingCartArrow = Scenes.Child(cart.gameObject, "TutorialArrow").transform;
-            TutorialShipyardDropArea drop = root.GetComponentInChildren<TutorialShipyardDropArea>(true);
-            if (drop != null)
-                tutorial.m_tutorialShipyardDropArea = drop.transform;
+            tutorial.m_shoppingCartArrow = Scenes.Child(root.GetComponentInChildren<ShoppingCartArea>(true).gameObject, "TutorialArrow").transform;
+            tutorial.m_tutorialShipyardDropArea = root.GetComponentInChildren<TutorialShipyardDropArea>(true).transform;
         }
 
         /// <summary>
-        /// The canvas group of the hub's button of that name; a bare button where there is none.
+        /// The canvas group of the hub's button of that name.
         /// </summary>
         static CanvasGroup Entry(GameObject root, string name)
         {
-            Button button = Find(root, name) ?? Scenes.Child(root, name).AddComponent<Button>();
-            return button.gameObject.GetOrAddComponent<CanvasGroup>();
-        }
-
-        static Button Find(GameObject root, string name)
-        {
-            return root.GetComponentsInChildren<Button>(true).FirstOrDefault(b => b.name == name);
+            return root.GetComponentsInChildren<Button>(true).Single(b => b.name == name).gameObject.GetOrAddComponent<CanvasGroup>();
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Ocean.Tests.Guilds
             CreateGuildDialog form = FillIn(game, "Buccaneers", "BCN");
             Assert.True(game.Until(() => form.m_create.blocksRaycasts));
             Game.Touch("CreateGuildButton");
-            Assert.True(game.Until(() => Groups.GuildInfo != null && Shown<ViewGuildDialog>() != null));
+            Assert.True(game.Until(() => Groups.GuildInfo != null && Game.Shown<ViewGuildDialog>() != null));
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Ocean.Tests.Guilds
             Type("GuildSearch", "cors");
             Assert.True(other.Until(() => Object.FindObjectOfType<GuildEntry>() != null));
             Game.Touch(Object.FindObjectOfType<GuildEntry>().gameObject);
-            var view = Shown<ViewGuildDialog>();
+            var view = Game.Shown<ViewGuildDialog>();
             Assert.True(other.Until(() => view.m_content.activeSelf));
             Game.Touch("JoinGuildButton");
             Game.Touch("OkButton");
@@ -92,8 +92,8 @@ namespace Ocean.Tests.Guilds
 
             Game.Touch("CreateGuildButton");
 
-            Assert.True(other.Until(() => Shown<ViewGuildDialog>() != null && Object.FindObjectOfType<GuildMemberEntry>() != null));
-            Assert.Equal("Buccaneers", Shown<ViewGuildDialog>().m_name.text);
+            Assert.True(other.Until(() => Game.Shown<ViewGuildDialog>() != null && Object.FindObjectOfType<GuildMemberEntry>() != null));
+            Assert.Equal("Buccaneers", Game.Shown<ViewGuildDialog>().m_name.text);
             Assert.Equal(Group.MemberFlags.MEMBER_LEADER, Groups.GuildInfo.members.Single(m => m.id == Me).flags);
             Assert.True(game.Until(() => OceanResources.Get(ResourceKind.SC_ITEM) == coins - 1000));
         }
@@ -181,12 +181,12 @@ namespace Ocean.Tests.Guilds
             Assert.True(other.Until(() => Object.FindObjectOfType<HubChatMessage>() != null));
 
             Game.Touch(Object.FindObjectOfType<HubChatMessage>().gameObject);
-            Assert.True(other.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Assert.True(other.Until(() => Game.Shown<PlayerInfoDialog>() != null && Game.Shown<PlayerInfoDialog>().m_content.activeSelf));
             Game.Touch("GuildInviteButton");
             Assert.True(other.Until(() => Groups.GuildInfo.invites.Count == 1 && other.Got.OfType<GroupMessage>().Any(m => m.invite != null && m.invite.invitee == other.Id)));
 
             // The other player starts the game again: the invitation stands, before the map.
-            var again = new Server.GameServerTests.Player(Server.GameServerTests.Login(game.Server, new LoginRequest { OceanAccountID = other.Account }).LoginInfo);
+            var again = new Harbour.Player(Harbour.Login(game.Server, new LoginRequest { OceanAccountID = other.Account }).LoginInfo);
             using (again)
             {
                 Assert.True(again.Until(() => again.Has<LoadMap>()));
@@ -240,8 +240,8 @@ namespace Ocean.Tests.Guilds
 
             Game.Touch("AcceptButton");
 
-            Assert.True(game.Until(() => Shown<ConfirmationDialog>() != null));
-            Assert.Equal("GROUP_UNKNOWN_ERROR", Shown<ConfirmationDialog>().m_text.TextID);
+            Assert.True(game.Until(() => Game.Shown<ConfirmationDialog>() != null));
+            Assert.Equal("GROUP_UNKNOWN_ERROR", Game.Shown<ConfirmationDialog>().m_text.TextID);
             Assert.True(Object.FindObjectOfType<GuildInvitationMessage>().m_buttonRoot.activeSelf);
             Assert.Null(Groups.GuildInfo);
         }
@@ -272,7 +272,7 @@ namespace Ocean.Tests.Guilds
             other.Send(new Chat { Group = guild, message = "Welcome aboard" });
             Assert.True(other.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.chat != null)));
             Join(other);
-            Assert.True(game.Until(() => Groups.GuildInfo != null && Shown<ViewGuildDialog>() != null));
+            Assert.True(game.Until(() => Groups.GuildInfo != null && Game.Shown<ViewGuildDialog>() != null));
             Game.Touch("ViewGuildDialogClose");
 
             Game.Touch("ChatButton");

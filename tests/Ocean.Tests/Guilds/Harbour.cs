@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
 using Ocean.Proto;
 using Ocean.Tests.Session;
+using OceanServer;
+using Pathfinding.Serialization.JsonFx;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using GameServerTests = Ocean.Tests.Server.GameServerTests;
 using Semantic = Ocean.Proto.Channel.Semantic;
 
 namespace Ocean.Tests.Guilds
@@ -18,7 +22,7 @@ namespace Ocean.Tests.Guilds
     sealed class Harbour : IDisposable
     {
         readonly Game m_game;
-        readonly GameServerTests.Player m_player;
+        readonly Player m_player;
         /// <summary>
         /// Its user id (from the Self it got) and account.
         /// </summary>
@@ -28,8 +32,8 @@ namespace Ocean.Tests.Guilds
         public Harbour(Game game)
         {
             m_game = game;
-            LoginInfo login = GameServerTests.Login(game.Server, new LoginRequest()).LoginInfo;
-            m_player = new GameServerTests.Player(login);
+            LoginInfo login = Login(game.Server, new LoginRequest()).LoginInfo;
+            m_player = new Player(login);
             Assert.True(Until(() => m_player.Has<Self>()));
             Id = m_player.Got.OfType<Self>().First().client_id;
             Account = login.AccountID;
@@ -84,17 +88,50 @@ namespace Ocean.Tests.Guilds
             Game.Find(field).GetComponent<InputField>().text = text;
         }
 
-        /// <summary>
-        /// The dialog of type T on top of the hub's dialogs, or null.
-        /// </summary>
-        public static T Shown<T>() where T : Dialog
-        {
-            return UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(d => d.gameObject.activeInHierarchy);
-        }
-
         public void Dispose()
         {
             m_player.Dispose();
+        }
+
+        static readonly HttpClient s_http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        /// <summary>
+        /// A login over HTTP, as the other user's client posts it.
+        /// </summary>
+        internal static LoginResponse Login(GameServer server, LoginRequest request)
+        {
+            request.Version = BuildInfo.Version;
+            var json = new StringBuilder();
+            new JsonWriter(json).Write(request);
+            var response = s_http.PostAsync(server.URL + "/login", new StringContent(json.ToString(), Encoding.UTF8, "application/json")).Result;
+            response.EnsureSuccessStatusCode();
+            return (LoginResponse)new JsonReader(response.Content.ReadAsStringAsync().Result).Deserialize(typeof(LoginResponse));
+        }
+
+        /// <summary>
+        /// The other user's client end: the client's own RTC on its own socket, keeping every
+        /// message it is handed.
+        /// </summary>
+        internal sealed class Player : IDisposable
+        {
+            public readonly RTC Rtc = new RTC(false);
+            public readonly List<object> Got = new List<object>();
+
+            public Player(LoginInfo info)
+            {
+                Rtc.OnMessage += (msg, frame) => Got.Add(msg);
+                Rtc.BeginConnect(info.SessionID, Convert.FromBase64String(info.ClientSecret), Convert.FromBase64String(info.ServerSecret),
+                    new IPEndPoint(IPAddress.Parse(info.Host), info.Port), true);
+            }
+
+            public bool Until(Func<bool> done)
+            {
+                return Transport.Link.Poll(Rtc.Update, done, 5000);
+            }
+
+            public bool Has<T>() => Got.OfType<T>().Any();
+
+            public void Dispose() => Rtc.Socket?.Close();
         }
     }
 }

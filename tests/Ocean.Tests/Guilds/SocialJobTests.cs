@@ -27,11 +27,11 @@ namespace Ocean.Tests.Guilds
 
             Game.Touch("ProfileButton");
 
-            Assert.True(game.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
-            Assert.Equal(1, Shown<PlayerInfoDialog>().m_achievementsRoot.childCount);
-            Assert.Equal(Me, Shown<PlayerInfoDialog>().UserID);
-            Assert.Equal(Captain.Level.ToString(), Shown<PlayerInfoDialog>().m_captainLevel.text);
-            Assert.False(Shown<PlayerInfoDialog>().m_guildInvite.activeSelf);
+            Assert.True(game.Until(() => Game.Shown<PlayerInfoDialog>() != null && Game.Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Assert.Equal(1, Game.Shown<PlayerInfoDialog>().m_achievementsRoot.childCount);
+            Assert.Equal(Me, Game.Shown<PlayerInfoDialog>().UserID);
+            Assert.Equal(Captain.Level.ToString(), Game.Shown<PlayerInfoDialog>().m_captainLevel.text);
+            Assert.False(Game.Shown<PlayerInfoDialog>().m_guildInvite.activeSelf);
         }
 
         [Fact]
@@ -45,7 +45,7 @@ namespace Ocean.Tests.Guilds
             Game.Touch("OptionsButton");
             Game.Touch("GeneralTabButton");
             Game.Touch(Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton);
-            var dialog = Shown<InputNameDialog>();
+            var dialog = Game.Shown<InputNameDialog>();
 
             dialog.m_input.text = "Re";
             Assert.Equal("MI_SELECT_NAME_TOO_SHORT", dialog.m_errorText.TextID);
@@ -80,8 +80,8 @@ namespace Ocean.Tests.Guilds
 
             Game.Touch(tab.m_root.GetChild(0).gameObject);
 
-            Assert.True(other.Until(() => Shown<PlayerInfoDialog>() != null && Shown<PlayerInfoDialog>().m_content.activeSelf));
-            Assert.Equal("Redbeard", Shown<PlayerInfoDialog>().m_name.text);
+            Assert.True(other.Until(() => Game.Shown<PlayerInfoDialog>() != null && Game.Shown<PlayerInfoDialog>().m_content.activeSelf));
+            Assert.Equal("Redbeard", Game.Shown<PlayerInfoDialog>().m_name.text);
         }
 
         [Fact]
@@ -114,7 +114,7 @@ namespace Ocean.Tests.Guilds
             Assert.True(shown.m_content.activeSelf);
             Assert.False(shown.m_rerollButton.activeSelf);
             Game.Touch("QuestsButton");
-            DailyQuest card = Shown<QuestsDialog>().m_daily[0];
+            DailyQuest card = Game.Shown<QuestsDialog>().m_daily[0];
             QuestState first = QuestsController.State.dailies.Single();
 
             Game.Touch("QuestsDaily0Reroll");

@@ -3,7 +3,6 @@ using System.Linq;
 using Ocean.Data;
 using Ocean.Tests.Session;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Ocean.Tests.Inventory
@@ -33,20 +32,6 @@ namespace Ocean.Tests.Inventory
         static BaseItemIcon IconOf(Func<InventoryItemBase, bool> which)
         {
             return UnityEngine.Object.FindObjectsOfType<BaseItemIcon>().SingleOrDefault(i => i.Slot != null && i.Item != null && which(i.Item));
-        }
-
-        /// <summary>
-        /// Drags the icon and drops it where drop says, as the event system calls the handlers.
-        /// </summary>
-        static void Drag(BaseItemIcon icon, Action<PointerEventData> drop)
-        {
-            var data = new PointerEventData(null) { pointerDrag = icon.gameObject, pointerPress = icon.gameObject, position = new UnityEngine.Vector2(30, 30) };
-            var draggable = icon.GetComponent<Draggable>();
-            draggable.OnInitializePotentialDrag(data);
-            draggable.OnBeginDrag(data);
-            Assert.True(draggable.IsDragging());
-            drop(data);
-            draggable.OnEndDrag(data);
         }
 
         static InventoryItemBase FittedCannon => Inventory.Items.Values.Single(i => i.Context == 0 && i.Index == 0);
@@ -84,12 +69,12 @@ namespace Ocean.Tests.Inventory
             uint reward = Inventory.Items.Values.Single(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
 
             var first = IconOf(i => i.TemporaryID == fitted).Slot;
-            Drag(IconOf(i => i.TemporaryID == reward), first.OnDrop);
+            Game.Drag(IconOf(i => i.TemporaryID == reward).gameObject, first.gameObject);
             Assert.Equal((0, 0), (Inventory.Items[reward].Context, Inventory.Items[reward].Index));
             Assert.Equal(-1, Inventory.Items[fitted].Context);
 
             var free = first.transform.parent.GetComponentsInChildren<ItemSlot>().Single(s => s.Item == null && s.m_slotCategory == ItemSlotCategory.Ctg.ATTACK);
-            Drag(IconOf(i => i.TemporaryID == fitted), free.OnDrop);
+            Game.Drag(IconOf(i => i.TemporaryID == fitted).gameObject, free.gameObject);
             Assert.Equal((0, 1), (Inventory.Items[fitted].Context, Inventory.Items[fitted].Index));
             game.Run(0.3);
 
@@ -110,7 +95,7 @@ namespace Ocean.Tests.Inventory
             Game.Touch(InfoOfFittedCannon().m_fuseButton);
             var fuse = Dialog<FuseDialog>();
             Assert.True(Shows<FuseDialog>());
-            Drag(IconOf(i => i.TemporaryID == material), fuse.OnDrop);
+            Game.Drag(IconOf(i => i.TemporaryID == material).gameObject, fuse.m_fuseArea.gameObject);
             Game.Touch(fuse.m_fuseButton.gameObject);
 
             // A new cannon is worth its curve's first step, 100 XP; its fuse price is 50 coins.
@@ -157,7 +142,7 @@ namespace Ocean.Tests.Inventory
             Game.Touch(info.m_perks.GetChild(0).gameObject);
             var fit = Dialog<PerkFitDialog>();
             Assert.True(Shows<PerkFitDialog>());
-            Drag(IconOf(i => i.TemporaryID == perk), fit.m_perks.GetComponentInChildren<PerkSlot>().OnDrop);
+            Game.Drag(IconOf(i => i.TemporaryID == perk).gameObject, fit.m_perks.GetComponentInChildren<PerkSlot>().gameObject);
             Game.Touch(fit.m_fitPerksButton.gameObject);
             Assert.True(game.Until(() => !Inventory.Items.ContainsKey(perk) && ((InventoryItem)Inventory.Items[cannon]).Perks.SequenceEqual(new[] { Perk })));
             game.Run(0.3);

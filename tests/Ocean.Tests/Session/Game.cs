@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Ocean.Tests.StaticData;
 using OceanServer;
@@ -140,6 +141,14 @@ namespace Ocean.Tests.Session
             UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
             Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(target, drag, UnityEngine.EventSystems.ExecuteEvents.dropHandler), target.name + " takes no drop");
             UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
+        }
+
+        /// <summary>
+        /// The first shown object holding T, or null.
+        /// </summary>
+        public static T Shown<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(c => c.gameObject.activeInHierarchy);
         }
 
         /// <summary>

@@ -60,9 +60,8 @@ namespace Ocean.Tests.Shop
 
         static T Shown<T>(Game game) where T : Component
         {
-            T shown = null;
-            Assert.True(game.Until(() => (shown = Object.FindObjectsOfType<T>().FirstOrDefault(c => c.gameObject.activeInHierarchy)) != null), typeof(T).Name + " is not shown");
-            return shown;
+            Assert.True(game.Until(() => Game.Shown<T>() != null), typeof(T).Name + " is not shown");
+            return Game.Shown<T>();
         }
 
         [Fact]
