@@ -141,7 +141,7 @@ namespace OceanHost
 
         /// <summary>
         /// A touch on the shown object of that name ("name N": the N-th of them), as the event
-        /// system gives a click.
+        /// system gives it: the pointer down, up, and the click.
         /// </summary>
         static void Touch(string line)
         {
@@ -160,7 +160,10 @@ namespace OceanHost
                 return;
             }
             Console.WriteLine("[host] touch " + line);
-            ExecuteEvents.Execute(target, new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target }, ExecuteEvents.pointerClickHandler);
+            PointerEventData touch = new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target };
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>

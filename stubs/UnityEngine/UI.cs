@@ -178,6 +178,18 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
+
+        // A touch reaches it only while every canvas group above it lets it through (interactable
+        // and blocking raycasts).
+        protected bool ReachedByTouch()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup group = t.GetComponent<CanvasGroup>();
+                if (group != null && (!group.interactable || !group.blocksRaycasts)) return false;
+            }
+            return true;
+        }
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -189,7 +201,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button != PointerEventData.InputButton.Left || !isActiveAndEnabled || !interactable) return;
+            if (eventData.button != PointerEventData.InputButton.Left || !isActiveAndEnabled || !interactable || !ReachedByTouch()) return;
             m_OnClick.Invoke();
         }
     }

@@ -98,7 +98,7 @@ namespace Ocean.Tests.Shop
                 DropInCart(shop, forGold);
                 Game.Touch("ShoppingCartBuyButton");
                 Assert.True(game.Until(() => Gold == gold - 1850));
-                Assert.True(game.Until(() => shop.m_hurryButton.interactable));
+                Assert.True(game.Until(() => shop.m_hurryButton.blocksRaycasts));
                 Game.Touch("ShopHurryButton");
                 Assert.True(game.Until(() => ShopController.Shop.id == id + 1 && Icons(shop).All(i => i.GetComponent<CanvasGroup>() == null)));
             }
@@ -133,12 +133,12 @@ namespace Ocean.Tests.Shop
             int pearls = Pearls, price = shop.m_hurryPrice.Cost.Value;
             Assert.True(price > 0);
 
-            Assert.True(game.Until(() => shop.m_hurryButton.interactable));
+            Assert.True(game.Until(() => shop.m_hurryButton.blocksRaycasts));
             Game.Touch("ShopHurryButton");
             Assert.True(game.Until(() => ShopController.Shop.id == id + 1 && Pearls == pearls - price));
 
             // The free refresh is offered while an ad is ready and the shop's free skip unused.
-            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.interactable));
+            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.blocksRaycasts));
             Game.Touch("ShopFreeHurryButton");
             Assert.True(game.Until(() => ShopController.Shop.id == id + 2));
             Assert.Equal(pearls - price, Pearls);
@@ -152,7 +152,7 @@ namespace Ocean.Tests.Shop
             using var game = AtTheHub();
             ShopUI shop = OpenShop(game);
             uint id = ShopController.Shop.id;
-            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.interactable));
+            Assert.True(game.Until(() => shop.m_freeHurryButton.gameObject.activeSelf && shop.m_freeHurryButton.blocksRaycasts));
             Ralriro.Ads.TestSetDeclined(true);
             try
             {
