@@ -148,6 +148,29 @@ namespace Ocean.Tests.Session
             Assert.False(notice.m_dialog.activeSelf);
         }
 
+        [Fact]
+        public void AStatsToolTipShowsItsTextUntilTheNextRelease()
+        {
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            Game.Touch("ShipyardButton");
+            ItemIcon cannon = null;
+            Assert.True(game.Until(() => (cannon = UnityEngine.Object.FindObjectsOfType<ItemIcon>().FirstOrDefault(i => i.Slot != null)) != null));
+            // The fitted cannon's info lists its stats, the first its cooldown.
+            Game.Touch(cannon.gameObject);
+            Assert.True(game.Until(() => Game.Shown<ItemInfoDialog>() != null));
+
+            Game.Touch(Game.Shown<ItemInfoDialog>().m_stats.GetComponentInChildren<Stat>().gameObject);
+            ToolTipContent tip = Game.Shown<ToolTipContent>();
+            Assert.Equal(OceanHost.SessionScenes.TopmostCanvasTag, tip.transform.parent.gameObject.tag);
+            Assert.Equal("Cooldown", tip.m_text.Text.text);
+            game.Run(0.1);
+            Assert.True(tip != null);
+            Input.SimulateMouseButtonUp(0);
+            game.Run(0.1);
+            Assert.True(tip == null);
+        }
+
         /// <summary>
         /// The server refuses the login (or is not there): the loading screen shows the refusal's
         /// dialog (its title and text, or the version dialog's text and store button), in the

@@ -125,6 +125,43 @@ namespace Ocean.Tests.Shop
         }
 
         [Fact]
+        public void AnOwnedItemAndPerkAreSoldFromTheirInfoInTheShipyardsInventory()
+        {
+            using var game = AtTheHub();
+            DropInCart(OpenShop(game), "cannon_1", "perk_ship_speed");
+            Game.Touch("ShoppingCartBuyButton");
+            Assert.True(game.Until(() => Gold == 4700));
+            Game.Touch("ShopBackButton");
+            Game.Touch("ShipyardButton");
+            InventoryItemBase cannon = Inventory.Items.Values.Single(i => i.TypeID == BaseItemRow.GetRow<BaseItemRow>("cannon_1").ID && i.Context == -1);
+            InventoryItemBase perk = Inventory.Items.Values.Single(i => i.TypeID == BaseItemRow.GetRow<BaseItemRow>("perk_ship_speed").ID);
+            int items = Inventory.ItemsInInventory();
+            Assert.True(game.Until(() => Object.FindObjectsOfType<PerkIcon>().Any(i => i.Item == perk)));
+
+            // Each icon in the inventory's grid opens its info with the sell price and button.
+            Game.Touch(Object.FindObjectsOfType<ItemIcon>().Single(i => i.Item == cannon).gameObject);
+            ItemInfoDialog info = Shown<ItemInfoDialog>(game);
+            Assert.Equal(25, info.m_sellPriceLabel.Cost.Value);
+            Game.Touch(info.m_sellButton);
+            Assert.True(game.Until(() => Gold == 4725 && Inventory.ItemsInInventory() == items - 1));
+            Game.Touch(Object.FindObjectsOfType<PerkIcon>().Single(i => i.Item == perk).gameObject);
+            PerkInfoDialog perkInfo = Shown<PerkInfoDialog>(game);
+            Assert.Equal(40, perkInfo.m_sellPriceLabel.Cost.Value);
+            Game.Touch(perkInfo.m_sellGroup.transform.Find("SellButton").gameObject);
+            Assert.True(game.Until(() => Gold == 4765 && Inventory.ItemsInInventory() == items - 2));
+            Assert.False(Inventory.Items.ContainsKey(cannon.TemporaryID) || Inventory.Items.ContainsKey(perk.TemporaryID));
+
+            // What the server kept, as the next login gets it.
+            InstanceController hub = InstanceController.Instance;
+            AppController.Instance.Reboot();
+            Assert.True(game.Until(() => !ReferenceEquals(InstanceController.Instance, hub)));
+            game.EnterHub();
+            Assert.Equal(4765, Gold);
+            Assert.Equal(items - 2, Inventory.ItemsInInventory());
+            Assert.DoesNotContain(Inventory.Items.Values, i => i.TypeID == perk.TypeID);
+        }
+
+        [Fact]
         public void TheShopIsHurriedForPearlsAndOnceForFreeAfterAWatchedAd()
         {
             using var game = AtTheHub();
