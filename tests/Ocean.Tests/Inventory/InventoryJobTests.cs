@@ -34,15 +34,11 @@ namespace Ocean.Tests.Inventory
         static string Bar(ResourceType.Type type) => Game.Find("Resourcebar_" + type).GetComponent<Resourcebar>().m_text.text;
 
         /// <summary>
-        /// The program started again (a reboot and a new login), back in the hub with what the
-        /// server sends a new session.
+        /// The program started again, once the crew the server sends a new session is there.
         /// </summary>
         static void LogInAgain(Game game)
         {
-            var before = InstanceController.Instance;
-            AppController.Instance.Reboot();
-            Assert.True(game.Until(() => !ReferenceEquals(InstanceController.Instance, before)));
-            game.EnterHub();
+            game.Restart();
             Assert.True(game.Until(() => CrewController.HasCrewData));
         }
 

@@ -53,9 +53,8 @@ namespace Ocean.Tests.Platform
             PlayerPrefs.DeleteKey("OCEAN_ACCOUNT_ID");
             PlayerPrefs.DeleteKey("FACE_BOOK_USER");
             PlayerPrefs.DeleteKey(FaceBookToken);
-            AppController.Instance.Reboot();
-            Assert.True(game.Until(() => Game.Bootstrap != null && Bootstrap.AccountGUID != linked));
-            game.EnterHub();
+            game.Restart();
+            Assert.NotEqual(linked, Bootstrap.AccountGUID);
 
             Game.Touch("OptionsButton");
             Game.Touch("FacebookButton");

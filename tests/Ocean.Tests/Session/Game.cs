@@ -108,6 +108,18 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
+        /// The program started again (a reboot and a new login), back in the hub with what the
+        /// server sends a new session.
+        /// </summary>
+        public void Restart()
+        {
+            InstanceController before = InstanceController.Instance;
+            AppController.Instance.Reboot();
+            Xunit.Assert.True(Until(() => !ReferenceEquals(InstanceController.Instance, before)), "the program did not start again");
+            EnterHub();
+        }
+
+        /// <summary>
         /// The active object of that name in the scene, or a failed test.
         /// </summary>
         public static GameObject Find(string name)

@@ -152,10 +152,7 @@ namespace Ocean.Tests.Shop
             Assert.False(Inventory.Items.ContainsKey(cannon.TemporaryID) || Inventory.Items.ContainsKey(perk.TemporaryID));
 
             // What the server kept, as the next login gets it.
-            InstanceController hub = InstanceController.Instance;
-            AppController.Instance.Reboot();
-            Assert.True(game.Until(() => !ReferenceEquals(InstanceController.Instance, hub)));
-            game.EnterHub();
+            game.Restart();
             Assert.Equal(4765, Gold);
             Assert.Equal(items - 2, Inventory.ItemsInInventory());
             Assert.DoesNotContain(Inventory.Items.Values, i => i.TypeID == perk.TypeID);
