@@ -56,6 +56,7 @@ namespace OceanHost
             string scene = null;
             bool shown = false;
             GameObject told = null;
+            HubTutorialFlow.State step = HubTutorialFlow.State.None;
             Stopwatch clock = Stopwatch.StartNew();
             long frame = 0;
             while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
@@ -111,6 +112,13 @@ namespace OceanHost
                         PrintMap(instance);
                 }
 
+                // The hub tutorial's step: the hub's one button it leaves open.
+                if (HubTutorialFlow.CurrentState != step)
+                {
+                    step = HubTutorialFlow.CurrentState;
+                    Console.WriteLine("[host] hub tutorial: " + step);
+                }
+
                 ++frame;
                 double ahead = frame * FrameSeconds - clock.Elapsed.TotalSeconds;
                 if (ahead > 0)
@@ -141,7 +149,7 @@ namespace OceanHost
 
         /// <summary>
         /// A touch on the shown object of that name ("name N": the N-th of them), as the event
-        /// system gives a click.
+        /// system gives it: pressed, released, clicked.
         /// </summary>
         static void Touch(string line)
         {
@@ -160,7 +168,10 @@ namespace OceanHost
                 return;
             }
             Console.WriteLine("[host] touch " + line);
-            ExecuteEvents.Execute(target, new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target }, ExecuteEvents.pointerClickHandler);
+            var touch = new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target };
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>

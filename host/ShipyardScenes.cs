@@ -58,6 +58,8 @@ namespace OceanHost
 
             GameObject shipyard = View(root, "Shipyard");
             shipyard.AddComponent<Shipyard>();
+            // Tells the hub tutorial the cannon is fitted while the shipyard is shown.
+            shipyard.AddComponent<HubTutorialFlowMonitor>();
             InventoryArea inventory = Scenes.Child(shipyard, "InventoryArea").AddComponent<InventoryArea>();
             // The slots go in the grid before its last child, the buy button.
             inventory.m_grid = Scenes.Child(inventory.gameObject, "Grid").AddComponent<RectTransform>();
@@ -147,6 +149,7 @@ namespace OceanHost
             // Placed on a circle by its anchored position.
             priceLabel.AddComponent<RectTransform>();
             assets.CaptainLevelUpDialog.GetComponent<CaptainLevelUpDialog>().m_priceLabelPrefab = priceLabel;
+            SocialScenes.Close(assets.CaptainLevelUpDialog);
 
             BoxOpeningDialog box = assets.BoxOpeningDialog.GetComponent<BoxOpeningDialog>();
             box.m_priceLabelPrefab = priceLabel;

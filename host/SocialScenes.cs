@@ -261,7 +261,8 @@ namespace OceanHost
             flow.m_shop = Entry(root, "ShopButton");
             flow.m_guilds = Entry(root, "GuildButton");
             flow.m_iapShop = Entry(root, "PearlStoreButton");
-            go.AddComponent<HubTutorialFlowMonitor>();
+            foreach (string view in new[] { "Crew", "Shipyard", "Shop" })
+                root.transform.Find(view).gameObject.AddComponent<ViewOverHub>().m_hidden = go;
 
             HubTutorial tutorial = go.AddComponent<HubTutorial>();
             tutorial.m_animator = animator;
@@ -273,6 +274,28 @@ namespace OceanHost
             tutorial.m_doFuseButton = assets.FuseDialog.GetComponent<FuseDialog>().m_fuseButton.transform;
             tutorial.m_shoppingCartArrow = Scenes.Child(root.GetComponentInChildren<ShoppingCartArea>(true).gameObject, "TutorialArrow").transform;
             tutorial.m_tutorialShipyardDropArea = root.GetComponentInChildren<TutorialShipyardDropArea>(true).transform;
+        }
+
+        /// <summary>
+        /// Stands in for the scene's layers: a view of the hub, shown over the hub's screen, hides
+        /// the hub tutorial there until it closes; shown again, the tutorial's flow picks its next
+        /// step.
+        /// </summary>
+        public sealed class ViewOverHub : MonoBehaviour
+        {
+            public GameObject m_hidden;
+
+            void OnEnable()
+            {
+                if (m_hidden != null)
+                    m_hidden.SetActive(false);
+            }
+
+            void OnDisable()
+            {
+                if (m_hidden != null)
+                    m_hidden.SetActive(true);
+            }
         }
 
         /// <summary>
@@ -298,7 +321,7 @@ namespace OceanHost
         /// <summary>
         /// The dialog's close button.
         /// </summary>
-        static void Close(GameObject dialog)
+        internal static void Close(GameObject dialog)
         {
             Scenes.Child(dialog, dialog.name + "Close").AddComponent<DialogCloseButton>();
         }

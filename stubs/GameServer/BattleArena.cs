@@ -547,10 +547,9 @@ namespace OceanServer
             if (fighter.Kills > 0)
                 AddQuestProgress(accountId, "obj_sink_ships", fighter.Kills);
             if (won)
-            {
                 AddQuestProgress(accountId, "obj_win_battles", 1);
-                AddAchievementProgress(accountId, "WINNER", 1);
-            }
+            // Every battle fought, won or not (the client's hub tutorial ends at the first).
+            AddAchievementProgress(accountId, "VETERAN", 1);
             Log("#" + fighter.Session.SessionID + " " + outcome + ": " + string.Join(", ", fighter.Rewards.Select(r => r.Key + " +" + r.Value)) + ", infamy " + fighter.OldInfamy + " -> " + fighter.NewInfamy);
         }
 

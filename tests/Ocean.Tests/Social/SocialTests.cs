@@ -13,45 +13,59 @@ namespace Ocean.Tests.Social
     {
         static HubTutorialFlow Flow => Object.FindObjectOfType<HubTutorialFlow>();
 
-        static CanvasGroup[] Entries(HubTutorialFlow flow)
+        /// <summary>
+        /// Only the step's entry of the hub takes touches, and it pulses.
+        /// </summary>
+        static bool OnlyOpen(HubTutorialFlow flow, CanvasGroup step)
         {
-            return new[] { flow.m_achievements, flow.m_leaderboards, flow.m_options, flow.m_chat, flow.m_shipyard, flow.m_battle, flow.m_shop, flow.m_guilds, flow.m_iapShop };
+            var entries = new[] { flow.m_achievements, flow.m_leaderboards, flow.m_options, flow.m_chat, flow.m_shipyard, flow.m_crew, flow.m_battle, flow.m_shop, flow.m_guilds, flow.m_iapShop };
+            return entries.All(entry => entry.blocksRaycasts == (entry == step) && (entry.GetComponent<SinScaler>() != null) == (entry == step));
         }
 
+        /// <summary>
+        /// From the first hub to the first battle, by the touches the tutorial leaves open: the
+        /// gunner hired on the crew screen and his talent picked, then the battle, whose end (lost
+        /// or won) ends the tutorial for good.
+        /// </summary>
         [Fact]
-        public void ANewPlayersHubLeavesOnlyTheCrewOpenAndHintsAtIt()
+        public void ANewPlayerIsLedFromTheCrewToTheFirstBattleWhichEndsTheTutorial()
         {
             using var game = new Game();
+            game.Server.Arenas.QueueSeconds = 0;
+            game.Server.Arenas.WaitSeconds = 0.5f;
+            game.Server.Arenas.LengthSeconds = 1;
             game.EnterHub();
             HubTutorialFlow flow = Flow;
-
-            Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Crew));
+            Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Crew && OnlyOpen(flow, flow.m_crew)));
             Assert.True(HubTutorial.IsTutorial);
-            Assert.True(flow.m_crew.blocksRaycasts);
-            Assert.NotNull(flow.m_crew.GetComponent<SinScaler>());
-            Assert.All(Entries(flow), entry => Assert.False(entry.blocksRaycasts));
-            Assert.All(Entries(flow), entry => Assert.Null(entry.GetComponent<SinScaler>()));
-
-            // Locked, the chat stays shut, and no quests pop up over the tutorial.
+            // The chat stays shut, no quests pop up over the tutorial; the day's offer is closed.
             Game.Touch("ChatButton");
-            game.Run(1);
             Assert.False(Object.FindObjectOfType<ChatController>().m_window.activeSelf);
+            Assert.True(game.Until(() => Game.Shown<OfferDialog>() != null));
             Assert.False(DialogManager.Instance.HasDialog(QuestsController.Instance.m_questLoginDialog.gameObject));
-        }
+            Game.Touch(Game.Shown<OfferDialog>().m_closeButton);
 
-        [Fact]
-        public void ThePlayersFirstBattleEndsTheTutorialForGood()
-        {
-            using var game = new Game();
-            Assert.True(game.Until(() => PlayerPrefs.HasKey("OCEAN_ACCOUNT_ID")));
-            // A battle won, as the server counts it.
-            game.Server.AddAchievementProgress(PlayerPrefs.GetString("OCEAN_ACCOUNT_ID"), "WINNER", 1);
-            game.EnterHub();
+            // The gunner hired and hurried levels the captain up; that closed, his talent is picked.
+            Game.Touch("CrewButton");
+            Game.Touch(CrewPanel.Instance.m_train.gameObject);
+            Game.Touch(CrewPanel.Instance.m_hurry.gameObject);
+            Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Talent && Game.Shown<CaptainLevelUpDialog>() != null));
+            Game.Touch("CaptainLevelUpDialogClose");
+            Game.Touch(CrewUI.Instance.m_talentPanel.m_activate.gameObject);
+            Assert.Equal(HubTutorialFlow.State.TalentDone, HubTutorialFlow.CurrentState);
 
-            Assert.True(game.Until(() => Flow == null));
+            // Back on the hub the battle is next; its queue may not be left.
+            Game.Touch("CrewBackButton");
+            Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Battle && OnlyOpen(flow, flow.m_battle)));
+            Game.Touch("BattleButton");
+            Assert.False(MatchMakingView.Instance.m_backButton.activeSelf);
+
+            Assert.True(game.Until(() => GameObject.Find("Next") != null), "no results");
+            Game.Touch("Next");
+            Assert.True(game.Until(() => Game.Scene == OceanHost.Scenes.Hub && Game.HubShown && Flow == null));
             Assert.Equal(HubTutorialFlow.State.None, HubTutorialFlow.CurrentState);
             Assert.False(HubTutorial.IsTutorial);
-            Assert.True(PlayerPrefs.HasKey("TutorialEnded"));
+            Assert.True(PlayerPrefs.HasKey(ServerEnvironment.GetKey("TutorialEnded")));
             Assert.All(Object.FindObjectsOfType<CanvasGroup>().Where(g => g.name.EndsWith("Button")), entry => Assert.True(entry.blocksRaycasts));
         }
     }
