@@ -56,6 +56,7 @@ namespace OceanHost
             string scene = null;
             bool shown = false;
             GameObject told = null;
+            HubTutorialFlow.State step = HubTutorialFlow.State.None;
             Stopwatch clock = Stopwatch.StartNew();
             long frame = 0;
             while (clock.Elapsed.TotalSeconds < seconds && !EngineHost.QuitRequested)
@@ -109,6 +110,13 @@ namespace OceanHost
                     shown = instance.HasShowMapCalled;
                     if (shown)
                         PrintMap(instance);
+                }
+
+                // The hub tutorial's step: the hub's one button it leaves open.
+                if (HubTutorialFlow.CurrentState != step)
+                {
+                    step = HubTutorialFlow.CurrentState;
+                    Console.WriteLine("[host] hub tutorial: " + step);
                 }
 
                 ++frame;
