@@ -278,9 +278,9 @@ namespace OceanHost
             health.m_playerDamaged.m_canvasGroup = health.m_playerDamaged.gameObject.AddComponent<CanvasGroup>();
             Scenes.Child(go, "ConnectionIndicator").AddComponent<ConnectionIndicator>();
             Minimap minimap = Scenes.Child(go, "Minimap").AddComponent<Minimap>();
-            minimap.m_playerPrefab = UIPrefab<Image>("PlayerMapIcon");
-            minimap.m_friendlyPrefab = UIPrefab<Image>("FriendlyMapIcon");
-            minimap.m_enemyPrefab = UIPrefab<Image>("EnemyMapIcon");
+            minimap.m_playerPrefab = Scenes.Prefab<Image>("PlayerMapIcon");
+            minimap.m_friendlyPrefab = Scenes.Prefab<Image>("FriendlyMapIcon");
+            minimap.m_enemyPrefab = Scenes.Prefab<Image>("EnemyMapIcon");
 
             Scenes.Child(go, "KillMessages").AddComponent<KillMessages>().m_killMessagePrefab = EngineHost.CreateAsset(() =>
             {
@@ -425,8 +425,8 @@ namespace OceanHost
         static Healthbar BuildHealthbar(GameObject parent)
         {
             Healthbar bar = UI<Healthbar>(parent, "Healthbar");
-            bar.m_floatingDamagePrefab = UIPrefab<FloatingDamage>("FloatingDamage");
-            bar.m_floatingHealPrefab = UIPrefab<FloatingDamage>("FloatingHeal");
+            bar.m_floatingDamagePrefab = Scenes.Prefab<FloatingDamage>("FloatingDamage");
+            bar.m_floatingHealPrefab = Scenes.Prefab<FloatingDamage>("FloatingHeal");
             return bar;
         }
 
@@ -437,7 +437,7 @@ namespace OceanHost
         static GameObject BuildAiming<T>() where T : Aiming
         {
             GameObject go = new GameObject(typeof(T).Name);
-            go.AddComponent<T>().m_aimingReticlePrefab = UIPrefab<AimingReticle>("AimingReticle");
+            go.AddComponent<T>().m_aimingReticlePrefab = Scenes.Prefab<AimingReticle>("AimingReticle");
             UI<Text>(go.GetComponent<T>().m_aimingReticlePrefab, "Distance").gameObject.AddComponent<TargetDistance>();
             Scenes.Wire(go);
             go.SetActive(false);
@@ -533,21 +533,6 @@ namespace OceanHost
             GameObject go = Scenes.Child(parent, name);
             go.AddComponent<RectTransform>();
             return go.AddComponent<T>();
-        }
-
-        /// <summary>
-        /// A UI prefab asset: a RectTransform root holding T, wired.
-        /// </summary>
-        static GameObject UIPrefab<T>(string name) where T : Component
-        {
-            return EngineHost.CreateAsset(() =>
-            {
-                GameObject go = new GameObject(name);
-                go.AddComponent<RectTransform>();
-                go.AddComponent<T>();
-                Scenes.Wire(go);
-                return go;
-            });
         }
     }
 }

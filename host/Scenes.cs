@@ -163,11 +163,27 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// A prefab asset holding T, wired (a price label, a row, an icon).
+        /// A UI prefab asset: a root laid out by a RectTransform, holding T, wired (a price label,
+        /// a row, an icon).
         /// </summary>
         public static GameObject Prefab<T>(string name) where T : Component
         {
-            return EngineHost.CreateAsset(() => Wired<T>(name));
+            return EngineHost.CreateAsset(() =>
+            {
+                GameObject go = new GameObject(name);
+                go.AddComponent<RectTransform>();
+                go.AddComponent<T>();
+                Wire(go);
+                return go;
+            });
+        }
+
+        /// <summary>
+        /// Makes the object a button whose touch calls onClick, as the scene sets it in the editor.
+        /// </summary>
+        public static void OnTouch(GameObject go, UnityEngine.Events.UnityAction onClick)
+        {
+            go.AddComponent<Button>().onClick.AddListener(onClick);
         }
 
         /// <summary>
@@ -177,9 +193,8 @@ namespace OceanHost
         {
             GameObject go = Child(parent, name);
             go.AddComponent<Image>();
-            Button button = go.AddComponent<Button>();
-            button.onClick.AddListener(onClick);
-            return button;
+            OnTouch(go, onClick);
+            return go.GetComponent<Button>();
         }
     }
 }

@@ -69,7 +69,7 @@ namespace OceanHost
             {
                 GameObject button = Scenes.Wired<AccountSelectionButton>("AccountSelectionButton");
                 button.AddComponent<Image>();
-                button.AddComponent<Button>().onClick.AddListener(button.GetComponent<AccountSelectionButton>().SelectAccountToSync);
+                Scenes.OnTouch(button, button.GetComponent<AccountSelectionButton>().SelectAccountToSync);
                 return button;
             });
             Scenes.Wire(go);
@@ -171,7 +171,7 @@ namespace OceanHost
                     GameObject button = new GameObject("DebugMapButton");
                     DebugMapButton map = button.AddComponent<DebugMapButton>();
                     map.m_text = Scenes.Child(button, "Text").AddComponent<Text>();
-                    button.AddComponent<Button>().onClick.AddListener(map.OnClick);
+                    Scenes.OnTouch(button, map.OnClick);
                     return button;
                 });
                 hub.m_itemCheatPanel = Scenes.Child(root, "ItemCheatPanel");
@@ -238,11 +238,11 @@ namespace OceanHost
             Scenes.Button(account, "CopyButton", accountId.CopyIDToClipboard);
             Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
             FBButton facebook = Scenes.Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
-            facebook.gameObject.AddComponent<Button>().onClick.AddListener(facebook.Click);
+            Scenes.OnTouch(facebook.gameObject, facebook.Click);
             facebook.m_loginLocalizationID = "OPTIONS_FACEBOOK_LOGIN";
             facebook.m_logoutLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
             GooglePlayGamesButton play = Scenes.Child(Scenes.Child(general.gameObject, "GooglePlayGamesRow"), "GooglePlayGamesButton").AddComponent<GooglePlayGamesButton>();
-            play.gameObject.AddComponent<Button>().onClick.AddListener(play.Click);
+            Scenes.OnTouch(play.gameObject, play.Click);
             play.m_service = GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES;
             play.m_loginLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGIN";
             play.m_logoutLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";

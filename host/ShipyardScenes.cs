@@ -24,7 +24,7 @@ namespace OceanHost
             {
                 GameObject go = Scenes.Wired<ShipButton>("ShipButton");
                 go.AddComponent<RectTransform>();
-                go.AddComponent<Button>().onClick.AddListener(go.GetComponent<ShipButton>().OnClicked);
+                Scenes.OnTouch(go, go.GetComponent<ShipButton>().OnClicked);
                 return go;
             }));
             foreach (string slot in new[] { "AttackSlot", "ControlSlot", "PassiveSlot", "DefenseSlot", "PerkSlot" })
@@ -87,7 +87,7 @@ namespace OceanHost
             ships.m_shipSelector.AddComponent<ShiptreeUI>();
             ShipyardBackButton shipyardBack = Scenes.Child(shipyard, "ShipyardBackButton").AddComponent<ShipyardBackButton>();
             shipyardBack.m_view = shipyard;
-            shipyardBack.gameObject.AddComponent<Button>().onClick.AddListener(shipyardBack.OnClick);
+            Scenes.OnTouch(shipyardBack.gameObject, shipyardBack.OnClick);
 
             GameObject crew = View(root, "Crew");
             CrewUI crewUI = crew.AddComponent<CrewUI>();
@@ -96,7 +96,7 @@ namespace OceanHost
             {
                 GameObject go = Scenes.Wired<CrewButton>("CrewMemberButton");
                 SessionScenes.AfterWire(go);
-                go.AddComponent<Button>().onClick.AddListener(go.GetComponent<CrewButton>().Clicked);
+                Scenes.OnTouch(go, go.GetComponent<CrewButton>().Clicked);
                 return go;
             });
             CrewPanel panel = Scenes.Child(crew, "CrewPanel").AddComponent<CrewPanel>();
@@ -111,14 +111,14 @@ namespace OceanHost
             talents.m_talentIconPrefab = EngineHost.CreateAsset(() =>
             {
                 GameObject go = Scenes.Wired<TalentIcon>("TalentIcon");
-                go.AddComponent<Button>().onClick.AddListener(go.GetComponent<TalentIcon>().Clicked);
+                Scenes.OnTouch(go, go.GetComponent<TalentIcon>().Clicked);
                 return go;
             });
             talents.m_activate = Scenes.Button(talents.gameObject, "ActivateTalentButton", talents.ActivateClicked).gameObject.AddComponent<CanvasGroup>();
             crewUI.m_talentPanel = talents;
             CrewBackButton crewBack = Scenes.Child(crew, "CrewBackButton").AddComponent<CrewBackButton>();
             crewBack.m_view = crew;
-            crewBack.gameObject.AddComponent<Button>().onClick.AddListener(crewBack.OnClick);
+            Scenes.OnTouch(crewBack.gameObject, crewBack.OnClick);
 
             // The hub's buttons (the tutorial turns them on and off through their canvas groups),
             // with their notification badges.
@@ -145,9 +145,8 @@ namespace OceanHost
                     stat.gameObject.AddComponent<ToolTip>();
             }
             DialogAssets assets = root.GetComponent<DialogAssets>();
-            GameObject priceLabel = Scenes.Prefab<PriceLabel>("PriceLabel");
             // Placed on a circle by its anchored position.
-            priceLabel.AddComponent<RectTransform>();
+            GameObject priceLabel = Scenes.Prefab<PriceLabel>("PriceLabel");
             assets.CaptainLevelUpDialog.GetComponent<CaptainLevelUpDialog>().m_priceLabelPrefab = priceLabel;
             SocialScenes.Close(assets.CaptainLevelUpDialog);
 
@@ -162,25 +161,25 @@ namespace OceanHost
             UnityEngine.Object.Destroy(fuse.m_fuseArea.m_dialog.gameObject);
             fuse.m_fuseArea.m_dialog = fuse;
             fuse.m_fuseArea.gameObject.AddComponent<Image>();
-            fuse.m_fuseButton.gameObject.AddComponent<Button>().onClick.AddListener(fuse.FuseClicked);
+            Scenes.OnTouch(fuse.m_fuseButton.gameObject, fuse.FuseClicked);
             EvolutionDialog evolution = assets.EvolutionDialog.GetComponent<EvolutionDialog>();
-            evolution.m_evolveButton.gameObject.AddComponent<Button>().onClick.AddListener(evolution.EvolveClicked);
+            Scenes.OnTouch(evolution.m_evolveButton.gameObject, evolution.EvolveClicked);
 
             GameObject statPrefab = Scenes.Prefab<Stat>("Stat");
             statPrefab.AddComponent<ToolTip>();
             PerkFitDialog perks = assets.PerkFitDialog.GetComponent<PerkFitDialog>();
             perks.m_perkSlotPrefab = Scenes.Prefab<PerkSlot>("PerkSlot");
             perks.m_statPrefab = statPrefab;
-            perks.m_fitPerksButton.gameObject.AddComponent<Button>().onClick.AddListener(perks.SlotPerks);
+            Scenes.OnTouch(perks.m_fitPerksButton.gameObject, perks.SlotPerks);
 
             ItemInfoDialog info = assets.ItemInfoDialog.GetComponent<ItemInfoDialog>();
             info.m_statPrefab = statPrefab;
             // Inactive: the info shows each slot once it has its item.
             info.m_perkSlotPrefab = Scenes.Prefab<PerkSlot>("PerkSlot");
             info.m_perkSlotPrefab.SetActive(false);
-            info.m_perkSlotPrefab.AddComponent<Button>().onClick.AddListener(info.FitPerksClicked);
-            info.m_fuseButton.AddComponent<Button>().onClick.AddListener(info.FuseClicked);
-            info.m_evolveButton.AddComponent<Button>().onClick.AddListener(info.EvolveClicked);
+            Scenes.OnTouch(info.m_perkSlotPrefab, info.FitPerksClicked);
+            Scenes.OnTouch(info.m_fuseButton, info.FuseClicked);
+            Scenes.OnTouch(info.m_evolveButton, info.EvolveClicked);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace OceanHost
             ShopBackButton back = Scenes.Child(shop, "ShopBackButton").AddComponent<ShopBackButton>();
             back.m_view = shop;
             back.gameObject.AddComponent<Image>();
-            back.gameObject.AddComponent<Button>().onClick.AddListener(back.OnClick);
+            Scenes.OnTouch(back.gameObject, back.OnClick);
 
             // Shop icons are dropped on the cart, which buys them all with its button.
             ShoppingCartArea cart = Scenes.Child(shop, "ShoppingCart").AddComponent<ShoppingCartArea>();
@@ -68,7 +68,7 @@ namespace OceanHost
             {
                 GameObject button = Scenes.Wired<OfferButton>("OfferButton");
                 button.AddComponent<Image>();
-                button.AddComponent<Button>().onClick.AddListener(button.GetComponent<OfferButton>().ShowOffer);
+                Scenes.OnTouch(button, button.GetComponent<OfferButton>().ShowOffer);
                 return button;
             });
 
@@ -84,7 +84,7 @@ namespace OceanHost
                     GameObject tile = Scenes.Child(store.m_placementsRoot.gameObject, "Placement" + i);
                     store.m_placements[i] = offer ? (IAPPlacement)tile.AddComponent<IAPOffer>() : tile.AddComponent<IAPItem>();
                     tile.AddComponent<Image>();
-                    tile.AddComponent<Button>().onClick.AddListener(store.m_placements[i].Buy);
+                    Scenes.OnTouch(tile, store.m_placements[i].Buy);
                 }
             }
 
@@ -124,11 +124,11 @@ namespace OceanHost
             Scenes.Button(pearls.gameObject, "OkButton", pearls.OkClicked);
             OfferDialog offer = assets.OfferDialog.GetComponent<OfferDialog>();
             offer.m_closeButton.AddComponent<Image>();
-            offer.m_closeButton.AddComponent<Button>().onClick.AddListener(offer.Close);
+            Scenes.OnTouch(offer.m_closeButton, offer.Close);
             ItemInfoDialog item = assets.ItemInfoDialog.GetComponent<ItemInfoDialog>();
             Scenes.Button(item.m_buyGroup, "BuyButton", item.BuyClicked);
             item.m_sellButton.AddComponent<Image>();
-            item.m_sellButton.AddComponent<Button>().onClick.AddListener(item.SellClicked);
+            Scenes.OnTouch(item.m_sellButton, item.SellClicked);
             PerkInfoDialog perk = assets.PerkInfoDialog.GetComponent<PerkInfoDialog>();
             Scenes.Button(perk.m_buyGroup, "BuyButton", perk.BuyClicked);
             Scenes.Button(perk.m_sellGroup, "SellButton", perk.SellClicked);

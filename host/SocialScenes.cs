@@ -99,7 +99,7 @@ namespace OceanHost
 
             // The options' name change.
             OptionsGeneralDialogTab general = root.GetComponentInChildren<OptionsGeneralDialogTab>(true);
-            OnTouch(general.m_changeNameButton, root.GetComponentInChildren<InputNameDialog>(true).Show);
+            Scenes.OnTouch(general.m_changeNameButton, root.GetComponentInChildren<InputNameDialog>(true).Show);
 
             Tutorial(root);
         }
@@ -130,7 +130,7 @@ namespace OceanHost
             GameObject hub = Scenes.Child(root, "GuildButton");
             GuildButton button = hub.AddComponent<GuildButton>();
             button.m_guildsDialog = guilds.GetComponent<Dialog>();
-            OnTouch(hub, button.OnClick);
+            Scenes.OnTouch(hub, button.OnClick);
 
             // A guild: joining it, its options, and a row for each member, invitee and request.
             ViewGuildDialog view = assets.ViewGuildDialog.GetComponent<ViewGuildDialog>();
@@ -182,13 +182,13 @@ namespace OceanHost
             GameObject message = EngineHost.CreateAsset(() =>
             {
                 GameObject go = Scenes.Wired<HubChatMessage>("HubChatMessage");
-                OnTouch(go, go.GetComponent<HubChatMessage>().OpenPlayerInfoDialog);
+                Scenes.OnTouch(go, go.GetComponent<HubChatMessage>().OpenPlayerInfoDialog);
                 return go;
             });
             GameObject system = EngineHost.CreateAsset(() =>
             {
                 GameObject go = Scenes.Wired<SystemChatMessage>("SystemChatMessage");
-                OnTouch(go, go.GetComponent<SystemChatMessage>().OpenPlayerInfoDialog);
+                Scenes.OnTouch(go, go.GetComponent<SystemChatMessage>().OpenPlayerInfoDialog);
                 return go;
             });
             GameObject invite = EngineHost.CreateAsset(() =>
@@ -347,14 +347,6 @@ namespace OceanHost
             InputField field = Scenes.Child(parent, name).AddComponent<InputField>();
             field.onValueChanged.AddListener(onChange);
             return field;
-        }
-
-        /// <summary>
-        /// Makes the object a button whose touch calls onClick.
-        /// </summary>
-        static void OnTouch(GameObject go, UnityAction onClick)
-        {
-            go.AddComponent<Button>().onClick.AddListener(onClick);
         }
 
         /// <summary>
