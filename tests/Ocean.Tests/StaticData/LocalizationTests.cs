@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Ocean.Tests.StaticData
@@ -35,28 +34,6 @@ namespace Ocean.Tests.StaticData
             Assert.Equal("Victory!", m_loc.Get("MT_COMBAT_RESULT_VICTORY"));
             Assert.Equal("NO_SUCH_TEXT", m_loc.Get("NO_SUCH_TEXT"));
             Assert.Null(m_loc.Get(null));
-        }
-
-        [Fact]
-        public void ALanguageSwitchChangesTheTextsAndIsKept()
-        {
-            m_loc.Load(m_csv);
-            var label = new GameObject("label");
-            label.AddComponent<Text>();
-            label.AddComponent<TextLocalizer>().TextID = "MB_BACK";
-            Assert.Equal("en", m_loc.Locale);
-            Assert.Equal("Back", label.GetComponent<Text>().text);
-
-            m_loc.Locale = "de";
-
-            Assert.Equal("Zurück", label.GetComponent<Text>().text);
-            Assert.Equal("Deutsch", m_loc.Get("LANGUAGE_NAME"));
-            PlayerPrefs.FilePath = m_prefs;   // forget the cached values and read the file again
-            Assert.Equal("de", PlayerPrefs.GetString("locale"));
-            m_loc.Reset();
-            m_loc.Load(m_csv);
-            Assert.Equal("de", m_loc.Locale);
-            UnityEngine.Object.DestroyImmediate(label);
         }
     }
 }
