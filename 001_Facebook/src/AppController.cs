@@ -154,8 +154,9 @@ public class AppController : SingletonPersistentBehaviour<AppController>
 
             case SessionEnded.Reason.Kick:
             case SessionEnded.Reason.Ban:
-                // Stored so the Disconnected scene can show the kick or ban reason; Timeout clears
-                // it to null.
+            case SessionEnded.Reason.Shutdown:
+                // Stored so the Disconnected scene can show the kick, ban or shutdown reason;
+                // Timeout clears it to null.
                 SessionEnded = msg;
                 SceneManager.LoadScene("Disconnected");
                 break;

@@ -290,7 +290,7 @@ public class InstanceController : SingletonBehaviour<InstanceController>
 	{
 		PlayerID = msg.client_id;
 		sm_playerTeam = msg.team;
-		sm_playerName = msg.username;
+		PlayerName.Name = sm_playerName = msg.username;
 		Captain.Country = msg.country;
 		if (msg.infamySpecified)
 			Captain.Infamy = msg.infamy;

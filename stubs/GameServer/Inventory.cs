@@ -118,19 +118,15 @@ namespace OceanServer
         // ----- wallet -----
 
         /// <summary>
-        /// Takes the price if the wallet holds it; false (and nothing taken) otherwise.
+        /// Takes the price as the shop's Pay does (a shortfall in hard currency); false (and
+        /// nothing taken) otherwise.
         /// </summary>
         bool PayFor(Session session, Account account, ResourceKind type, long price, string what)
         {
-            if (price <= 0)
+            if (price <= 0 || Pay(account, new[] { new Resource { type = type, amount = (uint)price } }))
                 return true;
-            if (Held(account, type) < price)
-            {
-                Log("#" + session.SessionID + " " + what + " refused: " + price + " " + type + " needed, " + Held(account, type) + " held");
-                return false;
-            }
-            account.Resources[type] = Held(account, type) - (int)price;
-            return true;
+            Log("#" + session.SessionID + " " + what + " refused: " + price + " " + type + " needed, " + Held(account, type) + " held");
+            return false;
         }
 
         // ----- items -----
@@ -583,8 +579,8 @@ namespace OceanServer
 
         /// <summary>
         /// A box gives the bundle named after it (items, resources, inventory slots) if the
-        /// inventory has room for its items; the new items and the box's removal come before the
-        /// OpenResult that shows them.
+        /// inventory has room for its items; the box's removal, then the new items (one may take
+        /// the box's index), come before the OpenResult that shows them.
         /// </summary>
         void OnOpenItem(Session session, OpenItem msg)
         {
@@ -624,11 +620,11 @@ namespace OceanServer
                 return;
             if (slots > 0)
                 Send(session, new InventorySizeChanged { new_size = account.InventorySlots });
+            Send(session, new RemoveInventory { items = { new Item { transient_id = box.transient_id } } });
             var add = new AddInventory();
             add.items.AddRange(added.Select(ItemToSend));
             if (add.items.Count > 0)
                 Send(session, add);
-            Send(session, new RemoveInventory { items = { new Item { transient_id = box.transient_id } } });
             SendWallet(session, account);
             Send(session, result);
         }

@@ -64,7 +64,7 @@ namespace OceanServer
                         uint now = session.Rtc.FrameId();
                         uint shutdown = now + (uint)(minutes * 60 * FramesPerSecond);
                         // Matchmaking locks a minute before the shutdown.
-                        uint lockdown = Math.Max(now, shutdown - 60 * FramesPerSecond);
+                        uint lockdown = (uint)Math.Max(now, (long)shutdown - 60 * FramesPerSecond);
                         Send(session, new ServerMaintenance { scope = scope, lockdown_frame_id = lockdown, shutdown_frame_id = shutdown, message_id = MaintenanceMessageId });
                     }));
                     return true;

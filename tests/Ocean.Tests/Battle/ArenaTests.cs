@@ -109,7 +109,7 @@ namespace Ocean.Tests.Battle
         /// A new player starts in the Tutorial map: each of the scene's path followers takes the
         /// bot the server put on its spawn point and sails it in along its path, the server
         /// following its orders; the name choice leads on to the hub, under the name the server
-        /// suggested.
+        /// suggested, which the captain's bar shows.
         /// </summary>
         [Fact]
         public void ANewPlayersTutorialSailsItsBotsInAndTheNameChoiceLeadsToTheHub()
@@ -123,6 +123,8 @@ namespace Ocean.Tests.Battle
 
             game.EnterHub();
             Assert.Equal(InstanceController.SuggestedName, InstanceController.Instance.Players[InstanceController.PlayerID].Name);
+            Text captain = Game.Find("CaptainAndInfamy").GetComponent<CaptainAndInfamyUI>().m_captainName;
+            Assert.True(game.Until(() => captain.text == InstanceController.SuggestedName), "the captain's name is " + captain.text);
         }
 
         [Fact]

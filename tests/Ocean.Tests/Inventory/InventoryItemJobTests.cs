@@ -123,6 +123,8 @@ namespace Ocean.Tests.Inventory
             Assert.Equal(3, Inventory.Items.Values.Count(i => i.TypeID == Cannon));
             Assert.True(Inventory.ContainsItem(Perk) && Inventory.ContainsItem(Armor));
             Assert.Equal(coins + 200, OceanResources.Get(ResourceType.Type.SC_ITEM));
+            // Each new item shows its icon in the inventory, the first one where the box was.
+            Assert.All(Inventory.Items.Values.Where(i => i.Context == -1), item => Assert.NotNull(IconOf(i => i == item)));
             LogInAgain(game);
             Assert.False(Inventory.ContainsItem(Box));
             Assert.Equal(new[] { Cannon, Cannon, Cannon, Perk, Armor }.OrderBy(t => t), Inventory.Items.Values.Where(i => i.Index != -2).Select(i => i.TypeID).OrderBy(t => t));

@@ -43,15 +43,17 @@ namespace Ocean.Tests.Inventory
         }
 
         /// <summary>
-        /// A crew member chosen by his button in the crew view, hired and his training hurried.
+        /// A crew member chosen by his button in the crew view, hired (or trained a level) and his
+        /// training hurried.
         /// </summary>
         static void Hire(Game game, uint id)
         {
+            int level = CrewController.GetLevel(id);
             Game.Touch(CrewUI.Instance.m_layoutGroup.GetChild((int)id - 1).gameObject);
             Game.Touch(Crew.m_train.gameObject);
             Assert.True(CrewController.IsTraining(id));
             Game.Touch(Crew.m_hurry.gameObject);
-            Assert.True(game.Until(() => CrewController.GetLevel(id) == 1));
+            Assert.True(game.Until(() => CrewController.GetLevel(id) == level + 1));
         }
 
         /// <summary>
@@ -178,6 +180,34 @@ namespace Ocean.Tests.Inventory
             LogInAgain(game);
             Assert.Equal(1, CrewController.GetLevel(Isak));
             Assert.False(CrewController.IsTraining());
+        }
+
+        [Fact]
+        public void ATrainingShortOfCrewCoinsIsPaidForInPearlsAndKept()
+        {
+            using var game = new Game(returning: true);
+            game.EnterHub();
+            HireGunner(game);
+            // The gunner's second level brings the captain to level 3, with its reward; the
+            // engineer and Isak hired leave 1300 crew coins.
+            Hire(game, Gunner);
+            Hire(game, Engineer);
+            Hire(game, Isak);
+            Assert.True(game.Until(() => Captain.Level == 3 && OceanResources.Get(ResourceType.Type.SC_CREW) == 1300));
+            game.Run(0.3);
+            int hc = OceanResources.Get(ResourceType.Type.HC);
+
+            // The engineer's second level costs 1500: the 200 missing are offered for 2 pearls.
+            Game.Touch(CrewUI.Instance.m_layoutGroup.GetChild((int)Engineer - 1).gameObject);
+            Game.Touch(Crew.m_train.gameObject);
+            Assert.True(Shows<BuyMissingResourcesDialog>());
+            Game.Touch(Dialog<BuyMissingResourcesDialog>().transform.Find("OkButton").gameObject);
+            Assert.True(CrewController.IsTraining(Engineer));
+            Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.HC) == hc - 2 && OceanResources.Get(ResourceType.Type.SC_CREW) == 0));
+
+            LogInAgain(game);
+            Assert.True(CrewController.IsTraining(Engineer));
+            Assert.Equal(hc - 2, OceanResources.Get(ResourceType.Type.HC));
         }
 
         [Fact]

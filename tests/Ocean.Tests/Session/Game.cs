@@ -24,9 +24,10 @@ namespace Ocean.Tests.Session
         /// </summary>
         public readonly GameServer.Options Options;
         /// <summary>
-        /// The server's log.
+        /// The server's log, written from the server's threads: its lines and reads each under
+        /// its lock.
         /// </summary>
-        public readonly StringWriter Log = new StringWriter();
+        public readonly StringWriter Log = new LockedLog();
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "ocean_session_" + Guid.NewGuid().ToString("N"));
         public string PrefsFile => Path.Combine(Folder, "prefs.txt");
         Splashes m_touched;
@@ -177,6 +178,21 @@ namespace Ocean.Tests.Session
         public void Run(double seconds)
         {
             Until(() => false, seconds);
+        }
+
+        sealed class LockedLog : StringWriter
+        {
+            public override void WriteLine(string value)
+            {
+                lock (this)
+                    base.WriteLine(value);
+            }
+
+            public override string ToString()
+            {
+                lock (this)
+                    return base.ToString();
+            }
         }
 
         public void Dispose()

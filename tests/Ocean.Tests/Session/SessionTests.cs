@@ -133,8 +133,12 @@ namespace Ocean.Tests.Session
             Assert.True(RealtimeConnection.Instance.IsConnectionEstablished);
         }
 
+        /// <summary>
+        /// The maintenance notice locks matchmaking; the shutdown that follows shows the
+        /// Disconnected page with its text and no way to reconnect.
+        /// </summary>
         [Fact]
-        public void MaintenanceNoticeGoesUnderTheTopmostCanvasAndLocksMatchmaking()
+        public void MaintenanceNoticeGoesUnderTheTopmostCanvasLocksMatchmakingAndTheShutdownShowsItsPage()
         {
             using var game = new Game(returning: true);
             game.EnterHub();
@@ -146,6 +150,12 @@ namespace Ocean.Tests.Session
             Assert.Equal(OceanHost.SessionScenes.TopmostCanvasTag, notice.transform.parent.gameObject.tag);
             // Shown on open-world maps only.
             Assert.False(notice.m_dialog.activeSelf);
+
+            game.Server.Command("kick Shutdown");
+
+            Assert.True(game.Until(() => DisconnectedDialog.Instance != null));
+            Assert.Equal("The server is shutting down.", DisconnectedDialog.Instance.m_text.Text.text);
+            Assert.False(DisconnectedDialog.Instance.m_reconnect.activeSelf);
         }
 
         [Fact]
