@@ -181,6 +181,12 @@ namespace OceanHost
                 cheats.evos = Toggles(hub.m_itemCheatPanel, "Evo", 3);
                 Scenes.Button(hub.m_itemCheatPanel, "GiveButton", cheats.OnGiveClicked);
                 Scenes.Button(hub.m_itemCheatPanel, "ClearButton", cheats.OnClearClicked);
+                // Closing the panel brings back the debug console it hid.
+                Scenes.Button(hub.m_itemCheatPanel, "CloseCheatsButton", () =>
+                {
+                    hub.m_itemCheatPanel.SetActive(false);
+                    DebugFeatures.ShowDebugConsole(true);
+                });
             }
         }
 
@@ -210,12 +216,14 @@ namespace OceanHost
                         Scenes.Child(part.gameObject, "Art").AddComponent<RectTransform>();
                 }
             }
-            // The confirmation dialog's ok button.
+            // The confirmation dialog's ok button, which only runs its handler, and its close
+            // button.
             DialogAssets assets = root.GetComponent<DialogAssets>();
             if (assets == null)
                 return;
             ConfirmationDialog confirmation = assets.ConfirmationDialog.GetComponent<ConfirmationDialog>();
             Scenes.Button(confirmation.m_buttonGroup, "OkButton", confirmation.OkClicked);
+            SocialScenes.Close(confirmation.gameObject);
         }
 
         /// <summary>
@@ -228,6 +236,7 @@ namespace OceanHost
             GameObject options = Scenes.Child(parent, "OptionsDialog");
             options.SetActive(false);
             OptionsDialog dialog = options.AddComponent<OptionsDialog>();
+            SocialScenes.Close(options);
 
             OptionsGeneralDialogTab general = Tab<OptionsGeneralDialogTab>(options, dialog, "General");
             general.gameObject.SetActive(true);

@@ -135,7 +135,7 @@ namespace OceanHost
         /// labels of the box's and the captain's rewards, the animated box icon and the tip it
         /// fades in, the fuse dialog's own drop area, the perk slot and stat prefabs, and the
         /// buttons of the item dialogs (the box icon opens the box, the item info's perk slots
-        /// open the perk fitting). Called after Scenes.Wire(root).
+        /// open the perk fitting) and of the ship dialogs. Called after Scenes.Wire(root).
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -156,6 +156,17 @@ namespace OceanHost
             box.m_tip.AddComponent<Image>();
             // A touch on the box opens it.
             box.m_boxIcon.GetComponent<Button>().onClick.AddListener(box.OpenClicked);
+            box.m_closeButton.AddComponent<DialogCloseButton>();
+
+            // The ship dialogs: the buy button in the buy group, the captain level the ship needs.
+            BuyShipDialog buyShip = assets.BuyShipDialog.GetComponent<BuyShipDialog>();
+            Scenes.Button(buyShip.m_buyGroup.gameObject, "BuyShipButton", buyShip.Buy);
+            buyShip.m_captainReq.TextID = "MI_SHIP_CAPTAIN_LEVEL_REQUIRED";
+            SocialScenes.Close(buyShip.gameObject);
+            UpgradeShipDialog upgradeShip = assets.UpgradeShipDialog.GetComponent<UpgradeShipDialog>();
+            Scenes.Button(upgradeShip.m_buyGroup.gameObject, "UpgradeShipButton", upgradeShip.Upgrade);
+            upgradeShip.m_captainReq.TextID = "MI_SHIP_CAPTAIN_LEVEL_REQUIRED";
+            SocialScenes.Close(upgradeShip.gameObject);
 
             FuseDialog fuse = assets.FuseDialog.GetComponent<FuseDialog>();
             UnityEngine.Object.Destroy(fuse.m_fuseArea.m_dialog.gameObject);

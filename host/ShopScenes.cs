@@ -111,12 +111,15 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// What the wired objects need beside them: the item, box and perk info dialogs' buy
-        /// buttons (and sell buttons), which buy the shop icon they were opened from, the pay
-        /// dialogs' ok buttons and the offer dialog's close button. Called after Scenes.Wire(root).
+        /// What the wired objects need beside them: the shop's time left, the item, box and perk
+        /// info dialogs' buy buttons (and sell buttons, the perk's salvage button), which buy the
+        /// shop icon they were opened from, the pay dialogs' ok buttons, the offer dialog's close
+        /// button and the close buttons of the info dialogs and the pearl store. Called after
+        /// Scenes.Wire(root).
         /// </summary>
         public static void AfterWire(GameObject root)
         {
+            root.GetComponentInChildren<ShopUI>(true).m_timeRemaining.TextID = "SHOP_TIME_REMAINING";
             DialogAssets assets = root.GetComponent<DialogAssets>();
             BuyMissingResourcesDialog missing = assets.BuyMissingResourcesDialog.GetComponent<BuyMissingResourcesDialog>();
             Scenes.Button(missing.gameObject, "OkButton", missing.OkClicked);
@@ -132,8 +135,11 @@ namespace OceanHost
             PerkInfoDialog perk = assets.PerkInfoDialog.GetComponent<PerkInfoDialog>();
             Scenes.Button(perk.m_buyGroup, "BuyButton", perk.BuyClicked);
             Scenes.Button(perk.m_sellGroup, "SellButton", perk.SellClicked);
+            Scenes.Button(perk.m_salvageGroup, "SalvageButton", perk.SalvageClicked);
             BoxInfoDialog box = assets.BoxInfoDialog.GetComponent<BoxInfoDialog>();
             Scenes.Button(box.m_buyGroup, "BuyButton", box.BuyClicked);
+            foreach (GameObject dialog in new[] { assets.ItemInfoDialog, assets.PerkInfoDialog, assets.BoxInfoDialog, assets.IAPShopDialog })
+                SocialScenes.Close(dialog);
         }
     }
 }

@@ -117,6 +117,8 @@ namespace OceanHost
             create.m_name = Input(founding, "GuildName", text => create.OnNameChanged());
             create.m_tag = Input(founding, "GuildTag", text => create.OnTagChanged());
             create.m_description = Input(founding, "GuildDescription", text => create.OnDescriptionChanged());
+            // The empty description is valid until it changes.
+            create.m_descriptionServerValid = true;
             create.m_create = Scenes.Button(founding, "CreateGuildButton", create.CreateGuild).gameObject.AddComponent<CanvasGroup>();
             Scenes.Button(founding, "Open", create.SetOpen);
             Scenes.Button(founding, "ByRequest", create.SetRequest);
@@ -162,6 +164,7 @@ namespace OceanHost
             options.m_open = Scenes.Button(options.gameObject, "OpenOption", options.SetOpen).gameObject.AddComponent<Toggle>();
             options.m_byRequest = Scenes.Button(options.gameObject, "ByRequestOption", options.SetRequest).gameObject.AddComponent<Toggle>();
             options.m_inviteOnly = Scenes.Button(options.gameObject, "InviteOnlyOption", options.SetInvite).gameObject.AddComponent<Toggle>();
+            Close(options.gameObject);
         }
 
         /// <summary>

@@ -152,7 +152,7 @@ namespace Ocean.Tests.Inventory
             Assert.True(Shows<ItemInfoDialog>());
             Game.Touch(info.m_perks.GetComponentInChildren<PerkIcon>().gameObject);
             Assert.True(Shows<PerkInfoDialog>());
-            Dialog<PerkInfoDialog>().SalvageClicked();
+            Game.Touch("SalvageButton");
             Assert.True(game.Until(() => Inventory.ContainsItem(Perk) && ((InventoryItem)Inventory.Items[cannon]).Perks.Count == 0));
             Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.SC_ITEM) == coins - 30));
 

@@ -80,7 +80,7 @@ namespace Ocean.Tests.Inventory
             foreach (int left in new[] { 450, 350, 150, 150 })
             {
                 Game.Touch(InventoryArea.Instance.m_buyInventoryButton);
-                Dialog<ConfirmationDialog>().OkClicked();
+                Game.Touch("OkButton");
                 Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.HC) == left));
             }
             Assert.True(game.Until(() => Bar(ResourceType.Type.HC) == PriceLabel.FormatCurrency(150)));
@@ -192,10 +192,14 @@ namespace Ocean.Tests.Inventory
             ShipButton Ship(uint type) => ships.m_root.GetComponentsInChildren<ShipButton>().Single(b => b.TypeID == type);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 
-            // The brawler's line is not owned yet: its button offers it for 2000 coins.
+            // The brawler's line is not owned yet: its button offers it for 2000 coins, in a dialog
+            // that its close button leaves.
             Game.Touch(Ship(Brawler).gameObject);
             Assert.True(Shows<BuyShipDialog>());
-            Dialog<BuyShipDialog>().Buy();
+            Game.Touch("BuyShipDialogClose");
+            Assert.False(Shows<BuyShipDialog>());
+            Game.Touch(Ship(Brawler).gameObject);
+            Game.Touch("BuyShipButton");
             // The new ship comes as context 1, the dialog closes and the ship is chosen.
             Assert.True(game.Until(() => Inventory.ActiveShip == 1 && !Shows<BuyShipDialog>()));
             Assert.Equal(Brawler, Inventory.Items.Values.Single(i => i.Context == 1 && i.Index == -2).TypeID);
@@ -212,7 +216,7 @@ namespace Ocean.Tests.Inventory
             game.Run(0.3);
             coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
             Game.Touch(FittingShip.Instance.m_upgradeButton);
-            Dialog<UpgradeShipDialog>().Upgrade();
+            Game.Touch("UpgradeShipButton");
             Assert.True(game.Until(() => Inventory.Items.Values.Any(i => i.TypeID == Shooter2) && !Shows<UpgradeShipDialog>()));
 
             LogInAgain(game);

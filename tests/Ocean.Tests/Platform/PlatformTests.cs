@@ -135,6 +135,9 @@ namespace Ocean.Tests.Platform
             Game.Touch("ClearButton");
             Assert.True(game.Until(() => InventoryController.Instance.Items.Values.All(i => i.Context != -1)));
             Assert.NotEmpty(InventoryController.Instance.Items);
+            // Closed, the panel gives the debug console back.
+            Game.Touch("CloseCheatsButton");
+            Assert.NotNull(Object.FindObjectOfType<DebugConsole>());
         }
 
         [Fact]

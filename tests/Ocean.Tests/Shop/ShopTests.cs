@@ -298,7 +298,8 @@ namespace Ocean.Tests.Shop
             Assert.True(game.Until(() => store.PurchaseState == IAPController.PurchaseStatus.RT_COMPLETE && Pearls == pearls + 100));
             // The next one is unpaid again: nothing more.
             Game.Touch(small.gameObject);
-            Shown<ConfirmationDialog>(game).OkClicked();
+            Shown<ConfirmationDialog>(game);
+            Game.Touch("OkButton");
             Assert.False(game.Until(() => Pearls != pearls + 100, 1));
 
             // The offer's tile, from its hub button.
