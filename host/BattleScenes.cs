@@ -330,6 +330,10 @@ namespace OceanHost
             commands.m_innerButtons = new List<GameObject>();
             commands.m_outerButtons = new List<GameObject>();
             commands.m_commandButton = RectChild(commands.gameObject, "CommandButton", 60);
+            // Its image shows whether commands are locked by their cooldown.
+            commands.m_commandButton.gameObject.AddComponent<Image>();
+            commands.m_defaultColor = Color.white;
+            commands.m_lockedColor = new Color(0.5f, 0.5f, 0.5f);
             commands.m_commandSelection = RectChild(commands.gameObject, "CommandSelection", 300);
             commands.m_innerButtonContainer = RectChild(commands.m_commandSelection.gameObject, "InnerButtons", 200);
             commands.m_outerButtonContainer = RectChild(commands.m_commandSelection.gameObject, "OuterButtons", 300);
@@ -361,7 +365,8 @@ namespace OceanHost
                 star.SetActive(false);
             results.m_resultPlayerFriendlyStatsPrefab = Scenes.Wired<ResultPlayerStats>("FriendlyStats");
             results.m_resultPlayerEnemyStatsPrefab = Scenes.Wired<ResultPlayerStats>("EnemyStats");
-            results.m_appRaterPopupPrefab = Scenes.Wired<AlertBox>("AppRater");
+            // The rating prompt's choices: rate, no, later.
+            results.m_appRaterPopupPrefab = EngineHost.CreateAsset(() => SessionScenes.Alert("ALERT_RATE_APP", "RateButton", "NoButton", "LaterButton"));
             results.m_adButton = Scenes.Button(go, "AdButton", results.WatchAd).gameObject;
             Scenes.Wire(go);
             return go;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace OceanHost
@@ -186,7 +187,8 @@ namespace OceanHost
 
         /// <summary>
         /// What the wired objects need beside them: a tab button shows its state on the image of
-        /// its own object, an item icon is a button, a bar's fill parts hold their art.
+        /// its own object, an item icon is a button, a bar's fill parts hold their art; in the
+        /// hub, the confirmation's ok button and the options' controls joined to their handlers.
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -216,6 +218,15 @@ namespace OceanHost
                 return;
             ConfirmationDialog confirmation = assets.ConfirmationDialog.GetComponent<ConfirmationDialog>();
             Scenes.Button(confirmation.m_buttonGroup, "OkButton", confirmation.OkClicked);
+            // The options' controls and volumes call their handlers as they change.
+            OptionsControlsDialogTab controls = root.GetComponentInChildren<OptionsControlsDialogTab>(true);
+            controls.m_followCamera.onValueChanged.AddListener(controls.FollowCameraChanged);
+            controls.m_movementIndicator.onValueChanged.AddListener(controls.MovementIndicatorChanged);
+            controls.m_stickyTargets.onValueChanged.AddListener(controls.StickyTargetsChanged);
+            controls.m_stickyThrottle.onValueChanged.AddListener(controls.StickyThrottleChanged);
+            OptionsGeneralDialogTab general = root.GetComponentInChildren<OptionsGeneralDialogTab>(true);
+            general.m_musicSlider.onValueChanged.AddListener(general.MusicValueChanged);
+            general.m_effectsSlider.onValueChanged.AddListener(general.EffectsValueChanged);
         }
 
         /// <summary>
@@ -236,7 +247,8 @@ namespace OceanHost
             AccountID accountId = account.AddComponent<AccountID>();
             accountId.m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
             Scenes.Button(account, "CopyButton", accountId.CopyIDToClipboard);
-            Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
+            OpenURL links = Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
+            Scenes.Button(links.gameObject, "ForumButton", links.GoToForums);
             FBButton facebook = Scenes.Child(general.gameObject, "FacebookButton").AddComponent<FBButton>();
             Scenes.OnTouch(facebook.gameObject, facebook.Click);
             facebook.m_loginLocalizationID = "OPTIONS_FACEBOOK_LOGIN";
@@ -291,14 +303,33 @@ namespace OceanHost
             return toggles;
         }
 
-        internal static GameObject Alert(string messageId)
+        /// <summary>
+        /// An alert with its text and a button per choice, in AlertBox.OnButton's order.
+        /// </summary>
+        internal static GameObject Alert(string messageId, params string[] choices)
         {
             GameObject alert = new GameObject("Alert");
             alert.SetActive(false);
             AlertBox box = alert.AddComponent<AlertBox>();
             box.m_message = Scenes.Child(alert, "Message").AddComponent<TextLocalizer>();
             box.MessageID = messageId;
+            GameObject buttons = Scenes.Child(alert, "Choices");
+            foreach (string choice in choices)
+            {
+                GameObject button = Scenes.Child(buttons, choice);
+                button.AddComponent<Image>();
+                Scenes.OnTouch(button, (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), button.transform, typeof(SessionScenes).GetMethod(nameof(Choose), BindingFlags.NonPublic | BindingFlags.Static)));
+            }
             return alert;
+        }
+
+        /// <summary>
+        /// An alert's button: the choice of its place (AlertBox.OnButton); bound to the button so
+        /// that a copy's button answers the copy.
+        /// </summary>
+        static void Choose(Transform button)
+        {
+            button.GetComponentInParent<AlertBox>().OnButton(button.GetSiblingIndex());
         }
     }
 }

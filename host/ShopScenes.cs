@@ -1,9 +1,6 @@
-using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace OceanHost
@@ -92,22 +89,7 @@ namespace OceanHost
             assets.BuyMissingResourcesDialog.GetComponent<BuyMissingResourcesDialog>().m_priceLabelPrefab = priceLabel;
 
             // The store warning a returning player is shown once; its button closes the copy shown.
-            root.GetComponent<HubController>().m_IAPPopup = EngineHost.CreateAsset(() =>
-            {
-                GameObject alert = SessionScenes.Alert("ALERT_IAP_WARNING_ANDROID");
-                AlertBox box = alert.GetComponent<AlertBox>();
-                Scenes.Button(alert, "OkButton", (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), box, typeof(ShopScenes).GetMethod(nameof(AlertOk), BindingFlags.NonPublic | BindingFlags.Static)));
-                return alert;
-            });
-        }
-
-        /// <summary>
-        /// An alert's ok button (AlertBox.OnButton(0)); bound to the alert so that a copy's button
-        /// closes the copy.
-        /// </summary>
-        static void AlertOk(AlertBox box)
-        {
-            box.OnButton(0);
+            root.GetComponent<HubController>().m_IAPPopup = EngineHost.CreateAsset(() => SessionScenes.Alert("ALERT_IAP_WARNING_ANDROID", "OkButton"));
         }
 
         /// <summary>

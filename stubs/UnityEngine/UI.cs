@@ -1,5 +1,5 @@
 // Stand-in for the game engine's API (UnityEngine.UI and UnityEngine.EventSystems): only what the client calls.
-// Widgets are plain holders; Button and EventTrigger pass pointer events on to their listeners.
+// Widgets are plain holders; Button, Toggle, Slider and EventTrigger pass pointer events on to their listeners.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -179,10 +179,11 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
 
-        // A touch reaches it only while every canvas group above it lets it through (interactable
-        // and blocking raycasts).
-        protected bool ReachedByTouch()
+        // A touch (the left button's) reaches it only while it is shown and interactable, and
+        // every canvas group above it lets it through (interactable and blocking raycasts).
+        protected bool ReachedByTouch(PointerEventData eventData)
         {
+            if (eventData.button != PointerEventData.InputButton.Left || !isActiveAndEnabled || !interactable) return false;
             for (Transform t = transform; t != null; t = t.parent)
             {
                 CanvasGroup group = t.GetComponent<CanvasGroup>();
@@ -201,19 +202,54 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button != PointerEventData.InputButton.Left || !isActiveAndEnabled || !interactable || !ReachedByTouch()) return;
-            m_OnClick.Invoke();
+            if (ReachedByTouch(eventData)) m_OnClick.Invoke();
         }
     }
 
-    public class Toggle : Selectable
+    // A touch flips it; a new state tells the listeners, whether touched or set by a script.
+    public class Toggle : Selectable, IPointerClickHandler
     {
-        public bool isOn { get; set; } = true;
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+
+        bool m_IsOn = true;
+        [SerializeField] ToggleEvent m_OnValueChanged = new ToggleEvent();
+        public ToggleEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public bool isOn
+        {
+            get => m_IsOn;
+            set { if (value == m_IsOn) return; m_IsOn = value; m_OnValueChanged.Invoke(value); }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (ReachedByTouch(eventData)) isOn = !isOn;
+        }
     }
 
-    public class Slider : Selectable
+    // A press or drag sets the value (0 to 1) where the pointer is across its width, left to
+    // right; a new value tells the listeners, whether dragged or set by a script.
+    [RequireComponent(typeof(RectTransform))]
+    public class Slider : Selectable, IPointerDownHandler, IDragHandler
     {
-        public virtual float value { get; set; }
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+
+        float m_Value;
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
+        public SliderEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public virtual float value
+        {
+            get => m_Value;
+            set { float v = Mathf.Clamp01(value); if (v == m_Value) return; m_Value = v; m_OnValueChanged.Invoke(v); }
+        }
+
+        public virtual void OnPointerDown(PointerEventData eventData) => OnDrag(eventData);
+
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            RectTransform rect = (RectTransform)transform;
+            if (ReachedByTouch(eventData) && RectTransformUtility.ScreenPointToLocalPointInRectangle(rect, eventData.position, eventData.pressEventCamera, out Vector2 local))
+                value = (local.x - rect.rect.x) / rect.rect.width;
+        }
     }
 
     public class InputField : Selectable

@@ -284,19 +284,30 @@ namespace Ocean.Tests.Battle
 
         /// <summary>
         /// The fleet command menu: pressing it, dragging to its first inner button (ATTACK) and
-        /// letting go shows the command's line on the HUD, which fades away.
+        /// letting go shows the command's line on the HUD, which fades away. The third command in a
+        /// row locks the menu (its button greyed, a press opens nothing) until the cooldown falls.
         /// </summary>
         [Fact]
-        public void AFleetCommandShowsItsLineOnTheHudAndGoes()
+        public void FleetCommandsShowTheirLineOnTheHudAndTheThirdLocksTheMenu()
         {
             using var game = InTheArena();
             FleetCommandSelection menu = Game.Find("FleetCommandSelection").GetComponent<FleetCommandSelection>();
+            Image button = menu.m_commandButton.GetComponent<Image>();
             PointerEventData touch = Pointer(new Vector2(-26, 148));
+            for (int i = 0; i < 3; ++i)
+            {
+                Assert.Equal(menu.m_defaultColor, button.color);
+                menu.OnPointerDown(touch);
+                Assert.True(game.Until(() => menu.m_commandSelection.localScale == Vector3.one, 1));
+                touch.delta = new Vector2(0, 20);
+                menu.OnDrag(touch);
+                menu.OnPointerUp(touch);
+            }
+            Assert.Equal(menu.m_lockedColor, button.color);
+            Assert.True(game.Until(() => !menu.m_commandSelection.gameObject.activeSelf, 1));
             menu.OnPointerDown(touch);
-            game.Run(0.2);
-            touch.delta = new Vector2(0, 20);
-            menu.OnDrag(touch);
-            menu.OnPointerUp(touch);
+            Assert.False(menu.m_commandSelection.gameObject.activeSelf);
+            Assert.True(game.Until(() => button.color == menu.m_defaultColor, 4));
 
             Assert.True(game.Until(() => UnityEngine.Object.FindObjectOfType<FleetCommandMessage>() != null, 2));
             FleetCommandMessage line = UnityEngine.Object.FindObjectOfType<FleetCommandMessage>();

@@ -4,6 +4,7 @@ using Facebook.Unity;
 using GooglePlayGames;
 using Ocean.Tests.Session;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Ocean.Tests.Platform
@@ -137,6 +138,15 @@ namespace Ocean.Tests.Platform
             Assert.NotEmpty(InventoryController.Instance.Items);
         }
 
+        /// <summary>
+        /// A drag on a slider to the point that far across its width.
+        /// </summary>
+        static void Slide(UnityEngine.UI.Slider slider, float across)
+        {
+            var drag = new PointerEventData(null) { position = (Vector2)slider.transform.position + new Vector2((across - 0.5f) * ((RectTransform)slider.transform).rect.width, 0) };
+            Assert.True(ExecuteEvents.Execute(slider.gameObject, drag, ExecuteEvents.dragHandler), slider.name + " takes no drag");
+        }
+
         [Fact]
         public void OptionsOpenFromTheHubTheirTabsPersistAndALanguageSwitchChangesTheTexts()
         {
@@ -144,8 +154,8 @@ namespace Ocean.Tests.Platform
             game.EnterHub();
             Game.Touch("OptionsButton");
             OptionsGeneralDialogTab general = Game.Find("General").GetComponent<OptionsGeneralDialogTab>();
-            general.MusicValueChanged(0.25f);
-            general.EffectsValueChanged(-1f);
+            Slide(general.m_musicSlider, 0.25f);
+            Slide(general.m_effectsSlider, -1f);
             game.Run(0.1);
             Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
             TextLocalizer accountId = general.GetComponentInChildren<AccountID>().GetComponent<TextLocalizer>();
@@ -158,7 +168,7 @@ namespace Ocean.Tests.Platform
             Assert.False(general.gameObject.activeSelf);
             OptionsControlsDialogTab controls = Game.Find("Controls").GetComponent<OptionsControlsDialogTab>();
             Assert.False(controls.m_stickyThrottle.isOn);
-            controls.StickyThrottleChanged(true);
+            Game.Touch(controls.m_stickyThrottle.gameObject);
             Game.Touch("LanguageTabButton");
             Game.Touch(Game.Find("Language").GetComponentsInChildren<LanguageSelectionEntry>().Single(e => e.m_languageName.text == "Deutsch").gameObject);
             Assert.Equal("de", Localization.Instance.Locale);
@@ -174,6 +184,7 @@ namespace Ocean.Tests.Platform
             Assert.Equal(0.25f, Fabric.FabricManager.Instance.GetComponentByName("Audio_Music").Volume);
             Assert.True(Fabric.FabricManager.Instance.GetComponentByName("Audio_SFX").Mute);
             Game.Touch("OptionsButton");
+            Assert.Equal(0.25f, Game.Find("General").GetComponent<OptionsGeneralDialogTab>().m_musicSlider.value);
             Game.Touch("ControlsTabButton");
             Assert.True(Game.Find("Controls").GetComponent<OptionsControlsDialogTab>().m_stickyThrottle.isOn);
             Assert.Equal("Hafen", Localization.Instance.Get("MAP_HUB"));

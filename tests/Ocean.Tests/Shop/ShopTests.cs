@@ -239,7 +239,7 @@ namespace Ocean.Tests.Shop
             // The store warning, shown once: its button keeps it from showing again.
             AlertBox warning = Shown<AlertBox>(game);
             Assert.Equal("Purchases need Google Play.", warning.m_message.Text.text);
-            Game.Touch(warning.transform.Find("OkButton").gameObject);
+            Game.Touch(warning.transform.Find("Choices/OkButton").gameObject);
             Assert.True(PlayerPrefs.HasKey(ServerEnvironment.GetKey("IAPWarningShowed")));
 
             Game.Touch("PearlStoreButton");
