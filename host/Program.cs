@@ -14,7 +14,7 @@ namespace OceanHost
     /// Starts the client: registers the first scene and the prefabs, loads scene 0, and runs the
     /// frame loop at 30 frames a second. An empty line on standard input is the touch on the title
     /// screen; a line naming a shown object ("OptionsButton", or "name N" for the N-th of that
-    /// name) is a touch on it.
+    /// name) is a touch on it; "A > B" drags the shown object A onto B.
     ///   OceanHost --server http://127.0.0.1:8080 [--seconds N] [--prefs FILE] [--touch]
     /// </summary>
     public static class Program
@@ -148,10 +148,9 @@ namespace OceanHost
         static Splashes s_touched;
 
         /// <summary>
-        /// A touch on the shown object of that name ("name N": the N-th of them), as the event
-        /// system gives it: the pointer down, up, and the click.
+        /// The shown object of that name ("name N": the N-th of them), or null, told.
         /// </summary>
-        static void Touch(string line)
+        static GameObject Shown(string line)
         {
             string name = line;
             int n = 1;
@@ -163,15 +162,47 @@ namespace OceanHost
             }
             GameObject target = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).Skip(n - 1).FirstOrDefault();
             if (target == null)
-            {
                 Console.WriteLine("[host] nothing shown named " + line);
+            return target;
+        }
+
+        /// <summary>
+        /// A touch on the shown object the line names, as the event system gives it: the pointer
+        /// down, up, and the click; "A > B" is a drag of A dropped on B.
+        /// </summary>
+        static void Touch(string line)
+        {
+            string[] drag = line.Split(" > ");
+            GameObject target = Shown(drag[drag.Length - 1].Trim());
+            GameObject dragged = drag.Length == 2 ? Shown(drag[0].Trim()) : target;
+            if (target == null || dragged == null)
+                return;
+            Console.WriteLine("[host] " + (drag.Length == 2 ? "drag " : "touch ") + line);
+            if (drag.Length == 2)
+            {
+                Drag(dragged, target);
                 return;
             }
-            Console.WriteLine("[host] touch " + line);
             PointerEventData touch = new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = target };
             ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.Execute(target, touch, ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>
+        /// A drag of an object dropped on another, as the event system gives it: the dragged
+        /// object gets the drag's start, a move and its end, the target the drop between. True
+        /// when the target takes drops.
+        /// </summary>
+        public static bool Drag(GameObject dragged, GameObject target)
+        {
+            PointerEventData drag = new PointerEventData(null) { button = PointerEventData.InputButton.Left, pointerPress = dragged, pointerDrag = dragged, position = new Vector2(0, 100) };
+            ExecuteEvents.Execute(dragged, drag, ExecuteEvents.initializePotentialDrag);
+            ExecuteEvents.Execute(dragged, drag, ExecuteEvents.beginDragHandler);
+            ExecuteEvents.Execute(dragged, drag, ExecuteEvents.dragHandler);
+            bool dropped = ExecuteEvents.Execute(target, drag, ExecuteEvents.dropHandler);
+            ExecuteEvents.Execute(dragged, drag, ExecuteEvents.endDragHandler);
+            return dropped;
         }
 
         /// <summary>

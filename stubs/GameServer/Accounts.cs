@@ -50,6 +50,10 @@ namespace OceanServer
             public readonly Dictionary<uint, DateTime> CrewRespecEnds = new Dictionary<uint, DateTime>();
             public readonly List<Achievement> Achievements = new List<Achievement>();
             public readonly List<QuestState> Dailies = new List<QuestState>();
+            /// <summary>
+            /// The week's quest; null once claimed, until the next week's comes.
+            /// </summary>
+            public QuestState Weekly;
             public uint NextQuestId = 1;
             public bool FreeReroll = true;
             public DateTime NextQuestAt;
@@ -116,19 +120,12 @@ namespace OceanServer
                 account.Resources[row.ResourceID] = value;
             }
 
-            // Fleet: every ship that costs nothing, the first one active, with the cheapest attack
-            // item fitted in its first attack slot so that it can queue for battle.
+            // Fleet: every ship that costs nothing, the first one active, unarmed: the hub
+            // tutorial has the player buy the first cannon and fit it.
             account.InventorySlots = (uint)m_data.ConfigInt("DEFAULT_INVENTORY_SLOTS", 20);
             int shipIndex = 0;
             foreach (ShipRow ship in m_data.Ships.Data.Where(r => r.BuyPrice == 0))
-            {
-                account.Items.Add(new Item { transient_id = account.NextTransientId++, type = ship.ID, context = shipIndex, index = -2 });
-                int slot = Array.FindIndex(ship.Slots ?? new string[0], s => m_data.Slots.Data.Any(r => r.IDText == s && r.SlotCategory == Ocean.Data.ItemSlotCategory.Ctg.ATTACK));
-                ItemRow weapon = m_data.Items.Data.Where(r => r.SlotCategory == Ocean.Data.ItemSlotCategory.Ctg.ATTACK).OrderBy(r => r.BuyPrice).FirstOrDefault();
-                if (slot >= 0 && weapon != null)
-                    account.Items.Add(new Item { transient_id = account.NextTransientId++, type = weapon.ID, context = shipIndex, index = slot });
-                ++shipIndex;
-            }
+                account.Items.Add(new Item { transient_id = account.NextTransientId++, type = ship.ID, context = shipIndex++, index = -2 });
             account.ActiveShip = 0;
 
             // Crew: everyone listed, none hired yet.
@@ -139,8 +136,9 @@ namespace OceanServer
             foreach (uint id in m_data.Achievements.Data.Select(r => r.ID).Distinct())
                 account.Achievements.Add(new Achievement { id = id, achieved_tier = 0, rewards_claimed = 0, progress = 0, level = 0 });
 
-            foreach (Quest quest in m_data.Quests.Data.Take(DailyQuestCount))
+            foreach (Quest quest in DailyQuests.Take(DailyQuestCount))
                 account.Dailies.Add(NewQuest(account, quest));
+            account.Weekly = NewQuest(account, WeeklyQuest);
             account.NextQuestAt = now + DailyQuestPeriod;
             account.NextWeeklyQuestAt = now + WeeklyQuestPeriod;
 

@@ -116,7 +116,8 @@ namespace OceanServer
             var crew = new Crew();
             var inventory = new Inventory();
             var achievements = new AchievementData();
-            var quests = new DailyQuestState();
+            DailyQuestState quests;
+            NewWeeklyQuest weekly = null;
             Shop shop;
             uint infamy, level;
             int activeShip;
@@ -143,12 +144,14 @@ namespace OceanServer
                     account.FreeReroll = true;
                     account.NextQuestAt = now + DailyQuestPeriod;
                 }
+                quests = QuestStateOf(account, frame, now);
+                // The week's time has come: a new week's quest replaces the one held.
                 if (now >= account.NextWeeklyQuestAt)
+                {
                     account.NextWeeklyQuestAt = now + WeeklyQuestPeriod;
-                quests.dailies.AddRange(account.Dailies);
-                quests.free_reroll_available = account.FreeReroll;
-                quests.next_quest_frame = FrameAt(frame, now, account.NextQuestAt);
-                quests.next_weekly_quest_frame = FrameAt(frame, now, account.NextWeeklyQuestAt);
+                    account.Weekly = NewQuest(account, WeeklyQuest);
+                    weekly = new NewWeeklyQuest { weekly = account.Weekly, next_weekly_quest_frame = FrameAt(frame, now, account.NextWeeklyQuestAt) };
+                }
 
                 if (now >= account.ShopExpiresAt)
                     NewShop(account, now);
@@ -164,6 +167,8 @@ namespace OceanServer
             Send(session, new ActiveShip { index = activeShip });
             Send(session, achievements);
             Send(session, quests);
+            if (weekly != null)
+                Send(session, weekly);
             Send(session, shop);
             SendOffers(session, account);
             SendGroups(session, account);

@@ -1,5 +1,5 @@
 // Stand-in for the game's server, written for this project (the real server is not available).
-// The player among others: profiles, names, leaderboards, achievements and daily quests, from the
+// The player among others: profiles, names, leaderboards, achievements and quests, from the
 // accounts' state. Battles add to it through AddScore, AddAchievementProgress and AddQuestProgress.
 using System;
 using System.Collections.Generic;
@@ -220,6 +220,21 @@ namespace OceanServer
 
         // ----- quests -----
 
+        /// <summary>
+        /// The quests table's last quest is the week's; the ones before it are the day's.
+        /// </summary>
+        Quest WeeklyQuest => m_data.Quests.Data.Last();
+
+        List<Quest> DailyQuests => m_data.Quests.Data.Take(m_data.Quests.Data.Count - 1).ToList();
+
+        /// <summary>
+        /// The quests the player holds: the day's, and the week's while it is held.
+        /// </summary>
+        static IEnumerable<QuestState> QuestsOf(Account account)
+        {
+            return account.Weekly == null ? account.Dailies : account.Dailies.Concat(new[] { account.Weekly });
+        }
+
         QuestObjective[] ObjectivesOf(QuestState state, out bool lastStep)
         {
             Quest quest = m_data.Quests.Data.FirstOrDefault(q => q.ID == state.quest_type_id);
@@ -261,8 +276,8 @@ namespace OceanServer
 
         /// <summary>
         /// For the battles (any thread): counts amount towards the objective (by its TextID) in
-        /// each daily quest whose current step has it. A step whose objectives are all reached gives
-        /// way to the next; the last one completes the quest.
+        /// each quest, the day's and the week's, whose current step has it. A step whose objectives
+        /// are all reached gives way to the next; the last one completes the quest.
         /// </summary>
         public void AddQuestProgress(string accountId, string objective, uint amount)
         {
@@ -273,7 +288,7 @@ namespace OceanServer
         {
             if (account == null)
                 return;
-            foreach (QuestState quest in account.Dailies)
+            foreach (QuestState quest in QuestsOf(account))
             {
                 bool last;
                 QuestObjective[] objectives = ObjectivesOf(quest, out last);
@@ -300,17 +315,23 @@ namespace OceanServer
 
         void SendQuests(Session session, Account account)
         {
-            DateTime now = DateTime.UtcNow;
-            uint frame = session.Rtc.FrameId();
-            var state = new DailyQuestState { free_reroll_available = account.FreeReroll, next_quest_frame = FrameAt(frame, now, account.NextQuestAt), next_weekly_quest_frame = FrameAt(frame, now, account.NextWeeklyQuestAt) };
+            Send(session, QuestStateOf(account, session.Rtc.FrameId(), DateTime.UtcNow));
+        }
+
+        /// <summary>
+        /// The player's quests as the client holds them, frame being now.
+        /// </summary>
+        DailyQuestState QuestStateOf(Account account, uint frame, DateTime now)
+        {
+            var state = new DailyQuestState { weekly = account.Weekly, free_reroll_available = account.FreeReroll, next_quest_frame = FrameAt(frame, now, account.NextQuestAt), next_weekly_quest_frame = FrameAt(frame, now, account.NextWeeklyQuestAt) };
             state.dailies.AddRange(account.Dailies);
-            Send(session, state);
+            return state;
         }
 
         void OnClaimQuestReward(Session session, ClaimQuestReward msg)
         {
             Account account = AccountOf(session);
-            QuestState quest = account.Dailies.FirstOrDefault(q => q.quest_id == msg.quest_id);
+            QuestState quest = QuestsOf(account).FirstOrDefault(q => q.quest_id == msg.quest_id);
             if (quest == null || !IsComplete(quest))
             {
                 Log("#" + session.SessionID + " quest " + msg.quest_id + " not claimable");
@@ -318,7 +339,8 @@ namespace OceanServer
                 SendQuests(session, account);
                 return;
             }
-            account.Dailies.Remove(quest);
+            if (!account.Dailies.Remove(quest))
+                account.Weekly = null;
             var added = new AddInventory();
             foreach (Reward reward in quest.reward)
             {
@@ -334,20 +356,22 @@ namespace OceanServer
         }
 
         /// <summary>
-        /// The free reroll swaps a daily quest for a new one (the next kind in the table).
+        /// The free reroll swaps a daily quest for a new one (the next of the day's kinds in the
+        /// table).
         /// </summary>
         void OnRerollDailyQuest(Session session, RerollDailyQuest msg)
         {
             Account account = AccountOf(session);
             int index = account.Dailies.FindIndex(q => q.quest_id == msg.quest_id);
-            if (index < 0 || !account.FreeReroll || m_data.Quests.Data.Count == 0)
+            List<Quest> kinds = DailyQuests;
+            if (index < 0 || !account.FreeReroll || kinds.Count == 0)
             {
                 Log("#" + session.SessionID + " quest " + msg.quest_id + " not rerolled");
                 SendQuests(session, account);
                 return;
             }
-            int kind = m_data.Quests.Data.FindIndex(q => q.ID == account.Dailies[index].quest_type_id);
-            QuestState fresh = NewQuest(account, m_data.Quests.Data[(kind + 1) % m_data.Quests.Data.Count]);
+            int kind = kinds.FindIndex(q => q.ID == account.Dailies[index].quest_type_id);
+            QuestState fresh = NewQuest(account, kinds[(kind + 1) % kinds.Count]);
             account.Dailies[index] = fresh;
             account.FreeReroll = false;
             Send(session, new NewDailyQuest { daily = fresh });

@@ -22,7 +22,8 @@ namespace Ocean.Tests.Battle
     public class ArenaTests
     {
         /// <summary>
-        /// The program in the hub with a short arena clock and no wait in the queue.
+        /// The program in the hub, the ship armed, with a short arena clock and no wait in the
+        /// queue.
         /// </summary>
         static Game AtTheHub(float wait = 1, float length = 60, float almostOver = 5)
         {
@@ -32,6 +33,7 @@ namespace Ocean.Tests.Battle
             game.Server.Arenas.LengthSeconds = length;
             game.Server.Arenas.AlmostOverSeconds = almostOver;
             game.EnterHub();
+            game.Arm();
             return game;
         }
 

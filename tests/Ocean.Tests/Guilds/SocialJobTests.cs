@@ -105,8 +105,13 @@ namespace Ocean.Tests.Guilds
             Assert.True(game.Until(() => !badge.m_notification.activeSelf));
         }
 
+        /// <summary>
+        /// The day's quests pop up on entering the hub; the quests dialog shows the week's quest, of
+        /// another kind, beside the day's. A daily is rerolled; the battles that complete it
+        /// complete the week's quest too, and both are claimed from their cards.
+        /// </summary>
         [Fact]
-        public void TheDaysQuestsPopUpAndADailyIsRerolledOnceCompletedByBattlesAndClaimedFromItsCard()
+        public void ADailyIsRerolledAndTheBattlesThatCompleteItCompleteTheWeeksQuestShownBesideIt()
         {
             using var game = Hub();
             // Entering the hub, the day's quests pop up, with nothing to reroll there.
@@ -116,22 +121,27 @@ namespace Ocean.Tests.Guilds
             Game.Touch("QuestsButton");
             DailyQuest card = Game.Shown<QuestsDialog>().m_daily[0];
             QuestState first = QuestsController.State.dailies.Single();
+            Assert.True(Game.Shown<QuestsDialog>().m_weekly.m_content.activeSelf);
+            Assert.NotEqual(first.quest_type_id, QuestsController.State.weekly.quest_type_id);
 
             Game.Touch("QuestsDaily0Reroll");
 
             Assert.True(game.Until(() => QuestsController.State.dailies.Count == 1 && QuestsController.State.dailies[0] != first));
             Assert.False(card.m_rerollButton.activeSelf);
-            // Both steps of the quest: three ships sunk, then two battles won.
+            // Both steps of the day's quest: three ships sunk, then two battles won; the week's
+            // quest counts both in its one step.
             game.Server.AddQuestProgress(MyAccount, "obj_sink_ships", 5);
-            Assert.True(game.Until(() => QuestsController.State.dailies.Single().step_index == 1));
+            Assert.True(game.Until(() => QuestsController.State.dailies.Single().step_index == 1 && QuestsController.State.weekly.progress[0] == 3));
             game.Server.AddQuestProgress(MyAccount, "obj_win_battles", 2);
-            Assert.True(game.Until(() => GameObject.Find("QuestsDaily0Claim") != null));
+            Assert.True(game.Until(() => GameObject.Find("QuestsDaily0Claim") != null && GameObject.Find("QuestsWeeklyClaim") != null));
             int pearls = OceanResources.Get(ResourceKind.HC);
 
             Game.Touch("QuestsDaily0Claim");
+            Game.Touch("QuestsWeeklyClaim");
 
             Assert.Empty(QuestsController.State.dailies);
-            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 20));
+            Assert.Null(QuestsController.State.weekly);
+            Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 20 + 50));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Ocean.Tests.Inventory
     /// <summary>
     /// The item jobs of the shipyard, each started where the player starts it: fitting by drag and
     /// drop, fusing, evolving, slotting and salvaging perks, opening a box. Each starts with the
-    /// gunner hired, whose captain level brings a second cannon and a box, and the shipyard shown.
+    /// ship armed, the gunner hired, whose captain level brings a box, and the shipyard shown.
     /// </summary>
     public partial class InventoryJobTests
     {
@@ -20,6 +20,7 @@ namespace Ocean.Tests.Inventory
         {
             var game = new Game(returning: true);
             game.EnterHub();
+            game.Arm();
             HireGunner(game);
             Game.Touch("ShipyardButton");
             Assert.True(game.Until(() => IconOf(i => i.TypeID == Box) != null));
@@ -48,8 +49,8 @@ namespace Ocean.Tests.Inventory
         }
 
         /// <summary>
-        /// The box of the captain's level-2 reward, opened from its icon in the inventory: a
-        /// cannon, a cannon perk and armour, and 200 coins.
+        /// The box of the captain's level-2 reward, opened from its icon in the inventory: two
+        /// cannons, a cannon perk and armour, and 200 coins.
         /// </summary>
         static BoxOpeningDialog OpenBox(Game game)
         {
@@ -57,7 +58,7 @@ namespace Ocean.Tests.Inventory
             var dialog = Dialog<BoxOpeningDialog>();
             Assert.True(Shows<BoxOpeningDialog>());
             Game.Touch(dialog.m_boxIcon.gameObject);
-            Assert.True(game.Until(() => dialog.m_items.childCount == 4));
+            Assert.True(game.Until(() => dialog.m_items.childCount == 5));
             return dialog;
         }
 
@@ -65,8 +66,9 @@ namespace Ocean.Tests.Inventory
         public void ADroppedItemSwapsWithTheFittedOneWhichThenMovesToTheFreeSlot()
         {
             using var game = Shipyard();
+            OpenBox(game);
             uint fitted = FittedCannon.TemporaryID;
-            uint reward = Inventory.Items.Values.Single(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
+            uint reward = Inventory.Items.Values.Last(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
 
             var first = IconOf(i => i.TemporaryID == fitted).Slot;
             Game.Drag(IconOf(i => i.TemporaryID == reward).gameObject, first.gameObject);
@@ -87,8 +89,9 @@ namespace Ocean.Tests.Inventory
         public void FusingACannonIntoTheFittedOneGivesItsXpForItsFusePrice()
         {
             using var game = Shipyard();
+            OpenBox(game);
             var target = FittedCannon;
-            uint material = Inventory.Items.Values.Single(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
+            uint material = Inventory.Items.Values.Last(i => i.TypeID == Cannon && i.Context == -1).TemporaryID;
             game.Run(0.3);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
 

@@ -56,7 +56,7 @@ namespace Ocean.Tests.Inventory
 
         /// <summary>
         /// The gunner hired on the crew screen: the captain reaches level 2, whose reward brings a
-        /// cannon and a box.
+        /// box.
         /// </summary>
         static void HireGunner(Game game)
         {
@@ -104,14 +104,14 @@ namespace Ocean.Tests.Inventory
             Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.SC_CREW) == crewCoins - 500));
             Game.Touch(Crew.m_hurry.gameObject);
 
-            // Hurried 60 s for 2 pearls; the captain's level 2 brings 1000 coins, 500 crew coins,
-            // a cannon and a box, shown in the level-up dialog.
+            // Hurried 60 s for 2 pearls; the captain's level 2 brings 1000 coins, 500 crew coins
+            // and a box, shown in the level-up dialog.
             Assert.True(game.Until(() => Captain.Level == 2 && Shows<CaptainLevelUpDialog>()));
             Assert.Equal(1, CrewController.GetLevel(Gunner));
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<CrewCompletedPopup>());
             var reward = Dialog<CaptainLevelUpDialog>();
             Assert.Equal(new[] { PriceLabel.FormatCurrency(1000, true), PriceLabel.FormatCurrency(500, true) }, reward.m_resources.GetComponentsInChildren<PriceLabel>().Select(l => l.m_price.text));
-            Assert.Equal(2, reward.m_items.childCount);
+            Assert.Equal(1, reward.m_items.childCount);
             Assert.True(game.Until(() => captain.m_captainLevel.text == "2"));
             Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.HC) == hc - 2 && OceanResources.Get(ResourceType.Type.SC_CREW) == crewCoins));
 
@@ -119,7 +119,6 @@ namespace Ocean.Tests.Inventory
             Assert.Equal((1, 2u), (CrewController.GetLevel(Gunner), Captain.Level));
             Assert.Equal(hc - 2, OceanResources.Get(ResourceType.Type.HC));
             Assert.IsType<InventoryBox>(Inventory.Items.Values.Single(i => i.TypeID == Box));
-            Assert.Equal(2, Inventory.Items.Values.Count(i => i.TypeID == Cannon));
         }
 
         [Fact]

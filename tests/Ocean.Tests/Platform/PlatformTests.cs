@@ -99,6 +99,7 @@ namespace Ocean.Tests.Platform
             game.Server.Arenas.QueueSeconds = 0;
             game.Server.Arenas.WaitSeconds = 0.5f;
             game.EnterHub();
+            game.Arm();
 
             Object.FindObjectOfType<HubController>().GetComponentsInChildren<MatchMakingView>(true).Single().GoToMatchmaking();
             Assert.True(game.Until(() => ArenaController.Instance != null && ArenaController.Instance.ArenaState == Ocean.Proto.ArenaState.State.STARTED));

@@ -108,6 +108,31 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
+        /// The first ship armed as a player arms it (a new account's comes unarmed): the shop's
+        /// cannon dropped in the cart and bought, then, once the shop is left (leftShop runs
+        /// there), dragged from the shipyard's inventory onto the ship; back at the hub.
+        /// </summary>
+        public void Arm(Action leftShop = null)
+        {
+            uint cannon = BaseItemRow.GetRow<BaseItemRow>("cannon_1").ID;
+            Touch("ShopButton");
+            ShopItemIcon offer = null;
+            Xunit.Assert.True(Until(() => (offer = Find("Shop").GetComponent<ShopUI>().m_items.GetComponentsInChildren<ShopItemIcon>().FirstOrDefault(i => i.Msg.type == cannon && i.GetComponent<CanvasGroup>() == null)) != null), "the shop sells no cannon");
+            Drag(offer.gameObject, Find("ShoppingCart"));
+            Touch("ShoppingCartBuyButton");
+            Xunit.Assert.True(Until(() => InventoryController.Instance.ContainsItemInInventory(cannon)), "no cannon was bought");
+            Touch("ShopBackButton");
+            leftShop?.Invoke();
+            Touch("ShipyardButton");
+            BaseItemIcon icon = null;
+            Xunit.Assert.True(Until(() => (icon = UnityEngine.Object.FindObjectsOfType<BaseItemIcon>().FirstOrDefault(i => i.Slot != null && i.Item != null && i.Item.TypeID == cannon)) != null), "the cannon is not in the inventory");
+            Drag(icon.gameObject, FittingShip.Instance.gameObject);
+            // Fitted, its icon takes touches again once the drag's fading goes.
+            Xunit.Assert.True(Until(() => icon.Item.Context == InventoryController.Instance.ActiveShip && icon.GetComponent<CanvasGroup>() == null), "the cannon was not fitted");
+            Touch("ShipyardBackButton");
+        }
+
+        /// <summary>
         /// The program started again (a reboot and a new login), back in the hub with what the
         /// server sends a new session.
         /// </summary>
@@ -141,18 +166,12 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
-        /// A drag of a shown object dropped on another, as the event system gives it: the dragged
-        /// object gets the drag's start, a move and its end, the target the drop between.
+        /// A drag of a shown object dropped on another, as the host's console gives it.
         /// </summary>
         public static void Drag(GameObject dragged, GameObject target)
         {
             Xunit.Assert.True(dragged.activeInHierarchy && target.activeInHierarchy, dragged.name + " or " + target.name + " is not shown");
-            var drag = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left, pointerPress = dragged, pointerDrag = dragged, position = new Vector2(0, 100) };
-            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.initializePotentialDrag);
-            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler);
-            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
-            Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(target, drag, UnityEngine.EventSystems.ExecuteEvents.dropHandler), target.name + " takes no drop");
-            UnityEngine.EventSystems.ExecuteEvents.Execute(dragged, drag, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
+            Xunit.Assert.True(OceanHost.Program.Drag(dragged, target), target.name + " takes no drop");
         }
 
         /// <summary>

@@ -153,6 +153,7 @@ namespace Ocean.Tests.Session
         {
             using var game = new Game(returning: true);
             game.EnterHub();
+            game.Arm();
             Game.Touch("ShipyardButton");
             ItemIcon cannon = null;
             Assert.True(game.Until(() => (cannon = UnityEngine.Object.FindObjectsOfType<ItemIcon>().FirstOrDefault(i => i.Slot != null)) != null));

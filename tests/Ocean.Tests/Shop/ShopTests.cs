@@ -213,11 +213,12 @@ namespace Ocean.Tests.Shop
                 g.Server.Arenas.LengthSeconds = 2;
                 g.Server.Arenas.AlmostOverSeconds = 1;
             });
-            // Gold spent first, as the wallet starts full.
+            // Gold spent first, as the wallet starts full; then the ship armed.
             DropInCart(OpenShop(game), "cannon_2", "box_common");
             Game.Touch("ShoppingCartBuyButton");
             Assert.True(game.Until(() => Gold == 4100));
             Game.Touch("ShopBackButton");
+            game.Arm();
             Object.FindObjectOfType<HubController>().GetComponentsInChildren<MatchMakingView>(true).Single().GoToMatchmaking();
             ArenaResultsUI results = Shown<ArenaResultsUI>(game);
             Assert.True(results.m_rewardsWithAds.activeSelf);

@@ -24,11 +24,12 @@ namespace Ocean.Tests.Social
 
         /// <summary>
         /// From the first hub to the first battle, by the touches the tutorial leaves open: the
-        /// gunner hired on the crew screen and his talent picked, then the battle, whose end (lost
-        /// or won) ends the tutorial for good.
+        /// gunner hired on the crew screen and his talent picked, the first cannon bought in the
+        /// shop and fitted in the shipyard, then the battle, whose end (lost or won) ends the
+        /// tutorial for good.
         /// </summary>
         [Fact]
-        public void ANewPlayerIsLedFromTheCrewToTheFirstBattleWhichEndsTheTutorial()
+        public void ANewPlayerIsLedFromTheCrewThroughShopAndShipyardToTheFirstBattleWhichEndsTheTutorial()
         {
             using var game = new Game();
             game.Server.Arenas.QueueSeconds = 0;
@@ -54,8 +55,12 @@ namespace Ocean.Tests.Social
             Game.Touch(CrewUI.Instance.m_talentPanel.m_activate.gameObject);
             Assert.Equal(HubTutorialFlow.State.TalentDone, HubTutorialFlow.CurrentState);
 
-            // Back on the hub the battle is next; its queue may not be left.
+            // Back on the hub the shop is next, then the shipyard, where the cannon is fitted.
             Game.Touch("CrewBackButton");
+            Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Shop && OnlyOpen(flow, flow.m_shop)));
+            game.Arm(() => Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Shipyard && OnlyOpen(flow, flow.m_shipyard))));
+
+            // Then the battle; its queue may not be left.
             Assert.True(game.Until(() => HubTutorialFlow.CurrentState == HubTutorialFlow.State.Battle && OnlyOpen(flow, flow.m_battle)));
             Game.Touch("BattleButton");
             Assert.False(MatchMakingView.Instance.m_backButton.activeSelf);
