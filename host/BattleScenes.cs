@@ -485,6 +485,8 @@ namespace OceanHost
             MatchMakingView matchmaking = view.AddComponent<MatchMakingView>();
             matchmaking.m_uiToDisableWhenMatchFound = new GameObject[0];
             matchmaking.m_loadingTipPrefab = EngineHost.CreateAsset(() => new GameObject("LoadingTip"));
+            // The weapon notice's shipyard button shows the hub's shipyard view.
+            matchmaking.m_shipyard = root.transform.Find("Shipyard").gameObject;
             matchmaking.m_hubButtons = Scenes.Child(root, "HubButtons");
             Scenes.Button(matchmaking.m_hubButtons, "BattleButton", matchmaking.GoToMatchmaking);
             matchmaking.m_backButton = Scenes.Button(view, "BackButton", matchmaking.OnBackButton).gameObject;

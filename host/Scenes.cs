@@ -80,8 +80,9 @@ namespace OceanHost
             root.AddComponent<LeaderboardsController>();
             root.AddComponent<ChatController>();
             SessionScenes.AddToHub(root);
-            BattleScenes.AddToHub(root);
+            // The shipyard view first: the matchmaking's weapon notice shows it.
             ShipyardScenes.AddToHub(root);
+            BattleScenes.AddToHub(root);
             ShopScenes.AddToHub(root);
             SocialScenes.AddToHub(root);
             Wire(root);

@@ -99,7 +99,7 @@ namespace OceanHost
             GameObject root = new GameObject("Disconnected");
             root.SetActive(false);
             DisconnectedDialog dialog = root.AddComponent<DisconnectedDialog>();
-            dialog.m_udpFailurePrefab = EngineHost.CreateAsset(() => Alert("ALERT_UDP_FAILURE"));
+            dialog.m_udpFailurePrefab = EngineHost.CreateAsset(() => Alert("ALERT_UDP_FAILURE", "OkButton"));
             dialog.m_reconnect = Scenes.Button(root, "ReconnectButton", dialog.Reconnect).gameObject;
             dialog.m_forumLink = Scenes.Button(root, "ForumButton", dialog.OpenForumLink).gameObject;
             Scenes.Wire(root);
@@ -254,7 +254,7 @@ namespace OceanHost
             GameObject account = Scenes.Child(general.gameObject, "AccountID");
             account.AddComponent<TextLocalizer>().TextID = "OPTIONS_ACCOUNT_ID";
             AccountID accountId = account.AddComponent<AccountID>();
-            accountId.m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED")).GetComponent<AlertBox>();
+            accountId.m_copySucceededAlert = EngineHost.CreateAsset(() => Alert("ALERT_COPIED", "OkButton")).GetComponent<AlertBox>();
             Scenes.Button(account, "CopyButton", accountId.CopyIDToClipboard);
             OpenURL links = Scenes.Child(general.gameObject, "Links").AddComponent<OpenURL>();
             Scenes.Button(links.gameObject, "ForumButton", links.GoToForums);

@@ -135,7 +135,9 @@ namespace OceanHost
         /// labels of the box's and the captain's rewards, the animated box icon and the tip it
         /// fades in, the fuse dialog's own drop area, the perk slot and stat prefabs, and the
         /// buttons of the item dialogs (the box icon opens the box, the item info's perk slots
-        /// open the perk fitting) and of the ship dialogs. Called after Scenes.Wire(root).
+        /// open the perk fitting) and of the ship dialogs, and the close buttons of the dialogs
+        /// their buttons may leave no way out of (talent needed, fuse, evolution, perk fitting).
+        /// Called after Scenes.Wire(root).
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -191,6 +193,8 @@ namespace OceanHost
             Scenes.OnTouch(info.m_perkSlotPrefab, info.FitPerksClicked);
             Scenes.OnTouch(info.m_fuseButton, info.FuseClicked);
             Scenes.OnTouch(info.m_evolveButton, info.EvolveClicked);
+            foreach (GameObject dialog in new[] { assets.TalentRequiredDialog, assets.FuseDialog, assets.EvolutionDialog, assets.PerkFitDialog })
+                SocialScenes.Close(dialog);
         }
 
         /// <summary>

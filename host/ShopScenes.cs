@@ -96,8 +96,8 @@ namespace OceanHost
         /// What the wired objects need beside them: the shop's time left, the item, box and perk
         /// info dialogs' buy buttons (and sell buttons, the perk's salvage button), which buy the
         /// shop icon they were opened from, the pay dialogs' ok buttons, the offer dialog's close
-        /// button and the close buttons of the info dialogs and the pearl store. Called after
-        /// Scenes.Wire(root).
+        /// button and the close buttons of the info dialogs, the pearl store and the buy-missing
+        /// dialog. Called after Scenes.Wire(root).
         /// </summary>
         public static void AfterWire(GameObject root)
         {
@@ -120,7 +120,7 @@ namespace OceanHost
             Scenes.Button(perk.m_salvageGroup, "SalvageButton", perk.SalvageClicked);
             BoxInfoDialog box = assets.BoxInfoDialog.GetComponent<BoxInfoDialog>();
             Scenes.Button(box.m_buyGroup, "BuyButton", box.BuyClicked);
-            foreach (GameObject dialog in new[] { assets.ItemInfoDialog, assets.PerkInfoDialog, assets.BoxInfoDialog, assets.IAPShopDialog })
+            foreach (GameObject dialog in new[] { assets.ItemInfoDialog, assets.PerkInfoDialog, assets.BoxInfoDialog, assets.IAPShopDialog, assets.BuyMissingResourcesDialog })
                 SocialScenes.Close(dialog);
         }
     }

@@ -157,6 +157,8 @@ namespace OceanHost
             member.m_reject = Scenes.Button(member.gameObject, "RejectButton", member.Reject).gameObject;
             member.m_approve = Scenes.Button(member.gameObject, "ApproveButton", member.Approve).gameObject;
             member.m_cancelInvite = Scenes.Button(member.gameObject, "CancelInviteButton", member.CancelInvite).gameObject;
+            // Where no action is shown, its close button.
+            Close(member.gameObject);
 
             GuildOptionsDialog options = assets.GuildOptionsDialog.GetComponent<GuildOptionsDialog>();
             options.m_description = Input(options.gameObject, "GuildOptionsDescription", text => options.ValidateDescription());
@@ -199,7 +201,7 @@ namespace OceanHost
                 GameObject go = new GameObject("GuildInvitationMessage");
                 GuildInvitationMessage invitation = go.AddComponent<GuildInvitationMessage>();
                 invitation.m_name = Scenes.Child(go, "Invitation");
-                invitation.m_name.AddComponent<TextLocalizer>();
+                invitation.m_name.AddComponent<TextLocalizer>().TextID = "GUILD_INVITATION";
                 invitation.m_buttonRoot = Scenes.Child(go, "Buttons");
                 Scenes.Button(invitation.m_buttonRoot, "AcceptButton", invitation.Accept);
                 Scenes.Button(invitation.m_buttonRoot, "RefuseButton", invitation.Reject);

@@ -22,10 +22,10 @@ namespace Ocean.Tests.Battle
     public class ArenaTests
     {
         /// <summary>
-        /// The program in the hub, the ship armed, with a short arena clock and no wait in the
-        /// queue.
+        /// The program in the hub, the ship armed (unarmed runs while the cannon bought is not yet
+        /// fitted), with a short arena clock and no wait in the queue.
         /// </summary>
-        static Game AtTheHub(float wait = 1, float length = 60, float almostOver = 5)
+        static Game AtTheHub(float wait = 1, float length = 60, float almostOver = 5, Action unarmed = null)
         {
             var game = new Game(returning: true);
             game.Server.Arenas.QueueSeconds = 0;
@@ -33,7 +33,7 @@ namespace Ocean.Tests.Battle
             game.Server.Arenas.LengthSeconds = length;
             game.Server.Arenas.AlmostOverSeconds = almostOver;
             game.EnterHub();
-            game.Arm();
+            game.Arm(unarmed);
             return game;
         }
 
@@ -132,7 +132,15 @@ namespace Ocean.Tests.Battle
         [Fact]
         public void TheBattleButtonQueuesWithItsFiguresTheBackButtonCancelsAndTheNextQueueEntersAnArena()
         {
-            using var game = AtTheHub();
+            // Unarmed, the button's notice leads to the shipyard.
+            using var game = AtTheHub(unarmed: () =>
+            {
+                Game.Touch("BattleButton");
+                ConfirmationDialog notice = Game.Shown<ConfirmationDialog>();
+                Assert.Equal("MI_NO_ATTACK_ITEMS", notice.m_text.TextID);
+                Game.Touch(notice.m_buttonGroup.transform.Find("OkButton").gameObject);
+                Assert.True(Game.Find("Shipyard").activeInHierarchy);
+            });
             game.Server.Arenas.QueueSeconds = 60;
 
             Game.Touch("BattleButton");

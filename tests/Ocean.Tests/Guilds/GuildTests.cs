@@ -215,6 +215,7 @@ namespace Ocean.Tests.Guilds
 
             other.Send(new InviteToGroup { group_type = Group.Type.Guild, user = Me });
             Assert.True(other.Until(() => Object.FindObjectOfType<GuildInvitationMessage>() != null));
+            Assert.Equal("Invitation to Corsairs", Object.FindObjectOfType<GuildInvitationMessage>().m_name.GetComponent<TextLocalizer>().Text.text);
             Game.Touch("RefuseButton");
             Assert.True(other.Until(() => other.Got.OfType<GroupMessage>().Any(m => m.deny != null && m.deny.joiner == Me)));
 

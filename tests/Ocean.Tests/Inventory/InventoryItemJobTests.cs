@@ -171,6 +171,12 @@ namespace Ocean.Tests.Inventory
         public void TheFittedCannonEvolvesFeedingTwoCannonsOnceTheGunnerHasHisFirstTalent()
         {
             using var game = Shipyard();
+            // Without the talent, evolving shows the talent needed; its close button leaves it.
+            InfoOfFittedCannon().EvolveClicked();
+            Assert.True(Shows<TalentRequiredDialog>());
+            Game.Touch("TalentRequiredDialogClose");
+            Assert.False(Shows<TalentRequiredDialog>());
+            Game.Touch("ItemInfoDialogClose");
             Game.Touch("CrewButton");
             Game.Touch(CrewUI.Instance.m_talentPanel.m_activate.gameObject);
             Assert.Contains("gunner_1", CrewController.UniqueTalents);

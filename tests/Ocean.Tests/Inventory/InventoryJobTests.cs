@@ -200,6 +200,10 @@ namespace Ocean.Tests.Inventory
             Game.Touch(CrewUI.Instance.m_layoutGroup.GetChild((int)Engineer - 1).gameObject);
             Game.Touch(Crew.m_train.gameObject);
             Assert.True(Shows<BuyMissingResourcesDialog>());
+            // Declined by its close button, then taken.
+            Game.Touch("BuyMissingResourcesDialogClose");
+            Assert.False(Shows<BuyMissingResourcesDialog>() || CrewController.IsTraining(Engineer));
+            Game.Touch(Crew.m_train.gameObject);
             Game.Touch(Dialog<BuyMissingResourcesDialog>().transform.Find("OkButton").gameObject);
             Assert.True(CrewController.IsTraining(Engineer));
             Assert.True(game.Until(() => OceanResources.Get(ResourceType.Type.HC) == hc - 2 && OceanResources.Get(ResourceType.Type.SC_CREW) == 0));
