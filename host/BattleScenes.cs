@@ -269,7 +269,7 @@ namespace OceanHost
             hud.m_exitButton = Scenes.Child(go, "ExitButton");
             hud.m_exitButton.AddComponent<InstanceExitButton>();
             // Each shows once the arena's state or the player's boat asks for it.
-            foreach (GameObject panel in new[] { hud.m_preBattle, hud.m_observer, hud.m_battleHasEnded, hud.m_exitButton })
+            foreach (GameObject panel in new[] { hud.m_controls, hud.m_preBattle, hud.m_observer, hud.m_battleHasEnded, hud.m_exitButton })
                 panel.SetActive(false);
 
             PlayerHealthbar health = Scenes.Child(go, "PlayerHealthbar").AddComponent<PlayerHealthbar>();

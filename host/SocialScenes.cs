@@ -238,8 +238,10 @@ namespace OceanHost
             // A border for each rarity.
             card.m_borders = new Sprite[StaticData.Quests.Data.Max(q => q.Rarity)];
             card.m_objectivePrefab = Scenes.Prefab<QuestObjectiveUI>("QuestObjective");
-            card.m_claimButton = Scenes.Button(card.gameObject, name + "Claim", card.ClaimReward).gameObject;
-            card.m_rerollButton = Scenes.Button(card.gameObject, name + "Reroll", card.Reroll).gameObject;
+            // The claim and reroll buttons are in the content, which an empty card hides.
+            card.m_content = Scenes.Child(card.gameObject, "Content");
+            card.m_claimButton = Scenes.Button(card.m_content, name + "Claim", card.ClaimReward).gameObject;
+            card.m_rerollButton = Scenes.Button(card.m_content, name + "Reroll", card.Reroll).gameObject;
             return card;
         }
 

@@ -93,6 +93,26 @@ namespace Ocean.Tests.Battle
         }
 
         /// <summary>
+        /// Until the fight starts, and a little more: the controls it shows take touches once their
+        /// scripts have started, the frame after.
+        /// </summary>
+        static void UntilFighting(Game game)
+        {
+            Assert.True(game.Until(() => Fighting));
+            game.Run(0.1);
+        }
+
+        /// <summary>
+        /// A press and release on the fire button.
+        /// </summary>
+        static void Press(FireButton fire)
+        {
+            PointerEventData touch = Pointer(fire.transform.position);
+            fire.OnPointerDown(touch);
+            fire.OnPointerUp(touch);
+        }
+
+        /// <summary>
         /// A press and release on the fire button once the selected skill may fire again (a bot's
         /// stun locks it for a while).
         /// </summary>
@@ -101,9 +121,7 @@ namespace Ocean.Tests.Battle
             FireButton fire = Game.Find("FireButton").GetComponent<FireButton>();
             Skill skill = AimingSelector.Instance.SelectedAiming.GetSelectedSkill();
             Assert.True(game.Until(() => skill.TotalCooldown() == 0, 5), "the skill never came off its cooldown");
-            PointerEventData touch = Pointer(fire.transform.position);
-            fire.OnPointerDown(touch);
-            fire.OnPointerUp(touch);
+            Press(fire);
             return skill;
         }
 
@@ -147,7 +165,14 @@ namespace Ocean.Tests.Battle
 
             game.Server.Arenas.QueueSeconds = 0;
             Game.Touch("BattleButton");
-            Assert.True(game.Until(() => InArena));
+            // Before the fight, a press on the fire button, whenever it shows, throws nothing.
+            Assert.True(game.Until(() =>
+            {
+                FireButton fire = Game.Shown<FireButton>();
+                if (fire != null && !Fighting)
+                    Press(fire);
+                return InArena && Fighting;
+            }));
             Assert.Equal(2, InstanceController.ArenaInfo.teams.Count);
             Assert.Equal(3, Boats.Count(b => b.Player.Team == InstanceController.Instance.PlayerTeam));
         }
@@ -160,7 +185,7 @@ namespace Ocean.Tests.Battle
         public void TheStickSailsTheBoatAndARemoteBoatIsShownWhereItSails()
         {
             using var game = InTheArena();
-            Assert.True(game.Until(() => Fighting));
+            UntilFighting(game);
             Boat facing = Facing;
             Vector3 start = Own.transform.position, facingStart = facing.transform.position;
 
@@ -180,7 +205,7 @@ namespace Ocean.Tests.Battle
         public void TheFireButtonHitsTheLockedTargetAndMissesWhenAimedAway()
         {
             using var game = InTheArena();
-            Assert.True(game.Until(() => Fighting));
+            UntilFighting(game);
             Game.Touch(UnityEngine.Object.FindObjectOfType<SkillIcon>().gameObject);
             Boat target = Facing;
             Game.Touch("NextTargetButton");

@@ -142,6 +142,8 @@ namespace Ocean.Tests.Guilds
             Assert.Empty(QuestsController.State.dailies);
             Assert.Null(QuestsController.State.weekly);
             Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 20 + 50));
+            // The claimed cards show no claim button.
+            Assert.Null(GameObject.Find("QuestsDaily0Claim") ?? GameObject.Find("QuestsWeeklyClaim"));
         }
     }
 }
