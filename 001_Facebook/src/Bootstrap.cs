@@ -59,6 +59,12 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     public LoginInfo LoginInfo { get; private set; }
 
     /// <summary>
+    /// A Google Play Games identity that came before the login was done, posted once it is.
+    /// </summary>
+    string m_gpgUserId;
+    string m_gpgAuthCode;
+
+    /// <summary>
     /// Kept in PlayerPrefs, because choosing an account reboots and destroys this object.
     /// </summary>
     public string SelectedAccount
@@ -221,7 +227,11 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     void OnLoadMap(Ocean.Proto.LoadMap msg)
     {
         if (Status == State.CONNECTING_REALTIME)
+        {
             Status = State.DONE;
+            if (m_gpgUserId != null)
+                SetGPGIdentity(m_gpgUserId, m_gpgAuthCode);
+        }
     }
 
     void Fail(State state, LoginResponse response)
@@ -301,10 +311,17 @@ public class Bootstrap : SingletonPersistentBehaviour<Bootstrap>
     }
 
     /// <summary>
-    /// Links a Google Play Games identity to this game account.
+    /// Links a Google Play Games identity to this game account; before the login is done there is
+    /// no account to link to yet, so the identity is kept until then.
     /// </summary>
     public void SetGPGIdentity(string userId, string serverAuthCode)
     {
+        if (Status != State.DONE)
+        {
+            m_gpgUserId = userId;
+            m_gpgAuthCode = serverAuthCode;
+            return;
+        }
         StartCoroutine(CoSetGPGIdentity(userId, serverAuthCode));
     }
 

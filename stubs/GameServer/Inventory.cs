@@ -658,12 +658,12 @@ namespace OceanServer
         /// <summary>
         /// The item cheat panel's give: a new one of each item, perk and box kind asked for whose
         /// rarity is asked for (items also of an evolution asked for), while the inventory has room;
-        /// then the whole inventory.
+        /// then the items given (AddInventory), as a box's opening sends them.
         /// </summary>
         void OnDebugCheatItems(Session session, DebugCheatItems msg)
         {
             Account account = AccountOf(session);
-            Inventory inventory;
+            var add = new AddInventory();
             lock (m_accountsLock)
             {
                 var rows = new List<BaseItemRow>();
@@ -674,36 +674,27 @@ namespace OceanServer
                 if (msg.boxes)
                     rows.AddRange(m_data.Boxes.Data);
                 foreach (BaseItemRow row in rows.Where(r => msg.rarity.Contains((uint)r.Rarity) && InventoryCount(account) < account.InventorySlots))
-                    NewInventoryItem(account, row.ID);
-                inventory = InventoryOf(account);
+                    add.items.Add(ItemToSend(NewInventoryItem(account, row.ID)));
             }
-            Send(session, inventory);
+            if (add.items.Count > 0)
+                Send(session, add);
         }
 
         /// <summary>
         /// The item cheat panel's clear: the items in the inventory go (those fitted on ships stay);
-        /// then the whole inventory.
+        /// then the items cleared (RemoveInventory).
         /// </summary>
         void OnDebugClearInventory(Session session)
         {
             Account account = AccountOf(session);
-            Inventory inventory;
+            var remove = new RemoveInventory();
             lock (m_accountsLock)
             {
+                remove.items.AddRange(account.Items.Where(i => i.context == -1).Select(i => new Item { transient_id = i.transient_id }));
                 account.Items.RemoveAll(i => i.context == -1);
-                inventory = InventoryOf(account);
             }
-            Send(session, inventory);
-        }
-
-        /// <summary>
-        /// The whole inventory, as the hub's state sends it (under the accounts' lock).
-        /// </summary>
-        Inventory InventoryOf(Account account)
-        {
-            var inventory = new Inventory { slots = account.InventorySlots };
-            inventory.items.AddRange(account.Items.Select(ItemToSend));
-            return inventory;
+            if (remove.items.Count > 0)
+                Send(session, remove);
         }
     }
 }

@@ -88,6 +88,22 @@ namespace Ocean.Tests.Platform
         }
 
         /// <summary>
+        /// A player signed in to Play Games on the device before the first start: the silent
+        /// sign-in's identity is linked once the login is done, and the options show it synched.
+        /// </summary>
+        [Fact]
+        public void APlayerSignedInToGooglePlayBeforeTheFirstStartIsLinked()
+        {
+            using var game = new Game(returning: true);
+            PlayGamesPlatform.TestSignIn("gpg-3003", "auth-code");
+            game.EnterHub();
+
+            Assert.True(game.Until(() => PlayerPrefs.HasKey(GooglePlayToken)));
+            Game.Touch("OptionsButton");
+            Assert.True(Game.Find("GooglePlayGamesButton").GetComponent<GooglePlayGamesButton>().m_synchedText.activeSelf);
+        }
+
+        /// <summary>
         /// A player who survived a win before wins again (the debug menu's Win!): the results offer
         /// the share, which writes the shipped share image and is counted in the analytics, as the
         /// match's frame rate is.
@@ -126,6 +142,11 @@ namespace Ocean.Tests.Platform
             Game.Touch(DebugEntry("PlayerIndicators"));
             Assert.False(PlayerIndicators.Instance.gameObject.activeSelf);
             int held = InventoryController.Instance.Items.Count;
+            // The shipyard's grid, built at its first opening, shows what the cheats change.
+            Game.Touch("ShipyardButton");
+            Assert.True(game.Until(() => InventoryArea.Instance.m_grid.childCount > 1));
+            Game.Touch("ShipyardBackButton");
+            System.Func<bool> gridShowsInventory = () => InventoryArea.Instance.m_grid.GetComponentsInChildren<BaseItemIcon>().Length == InventoryController.Instance.Items.Values.Count(i => i.Context == -1);
 
             Game.Touch(DebugEntry("Cheat items"));
             Assert.True(Object.FindObjectOfType<DebugConsole>() == null);
@@ -134,9 +155,15 @@ namespace Ocean.Tests.Platform
             // Every kind and rarity is ticked: one of each, as far as the inventory has room.
             Assert.True(game.Until(() => InventoryController.Instance.Items.Count > held));
             Assert.Contains(InventoryController.Instance.Items.Values, i => i is InventoryBox);
+            Game.Touch("ShipyardButton");
+            Assert.True(game.Until(gridShowsInventory, 1));
+            Game.Touch("ShipyardBackButton");
             Game.Touch("ClearButton");
             Assert.True(game.Until(() => InventoryController.Instance.Items.Values.All(i => i.Context != -1)));
             Assert.NotEmpty(InventoryController.Instance.Items);
+            Game.Touch("ShipyardButton");
+            Assert.True(game.Until(gridShowsInventory, 1));
+            Game.Touch("ShipyardBackButton");
             // Closed, the panel gives the debug console back.
             Game.Touch("CloseCheatsButton");
             Assert.NotNull(Object.FindObjectOfType<DebugConsole>());
@@ -167,6 +194,19 @@ namespace Ocean.Tests.Platform
             Game.Touch("CopyButton");
             Assert.Equal(Bootstrap.AccountGUID, GUIUtility.systemCopyBuffer);
             Assert.Contains(Object.FindObjectsOfType<AlertBox>(), a => a.m_message.Text.text == "Copied.");
+            // The forum link opens the address of config.csv's FORUM_URL.
+            TextWriter console = System.Console.Out;
+            var opened = new StringWriter();
+            System.Console.SetOut(opened);
+            try
+            {
+                Game.Touch("ForumButton");
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+            Assert.Contains("OpenURL: https://forum.example.com/", opened.ToString());
 
             Game.Touch("ControlsTabButton");
             Assert.False(general.gameObject.activeSelf);
