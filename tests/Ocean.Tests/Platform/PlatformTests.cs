@@ -193,7 +193,9 @@ namespace Ocean.Tests.Platform
             Assert.Equal("Account ID: " + Bootstrap.AccountGUID, accountId.Text.text);
             Game.Touch("CopyButton");
             Assert.Equal(Bootstrap.AccountGUID, GUIUtility.systemCopyBuffer);
-            Assert.Contains(Object.FindObjectsOfType<AlertBox>(), a => a.m_message.Text.text == "Copied.");
+            AlertBox copied = Object.FindObjectsOfType<AlertBox>().Single(a => a.m_message.Text.text == "Copied.");
+            Game.Touch(copied.GetComponentInChildren<UnityEngine.UI.Button>().gameObject);
+            Assert.True(game.Until(() => copied == null));
             // The forum link opens the address of config.csv's FORUM_URL.
             TextWriter console = System.Console.Out;
             var opened = new StringWriter();
