@@ -146,7 +146,12 @@ namespace Ocean.Tests.Platform
             Game.Touch("ShipyardButton");
             Assert.True(game.Until(() => InventoryArea.Instance.m_grid.childCount > 1));
             Game.Touch("ShipyardBackButton");
-            System.Func<bool> gridShowsInventory = () => InventoryArea.Instance.m_grid.GetComponentsInChildren<BaseItemIcon>().Length == InventoryController.Instance.Items.Values.Count(i => i.Context == -1);
+            void GridShowsInventory()
+            {
+                Game.Touch("ShipyardButton");
+                Assert.True(game.Until(() => InventoryArea.Instance.m_grid.GetComponentsInChildren<BaseItemIcon>().Length == InventoryController.Instance.Items.Values.Count(i => i.Context == -1), 1));
+                Game.Touch("ShipyardBackButton");
+            }
 
             Game.Touch(DebugEntry("Cheat items"));
             Assert.True(Object.FindObjectOfType<DebugConsole>() == null);
@@ -155,15 +160,11 @@ namespace Ocean.Tests.Platform
             // Every kind and rarity is ticked: one of each, as far as the inventory has room.
             Assert.True(game.Until(() => InventoryController.Instance.Items.Count > held));
             Assert.Contains(InventoryController.Instance.Items.Values, i => i is InventoryBox);
-            Game.Touch("ShipyardButton");
-            Assert.True(game.Until(gridShowsInventory, 1));
-            Game.Touch("ShipyardBackButton");
+            GridShowsInventory();
             Game.Touch("ClearButton");
             Assert.True(game.Until(() => InventoryController.Instance.Items.Values.All(i => i.Context != -1)));
             Assert.NotEmpty(InventoryController.Instance.Items);
-            Game.Touch("ShipyardButton");
-            Assert.True(game.Until(gridShowsInventory, 1));
-            Game.Touch("ShipyardBackButton");
+            GridShowsInventory();
             // Closed, the panel gives the debug console back.
             Game.Touch("CloseCheatsButton");
             Assert.NotNull(Object.FindObjectOfType<DebugConsole>());
