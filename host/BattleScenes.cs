@@ -246,7 +246,8 @@ namespace OceanHost
             Joystick stick = Scenes.Child(hud.m_controls, "Joystick").AddComponent<Joystick>();
             stick.m_background = UI<Image>(stick.gameObject, "Background");
             stick.m_background.rectTransform.sizeDelta = new Vector2(200, 200);
-            stick.m_background.transform.localPosition = new Vector3(150, 150, 0);
+            // The stick's centre is its background's: a press there holds it still.
+            stick.transform.localPosition = new Vector3(150, 150, 0);
             stick.m_joystick = UI<Image>(stick.m_background.gameObject, "Stick");
             if (weapons)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
@@ -14,7 +15,10 @@ namespace OceanHost
     /// Starts the client: registers the first scene and the prefabs, loads scene 0, and runs the
     /// frame loop at 30 frames a second. An empty line on standard input is the touch on the title
     /// screen; a line naming a shown object ("OptionsButton", or "name N" for the N-th of that
-    /// name) is a touch on it; "A > B" drags the shown object A onto B.
+    /// name) is a touch on it; "A > B" drags the shown object A onto B; "NAME = TEXT" types TEXT
+    /// into the shown input field NAME ("NAME =" empties it); "Escape" is the back key, down for
+    /// one frame; "NAME @ X Y [S]" presses NAME at its centre, drags to X, Y screen units from
+    /// there, holds S seconds (0 when left out) and lets go; "?" prints what the screen shows.
     ///   OceanHost --server http://127.0.0.1:8080 [--seconds N] [--prefs FILE] [--touch]
     /// </summary>
     public static class Program
@@ -69,7 +73,7 @@ namespace OceanHost
                     if (line.Length == 0)
                         ++touches;
                     else
-                        Touch(line);
+                        Line(line);
                 }
                 if ((touches > 0 || touchAtOnce) && Touch())
                     touches = 0;
@@ -164,6 +168,146 @@ namespace OceanHost
             if (target == null)
                 Console.WriteLine("[host] nothing shown named " + line);
             return target;
+        }
+
+        /// <summary>
+        /// A console line other than the title screen's touch: what is on the screen, the back
+        /// key, typing into a field, a held press, or a touch or drag.
+        /// </summary>
+        public static void Line(string line)
+        {
+            int typed = line.IndexOf(" =");
+            int held = line.IndexOf(" @ ");
+            if (line == "?")
+                PrintScreen();
+            else if (line == "Escape")
+                Input.SimulateKeyDown(KeyCode.Escape);
+            else if (typed > 0)
+                Type(line.Substring(0, typed), line.Substring(typed + 2).TrimStart());
+            else if (held > 0)
+                Hold(line.Substring(0, held), line.Substring(held + 3).Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            else
+                Touch(line);
+        }
+
+        /// <summary>
+        /// Text typed into the shown input field of that name, replacing its text: each character
+        /// as the field takes it (its validator and its length limit), its listeners told.
+        /// </summary>
+        static void Type(string name, string text)
+        {
+            GameObject target = Shown(name);
+            InputField field = target == null ? null : target.GetComponent<InputField>();
+            if (field == null || !field.isActiveAndEnabled || !field.interactable)
+            {
+                Console.WriteLine("[host] no input field shown named " + name);
+                return;
+            }
+            string typed = "";
+            foreach (char c in text)
+            {
+                char added = field.onValidateInput == null ? c : field.onValidateInput(typed, typed.Length, c);
+                if (added != '\0' && (field.characterLimit <= 0 || typed.Length < field.characterLimit))
+                    typed += added;
+            }
+            Console.WriteLine("[host] type " + name + ": " + typed);
+            field.text = typed;
+        }
+
+        /// <summary>
+        /// A press held on the shown object of that name: X, Y (screen units the pointer moves from
+        /// its centre) and S (the seconds it is held, 0 when left out).
+        /// </summary>
+        static void Hold(string name, string[] at)
+        {
+            float[] n = at.Select(a => float.TryParse(a, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+            if (n.Length < 2 || n.Length > 3 || n.Any(float.IsNaN))
+            {
+                Console.WriteLine("[host] a press is \"NAME @ X Y [S]\"");
+                return;
+            }
+            GameObject target = Shown(name);
+            if (target == null)
+                return;
+            HeldPress press = new GameObject("HeldPress").AddComponent<HeldPress>();
+            press.m_target = target;
+            press.m_by = new Vector2(n[0], n[1]);
+            press.m_seconds = n.Length > 2 ? n[2] : 0;
+            Console.WriteLine("[host] press " + name + " @ " + string.Join(" ", at));
+        }
+
+        /// <summary>
+        /// A press held through the frames, as the event system gives it: the pointer down at the
+        /// target's centre, the next frame moved by m_by (a drag when it moves), held m_seconds
+        /// (real time), then up there; then it is gone.
+        /// </summary>
+        public sealed class HeldPress : MonoBehaviour
+        {
+            public GameObject m_target;
+            public Vector2 m_by;
+            public float m_seconds;
+
+            IEnumerator Start()
+            {
+                Vector2 centre = m_target.transform is RectTransform rect ? (Vector2)rect.TransformPoint(rect.rect.center) : (Vector2)m_target.transform.position;
+                PointerEventData pointer = new PointerEventData(null) { button = PointerEventData.InputButton.Left, position = centre, pressPosition = centre, pointerPress = m_target };
+                ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.pointerDownHandler);
+                yield return null;
+                bool moved = m_by.magnitude > 0;
+                if (moved)
+                {
+                    pointer.pointerDrag = m_target;
+                    pointer.position = centre + m_by;
+                    pointer.delta = m_by;
+                    ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.initializePotentialDrag);
+                    ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.beginDragHandler);
+                    ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.dragHandler);
+                }
+                // Held for the user's seconds, whatever the frames' pace.
+                for (float until = Time.realtimeSinceStartup + m_seconds; Time.realtimeSinceStartup < until;)
+                    yield return null;
+                ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.pointerUpHandler);
+                if (moved)
+                    ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.endDragHandler);
+                Destroy(gameObject);
+            }
+        }
+
+        /// <summary>
+        /// What the screen shows: each shown object that takes a touch, a drag, a drop or typing,
+        /// by the name a line gives it, with the texts shown inside it (an input field's own
+        /// text first); then the shown texts under none of them. Scenes.Wire's blank placeholders
+        /// (no child, and only a scroll area or a button that calls nothing) are left out.
+        /// </summary>
+        static void PrintScreen()
+        {
+            GameObject[] shown = UnityEngine.Object.FindObjectsOfType<GameObject>();
+            Func<GameObject, bool> takes = g =>
+            {
+                Behaviour[] handlers = g.GetComponents<Behaviour>().Where(b => b.isActiveAndEnabled && (b is IEventSystemHandler || b is InputField)).ToArray();
+                return handlers.Length > 0 && (g.transform.childCount > 0 || !handlers.All(h => h is ScrollRect || h is Button button && button.onClick.GetPersistentEventCount() == 0));
+            };
+            Func<Transform, GameObject> takerOf = t =>
+            {
+                for (; t != null; t = t.parent)
+                {
+                    if (takes(t.gameObject))
+                        return t.gameObject;
+                }
+                return null;
+            };
+            ILookup<GameObject, string> texts = UnityEngine.Object.FindObjectsOfType<InputField>().Select(f => (f.transform, f.text))
+                .Concat(UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => (t.transform, t.text)))
+                .Where(t => !string.IsNullOrEmpty(t.text)).ToLookup(t => takerOf(t.transform), t => t.text);
+            Console.WriteLine("[host] on the screen:");
+            foreach (GameObject taker in shown.Where(takes))
+            {
+                GameObject[] named = shown.Where(g => g.name == taker.name).ToArray();
+                string line = named.Length > 1 ? taker.name + " " + (Array.IndexOf(named, taker) + 1) : taker.name;
+                Console.WriteLine("[host]   " + line + (texts.Contains(taker) ? ": " + string.Join(" | ", texts[taker]) : ""));
+            }
+            foreach (string text in texts[null])
+                Console.WriteLine("[host]   \"" + text + "\"");
         }
 
         /// <summary>

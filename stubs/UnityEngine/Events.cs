@@ -11,6 +11,8 @@ namespace UnityEngine.Events
     {
         internal List<Delegate> m_listeners = new List<Delegate>();
         public void RemoveAllListeners() => m_listeners.Clear();
+        // The listeners the scene set; here every listener is counted, the host's and the scripts'.
+        public int GetPersistentEventCount() => m_listeners.Count;
         // A copy for a cloned object: a listener on an object of the clone's source calls that
         // object's copy (the engine's persistent listeners are retargeted so).
         internal UnityEventBase CloneEvent(Func<object, object> copyOf)

@@ -205,6 +205,33 @@ namespace Ocean.Tests.Battle
         }
 
         /// <summary>
+        /// The host's console, fed lines as a user types them: a chat line typed and sent, the
+        /// back key's exit prompt in the hub, the stick held ahead in the arena and let go.
+        /// </summary>
+        [Fact]
+        public void TheConsolesLinesTypeAChatLinePressTheBackKeyAndHoldTheStick()
+        {
+            using var game = AtTheHub();
+            foreach (string line in new[] { "ChatButton", "GlobalChatLine = Land ho", "GlobalChatSend" })
+                OceanHost.Program.Line(line);
+            Assert.True(game.Until(() => UnityEngine.Object.FindObjectsOfType<HubChatMessage>().Any(m => m.m_message.text == "Land ho")), "the line was not sent");
+            OceanHost.Program.Line("CloseChatButton");
+            OceanHost.Program.Line("Escape");
+            game.Run(0.1);
+            Assert.Equal("Do you really want to leave?", UnityEngine.Object.FindObjectOfType<ConfirmationDialog>().m_text.Text.text);
+            OceanHost.Program.Line("ConfirmationDialogClose");
+
+            OceanHost.Program.Line("BattleButton");
+            Assert.True(game.Until(() => InArena), "no arena");
+            UntilFighting(game);
+            Vector3 start = Own.transform.position;
+            OceanHost.Program.Line("Joystick @ 0 100 1");
+            game.Run(1.5);
+            Assert.True(Vector3.Dot(Own.transform.position - start, Own.transform.forward) > 2, "moved " + (Own.transform.position - start));
+            Assert.Equal(0, Own.GetThrottle());
+        }
+
+        /// <summary>
         /// The cannon chosen on its skill icon, the target locked with the target button: the fire
         /// button's shot takes the cannon's damage off it. Turned away and unlocked, the next shot
         /// falls in the water.
