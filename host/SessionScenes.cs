@@ -240,7 +240,7 @@ namespace OceanHost
         /// <summary>
         /// The options dialog: the general tab, shown first (volumes, name change, account id with
         /// its copy button, platform buttons, links), the controls tab and the language tab, each
-        /// with its tab button; and the logout dialog's texts and button.
+        /// with its tab button; and the logout dialog's texts and buttons.
         /// </summary>
         static OptionsDialog BuildOptions(GameObject parent)
         {
@@ -289,6 +289,7 @@ namespace OceanHost
                 logout.m_facebookLocalizationID = "OPTIONS_FACEBOOK_LOGOUT";
                 logout.m_googlePlayGamesLocalizationID = "OPTIONS_GOOGLE_PLAY_LOGOUT";
                 Scenes.Button(logout.gameObject, "LogoutButton", logout.LogoutClicked);
+                SocialScenes.Close(logout.gameObject);
             }
             return dialog;
         }

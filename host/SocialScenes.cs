@@ -79,7 +79,8 @@ namespace OceanHost
             quests.m_notification = login.m_notification = questsButton;
             root.GetComponent<QuestsController>().m_questLoginDialog = login;
 
-            NameDialog(dialogs);
+            // The name change may be left; the Tutorial map's name choice (BattleScenes) may not.
+            Close(NameDialog(dialogs).gameObject);
         }
 
         /// <summary>

@@ -60,6 +60,34 @@ namespace Ocean.Tests.Guilds
             Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - OceanResources.ConvertToHC(new Price(ResourceKind.SC_NAME_CHANGE, 1))));
         }
 
+        /// <summary>
+        /// The name change left by its close button: back in the options, with no name or fee
+        /// sent (the name typed is still free on the server for another player).
+        /// </summary>
+        [Fact]
+        public void TheNameChangeIsLeftByItsCloseButtonWithoutANameOrAFee()
+        {
+            using var game = Hub();
+            string name = PlayerName.Name;
+            int pearls = OceanResources.Get(ResourceKind.HC);
+            Game.Touch("OptionsButton");
+            Game.Touch(Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton);
+            var dialog = Game.Shown<InputNameDialog>();
+            dialog.m_input.text = "Blackbeard";
+            Assert.True(game.Until(() => dialog.m_button.blocksRaycasts));
+
+            Game.Touch("InputNameDialogClose");
+
+            Assert.False(dialog.gameObject.activeInHierarchy);
+            Assert.NotNull(Game.Shown<OptionsDialog>());
+            using var other = new Harbour(game);
+            other.Send(new SetName { name = "Blackbeard" });
+            Assert.True(other.Until(() => other.Got.OfType<SetNameResult>().Count() == 2));
+            Assert.True(other.Got.OfType<SetNameResult>().Last().success);
+            Assert.Equal(name, PlayerName.Name);
+            Assert.Equal(pearls, OceanResources.Get(ResourceKind.HC));
+        }
+
         [Fact]
         public void ALeaderboardListsThePlayersByScoreAndARowOpensTheirProfile()
         {

@@ -45,6 +45,11 @@ namespace Ocean.Tests.Platform
             Game.Touch(button.gameObject);
             FacebookLogoutDialog logout = Game.Find("FacebookLogoutDialog").GetComponent<FacebookLogoutDialog>();
             Assert.Equal("Log out of Facebook", logout.m_headerText.Text.text);
+            // Touched by mistake, its close leaves it, and the options still show the link.
+            Game.Touch("FacebookLogoutDialogClose");
+            Assert.False(logout.gameObject.activeSelf);
+            Assert.True(FB.IsLoggedIn && button.gameObject.activeInHierarchy && button.m_synchedText.activeSelf);
+            Game.Touch(button.gameObject);
             Game.Touch("LogoutButton");
             Assert.False(FB.IsLoggedIn);
             Assert.False(logout.gameObject.activeSelf);
