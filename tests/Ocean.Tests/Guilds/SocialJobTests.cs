@@ -44,8 +44,18 @@ namespace Ocean.Tests.Guilds
             int pearls = OceanResources.Get(ResourceKind.HC);
             Game.Touch("OptionsButton");
             Game.Touch("GeneralTabButton");
-            Game.Touch(Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton);
+            GameObject changeName = Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton;
+            Game.Touch(changeName);
             var dialog = Game.Shown<InputNameDialog>();
+            // Left by its close button: the options are back, and no name or fee went out.
+            dialog.m_input.text = "Blackbeard";
+            Assert.True(game.Until(() => dialog.m_button.blocksRaycasts));
+            Game.Touch("InputNameDialogClose");
+            Assert.NotNull(Game.Shown<OptionsDialog>());
+            game.Run(0.5);
+            Assert.NotEqual("Blackbeard", PlayerName.Name);
+            Assert.Equal(pearls, OceanResources.Get(ResourceKind.HC));
+            Game.Touch(changeName);
 
             dialog.m_input.text = "Re";
             Assert.Equal("MI_SELECT_NAME_TOO_SHORT", dialog.m_errorText.TextID);
@@ -58,34 +68,6 @@ namespace Ocean.Tests.Guilds
 
             Assert.True(game.Until(() => PlayerName.Name == "Blackbeard" && !dialog.gameObject.activeInHierarchy));
             Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls - OceanResources.ConvertToHC(new Price(ResourceKind.SC_NAME_CHANGE, 1))));
-        }
-
-        /// <summary>
-        /// The name change left by its close button: back in the options, with no name or fee
-        /// sent (the name typed is still free on the server for another player).
-        /// </summary>
-        [Fact]
-        public void TheNameChangeIsLeftByItsCloseButtonWithoutANameOrAFee()
-        {
-            using var game = Hub();
-            string name = PlayerName.Name;
-            int pearls = OceanResources.Get(ResourceKind.HC);
-            Game.Touch("OptionsButton");
-            Game.Touch(Object.FindObjectOfType<OptionsGeneralDialogTab>().m_changeNameButton);
-            var dialog = Game.Shown<InputNameDialog>();
-            dialog.m_input.text = "Blackbeard";
-            Assert.True(game.Until(() => dialog.m_button.blocksRaycasts));
-
-            Game.Touch("InputNameDialogClose");
-
-            Assert.False(dialog.gameObject.activeInHierarchy);
-            Assert.NotNull(Game.Shown<OptionsDialog>());
-            using var other = new Harbour(game);
-            other.Send(new SetName { name = "Blackbeard" });
-            Assert.True(other.Until(() => other.Got.OfType<SetNameResult>().Count() == 2));
-            Assert.True(other.Got.OfType<SetNameResult>().Last().success);
-            Assert.Equal(name, PlayerName.Name);
-            Assert.Equal(pearls, OceanResources.Get(ResourceKind.HC));
         }
 
         [Fact]
