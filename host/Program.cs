@@ -282,16 +282,16 @@ namespace OceanHost
         static void PrintScreen()
         {
             GameObject[] shown = UnityEngine.Object.FindObjectsOfType<GameObject>();
-            Func<GameObject, bool> takes = g =>
+            GameObject[] takers = shown.Where(g =>
             {
                 Behaviour[] handlers = g.GetComponents<Behaviour>().Where(b => b.isActiveAndEnabled && (b is IEventSystemHandler || b is InputField)).ToArray();
                 return handlers.Length > 0 && (g.transform.childCount > 0 || !handlers.All(h => h is ScrollRect || h is Button button && button.onClick.GetPersistentEventCount() == 0));
-            };
+            }).ToArray();
             Func<Transform, GameObject> takerOf = t =>
             {
                 for (; t != null; t = t.parent)
                 {
-                    if (takes(t.gameObject))
+                    if (takers.Contains(t.gameObject))
                         return t.gameObject;
                 }
                 return null;
@@ -300,9 +300,10 @@ namespace OceanHost
                 .Concat(UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => (t.transform, t.text)))
                 .Where(t => !string.IsNullOrEmpty(t.text)).ToLookup(t => takerOf(t.transform), t => t.text);
             Console.WriteLine("[host] on the screen:");
-            foreach (GameObject taker in shown.Where(takes))
+            ILookup<string, GameObject> byName = shown.ToLookup(g => g.name);
+            foreach (GameObject taker in takers)
             {
-                GameObject[] named = shown.Where(g => g.name == taker.name).ToArray();
+                GameObject[] named = byName[taker.name].ToArray();
                 string line = named.Length > 1 ? taker.name + " " + (Array.IndexOf(named, taker) + 1) : taker.name;
                 Console.WriteLine("[host]   " + line + (texts.Contains(taker) ? ": " + string.Join(" | ", texts[taker]) : ""));
             }
