@@ -307,7 +307,10 @@ namespace OceanHost
             {
                 hud.m_resultsPrefab = EngineHost.CreateAsset(BuildResults);
                 UI<Text>(hud.m_preBattle, "Timer").gameObject.AddComponent<PreBattleTimer>();
-                UI<Text>(go, "Clock").gameObject.AddComponent<ArenaClock>();
+                // The clock shows from the fight's start, on the player's controls or on the
+                // spectator's panel.
+                foreach (GameObject panel in new[] { hud.m_controls, hud.m_observer })
+                    UI<Text>(panel, "Clock").gameObject.AddComponent<ArenaClock>();
                 Scenes.Child(go, "CaptureProgress").AddComponent<CaptureProgress>();
                 foreach (bool own in new[] { true, false })
                 {

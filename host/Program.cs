@@ -317,6 +317,11 @@ namespace OceanHost
         /// </summary>
         static void Touch(string line)
         {
+            // The touch's release is read in a frame before its click, as on a device what the
+            // click opens is updated from the next frame on: a release closes the tooltips that
+            // were open, and the one the click opens stays until the next touch.
+            Input.SimulateMouseButtonUp(0);
+            EngineHost.Step(FrameSeconds);
             string[] drag = line.Split(" > ");
             GameObject target = Shown(drag[drag.Length - 1].Trim());
             GameObject dragged = drag.Length == 2 ? Shown(drag[0].Trim()) : target;

@@ -311,8 +311,10 @@ namespace Ocean.Tests.Battle
             Text timer = Game.Find("Timer").GetComponent<Text>();
             Assert.True(game.Until(() => timer.text != ""));
             Assert.Matches("^Battle starts in [12] seconds?$", timer.text);
+            Assert.Null(GameObject.Find("Clock"));
             Assert.True(game.Until(() => Fighting));
             Assert.Null(GameObject.Find("Timer"));
+            Assert.Matches("^0:0[0-8]$", Game.Find("Clock").GetComponent<Text>().text);
 
             // Into the zone in the middle, steering at it as the player would.
             Joystick stick = Game.Find("Joystick").GetComponent<Joystick>();

@@ -171,15 +171,17 @@ namespace Ocean.Tests.Session
             Game.Touch(cannon.gameObject);
             Assert.True(game.Until(() => Game.Shown<ItemInfoDialog>() != null));
 
-            Game.Touch(Game.Shown<ItemInfoDialog>().m_stats.GetComponentInChildren<Stat>().gameObject);
+            // Touched on the console: the tooltip stays after the touch that opened it, and the
+            // next touch, on the next stat, closes it.
+            OceanHost.Program.Line("Stat(Clone)");
+            game.Run(0.1);
             ToolTipContent tip = Game.Shown<ToolTipContent>();
             Assert.Equal(OceanHost.SessionScenes.TopmostCanvasTag, tip.transform.parent.gameObject.tag);
             Assert.Equal("Cooldown", tip.m_text.Text.text);
-            game.Run(0.1);
-            Assert.True(tip != null);
-            Input.SimulateMouseButtonUp(0);
+            OceanHost.Program.Line("Stat(Clone) 2");
             game.Run(0.1);
             Assert.True(tip == null);
+            Assert.NotEqual("Cooldown", Game.Shown<ToolTipContent>().m_text.Text.text);
         }
 
         /// <summary>
