@@ -228,7 +228,8 @@ namespace OceanHost
         /// <summary>
         /// The combat HUD on its canvas: the backplane a drag on the screen turns the camera on,
         /// the controls (the stick, and with weapons the fire, target and zoom buttons), the
-        /// player's health bar, the connection warning and the minimap, the kill feed and its
+        /// spectator's panel with its Previous and Next buttons, the exit button, the player's
+        /// health bar, the connection warning and the minimap, the kill feed and its
         /// counters, the fleet command menu and messages, buff rows; with weapons also the arena's
         /// clock, pre-battle timer, capture bar, ship lists and results screen.
         /// </summary>
@@ -266,6 +267,9 @@ namespace OceanHost
 
             hud.m_preBattle = Scenes.Child(go, "PreBattle");
             hud.m_observer = Scenes.Child(go, "Observer");
+            // The spectator steps through the team's boats.
+            foreach (ChangeObserver.Direction direction in new[] { ChangeObserver.Direction.Previous, ChangeObserver.Direction.Next })
+                UI<Image>(hud.m_observer, direction.ToString()).gameObject.AddComponent<ChangeObserver>().m_direction = direction;
             hud.m_battleHasEnded = Scenes.Child(go, "BattleHasEnded");
             hud.m_exitButton = Scenes.Child(go, "ExitButton");
             hud.m_exitButton.AddComponent<InstanceExitButton>();
@@ -392,11 +396,17 @@ namespace OceanHost
             return go;
         }
 
+        /// <summary>
+        /// prefabs/RemoteBoat: another player's boat, which a touch on its hull targets and the
+        /// spectator's camera can follow.
+        /// </summary>
         static GameObject BuildRemoteBoat()
         {
             GameObject go = new GameObject("RemoteBoat");
             RemoteBoat boat = go.AddComponent<RemoteBoat>();
             boat.m_predictor = go.AddComponent<Predictor>();
+            go.AddComponent<ClickableShip>();
+            go.AddComponent<ObserverCameraController>().enabled = false;
             go.AddComponent<PlayerIndicatorController>();
             return go;
         }
@@ -416,6 +426,9 @@ namespace OceanHost
             indicator.m_hudGroupCanvas = UI<Canvas>(go, "Arrow");
             indicator.m_hudGroupCanvasGroup = indicator.m_hudGroupCanvas.gameObject.AddComponent<CanvasGroup>();
             indicator.m_healthbar = BuildHealthbar(indicator.m_playerGroupCanvas.gameObject);
+            // The boat's name label; a touch on it targets the boat.
+            indicator.m_name = UI<Text>(indicator.m_playerGroupCanvas.gameObject, "Name");
+            indicator.m_name.gameObject.AddComponent<ClickableShipPart>();
             indicator.m_fleetCommandMarkers = Scenes.Child(indicator.m_playerGroupCanvas.gameObject, "FleetCommandMarkers").transform;
             indicator.m_fleetCommandMarkerPrefab = EngineHost.CreateAsset(() =>
             {

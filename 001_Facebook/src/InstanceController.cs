@@ -432,6 +432,9 @@ public class InstanceController : SingletonBehaviour<InstanceController>
 			Players.TryGetValue(msg.source_player, out killer);
 		boat.HP = 0;
 		boat.Kill(true, msg.position != null ? msg.position.ToUnity() : boat.transform.position, msg.orientation);
+		// The sunk boat stays in the match; the HUD turns to spectating.
+		if (boat.Player.ID == PlayerID && SingletonBehaviour<CombatHUD>.Instance != null)
+			SingletonBehaviour<CombatHUD>.Instance.SetPlayerBoat(null);
 		if (OnPlayerDeath != null)
 			OnPlayerDeath(killer != null ? DeathReason.KILLED : DeathReason.UNKNOWN, boat.Player, killer, msg.weapon_type_idSpecified ? msg.weapon_type_id : (uint?)null);
 	}

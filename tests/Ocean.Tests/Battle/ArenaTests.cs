@@ -243,6 +243,12 @@ namespace Ocean.Tests.Battle
             UntilFighting(game);
             Game.Touch(UnityEngine.Object.FindObjectOfType<SkillIcon>().gameObject);
             Boat target = Facing;
+            // A touch on its hull locks it, a second frees it.
+            GameObject hull = target.GetComponentInChildren<ClickableShipPart>().gameObject;
+            Game.Touch(hull);
+            Assert.Same(target, Own.GetComponent<Targeting>().CurrentTarget);
+            Game.Touch(hull);
+            Assert.Null(Own.GetComponent<Targeting>().CurrentTarget);
             Game.Touch("NextTargetButton");
             Assert.Same(target, Own.GetComponent<Targeting>().CurrentTarget);
 
@@ -268,7 +274,8 @@ namespace Ocean.Tests.Battle
         /// floating number, and stuns (effects.csv cannon_stun, a BUFF_TARGET of the perk
         /// "stunned"): the debuff's icon shows for the row's 2 seconds, the skills locked with it.
         /// Sailing into the enemy row, the player's boat sinks under their fire, its camera turns
-        /// observer, and the kill feed names the bot that sank it.
+        /// observer, and the kill feed names the bot that sank it. The HUD turns to spectating:
+        /// its Next button follows a teammate, its exit button leaves for the hub.
         /// </summary>
         [Fact]
         public void BotHitsStunTheBoatShowOnItsHealthBarsAndSinkIt()
@@ -296,6 +303,15 @@ namespace Ocean.Tests.Battle
             KillMessage line = feed.GetComponentInChildren<KillMessage>();
             Assert.Equal(InstanceController.Instance.Players[InstanceController.PlayerID].Name, line.m_killed.text);
             Assert.StartsWith("Bot ", line.m_killer.text);
+
+            // Spectating: Next follows a teammate's boat, the exit button leaves for the hub.
+            Game.Find("Observer");
+            Assert.Null(GameObject.Find("Controls"));
+            Game.Touch("Next");
+            Boat watched = ObserverCameraController.Current.GetComponent<Boat>();
+            Assert.True(watched != Own && watched.Player.Team == InstanceController.Instance.PlayerTeam, watched.name);
+            Game.Touch("ExitButton");
+            Assert.True(game.Until(() => Game.Scene == OceanHost.Scenes.Hub && Game.HubShown));
         }
 
         /// <summary>
