@@ -130,8 +130,9 @@ namespace OceanHost
         /// <summary>
         /// The hub's UI that handles no server message itself: the dialog stack and the dialogs it
         /// shows, the options dialog with the button that opens it, the topmost canvas, the camera
-        /// that asks before the game exits, the player indicators, and the debug map list and item
-        /// cheat panel the hub's debug entries open. Called before Scenes.Wire(root).
+        /// that asks before the game exits with its look-around area, the player indicators, and
+        /// the debug map list and item cheat panel the hub's debug entries open. Called before
+        /// Scenes.Wire(root).
         /// </summary>
         public static void AddToHub(GameObject root)
         {
@@ -140,6 +141,15 @@ namespace OceanHost
             GameObject camera = Scenes.Child(root, "Camera");
             camera.AddComponent<Camera>();
             camera.AddComponent<HubGameExitButton>();
+            // The invisible area that turns the camera by a drag and zooms it by a pinch or the
+            // scroll wheel, within limits that take the camera's view at rest.
+            GameObject look = Scenes.Child(camera, "HubCameraArea");
+            look.AddComponent<InputReceiver>();
+            HubCameraController controller = look.AddComponent<HubCameraController>();
+            controller.m_limitsX = new Vector2(-180, 180);
+            controller.m_limitsY = new Vector2(-45, 45);
+            controller.m_minFov = 30;
+            controller.m_maxFov = 60;
             Scenes.Child(root, "PlayerIndicators").AddComponent<PlayerIndicators>();
 
             // The canvas dragged icons are moved onto while they follow the pointer.

@@ -38,8 +38,9 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// The hub's asset table, the captain's and the resources' bars, the shipyard and the crew
-        /// views (inactive) and the hub's buttons that show them. Called before Scenes.Wire(root).
+        /// The hub's asset table, the captain's and the resources' bars, the shipyard (with the
+        /// area whose drag turns its ship) and the crew views (inactive) and the hub's buttons
+        /// that show them. Called before Scenes.Wire(root).
         /// </summary>
         public static void AddToHub(GameObject root)
         {
@@ -75,6 +76,11 @@ namespace OceanHost
             FittingShip fitting = Scenes.Child(shipyard, "FittingShip").AddComponent<FittingShip>();
             fitting.m_inventoryArea = inventory;
             fitting.m_upgradeButton = Scenes.Button(fitting.gameObject, "UpgradeButton", fitting.Upgrade).gameObject;
+            // The fitted ship's root, which a drag across the invisible area over it turns.
+            fitting.m_ship = Scenes.Child(fitting.gameObject, "Ship").transform;
+            GameObject turn = Scenes.Child(shipyard, "ShipRotateArea");
+            turn.AddComponent<InputReceiver>();
+            turn.AddComponent<ShipyardShipRotate>().m_shipRoot = fitting.m_ship;
             // The hub tutorial's drop area over the fitted ship, shown in its equip step.
             TutorialShipyardDropArea drop = Scenes.Child(shipyard, "TutorialShipyardDropArea").AddComponent<TutorialShipyardDropArea>();
             drop.m_fittingShip = fitting;

@@ -21,10 +21,10 @@ namespace OceanHost
         }
 
         /// <summary>
-        /// The screens and their buttons on the hub: the shop view with its cart and the button
-        /// that opens it, the pearl store's button, the offers' buttons, the store dialogs'
-        /// product tiles and the store warning. Called before
-        /// Scenes.Wire(root).
+        /// The screens and their buttons on the hub: the shop view with its cart, its background
+        /// (which takes entries back out of the cart) and the button that opens it, the pearl
+        /// store's button, the offers' buttons, the store dialogs' product tiles and the store
+        /// warning. Called before Scenes.Wire(root).
         /// </summary>
         public static void AddToHub(GameObject root)
         {
@@ -55,6 +55,8 @@ namespace OceanHost
             cart.m_shopController = root.GetComponent<ShopController>();
             cart.m_priceLabelPrefab = priceLabel;
             cart.m_buyGroup = Scenes.Button(cart.gameObject, "ShoppingCartBuyButton", cart.Buy).gameObject.AddComponent<CanvasGroup>();
+            // A cart entry dropped on the shop's background leaves the cart.
+            Scenes.Child(shop, "ShopBackground").AddComponent<ShopBackgroundArea>().m_shoppingCartArea = cart;
 
             GameObject shopButton = Scenes.Button(root, "ShopButton", () => shop.SetActive(true)).gameObject;
             shopButton.AddComponent<ShopButton>();

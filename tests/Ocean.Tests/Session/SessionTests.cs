@@ -47,6 +47,12 @@ namespace Ocean.Tests.Session
                 Assert.Equal(resources.values[i], OceanResources.Get(resources.types[i]));
             Assert.Equal(infamy.value, Captain.Infamy);
             Assert.Equal(level.level, Captain.Level);
+
+            // A drag to the right across the camera's look-around area turns the view left.
+            Transform camera = Game.Find("HubCameraArea").GetComponentInParent<Camera>().transform;
+            float heading = camera.localEulerAngles.y;
+            Game.Swipe("HubCameraArea", 100);
+            Assert.InRange(Maths.WrapAngleDeg(camera.localEulerAngles.y - heading), -10, -5);
         }
 
         [Fact]

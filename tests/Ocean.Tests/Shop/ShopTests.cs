@@ -75,8 +75,15 @@ namespace Ocean.Tests.Shop
             int gold = Gold;
             ShopItemIcon cannon = Icon(shop, "cannon_1"), armor = Icon(shop, "armor_1");
 
-            DropInCart(shop, "cannon_1", "armor_1");
-            Assert.Equal(300, Game.Find("ShoppingCart").GetComponent<ShoppingCartArea>().m_buyButtonPriceRoot.GetComponentInChildren<PriceLabel>().Cost.Value);
+            ShoppingCartArea cart = Game.Find("ShoppingCart").GetComponent<ShoppingCartArea>();
+            DropInCart(shop, "cannon_1", "armor_1", "box_common");
+            Assert.Equal(800, cart.m_buyButtonPriceRoot.GetComponentInChildren<PriceLabel>().Cost.Value);
+            // The box's copy in the cart, dragged onto the shop's background, leaves the cart; its
+            // entry on the shelf is shown again.
+            ShopItemIcon box = Icon(shop, "box_common");
+            Game.Drag(cart.m_root.GetComponentsInChildren<ShopItemIcon>().Single(i => i.Msg == box.Msg).gameObject, Game.Find("ShopBackground"));
+            Assert.Equal(300, cart.m_buyButtonPriceRoot.GetComponentInChildren<PriceLabel>().Cost.Value);
+            Assert.True(game.Until(() => box.GetComponent<CanvasGroup>() == null));
             Game.Touch("ShoppingCartBuyButton");
 
             Assert.True(game.Until(() => Gold == gold - 300 && Inventory.ContainsItemInInventory(cannon.Msg.type) && Inventory.ContainsItemInInventory(armor.Msg.type)));
