@@ -279,7 +279,7 @@ namespace Ocean.Tests.Guilds
             Game.Touch("ChatButton");
             Game.Touch("GuildChatTab");
 
-            Assert.True(game.Until(() => Object.FindObjectsOfType<HubChatMessage>().Any(m => m.m_message.text == "Welcome aboard")));
+            Assert.True(game.Until(() => Object.FindObjectsOfType<HubChatMessage>().Any(m => m.m_message.text == "Welcome aboard") && Object.FindObjectsOfType<SystemChatMessage>().Any()));
             Assert.Single(Object.FindObjectsOfType<SystemChatMessage>());
         }
     }
