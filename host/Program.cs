@@ -238,8 +238,8 @@ namespace OceanHost
 
         /// <summary>
         /// A press held through the frames, as the event system gives it: the pointer down at the
-        /// target's centre, the next frame moved by m_by (a drag when it moves), held m_seconds
-        /// (real time), then up there; then it is gone.
+        /// target's centre, the next frame moved by m_by (a drag begun at the centre when it moves),
+        /// held m_seconds (real time), then up there; then it is gone.
         /// </summary>
         public sealed class HeldPress : MonoBehaviour
         {
@@ -257,10 +257,10 @@ namespace OceanHost
                 if (moved)
                 {
                     pointer.pointerDrag = m_target;
-                    pointer.position = centre + m_by;
-                    pointer.delta = m_by;
                     ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.initializePotentialDrag);
                     ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.beginDragHandler);
+                    pointer.position = centre + m_by;
+                    pointer.delta = m_by;
                     ExecuteEvents.Execute(m_target, pointer, ExecuteEvents.dragHandler);
                 }
                 // Held for the user's seconds, whatever the frames' pace.

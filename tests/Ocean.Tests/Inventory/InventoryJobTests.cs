@@ -224,11 +224,13 @@ namespace Ocean.Tests.Inventory
             Assert.True(game.Until(() => ships.m_root.childCount == 2));
             ShipButton Ship(uint type) => ships.m_root.GetComponentsInChildren<ShipButton>().Single(b => b.TypeID == type);
             int coins = OceanResources.Get(ResourceType.Type.SC_ITEM);
-            // A drag across the area over the ship turns it, a screen's width a whole turn.
+            // The console's press moved across the area over the ship turns it while held, a
+            // screen's width a whole turn; let go, the ship goes back to its heading.
             Transform ship = FittingShip.Instance.m_ship;
             float heading = ship.localEulerAngles.y;
-            Game.Swipe("ShipRotateArea", Screen.width / 10f);
-            Assert.Equal(-36, Maths.WrapAngleDeg(ship.localEulerAngles.y - heading), 0.5f);
+            OceanHost.Program.Line(FormattableString.Invariant($"ShipRotateArea @ {Screen.width / 10f} 0 1"));
+            Assert.True(game.Until(() => Math.Abs(Maths.WrapAngleDeg(ship.localEulerAngles.y - heading) + 36) < 0.5f));
+            Assert.True(game.Until(() => GameObject.Find("HeldPress") == null && Math.Abs(Maths.WrapAngleDeg(ship.localEulerAngles.y - heading)) < 0.5f));
 
             // The brawler's line is not owned yet: its button offers it for 2000 coins, in a dialog
             // that its close button leaves.

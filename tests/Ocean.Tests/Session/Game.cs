@@ -176,24 +176,6 @@ namespace Ocean.Tests.Session
         }
 
         /// <summary>
-        /// A one-finger drag across the shown object of that name, as the event system gives it
-        /// over the frames: begun at the screen's centre, moved x screen units the next frame,
-        /// let go there the frame after.
-        /// </summary>
-        public static void Swipe(string name, float x)
-        {
-            GameObject area = Find(name);
-            var centre = new Vector2(Screen.width / 2, Screen.height / 2);
-            var drag = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left, pointerDrag = area, position = centre, pressPosition = centre };
-            Xunit.Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(area, drag, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler), name + " takes no drag");
-            EngineHost.Step(1 / 30f);
-            drag.position = centre + new Vector2(x, 0);
-            UnityEngine.EventSystems.ExecuteEvents.Execute(area, drag, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
-            EngineHost.Step(1 / 30f);
-            UnityEngine.EventSystems.ExecuteEvents.Execute(area, drag, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
-        }
-
-        /// <summary>
         /// The first shown object holding T, or null.
         /// </summary>
         public static T Shown<T>() where T : Component

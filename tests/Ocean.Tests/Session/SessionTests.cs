@@ -48,10 +48,12 @@ namespace Ocean.Tests.Session
             Assert.Equal(infamy.value, Captain.Infamy);
             Assert.Equal(level.level, Captain.Level);
 
-            // A drag to the right across the camera's look-around area turns the view left.
+            // The console's press moved to the right across the camera's look-around area turns
+            // the view left.
             Transform camera = Game.Find("HubCameraArea").GetComponentInParent<Camera>().transform;
             float heading = camera.localEulerAngles.y;
-            Game.Swipe("HubCameraArea", 100);
+            OceanHost.Program.Line("HubCameraArea @ 100 0");
+            Assert.True(game.Until(() => GameObject.Find("HeldPress") == null));
             Assert.InRange(Maths.WrapAngleDeg(camera.localEulerAngles.y - heading), -10, -5);
         }
 
