@@ -40,6 +40,7 @@ public class AchievementServiceAndroidImpl : ISocialGameService
 		{
 			Debug.Log("AchievementServiceAndroidImpl: Authenticate: IsAuthenticated");
 			callback(true);
+			return;
 		}
 
 		// The first attempt passes true for a silent sign-in. Only if it fails is a second sign-in
