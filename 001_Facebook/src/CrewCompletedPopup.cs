@@ -45,7 +45,12 @@ public class CrewCompletedPopup : MonoBehaviour {
 
 
 	void OnDestroy() {
-		sm_queue.Clear();
+		int count = sm_queue.Count;
+		for (int i = 0; i < count; i++) {
+			CrewCompletedPopup p = sm_queue.Dequeue();
+			if (!ReferenceEquals(p, this))
+				sm_queue.Enqueue(p);
+		}
 	}
 
 	void Show() {
