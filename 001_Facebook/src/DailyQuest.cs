@@ -191,8 +191,8 @@ public class DailyQuest : MonoBehaviour
 		{
 			Prepare(msg);
 			m_weeklyCountdown.TargetFrame = countdownFrame;
-			// A weekly quest whose time has already run out is expired as soon as it is shown.
-			if (m_weeklyCountdown.TimeRemainding() <= 0)
+			// An unfinished weekly quest whose time has already run out is expired as soon as it is shown.
+			if (m_weeklyCountdown.TimeRemainding() <= 0 && !m_claimButton.activeSelf)
 			{
 				QuestsController.Expire(msg);
 			}
