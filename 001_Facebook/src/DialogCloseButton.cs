@@ -6,21 +6,29 @@ public class DialogCloseButton : MonoBehaviour, UnityEngine.EventSystems.IPointe
 {
 	public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
 	{
-		// Closing is blocked in this tutorial step, but the Escape key below is not.
+		// Closing is blocked in this tutorial step, for the Escape key below as well.
 		if(HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFusing")
 			return;
 
 		SingletonBehaviour<DialogManager>.Instance.CloseCurrent();		
 	}
 
+	private static int lastEscapeCloseFrame = -1;
+
 	/// <summary>
-	/// Every active close button polls Escape, so several visible at once may each close a dialog
-	/// on one press.
+	/// Every active close button polls Escape, but only one dialog is closed per press.
 	/// </summary>
 	void Update()
 	{
 		if(Input.GetKeyDown(UnityEngine.KeyCode.Escape) == true)
 		{
+			if(HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFusing")
+				return;
+
+			if(lastEscapeCloseFrame == Time.frameCount)
+				return;
+
+			lastEscapeCloseFrame = Time.frameCount;
 			SingletonBehaviour<DialogManager>.Instance.CloseCurrent();		
 		}	
 	}
