@@ -92,7 +92,7 @@ public class FlightMode : CameraController {
 
 	public void OnPointerUp (BaseEventData ev) {
 		PointerEventData pointer = (PointerEventData)ev;
-		if (pointer.position.x < Screen.width * 0.5f) {
+		if (pointer.pressPosition.x < Screen.width * 0.5f) {
 			m_movePos = Vector2.zero;
 		} else {
 			m_rotatePos = Vector2.zero;
@@ -101,12 +101,12 @@ public class FlightMode : CameraController {
 
 	public void OnDrag (BaseEventData ev) {
 		PointerEventData pointer = (PointerEventData)ev;
-		if (pointer.position.x < Screen.width * 0.5f) {
+		if (pointer.pressPosition.x < Screen.width * 0.5f) {
 			// The drag acts as a virtual stick measured from the press point; the offset is held
 			// until release.
 			m_movePos = pointer.position - m_moveStartPos;
 		}
-		if (pointer.position.x >= Screen.width * 0.5f) {
+		if (pointer.pressPosition.x >= Screen.width * 0.5f) {
 			m_rotatePos = pointer.position - m_rotateStartPos;
 		}
 	}
