@@ -228,7 +228,12 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
   }
 
   private void OnGroupError(GroupError err) {
-    if (!ConfirmationDialog.Available) { return; }
+    if (!ConfirmationDialog.Available) {
+      var pending = m_pendingAction;
+      m_pendingAction = null;
+      if (pending != null) { pending.Value.OnError(); }
+      return;
+    }
 
     var confirmDlg = ConfirmationDialog.Create();
     var localizationGuid = "GROUP_UNKNOWN_ERROR";
