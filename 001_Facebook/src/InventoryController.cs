@@ -48,7 +48,10 @@ public class InventoryController : SingletonBehaviour<InventoryController>
     /// </summary>
     void OnInventory(Ocean.Proto.Inventory msg)
     {
+        var sizeChanged = Size != msg.slots;
         Size = msg.slots;
+        if (sizeChanged)
+            OnSizeChange.Invoke((int)Size);
         Items.Clear();
         for (var i = 0; i < msg.items.Count; ++i)
             Items[msg.items[i].transient_id] = InventoryItemBase.Create(msg.items[i]);
