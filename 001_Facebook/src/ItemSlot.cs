@@ -372,8 +372,8 @@ public class ItemSlot : MonoBehaviour, IDropHandler, IEventSystemHandler
 				return AllowDropStatus.NoMissingTalent;
 			}
 			int requiredPoints = (item as ItemIcon).ItemData.SlotCost;
-			// Moving within the same context costs no extra points.
-			if (item.Slot != null && slot.m_context == item.Slot.m_context)
+			// Moving within the same context and category costs no extra points.
+			if (item.Slot != null && slot.m_context == item.Slot.m_context && slot.m_slotCategory == item.Slot.m_slotCategory)
 			{
 				requiredPoints = 0;
 			}
