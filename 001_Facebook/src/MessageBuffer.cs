@@ -54,7 +54,7 @@ public class MessageBuffer : IDisposable {
 	public MessageBuffer Copy() {
 		var other = Alloc();
 		// A null Length throws here. Only Length bytes are copied.
-		Array.Copy(Data, Offset, other.Data, 0, (int)Length);
+		Array.Copy(Data, Offset, other.Data, Offset, (int)Length);
 		other.Offset = Offset;
 		other.Length = Length;
 		other.SentAt = SentAt;
