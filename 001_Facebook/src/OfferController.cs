@@ -26,6 +26,8 @@ public class OfferController : SingletonBehaviour<OfferController>
     /// </summary>
     public static List<Offer> sm_offers;
 
+    bool m_offersAnnounced;
+
     public Offer ShopOffer
     {
         get
@@ -72,6 +74,7 @@ public class OfferController : SingletonBehaviour<OfferController>
                         OnOfferCreated(sm_offers[i]);
             }
         }
+        m_offersAnnounced = true;
     }
 
     public override void OnDestroy()
@@ -97,6 +100,7 @@ public class OfferController : SingletonBehaviour<OfferController>
             sm_offers = new List<Offer>();
 
         var offer = sm_offers.SingleOrDefault(x => x.OfferBundleID == offerBundleID);
+        var isNew = offer == null;
         if (offer == null)
         {
             offer = new Offer();
@@ -104,8 +108,10 @@ public class OfferController : SingletonBehaviour<OfferController>
             sm_offers.Add(offer);
         }
         offer.ExpirationTime = expirationTime;
-        // An earlier wait for the same offer keeps running, so a repeated bundle id can expire the
-        // offer at the old time.
+        if (isNew && m_offersAnnounced && ShouldShowOffer && OnOfferCreated != null)
+            OnOfferCreated(offer);
+        // An earlier wait for the same offer ends without expiring it, so a repeated bundle id
+        // expires the offer once, at the latest time.
         StartCoroutine(ExpireWhenNeeded(offer));
     }
 
@@ -133,8 +139,12 @@ public class OfferController : SingletonBehaviour<OfferController>
     {
         // Seconds from the current server frame until the expiry time; a negative value makes the
         // wait end at once.
+        uint expirationTime = offer.ExpirationTime;
         float timeToWait = SingletonPersistentBehaviour<RealtimeConnection>.Instance.MakeFrame(offer.ExpirationTime).Time - SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame.Time;
         yield return new WaitForSeconds(timeToWait);
+
+        if (offer.ExpirationTime != expirationTime || !sm_offers.Contains(offer))
+            yield break;
 
         OfferExpired(offer);
     }
