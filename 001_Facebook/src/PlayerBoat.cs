@@ -432,7 +432,7 @@ public class PlayerBoat : Boat
 		var delta = to - from;
 		// The blend weight grows with how far the rope velocity is from the current one, capped by
 		// resistance; with resistance 0.5 and a full mismatch the result is halfway.
-		var t = (1 - resistance) * Mathf.Clamp01(delta.magnitude / to.magnitude);
+		var t = to.magnitude > 0f ? (1 - resistance) * Mathf.Clamp01(delta.magnitude / to.magnitude) : (1 - resistance);
 		return t * to + (1 - t) * from;
 	}
 
@@ -606,6 +606,7 @@ public class PlayerBoat : Boat
 			m_msg.timestampSpecified = false;
 			m_msg.turret_angular_velocitySpecified = false;
 			m_msg.turret_pitch_velocitySpecified = false;
+			m_msg.velocity = null;
 			m_msg.position = m_lastSent.Position.ToProto();
 			m_msg.orientation = m_lastSent.Orientation;
 			if (m_lastSent.Velocity.magnitude > 0f)
