@@ -96,6 +96,9 @@ public class PlayerIndicatorController : MonoBehaviour
 
 	void OnFleetCommand(InstanceController.Player source, InstanceController.Player target, Emote.Action action)
 	{
+		if (m_boat == null || m_indicator == null) {
+			return;
+		}
 		var thisPlayer = m_boat.Player;
 		if (target == thisPlayer) {
 			m_indicator.ShowFleetCommand(source, action);
