@@ -595,9 +595,8 @@ public class Projectile : MonoBehaviour
         {
             if ((1 << hit.collider.gameObject.layer & TerrainMask) != 0)
             {
-                // Distance along the ray in world units, not a segment fraction as the ship and
-                // water tests use.
-                float t = Vector3.Dot(hit.point - s0.Position, rayDir.normalized);
+                // Fraction of the segment, matching the ship and water tests.
+                float t = Vector3.Dot(hit.point - s0.Position, rayDir.normalized) / rayDir.magnitude;
 
                 collisions.Add(new Collision()
                 {
@@ -621,7 +620,7 @@ public class Projectile : MonoBehaviour
             // Trap shots pass through shields.
             if(m_projectileData.Type != Ocean.Data.ProjectileType.Type.FLOATING && (1 << hit.collider.gameObject.layer & ShieldMask) != 0)
             {
-                float t = Vector3.Dot(hit.point - s0.Position, rayDir.normalized);
+                float t = Vector3.Dot(hit.point - s0.Position, rayDir.normalized) / rayDir.magnitude;
 
                 collisions.Add(new Collision()
                 {
