@@ -787,11 +787,11 @@ public partial class RTC {
             if (obj.Equals(listener)) {
                 ls.RemoveAt(i);
                 ++removed;
-                // Removing at or after the cursor only shrinks the bound. Removing before it also
+                // Removing after the cursor only shrinks the bound. Removing at or before it also
                 // steps the cursor back one, so the next listener is not skipped.
                 if (ls == m_dispIter) {
                     m_dispMax--;
-                    if (i < m_dispIx) {
+                    if (i <= m_dispIx) {
                         m_dispIx--;
                     }
                 }
@@ -813,7 +813,7 @@ public partial class RTC {
                     ++removed;
                     if (ls == m_dispIter) {
                         m_dispMax--;
-                        if (i < m_dispIx) {
+                        if (i <= m_dispIx) {
                             m_dispIx--;
                         }
                     }
