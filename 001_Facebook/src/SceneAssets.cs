@@ -41,9 +41,8 @@ public class SceneAssets : SingletonBehaviour<SceneAssets>, ISerializationCallba
 			SingletonBehaviour<SceneAssets>.Instance.Assets.TryGetValue( path, out o );
 		}
 
-		// Falls back to "items/item_undefined". Instance is read without a null check here, so a
-		// missing SceneAssets throws when the path lookup failed.
-		if (o == null) {
+		// Falls back to "items/item_undefined". Returns null when no SceneAssets instance exists.
+		if (o == null && SingletonBehaviour<SceneAssets>.Instance != null) {
 			SingletonBehaviour<SceneAssets>.Instance.Assets.TryGetValue( "items/item_undefined", out o );
 		}
 		
