@@ -101,7 +101,7 @@ public class ShipsArea : SingletonBehaviour<ShipsArea>
 		}
 
 		if (m_icons.Count != 0) {
-			// Assumes the active ship has an entry in m_icons; a missing key throws.
+			// The active ship may have no entry in m_icons; then no button is highlighted.
 			SelectShip (InventoryController.Instance.ActiveShip, true);
 		}
 	}
@@ -113,11 +113,15 @@ public class ShipsArea : SingletonBehaviour<ShipsArea>
 		}
 
 		// A negative ActiveShip means no ship was selected, so there is nothing to deselect.
-		if (InventoryController.Instance.ActiveShip >= 0) {
-			m_icons [InventoryController.Instance.ActiveShip].SetSelected (false);
+		ShipButton previous;
+		if (InventoryController.Instance.ActiveShip >= 0 && m_icons.TryGetValue (InventoryController.Instance.ActiveShip, out previous)) {
+			previous.SetSelected (false);
 		}
 
-		m_icons [index].SetSelected (true);
+		ShipButton selected;
+		if (m_icons.TryGetValue (index, out selected)) {
+			selected.SetSelected (true);
+		}
 
 		// Update upgrade UI
 		InventoryShip ship = InventoryController.Instance.Items.Single (r => r.Value.Context == index && r.Value.Index == -2).Value as InventoryShip;
