@@ -117,10 +117,11 @@ public class ShopUI : MonoBehaviour
 
     void PrepareOffer()
     {
-        if (SingletonBehaviour<OfferController>.Instance == null &&
-            m_currentOfferDialog != null)
+        if (SingletonBehaviour<OfferController>.Instance == null)
         {
-            Destroy(m_currentOfferDialog.gameObject);
+            if (m_currentOfferDialog != null)
+                Destroy(m_currentOfferDialog.gameObject);
+            return;
         }
         if (m_currentOfferDialog != null)
         {
