@@ -13,6 +13,7 @@ public class SkillSystem {
     private static uint m_globalCooldownEnd = 0;
     private static uint m_globalCooldownBeginStored = 0;
     private static uint m_globalCooldownEndStored = 0;
+    private static bool m_stunApplied = false;
 
     public static float GetGlobalCooldownLength() {
         if (!m_globalCooldownLength.HasValue) {
@@ -43,6 +44,7 @@ public class SkillSystem {
             m_globalCooldownEndStored = m_globalCooldownEnd;
             m_globalCooldownBegin = begin;
             m_globalCooldownEnd = end;
+            m_stunApplied = true;
         }
     }
 
@@ -54,8 +56,11 @@ public class SkillSystem {
             SetStun(stun.GetStartTime().Frame.Id, stun.GetEndTime().Frame.Id);
         }else {
             // With no stun active, the window saved by SetStun is put back.
-            m_globalCooldownBegin = m_globalCooldownBeginStored;
-            m_globalCooldownEnd = m_globalCooldownEndStored;
+            if (m_stunApplied) {
+                m_globalCooldownBegin = m_globalCooldownBeginStored;
+                m_globalCooldownEnd = m_globalCooldownEndStored;
+                m_stunApplied = false;
+            }
         }
     }
 
