@@ -260,7 +260,7 @@ public class SubdivisionWater : SingletonBehaviour<SubdivisionWater> {
         // Generate.
         int count = m_positions.Length;
 
-        if (m_amplitudeMap != null)
+        if (!ReferenceEquals(m_amplitudeMap, null))
         {
             for (int i = 0; i < count; ++i)
             {
