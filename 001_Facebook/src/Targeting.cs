@@ -250,9 +250,9 @@ public class Targeting : MonoBehaviour
 		float num2 = 180f;
 		float num3 = num;
 		float stickynessFactor = 0.95f;
-		// With sticky targets and either a current boat or the angle limit, the factor drops to
-		// 0.01, so a challenger needs under 1% of the held weight.
-		if (this.m_stickyTargets && (current != null || applyAngleLimit))
+		// With sticky targets and a current boat, the factor drops to 0.01, so a challenger needs
+		// under 1% of the held weight.
+		if (this.m_stickyTargets && current != null)
 		{
 			stickynessFactor = 0.01f;
 		}
@@ -426,7 +426,7 @@ public class Targeting : MonoBehaviour
 				num2 = list.Count - 1;
 			}
 		}
-		if (lookDirection == Targeting.Direction.Right)
+		if (lookDirection == Targeting.Direction.Right && (referenceBoat != null || list[num2].angle < 0f))
 		{
 			num2++;
 			if (num2 >= list.Count)
