@@ -126,6 +126,7 @@ public class TimeSync
 	{
 		// Ready is false until three more samples arrive.
 		m_count = 0;
+		m_index = 0;
 	}
 
 	long              m_lastTimeSync;
