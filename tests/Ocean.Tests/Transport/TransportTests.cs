@@ -119,6 +119,41 @@ namespace Ocean.Tests.Transport
             Assert.Equal(new[] { "1", "2", "3" }, got);
         }
 
+        /// <summary>
+        /// A listener that leaves while its own message is dispatched, by target as a closing
+        /// screen does or by its delegate, lets the listeners after it get that message.
+        /// </summary>
+        [Fact]
+        public void ListenersLeavingDuringDispatchSkipNoneAfterThem()
+        {
+            using var link = new Link();
+            var got = new List<string>();
+            var leaver = new Leaver { Rtc = link.Client, Got = got };
+            RTC.OnMessageDelegate<DebugMessage> once = null;
+            once = m => { got.Add("once " + m.message); link.Client.RemoveListener(once); };
+            link.Client.AddListener<DebugMessage>(leaver.On);
+            link.Client.AddListener(once);
+            link.Client.AddListener<DebugMessage>(m => got.Add("every " + m.message));
+
+            link.Server.Send(Msg(1), Semantic.Base);
+            link.Server.Send(Msg(2), Semantic.Base);
+
+            Assert.True(link.Until(() => got.Contains("every 2")));
+            Assert.Equal(new[] { "leaver 1", "once 1", "every 1", "every 2" }, got);
+        }
+
+        sealed class Leaver
+        {
+            public RTC Rtc;
+            public List<string> Got;
+
+            public void On(DebugMessage m)
+            {
+                Got.Add("leaver " + m.message);
+                Rtc.RemoveListenersForTarget(this);
+            }
+        }
+
         [Fact]
         public void CustomEncodedShipPhysUpdateIsDecoded()
         {
