@@ -128,19 +128,19 @@ public class Targeting : MonoBehaviour
 
 	private void RegisterBoat(Boat boat)
 	{
-		ClickableShip component = boat.GetComponent<ClickableShip>();
-		if (component != null)
+		ClickableShip clickableShip = boat.GetComponent<ClickableShip>();
+		if (clickableShip != null)
 		{
-			component.OnShipClicked += new ClickableShip.ShipClicked(this.OnBoatClicked);
+			clickableShip.OnShipClicked += new ClickableShip.ShipClicked(this.OnBoatClicked);
 		}
 	}
 
 	private void UnregisterBoat(Boat boat)
 	{
-		ClickableShip component = boat.GetComponent<ClickableShip>();
-		if (component != null)
+		ClickableShip clickableShip = boat.GetComponent<ClickableShip>();
+		if (clickableShip != null)
 		{
-			component.OnShipClicked -= new ClickableShip.ShipClicked(this.OnBoatClicked);
+			clickableShip.OnShipClicked -= new ClickableShip.ShipClicked(this.OnBoatClicked);
 		}
 	}
 
@@ -162,12 +162,12 @@ public class Targeting : MonoBehaviour
 		// forward and the flat direction to the target.
 		if (this.m_currentTarget)
 		{
-			Transform transform = this.m_sailCamera.m_camera.Camera.transform;
-			Vector3 position = this.m_currentTarget.transform.position;
-			position.y = 0f;
-			Vector3 position2 = this.m_pb.transform.position;
-			position2.y = 0f;
-			return Vector3.Angle(transform.forward, position - position2);
+			Transform cameraTransform = this.m_sailCamera.m_camera.Camera.transform;
+			Vector3 targetPosition = this.m_currentTarget.transform.position;
+			targetPosition.y = 0f;
+			Vector3 ownPosition = this.m_pb.transform.position;
+			ownPosition.y = 0f;
+			return Vector3.Angle(cameraTransform.forward, targetPosition - ownPosition);
 		}
 		return -1f;
 	}
@@ -200,7 +200,7 @@ public class Targeting : MonoBehaviour
 		// the player is alive.
 		if (InstanceController.MapData.Type != MapType.Type.RANKED_SOLO && !SingletonBehaviour<InstanceController>.Instance.CurrentPlayerBoat.Dead)
 		{
-			bool flag = false;
+			bool anyEnemyAlive = false;
 			foreach (KeyValuePair<uint, InstanceController.Player> keyValuePair in SingletonBehaviour<InstanceController>.Instance.Players)
 			{
 				if (keyValuePair.Value.Team != SingletonBehaviour<InstanceController>.Instance.PlayerTeam)
@@ -208,13 +208,13 @@ public class Targeting : MonoBehaviour
 					Boat activeBoat = keyValuePair.Value.ActiveBoat;
 					if (activeBoat != null && !activeBoat.Dead && activeBoat.gameObject.activeSelf)
 					{
-						flag = true;
+						anyEnemyAlive = true;
 					}
 				}
 			}
 			if (SingletonBehaviour<NextTargetButton>.Instance != null)
 			{
-				SingletonBehaviour<NextTargetButton>.Instance.SetEnabled(flag);
+				SingletonBehaviour<NextTargetButton>.Instance.SetEnabled(anyEnemyAlive);
 			}
 			this.UpdateOfferedTarget();
 		}
@@ -222,18 +222,18 @@ public class Targeting : MonoBehaviour
 
 	private void UpdateOfferedTarget()
 	{
-		Boat b = this.FindClosestTarget(this.OfferedTarget, true);
-		if (b != this.OfferedTarget)
+		Boat closestTarget = this.FindClosestTarget(this.OfferedTarget, true);
+		if (closestTarget != this.OfferedTarget)
 		{
 			if (this.OfferedTarget != null && this.CurrentTarget == null && this.OfferedTarget.GetComponent<PlayerIndicatorController>() != null)
 			{
 				this.OfferedTarget.GetComponent<PlayerIndicatorController>().SetTargeted(false, false);
 			}
-			if (b != null && this.CurrentTarget == null && b.GetComponent<PlayerIndicatorController>() != null)
+			if (closestTarget != null && this.CurrentTarget == null && closestTarget.GetComponent<PlayerIndicatorController>() != null)
 			{
-				b.GetComponent<PlayerIndicatorController>().SetTargeted(true, false);
+				closestTarget.GetComponent<PlayerIndicatorController>().SetTargeted(true, false);
 			}
-			this.OfferedTarget = b;
+			this.OfferedTarget = closestTarget;
 		}
 	}
 
