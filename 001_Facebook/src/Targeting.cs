@@ -246,9 +246,9 @@ public class Targeting : MonoBehaviour
 		Boat result = null;
 		// Start weight of 1e6 means any valid candidate beats "no result" once scaled by the
 		// factor.
-		float num = 1E+06f;
-		float num2 = 180f;
-		float num3 = num;
+		float minDistance = 1E+06f;
+		float smallestAngle = 180f;
+		float minWeight = minDistance;
 		float stickynessFactor = 0.95f;
 		// With sticky targets and a current boat, the factor drops to 0.01, so a challenger needs
 		// under 1% of the held weight.
@@ -258,7 +258,7 @@ public class Targeting : MonoBehaviour
 		}
 		if (current != null)
 		{
-			this.CheckBoat(applyAngleLimit, ref result, ref num, ref num2, ref num3, current, 1f);
+			this.CheckBoat(applyAngleLimit, ref result, ref minDistance, ref smallestAngle, ref minWeight, current, 1f);
 		}
 		using (Dictionary<uint, InstanceController.Player>.Enumerator enumerator = SingletonBehaviour<InstanceController>.Instance.Players.GetEnumerator())
 		{
@@ -273,7 +273,7 @@ public class Targeting : MonoBehaviour
 					{
 						stickynessFactor = 1f;
 					}
-					this.CheckBoat(applyAngleLimit, ref result, ref num, ref num2, ref num3, activeBoat, stickynessFactor);
+					this.CheckBoat(applyAngleLimit, ref result, ref minDistance, ref smallestAngle, ref minWeight, activeBoat, stickynessFactor);
 				}
 			}
 		}
@@ -288,32 +288,32 @@ public class Targeting : MonoBehaviour
 	{
 		if (boat != null && boat.gameObject.activeSelf && !boat.Dead && boat.Player.Team != SingletonBehaviour<InstanceController>.Instance.PlayerTeam)
 		{
-			Vector3 position = boat.transform.position;
-			Vector3 position2 = this.m_pb.transform.position;
+			Vector3 boatPosition = boat.transform.position;
+			Vector3 ownPosition = this.m_pb.transform.position;
 			Vector3 forward = this.m_sailCamera.m_camera.Camera.transform.forward;
 			forward.y = 0f;
-			position.y = 0f;
-			position2.y = 0f;
-			Vector3 vector = position - position2;
-			float magnitude = vector.magnitude;
-			float num = Vector3.Angle(forward, vector);
-			float num2 = Vector3.Dot(vector, forward.normalized);
-			float num3 = magnitude * this.m_distanceWeight + num * this.m_angleWeight;
-			if (num2 < 0f)
+			boatPosition.y = 0f;
+			ownPosition.y = 0f;
+			Vector3 toBoat = boatPosition - ownPosition;
+			float distance = toBoat.magnitude;
+			float angle = Vector3.Angle(forward, toBoat);
+			float forwardDistance = Vector3.Dot(toBoat, forward.normalized);
+			float weight = distance * this.m_distanceWeight + angle * this.m_angleWeight;
+			if (forwardDistance < 0f)
 			{
-				num3 += Mathf.Abs(num2) * this.m_behindPlayerDistanceWeight;
+				weight += Mathf.Abs(forwardDistance) * this.m_behindPlayerDistanceWeight;
 			}
 			// Allowed angle narrows from 80 degrees at distance 0 to 30 degrees at distance 5 and
 			// beyond. For example, at distance 2.5 it is 55 degrees.
-			bool flag = !applyAngleLimit || (applyAngleLimit && num < Mathf.Lerp(this.m_targetSearchingAngleMax, this.m_targetSearchingAngle, Mathf.Min(magnitude * 0.2f, 1f)));
+			bool withinAngleLimit = !applyAngleLimit || (applyAngleLimit && angle < Mathf.Lerp(this.m_targetSearchingAngleMax, this.m_targetSearchingAngle, Mathf.Min(distance * 0.2f, 1f)));
 			// minWeight already holds the previous winner's score, so each boat must beat it
 			// scaled by its own factor.
-			if (num3 < minWeight * stickynessFactor && flag)
+			if (weight < minWeight * stickynessFactor && withinAngleLimit)
 			{
 				result = boat;
-				minDistance = magnitude;
-				smallestAngle = num;
-				minWeight = num3;
+				minDistance = distance;
+				smallestAngle = angle;
+				minWeight = weight;
 			}
 		}
 	}
