@@ -333,12 +333,12 @@ public class Targeting : MonoBehaviour
 
 	public Vector3 FindTargetDirection(Targeting.Direction lookDirection, Boat referenceBoat)
 	{
-		Vector3 a = this.m_pb.transform.position;
+		Vector3 ownPosition = this.m_pb.transform.position;
 		Vector3 result = SingletonBehaviour<SimpleCamera>.Instance.transform.forward;
 		Boat boat = this.FindTarget(lookDirection, referenceBoat, true);
 		if (boat != null)
 		{
-			result = boat.transform.position - a;
+			result = boat.transform.position - ownPosition;
 		}
 		return result;
 	}
@@ -349,11 +349,11 @@ public class Targeting : MonoBehaviour
 	/// </summary>
 	public Boat FindTarget(Targeting.Direction lookDirection, Boat referenceBoat, bool onlyEnemy = true)
 	{
-		List<Targeting.TargetCandidate> list = new List<Targeting.TargetCandidate>();
+		List<Targeting.TargetCandidate> candidates = new List<Targeting.TargetCandidate>();
 		Vector3 direction = SingletonBehaviour<AimingSelector>.Instance.SelectedAiming.GetAimingRay().direction;
 		direction.y = 0f;
-		Vector3 position = this.m_pb.transform.position;
-		position.y = 0f;
+		Vector3 ownPosition = this.m_pb.transform.position;
+		ownPosition.y = 0f;
 		if (referenceBoat != null)
 		{
 			// With a reference boat, angles are measured from the player's hull forward instead of
@@ -369,69 +369,69 @@ public class Targeting : MonoBehaviour
 				Boat activeBoat = keyValuePair.Value.ActiveBoat;
 				if (activeBoat != null && keyValuePair.Key != InstanceController.PlayerID && activeBoat.gameObject.activeSelf && !activeBoat.Dead && (!onlyEnemy || (onlyEnemy && activeBoat.Player.Team != SingletonBehaviour<InstanceController>.Instance.PlayerTeam)))
 				{
-					Vector3 position2 = activeBoat.TargetPos();
-					position2.y = 0f;
-					Vector3 to = position2 - position;
-					float num = Vector3.Angle(direction, to);
-					float y = Vector3.Cross(direction, to).y;
-					Targeting.TargetCandidate targetCandidate = new Targeting.TargetCandidate();
-					targetCandidate.angle = Mathf.Sign(y) * num;
-					targetCandidate.direction = to;
-					targetCandidate.target = activeBoat;
-					targetCandidate.name = activeBoat.name;
-					list.Add(targetCandidate);
+					Vector3 targetPosition = activeBoat.TargetPos();
+					targetPosition.y = 0f;
+					Vector3 toTarget = targetPosition - ownPosition;
+					float angle = Vector3.Angle(direction, toTarget);
+					float crossY = Vector3.Cross(direction, toTarget).y;
+					Targeting.TargetCandidate candidate = new Targeting.TargetCandidate();
+					candidate.angle = Mathf.Sign(crossY) * angle;
+					candidate.direction = toTarget;
+					candidate.target = activeBoat;
+					candidate.name = activeBoat.name;
+					candidates.Add(candidate);
 				}
 			}
 		}
-		if (list.Count == 0)
+		if (candidates.Count == 0)
 		{
 			return null;
 		}
 		// A single candidate is returned whatever the direction.
-		if (list.Count == 1)
+		if (candidates.Count == 1)
 		{
-			return list[0].target;
+			return candidates[0].target;
 		}
-		list.Sort(new Comparison<Targeting.TargetCandidate>(Targeting.CompareTCs));
-		int num2 = 0;
-		int num3 = 0;
-		using (List<Targeting.TargetCandidate>.Enumerator enumerator2 = list.GetEnumerator())
+		candidates.Sort(new Comparison<Targeting.TargetCandidate>(Targeting.CompareTCs));
+		int selectedIndex = 0;
+		int index = 0;
+		using (List<Targeting.TargetCandidate>.Enumerator enumerator = candidates.GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				Targeting.TargetCandidate targetCandidate2 = enumerator2.Current;
+				Targeting.TargetCandidate candidate = enumerator.Current;
 				// With no reference boat, the index ends on the last negative angle, which is the
 				// candidate nearest zero from that side.
 				if (referenceBoat != null)
 				{
-					if (referenceBoat == targetCandidate2.target)
+					if (referenceBoat == candidate.target)
 					{
-						num2 = num3;
+						selectedIndex = index;
 					}
 				}
-				else if (targetCandidate2.angle < 0f)
+				else if (candidate.angle < 0f)
 				{
-					num2 = num3;
+					selectedIndex = index;
 				}
-				num3++;
+				index++;
 			}
 		}
 		// Left only moves when a reference boat is given. Without one it keeps the last
 		// negative-angle candidate.
 		if (lookDirection == Targeting.Direction.Left && referenceBoat != null)
 		{
-			num2--;
-			if (num2 < 0)
+			selectedIndex--;
+			if (selectedIndex < 0)
 			{
-				num2 = list.Count - 1;
+				selectedIndex = candidates.Count - 1;
 			}
 		}
-		if (lookDirection == Targeting.Direction.Right && (referenceBoat != null || list[num2].angle < 0f))
+		if (lookDirection == Targeting.Direction.Right && (referenceBoat != null || candidates[selectedIndex].angle < 0f))
 		{
-			num2++;
-			if (num2 >= list.Count)
+			selectedIndex++;
+			if (selectedIndex >= candidates.Count)
 			{
-				num2 = 0;
+				selectedIndex = 0;
 			}
 		}
 		if (lookDirection == Targeting.Direction.Center)
@@ -440,48 +440,48 @@ public class Targeting : MonoBehaviour
 			{
 				// Center without a reference picks whichever of the two candidates around zero is
 				// closer in absolute angle.
-				if (num2 < list.Count - 1 && Mathf.Abs(list[num2].angle) > Mathf.Abs(list[num2 + 1].angle))
+				if (selectedIndex < candidates.Count - 1 && Mathf.Abs(candidates[selectedIndex].angle) > Mathf.Abs(candidates[selectedIndex + 1].angle))
 				{
-					num2++;
+					selectedIndex++;
 				}
 			}
 			else
 			{
 				// With exactly two candidates, Center moves to the other one.
-				if (list.Count == 2)
+				if (candidates.Count == 2)
 				{
-					num2++;
-					if (num2 >= list.Count)
+					selectedIndex++;
+					if (selectedIndex >= candidates.Count)
 					{
-						num2 = 0;
+						selectedIndex = 0;
 					}
 				}
-				if (list.Count > 2)
+				if (candidates.Count > 2)
 				{
-					int num4 = num2 - 1;
-					int num5 = num2 + 1;
-					if (num4 < 0)
+					int leftIndex = selectedIndex - 1;
+					int rightIndex = selectedIndex + 1;
+					if (leftIndex < 0)
 					{
-						num4 = list.Count - 1;
+						leftIndex = candidates.Count - 1;
 					}
-					if (num5 >= list.Count)
+					if (rightIndex >= candidates.Count)
 					{
-						num5 = 0;
+						rightIndex = 0;
 					}
 					// With three or more, Center jumps to whichever neighbour of the reference is
 					// closer to straight ahead.
-					if (Mathf.Abs(list[num4].angle) > Mathf.Abs(list[num5].angle))
+					if (Mathf.Abs(candidates[leftIndex].angle) > Mathf.Abs(candidates[rightIndex].angle))
 					{
-						num2 = num5;
+						selectedIndex = rightIndex;
 					}
 					else
 					{
-						num2 = num4;
+						selectedIndex = leftIndex;
 					}
 				}
 			}
 		}
-		return list[num2].target;
+		return candidates[selectedIndex].target;
 	}
 
 	private Boat m_currentTarget;
