@@ -58,15 +58,15 @@ public class FuseDialog : Dialog, IDropHandler
     if (HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFuse")
       SingletonBehaviour<HubTutorial>.Instance.SetState("ShipyardFusing");
     this.m_iconOriginal = icon;
-    ((Component) this.m_iconOriginal).GetComponent<Draggable>().AddAlpha();
-    this.m_item = (object) icon.Item as InventoryItem;
+    this.m_iconOriginal.GetComponent<Draggable>().AddAlpha();
+    this.m_item = icon.Item as InventoryItem;
     this.m_items = new ItemIcon[0];
     this.m_icon.Prepare(icon);
     this.m_icon.DisableDragging();
     ItemRow itemData = this.m_item.ItemData;
     this.m_name.TextID = itemData.Name;
     this.m_rarity.TextID = ItemInfoDialog.GetRarityName(itemData.Rarity);
-    ((Graphic) this.m_rarity.Text).color = ItemInfoDialog.GetRarityColor(itemData.Rarity);
+    this.m_rarity.Text.color = ItemInfoDialog.GetRarityColor(itemData.Rarity);
     this.m_type.TextID = itemData.Category;
     this.m_attributeBarImage.sprite = SceneAssets.GetOrDefault<Sprite>(itemData.ValueIcon);
     this.m_fuseArea.Prepare();
@@ -84,9 +84,9 @@ public class FuseDialog : Dialog, IDropHandler
 
   private void OnDisable()
   {
-    if (this.m_dimming != (UnityEngine.Object) null)
+    if (this.m_dimming != null)
       this.m_dimming.SetActive(false);
-    if (!(this.m_upgradeShipButton != (UnityEngine.Object) null))
+    if (!(this.m_upgradeShipButton != null))
       return;
     this.m_upgradeShipButton.SetActive(true);
   }
@@ -95,7 +95,7 @@ public class FuseDialog : Dialog, IDropHandler
   {
     // The request and local inventory changes happen only inside the spend callback, so nothing is
     // sent unless the fuse price can be paid.
-    OceanResources.Spend((Dialog.EventHandler) (() =>
+    OceanResources.Spend(() =>
     {
       FuseItems fuseItems = new FuseItems()
       {
@@ -124,7 +124,7 @@ public class FuseDialog : Dialog, IDropHandler
         SingletonBehaviour<HubTutorial>.Instance.SetState("ShipyardFuseDone");
       }
       this.Pop();
-    }), null, new Price[] { this.m_fusePrice.Cost });
+    }, null, new Price[] { this.m_fusePrice.Cost });
   }
 
   /// <summary>
@@ -139,7 +139,7 @@ public class FuseDialog : Dialog, IDropHandler
     int num3 = 0;
     for (int index = 0; items != null && index < items.Length; ++index)
     {
-      InventoryItem item = (object) items[index].Item as InventoryItem;
+      InventoryItem item = items[index].Item as InventoryItem;
       num1 += item.OutputXP;
       num3 += item.ItemData.FusePrice;
       // A material counts toward the combo when its fusing group matches the target's, or either
@@ -162,7 +162,7 @@ public class FuseDialog : Dialog, IDropHandler
       }
     }
     // Shown as a percentage, e.g. a multiplier of 1.25 displays as 25.
-    this.m_comboBonus.SetArguments(new object[1]{ (object) (float) (((double) num4 - 1.0) * 100.0) });
+    this.m_comboBonus.SetArguments(new object[1]{ (float) (((double) num4 - 1.0) * 100.0) });
     List<TalentRow> talents = CrewController.Talents;
     float num5 = 0.0f;
     for (int index = 0; index < talents.Count; ++index)
@@ -170,7 +170,7 @@ public class FuseDialog : Dialog, IDropHandler
       if (talents[index].Type == TalentType.Type.FUSE && Array.IndexOf<string>(talents[index].FusingGroups, this.m_item.ItemData.FusingGroup) != -1)
         num5 += talents[index].FusingGroupBonus.Value;
     }
-    this.m_talentBonus.SetArguments(new object[1]{ (object) (float) ((double) num5 * 100.0) });
+    this.m_talentBonus.SetArguments(new object[1]{ (float) ((double) num5 * 100.0) });
     // Combo and talent bonuses add before multiplying: 300 base XP with a 1.25 combo and a 0.1
     // talent bonus gives (int)(300 * 1.35) = 405.
     int num6 = (int) ((double) num1 * ((double) num4 + (double) num5));
@@ -179,8 +179,8 @@ public class FuseDialog : Dialog, IDropHandler
     int from = this.m_item.CalcLevel(this.m_xp);
     this.m_level.SetArguments(new object[2]
     {
-      (object) from,
-      (object) this.m_item.MaxLevel
+      from,
+      this.m_item.MaxLevel
     });
     if (!this.m_item.CalcIsMaxLevel(from))
       this.m_levelBar.SetValues((float) this.m_item.CalcLevelXP(this.m_xp, from), 0.0f, (float) this.m_item.CalcLevelXPMax(from), Singleton<Localization>.Instance.Get("MI_ITEMINFO_XP_BAR"));
@@ -192,7 +192,7 @@ public class FuseDialog : Dialog, IDropHandler
     proto.context = this.m_item.Context;
     proto.index = this.m_item.Index;
     proto.type = BaseItemRow.GetRow<ItemRow>(this.m_item.ItemData.ValueGroupMaxItem).ID;
-    proto.perks.AddRange((IEnumerable<uint>) this.m_item.Perks);
+    proto.perks.AddRange(this.m_item.Perks);
     InventoryItem inventoryItem = new InventoryItem(proto);
     // Attack now, after fusing, at this item's max XP, and for the max item type at max XP:
     // current, bar start, bar end.
@@ -208,14 +208,14 @@ public class FuseDialog : Dialog, IDropHandler
       finalValue4 = (float) (int) finalValue4;
     }
     this.m_attributeBar.SetValues(finalValue2, finalValue3, finalValue4, Singleton<Localization>.Instance.Get(itemData.ValueName));
-    ((Component) this.m_dps).gameObject.SetActive(itemData.Type == ItemType.Type.SKILL && itemData.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
-    ((Component) this.m_xpIncrease).gameObject.SetActive(num6 != 0);
+    this.m_dps.gameObject.SetActive(itemData.Type == ItemType.Type.SKILL && itemData.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
+    this.m_xpIncrease.gameObject.SetActive(num6 != 0);
     this.m_xpIncrease.text = "+" + num6.ToString();
     // Difference uses the already truncated values when TruncateToInteger is set, so the delta
     // matches the numbers shown.
     float num7 = finalValue2 - finalValue1;
-    ((Component) this.m_attributeIncrease).gameObject.SetActive((double) num7 != 0.0);
-    this.m_attributeIncrease.text = string.Format(Singleton<Localization>.Instance.Get(itemData.ValueName + "_DELTA"), (object) num7);
+    this.m_attributeIncrease.gameObject.SetActive(num7 != 0.0);
+    this.m_attributeIncrease.text = string.Format(Singleton<Localization>.Instance.Get(itemData.ValueName + "_DELTA"), num7);
     if (itemData.Type == ItemType.Type.SKILL)
     {
       SkillRow skillRow = SkillRow.Get(itemData.TypeID);
@@ -247,12 +247,12 @@ public class FuseDialog : Dialog, IDropHandler
       if (num9 > 1)
         this.m_dps.SetArguments(new object[1]
         {
-          (object) (num9.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN)))
+          num9.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
         });
       else
         this.m_dps.SetArguments(new object[1]
         {
-          (object) (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
+          (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
         });
     }
     UIUtils.SetInteractable(this.m_fuseButton, items != null && items.Length > 0);
@@ -274,7 +274,7 @@ public class FuseDialog : Dialog, IDropHandler
   /// </summary>
   public bool CanFuse(ItemIcon item)
   {
-    return !((UnityEngine.Object) item == (UnityEngine.Object) null) && this.m_item.TemporaryID != item.Item.TemporaryID && (this.m_items.Length < 14 && !Array.Exists<ItemIcon>(this.m_items, (Predicate<ItemIcon>) (i => i.Item.TemporaryID == item.Item.TemporaryID))) && this.m_item.CalcLevel(this.m_xp) < this.m_item.MaxLevel;
+    return !(item == null) && this.m_item.TemporaryID != item.Item.TemporaryID && (this.m_items.Length < 14 && !Array.Exists<ItemIcon>(this.m_items, i => i.Item.TemporaryID == item.Item.TemporaryID)) && this.m_item.CalcLevel(this.m_xp) < this.m_item.MaxLevel;
   }
 
   /// <summary>
@@ -284,8 +284,8 @@ public class FuseDialog : Dialog, IDropHandler
   public override void Popped()
   {
     for (int index = 0; index < this.m_items.Length; ++index)
-      ((Component) this.m_items[index]).GetComponent<Draggable>().ResumeAncestor();
-    ((Component) this.m_iconOriginal).GetComponent<Draggable>().RemoveAlpha();
+      this.m_items[index].GetComponent<Draggable>().ResumeAncestor();
+    this.m_iconOriginal.GetComponent<Draggable>().RemoveAlpha();
     SingletonBehaviour<InventoryArea>.Instance.EnableUncompatibleItems(BaseItemRow.ItemCategory.Item);
     // Leaving without fusing sends the tutorial back a step so the player can open the dialog
     // again.
