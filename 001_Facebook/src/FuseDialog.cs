@@ -134,56 +134,56 @@ public class FuseDialog : Dialog, IDropHandler
   public void RefreshItems(ItemIcon[] items)
   {
     this.m_items = items;
-    int num1 = 0;
-    int num2 = 0;
-    int num3 = 0;
+    int materialXP = 0;
+    int comboCount = 0;
+    int fusePrice = 0;
     for (int index = 0; items != null && index < items.Length; ++index)
     {
       InventoryItem item = items[index].Item as InventoryItem;
-      num1 += item.OutputXP;
-      num3 += item.ItemData.FusePrice;
+      materialXP += item.OutputXP;
+      fusePrice += item.ItemData.FusePrice;
       // A material counts toward the combo when its fusing group matches the target's, or either
       // side's group is "ALL".
       if (item.ItemData.FusingGroup == this.m_item.ItemData.FusingGroup || item.ItemData.FusingGroup == "ALL" || this.m_item.ItemData.FusingGroup == "ALL")
-        ++num2;
+        ++comboCount;
     }
     // Multiplier stays 1 when no material matches or no XPBonus row has exactly that count; a
     // missing row never falls back to a nearer count.
-    float num4 = 1f;
-    if (num2 > 0)
+    float comboMultiplier = 1f;
+    if (comboCount > 0)
     {
       for (int index = 0; index < StaticData.XPBonus.Data.Count; ++index)
       {
-        if (StaticData.XPBonus.Data[index].Count == num2)
+        if (StaticData.XPBonus.Data[index].Count == comboCount)
         {
-          num4 = StaticData.XPBonus.Data[index].Multiplier;
+          comboMultiplier = StaticData.XPBonus.Data[index].Multiplier;
           break;
         }
       }
     }
     // Shown as a percentage, e.g. a multiplier of 1.25 displays as 25.
-    this.m_comboBonus.SetArguments(new object[1]{ (float) (((double) num4 - 1.0) * 100.0) });
+    this.m_comboBonus.SetArguments(new object[1]{ (float) (((double) comboMultiplier - 1.0) * 100.0) });
     List<TalentRow> talents = CrewController.Talents;
-    float num5 = 0.0f;
+    float talentBonus = 0.0f;
     for (int index = 0; index < talents.Count; ++index)
     {
       if (talents[index].Type == TalentType.Type.FUSE && Array.IndexOf<string>(talents[index].FusingGroups, this.m_item.ItemData.FusingGroup) != -1)
-        num5 += talents[index].FusingGroupBonus.Value;
+        talentBonus += talents[index].FusingGroupBonus.Value;
     }
-    this.m_talentBonus.SetArguments(new object[1]{ (float) ((double) num5 * 100.0) });
+    this.m_talentBonus.SetArguments(new object[1]{ (float) ((double) talentBonus * 100.0) });
     // Combo and talent bonuses add before multiplying: 300 base XP with a 1.25 combo and a 0.1
     // talent bonus gives (int)(300 * 1.35) = 405.
-    int num6 = (int) ((double) num1 * ((double) num4 + (double) num5));
-    this.m_xp = this.m_item.TotalXP + num6;
+    int gainedXP = (int) ((double) materialXP * ((double) comboMultiplier + (double) talentBonus));
+    this.m_xp = this.m_item.TotalXP + gainedXP;
     ItemRow itemData = this.m_item.ItemData;
-    int from = this.m_item.CalcLevel(this.m_xp);
+    int level = this.m_item.CalcLevel(this.m_xp);
     this.m_level.SetArguments(new object[2]
     {
-      from,
+      level,
       this.m_item.MaxLevel
     });
-    if (!this.m_item.CalcIsMaxLevel(from))
-      this.m_levelBar.SetValues((float) this.m_item.CalcLevelXP(this.m_xp, from), 0.0f, (float) this.m_item.CalcLevelXPMax(from), Singleton<Localization>.Instance.Get("MI_ITEMINFO_XP_BAR"));
+    if (!this.m_item.CalcIsMaxLevel(level))
+      this.m_levelBar.SetValues((float) this.m_item.CalcLevelXP(this.m_xp, level), 0.0f, (float) this.m_item.CalcLevelXPMax(level), Singleton<Localization>.Instance.Get("MI_ITEMINFO_XP_BAR"));
     else
       this.m_levelBar.SetValues(1f, 0.0f, 1f, Singleton<Localization>.Instance.Get("MI_ITEMINFO_XP_MAXED"));
     // Builds a throwaway item of the ValueGroupMaxItem type with this item's perks, used only to
@@ -193,70 +193,69 @@ public class FuseDialog : Dialog, IDropHandler
     proto.index = this.m_item.Index;
     proto.type = BaseItemRow.GetRow<ItemRow>(this.m_item.ItemData.ValueGroupMaxItem).ID;
     proto.perks.AddRange(this.m_item.Perks);
-    InventoryItem inventoryItem = new InventoryItem(proto);
+    InventoryItem maxItem = new InventoryItem(proto);
     // Attack now, after fusing, at this item's max XP, and for the max item type at max XP:
     // current, bar start, bar end.
-    float finalValue1 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?()).Value.FinalValue;
-    float finalValue2 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?((uint) this.m_xp)).Value.FinalValue;
-    float finalValue3 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
-    float finalValue4 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, inventoryItem, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
+    float currentValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?()).Value.FinalValue;
+    float fusedValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?((uint) this.m_xp)).Value.FinalValue;
+    float maxLevelValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, this.m_item, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
+    float maxItemValue = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.BASE_VALUE, maxItem, new uint?(), new uint?(int.MaxValue)).Value.FinalValue;
     if (itemData.TruncateToInteger)
     {
-      finalValue1 = (float) (int) finalValue1;
-      finalValue2 = (float) (int) finalValue2;
-      finalValue3 = (float) (int) finalValue3;
-      finalValue4 = (float) (int) finalValue4;
+      currentValue = (float) (int) currentValue;
+      fusedValue = (float) (int) fusedValue;
+      maxLevelValue = (float) (int) maxLevelValue;
+      maxItemValue = (float) (int) maxItemValue;
     }
-    this.m_attributeBar.SetValues(finalValue2, finalValue3, finalValue4, Singleton<Localization>.Instance.Get(itemData.ValueName));
+    this.m_attributeBar.SetValues(fusedValue, maxLevelValue, maxItemValue, Singleton<Localization>.Instance.Get(itemData.ValueName));
     this.m_dps.gameObject.SetActive(itemData.Type == ItemType.Type.SKILL && itemData.SlotCategory == ItemSlotCategory.Ctg.ATTACK);
-    this.m_xpIncrease.gameObject.SetActive(num6 != 0);
-    this.m_xpIncrease.text = "+" + num6.ToString();
+    this.m_xpIncrease.gameObject.SetActive(gainedXP != 0);
+    this.m_xpIncrease.text = "+" + gainedXP.ToString();
     // Difference uses the already truncated values when TruncateToInteger is set, so the delta
     // matches the numbers shown.
-    float num7 = finalValue2 - finalValue1;
-    this.m_attributeIncrease.gameObject.SetActive(num7 != 0.0);
-    this.m_attributeIncrease.text = string.Format(Singleton<Localization>.Instance.Get(itemData.ValueName + "_DELTA"), num7);
+    float valueIncrease = fusedValue - currentValue;
+    this.m_attributeIncrease.gameObject.SetActive(valueIncrease != 0.0);
+    this.m_attributeIncrease.text = string.Format(Singleton<Localization>.Instance.Get(itemData.ValueName + "_DELTA"), valueIncrease);
     if (itemData.Type == ItemType.Type.SKILL)
     {
       SkillRow skillRow = SkillRow.Get(itemData.TypeID);
       // Damage scale per shot: divided by the tick interval and multiplied by the upgraded effect
       // duration when those effects define them.
-      float num8 = 1f;
-      int num9 = 1;
+      float damageScale = 1f;
+      int projectileCount = 1;
       if (skillRow.ProjectileCount.HasValue)
-        num9 = (int) ItemSystem.ComputeStatEx(PerksAttribute.Attribute.PROJECTILE_COUNT, this.m_item, new uint?(), new uint?()).Value.FinalValue;
+        projectileCount = (int) ItemSystem.ComputeStatEx(PerksAttribute.Attribute.PROJECTILE_COUNT, this.m_item, new uint?(), new uint?()).Value.FinalValue;
       string tickIntervalEffect = skillRow.TickIntervalEffect;
       if (tickIntervalEffect != null)
       {
         float? triggerInterval = EffectRow.Get(tickIntervalEffect).TriggerInterval;
         if (triggerInterval.HasValue)
-          num8 /= triggerInterval.GetValueOrDefault();
+          damageScale /= triggerInterval.GetValueOrDefault();
       }
       string durationEffect = skillRow.DurationEffect;
       if (durationEffect != null)
       {
-        float? nullable = EffectRow.Get(durationEffect).Duration;
-        if (nullable.HasValue)
+        float? duration = EffectRow.Get(durationEffect).Duration;
+        if (duration.HasValue)
         {
-          float finalValue5 = ItemSystem.ComputeStatEx(PerksAttribute.Attribute.DURATION, this.m_item, new uint?(), new uint?()).Value.FinalValue;
-          num8 *= finalValue5;
+          damageScale *= ItemSystem.ComputeStatEx(PerksAttribute.Attribute.DURATION, this.m_item, new uint?(), new uint?()).Value.FinalValue;
         }
       }
       // Multi-projectile weapons show the projectile count before an "x" and the per-projectile
       // damage after it.
-      if (num9 > 1)
+      if (projectileCount > 1)
         this.m_dps.SetArguments(new object[1]
         {
-          num9.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
+          projectileCount.ToString() + "<size=45><color=#FFFFFFFF>x</color></size>" + (int) ((double) fusedValue * (double) damageScale / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
         });
       else
         this.m_dps.SetArguments(new object[1]
         {
-          (int) ((double) finalValue2 * (double) num8 / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
+          (int) ((double) fusedValue * (double) damageScale / (double) ItemSystem.ComputeStat(this.m_item, PerksAttribute.Attribute.COOLDOWN))
         });
     }
     UIUtils.SetInteractable(this.m_fuseButton, items != null && items.Length > 0);
-    this.m_fusePrice.Prepare(num3, this.m_item.ItemData.FuseCurrency, false, false, false, false, false);
+    this.m_fusePrice.Prepare(fusePrice, this.m_item.ItemData.FuseCurrency, false, false, false, false, false);
     if (!HubTutorial.IsTutorial || !(HubTutorial.State == "ShipyardFusing"))
       return;
     // During the fusing tutorial the button unlocks only once every inventory item is selected,
