@@ -25,85 +25,84 @@ public class WaterSurfaceFollower : MonoBehaviour
 		{
 			return;
 		}
-		Transform transform = this.m_boat.MeshRoot.transform;
-		Vector3 position = transform.position;
-		float num;
-		this.m_normalTarget = this.m_water.NormalNonNormalized(position.x, position.z, out num);
-		this.m_verticalSpeedWave = (num - this.m_oldWaterHeight) / Time.deltaTime;
+		Transform meshRoot = this.m_boat.MeshRoot.transform;
+		Vector3 position = meshRoot.position;
+		float waterHeight;
+		this.m_normalTarget = this.m_water.NormalNonNormalized(position.x, position.z, out waterHeight);
+		this.m_verticalSpeedWave = (waterHeight - this.m_oldWaterHeight) / Time.deltaTime;
 		// Defaults take the hull depth as 75% of Bottom and the cap at a tenth of that. A pivot
 		// with m_high replaces both with its local height.
-		float num2 = Mathf.Abs(this.m_boat.Bottom * 0.75f);
-		float num3 = num2 * 0.1f;
+		float hullDepth = Mathf.Abs(this.m_boat.Bottom * HULL_FRACTION);
+		float maxSinkDepth = hullDepth * 0.1f;
 		if (this.m_pivots != null && this.m_pivots.m_high != null)
 		{
-			num2 = this.m_pivots.m_high.localPosition.y + this.m_boat.Bottom * 0.75f;
-			num3 = this.m_pivots.m_high.localPosition.y;
+			hullDepth = this.m_pivots.m_high.localPosition.y + this.m_boat.Bottom * HULL_FRACTION;
+			maxSinkDepth = this.m_pivots.m_high.localPosition.y;
 		}
-		float num4 = this.m_boat.Bottom * 0.75f;
-		PhysicsState canonical = this.m_boat.Canonical;
-		float magnitude = canonical.Velocity.magnitude;
+		float hullBaseOffset = this.m_boat.Bottom * HULL_FRACTION;
+		float speed = this.m_boat.Canonical.Velocity.magnitude;
 		// Leftover frame time is consumed in steps of at most 1/30 s, so a 0.05 s frame runs one
 		// 1/30 s step and one about 0.0167 s step.
 		this.m_deltaResidual += Time.deltaTime;
-		float num5 = this.DEFAULT_TIMESTEP;
-		if (this.m_deltaResidual < num5)
+		float timeStep = this.DEFAULT_TIMESTEP;
+		if (this.m_deltaResidual < timeStep)
 		{
-			num5 = this.m_deltaResidual;
+			timeStep = this.m_deltaResidual;
 		}
-		float num6 = (num - this.m_oldWaterHeight) * (num5 / this.m_deltaResidual);
-		float num7 = this.m_oldWaterHeight + num6;
+		float waterHeightStep = (waterHeight - this.m_oldWaterHeight) * (timeStep / this.m_deltaResidual);
+		float interpolatedWaterHeight = this.m_oldWaterHeight + waterHeightStep;
 		while (this.m_deltaResidual > 0f)
 		{
-			if (this.m_deltaResidual < num5)
+			if (this.m_deltaResidual < timeStep)
 			{
-				num5 = this.m_deltaResidual;
-				num7 = num;
+				timeStep = this.m_deltaResidual;
+				interpolatedWaterHeight = waterHeight;
 			}
-			float num8 = position.y - this.m_boat.Bottom * 0.75f;
-			// Submersion is water height minus the hull base, raised by up to 0.1 of num2 with
+			float hullBaseY = position.y - this.m_boat.Bottom * HULL_FRACTION;
+			// Submersion is water height minus the hull base, raised by up to 0.1 of hullDepth with
 			// speed. Speeds of 0.2 and above add the full 0.1.
-			float num9 = num - num8;
-			num9 += Mathf.Clamp(magnitude * 0.5f, 0f, 0.1f) * num2;
-			float num10 = num9 / num4;
+			float submersion = waterHeight - hullBaseY;
+			submersion += Mathf.Clamp(speed * 0.5f, 0f, 0.1f) * hullDepth;
+			float submersionRatio = submersion / hullBaseOffset;
 			// Out of the water there is no buoyancy, so only gravity acts.
-			if (num10 < 0f)
+			if (submersionRatio < 0f)
 			{
-				num10 = 0f;
+				submersionRatio = 0f;
 			}
 			if (this.m_verticalSpeedBoat < 0f)
 			{
 				// Falling speed is damped more the deeper and faster the hull sinks. The clamp
 				// below 1 keeps the base of Pow from reaching zero.
-				this.m_verticalSpeedBoat *= Mathf.Pow(1f - Mathf.Clamp(Mathf.Abs(this.m_verticalSpeedBoat) * num10, 0f, 0.99995f), num5 * 50f * num10);
+				this.m_verticalSpeedBoat *= Mathf.Pow(1f - Mathf.Clamp(Mathf.Abs(this.m_verticalSpeedBoat) * submersionRatio, 0f, 0.99995f), timeStep * 50f * submersionRatio);
 			}
-			this.m_verticalSpeedBoat += this.m_buoyancy * num10 * num5;
-			this.m_verticalSpeedBoat += this.m_gravity * num5;
+			this.m_verticalSpeedBoat += this.m_buoyancy * submersionRatio * timeStep;
+			this.m_verticalSpeedBoat += this.m_gravity * timeStep;
 			// Normal smoothing is slow when barely submerged: 0.1/0.02 gives 5 s, and full
 			// submersion gives 0.1 s.
-			this.m_normalDampening = 0.1f / Mathf.Clamp(num10, 0.02f, 1f);
-			float num11 = this.m_verticalSpeedWave * 0.75f;
-			float num12 = position.y + (this.m_verticalSpeedBoat + num11) * num5;
-			// The hull may not sink deeper than num3 below the surface. When clamped, downward
+			this.m_normalDampening = 0.1f / Mathf.Clamp(submersionRatio, 0.02f, 1f);
+			float waveSpeed = this.m_verticalSpeedWave * 0.75f;
+			float newY = position.y + (this.m_verticalSpeedBoat + waveSpeed) * timeStep;
+			// The hull may not sink deeper than maxSinkDepth below the surface. When clamped, downward
 			// speed is limited to half of gravity.
-			if (num - num12 > num3)
+			if (waterHeight - newY > maxSinkDepth)
 			{
-				num12 = num - num3;
+				newY = waterHeight - maxSinkDepth;
 				if (this.m_verticalSpeedBoat < this.m_gravity * 0.5f)
 				{
 					this.m_verticalSpeedBoat = this.m_gravity * 0.5f;
 				}
 			}
-			position.y = num12;
-			this.m_deltaResidual -= num5;
-			num7 += num6;
+			position.y = newY;
+			this.m_deltaResidual -= timeStep;
+			interpolatedWaterHeight += waterHeightStep;
 		}
-		transform.position = position;
+		meshRoot.position = position;
 		this.m_normal = Vector3.SmoothDamp(this.m_normal, this.m_normalTarget, ref this.m_normalVelocity, this.m_normalDampening);
 		// The smoothed world normal is moved into the parent's space because the rotation is set
 		// locally.
-		transform.localRotation = Quaternion.FromToRotation(Vector3.up, Quaternion.Inverse(transform.parent.transform.rotation) * this.m_normal);
+		meshRoot.localRotation = Quaternion.FromToRotation(Vector3.up, Quaternion.Inverse(meshRoot.parent.transform.rotation) * this.m_normal);
 		// Stored for the next frame's wave vertical speed and interpolation.
-		this.m_oldWaterHeight = num;
+		this.m_oldWaterHeight = waterHeight;
 	}
 
 	private const float HULL_FRACTION = 0.75f;
