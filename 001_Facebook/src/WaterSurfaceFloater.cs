@@ -17,12 +17,12 @@ public class WaterSurfaceFloater : MonoBehaviour
 		Vector3 position = base.transform.position;
 		if (this.m_useWaterNormal)
 		{
-			float num;
-			Vector3 a = SingletonBehaviour<SubdivisionWater>.Instance.NormalNonNormalized(position.x, position.z, out num);
+			float waterHeight;
+			Vector3 normal = SingletonBehaviour<SubdivisionWater>.Instance.NormalNonNormalized(position.x, position.z, out waterHeight);
 			// Tilts by the water normal on top of the orientation captured in Awake, so the
 			// original yaw survives.
-			base.transform.rotation = Quaternion.FromToRotation(Vector3.up, a) * this.m_originalOrientation;
-			position.y = num + this.m_waterOffset;
+			base.transform.rotation = Quaternion.FromToRotation(Vector3.up, normal) * this.m_originalOrientation;
+			position.y = waterHeight + this.m_waterOffset;
 		}
 		else
 		{
