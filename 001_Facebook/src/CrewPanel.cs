@@ -56,65 +56,65 @@ public class CrewPanel : SingletonBehaviour<CrewPanel>
 		// Unhired members are drawn at half opacity.
 		m_crewMemberImage.color = ((level > 0) ? Color.white : new Color(1f, 1f, 1f, 0.5f));
 		m_crewMemberImage.sprite = SceneAssets.Get<Sprite>(m_row.Icon);
-		if ((Object)m_crewMemberImage.sprite != (Object)null)
+		if (m_crewMemberImage.sprite != null)
 		{
 			m_crewMemberImage.SetNativeSize();
 		}
 		else
 		{
-			((Graphic)m_crewMemberImage).rectTransform.sizeDelta = Vector2.zero;
+			m_crewMemberImage.rectTransform.sizeDelta = Vector2.zero;
 		}
 		m_name.TextID = m_row.Name;
-		((Component)m_level).gameObject.SetActive(level > 0);
+		m_level.gameObject.SetActive(level > 0);
 		m_level.SetArguments(level);
 		m_desc.TextID = m_row.Description;
-		m_nextLevel = Extensions.SingleOrDefault(StaticData.CrewLevels.Data, (System.Predicate<CrewLevelRow>)((CrewLevelRow r) => r.IDText == m_row.IDText && r.Level == level + 1));
-		bool flag = CrewController.IsTraining();
-		bool flag2 = CrewController.IsTraining(m_row.ID);
+		m_nextLevel = Extensions.SingleOrDefault(StaticData.CrewLevels.Data, (CrewLevelRow r) => r.IDText == m_row.IDText && r.Level == level + 1);
+		bool anyTraining = CrewController.IsTraining();
+		bool isTraining = CrewController.IsTraining(m_row.ID);
 		// True at max level too, so the requirement message only shows when a next level exists.
-		bool flag3 = m_nextLevel == null || Captain.Level >= m_nextLevel.CaptainRequirement;
-		bool flag4 = CrewController.IsRespecing();
-		bool flag5 = CrewController.IsRespecing(m_row.ID);
-		bool flag6 = CrewController.IsRespecMode();
-		bool flag7 = CrewController.IsRespecMode(m_row.ID);
-		((Component)m_train).gameObject.SetActive(!flag2 && !flag5 && !flag6 && m_nextLevel != null);
-		((Component)m_respec).gameObject.SetActive(level > 1 && !flag2 && !flag5 && !flag6);
-		((Component)m_hurry).gameObject.SetActive(flag2 || flag5);
-		((Component)m_progress).gameObject.SetActive(flag2 || flag5);
-		((Component)m_cancel).gameObject.SetActive(flag7);
-		((Component)m_apply).gameObject.SetActive(flag7);
-		if (((Component)m_train).gameObject.activeSelf || ((Component)m_respec).gameObject.activeSelf)
+		bool captainLevelMet = m_nextLevel == null || Captain.Level >= m_nextLevel.CaptainRequirement;
+		bool anyRespecing = CrewController.IsRespecing();
+		bool isRespecing = CrewController.IsRespecing(m_row.ID);
+		bool anyRespecMode = CrewController.IsRespecMode();
+		bool isRespecMode = CrewController.IsRespecMode(m_row.ID);
+		m_train.gameObject.SetActive(!isTraining && !isRespecing && !anyRespecMode && m_nextLevel != null);
+		m_respec.gameObject.SetActive(level > 1 && !isTraining && !isRespecing && !anyRespecMode);
+		m_hurry.gameObject.SetActive(isTraining || isRespecing);
+		m_progress.gameObject.SetActive(isTraining || isRespecing);
+		m_cancel.gameObject.SetActive(isRespecMode);
+		m_apply.gameObject.SetActive(isRespecMode);
+		if (m_train.gameObject.activeSelf || m_respec.gameObject.activeSelf)
 		{
 			// The status shows the first blocking reason: captain level, then a job already
 			// running; otherwise the hire or upgrade text.
-			if (!flag3)
+			if (!captainLevelMet)
 			{
 				m_status.SetTextAndArguments((level == 0) ? "MI_CREW_CAPTAIN_LEVEL_REQUIRED_TO_HIRE" : "MI_CREW_CAPTAIN_LEVEL_REQUIRED_TO_TRAIN", m_nextLevel.CaptainRequirement);
 				m_train.SetInteractable(state: false);
 			}
-			else if (flag || flag4)
+			else if (anyTraining || anyRespecing)
 			{
-				m_status.TextID = (flag ? "MI_CREW_ALREADY_TRAINING" : "MI_CREW_ALREADY_RESPECCING");
+				m_status.TextID = (anyTraining ? "MI_CREW_ALREADY_TRAINING" : "MI_CREW_ALREADY_RESPECCING");
 				m_train.SetInteractable(state: false);
 			}
 			else
 			{
 				m_status.TextID = ((level == 0) ? "MI_CREW_HIRE_DESC" : "MI_CREW_UPGRADE_DESC");
-				m_train.SetInteractable(!flag6);
+				m_train.SetInteractable(!anyRespecMode);
 			}
-			if (((Component)m_train).gameObject.activeSelf)
+			if (m_train.gameObject.activeSelf)
 			{
 				m_trainPrice.Prepare(m_nextLevel.Price, m_nextLevel.Currency);
 				m_trainTime.SetTextAndArguments((level == 0) ? "MB_HIRE" : "MB_TRAIN", ShopController.DurationToString(m_nextLevel.TrainingTime, (int)(m_trainTime.Text.fontSize * 0.8f)));
 			}
 			// Only one training or respec can run at a time across the whole crew.
-			m_respec.SetInteractable(!flag && !flag4 && !flag6);
+			m_respec.SetInteractable(!anyTraining && !anyRespecing && !anyRespecMode);
 		}
-		else if (((Component)m_hurry).gameObject.activeSelf)
+		else if (m_hurry.gameObject.activeSelf)
 		{
-			m_status.TextID = (flag2 ? "MI_CREW_HURRY_TRAINING_DESC" : "MI_CREW_HURRY_RESPECCING_DESC");
+			m_status.TextID = (isTraining ? "MI_CREW_HURRY_TRAINING_DESC" : "MI_CREW_HURRY_RESPECCING_DESC");
 		}
-		else if (flag7)
+		else if (isRespecMode)
 		{
 			m_status.TextID = "MI_CREW_SELECT_RESPEC";
 			int? respecTime = CrewController.GetRespecTime(m_row.ID);
@@ -128,10 +128,10 @@ public class CrewPanel : SingletonBehaviour<CrewPanel>
 		}
 		// Starting a coroutine on an inactive object fails, so the loop starts only when the panel
 		// is active and enabled.
-		if (((Behaviour)this).isActiveAndEnabled)
+		if (isActiveAndEnabled)
 		{
-			((MonoBehaviour)this).StopAllCoroutines();
-			((MonoBehaviour)this).StartCoroutine(CoUpdate());
+			StopAllCoroutines();
+			StartCoroutine(CoUpdate());
 		}
 		UpdateDuration();
 		// Moves the guided tutorial forward based on crew levels, training and talents; the first
@@ -226,23 +226,23 @@ public class CrewPanel : SingletonBehaviour<CrewPanel>
 	private IEnumerator CoUpdate()
 	{
 		// Uses activeInHierarchy, so the loop also stops when the panel itself is hidden.
-		while (((Component)m_progress).gameObject.activeInHierarchy)
+		while (m_progress.gameObject.activeInHierarchy)
 		{
 			UpdateDuration();
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 		}
 	}
 
 	private void UpdateDuration()
 	{
-		if (((Component)m_progress).gameObject.activeSelf)
+		if (m_progress.gameObject.activeSelf)
 		{
-			int num = (CrewController.IsTraining(m_row.ID) ? CrewController.TrainingTimeRemaining() : CrewController.RespecingTimeRemaining());
-			int num2 = (CrewController.IsTraining(m_row.ID) ? m_nextLevel.TrainingTime : CrewController.GetRespecTime(m_row.ID).Value);
-			m_progress.SetValues(num2 - num, 0f, num2, ShopController.DurationToString(num, 36));
+			int remaining = (CrewController.IsTraining(m_row.ID) ? CrewController.TrainingTimeRemaining() : CrewController.RespecingTimeRemaining());
+			int total = (CrewController.IsTraining(m_row.ID) ? m_nextLevel.TrainingTime : CrewController.GetRespecTime(m_row.ID).Value);
+			m_progress.SetValues(total - remaining, 0f, total, ShopController.DurationToString(remaining, 36));
 			// Hurry is free for crew ID 1 at level 1; otherwise the price is the HC cost of the
 			// time left.
-			m_hurryPrice.Prepare((m_row.ID == 1 && CrewController.GetLevel(m_row.ID) == 1) ? 0 : OceanResources.TimeToHC(num), OceanResource.HC, false, false, false, false, true);
+			m_hurryPrice.Prepare((m_row.ID == 1 && CrewController.GetLevel(m_row.ID) == 1) ? 0 : OceanResources.TimeToHC(remaining), OceanResource.HC, false, false, false, false, true);
 		}
 	}
 }
