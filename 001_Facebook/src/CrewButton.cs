@@ -73,7 +73,7 @@ public class CrewButton : MonoBehaviour
 	public void SetSelected(bool selected)
 	{
 		// Turns off the highlight on the previously selected button before this one takes over.
-		if ((Object)sm_current != (Object)null && (Object)sm_current != (Object)this)
+		if (sm_current != null && sm_current != this)
 		{
 			sm_current.SetSelected(selected: false);
 		}
@@ -85,7 +85,7 @@ public class CrewButton : MonoBehaviour
 	{
 		int level = CrewController.GetLevel(m_cm.ID);
 		// m_nextLevel is null when the member is at max level.
-		m_nextLevel = Extensions.SingleOrDefault(StaticData.CrewLevels.Data, (System.Predicate<CrewLevelRow>)((CrewLevelRow r) => r.IDText == m_cm.IDText && r.Level == level + 1));
+		m_nextLevel = Extensions.SingleOrDefault(StaticData.CrewLevels.Data, (CrewLevelRow r) => r.IDText == m_cm.IDText && r.Level == level + 1);
 		m_background.color = m_cm.Color;
 		if (level > 0)
 		{
@@ -95,31 +95,31 @@ public class CrewButton : MonoBehaviour
 		{
 			m_image.color = Color.black;
 		}
-		((Component)m_stateIcon).gameObject.SetActive(value: false);
+		m_stateIcon.gameObject.SetActive(value: false);
 		m_stateIcon.color = Color.white;
-		bool flag = CrewController.IsTraining();
-		bool flag2 = CrewController.IsRespecing();
-		bool flag3 = CrewController.IsTraining(m_cm.ID);
-		bool flag4 = CrewController.IsRespecing(m_cm.ID);
-		((Component)m_progress).gameObject.SetActive(flag3 || flag4);
+		bool anyTraining = CrewController.IsTraining();
+		bool anyRespecing = CrewController.IsRespecing();
+		bool isTraining = CrewController.IsTraining(m_cm.ID);
+		bool isRespecing = CrewController.IsRespecing(m_cm.ID);
+		m_progress.gameObject.SetActive(isTraining || isRespecing);
 		// Training or respec for this member takes priority over the locked and trainable icons.
-		if (flag3 || flag4)
+		if (isTraining || isRespecing)
 		{
-			((Component)m_stateIcon).gameObject.SetActive(value: true);
-			m_stateIcon.sprite = (flag3 ? m_spriteTrain : m_spriteRespec);
-			((MonoBehaviour)this).StopAllCoroutines();
-			((MonoBehaviour)this).StartCoroutine(CoUpdate());
+			m_stateIcon.gameObject.SetActive(value: true);
+			m_stateIcon.sprite = (isTraining ? m_spriteTrain : m_spriteRespec);
+			StopAllCoroutines();
+			StartCoroutine(CoUpdate());
 			UpdateDuration();
 		}
 		else if (level == 0 && Captain.Level < m_nextLevel.CaptainRequirement)
 		{
-			((Component)m_stateIcon).gameObject.SetActive(value: true);
+			m_stateIcon.gameObject.SetActive(value: true);
 			m_stateIcon.sprite = m_spriteLocked;
 			m_image.color = Color.black;
 		}
-		else if (!flag && !flag2 && m_nextLevel != null && Captain.Level >= m_nextLevel.CaptainRequirement)
+		else if (!anyTraining && !anyRespecing && m_nextLevel != null && Captain.Level >= m_nextLevel.CaptainRequirement)
 		{
-			((Component)m_stateIcon).gameObject.SetActive(value: true);
+			m_stateIcon.gameObject.SetActive(value: true);
 			m_stateIcon.sprite = m_spriteTrain;
 			// A red icon means training is allowed but the player cannot afford the next level
 			// yet.
@@ -135,45 +135,45 @@ public class CrewButton : MonoBehaviour
 		}
 		// The tutorial arrows are created only once, stored on HubTutorial, and shown only in
 		// their matching step.
-		if (m_cm.ID == 2 && (Object)SingletonBehaviour<HubTutorial>.Instance.m_swiftArrow == (Object)null)
+		if (m_cm.ID == 2 && SingletonBehaviour<HubTutorial>.Instance.m_swiftArrow == null)
 		{
-			GameObject gameObject = Object.Instantiate<GameObject>(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
-			((Object)gameObject).name = ((Object)SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab).name;
-			SingletonBehaviour<HubTutorial>.Instance.m_swiftArrow = gameObject.transform;
-			gameObject.SetActive(HubTutorial.State == "CrewSelectSwift");
-			gameObject.transform.SetParent(((Component)this).transform, worldPositionStays: false);
-			HubTutorial.SetArrowFromTop(gameObject.transform);
+			GameObject arrow = Object.Instantiate<GameObject>(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
+			arrow.name = SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab.name;
+			SingletonBehaviour<HubTutorial>.Instance.m_swiftArrow = arrow.transform;
+			arrow.SetActive(HubTutorial.State == "CrewSelectSwift");
+			arrow.transform.SetParent(transform, worldPositionStays: false);
+			HubTutorial.SetArrowFromTop(arrow.transform);
 		}
-		if (m_cm.ID == 3 && (Object)SingletonBehaviour<HubTutorial>.Instance.m_isakArrow == (Object)null)
+		if (m_cm.ID == 3 && SingletonBehaviour<HubTutorial>.Instance.m_isakArrow == null)
 		{
-			GameObject gameObject2 = Object.Instantiate<GameObject>(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
-			((Object)gameObject2).name = ((Object)SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab).name;
-			SingletonBehaviour<HubTutorial>.Instance.m_isakArrow = gameObject2.transform;
-			gameObject2.SetActive(HubTutorial.State == "CrewSelectIsak");
-			gameObject2.transform.SetParent(((Component)this).transform, worldPositionStays: false);
-			HubTutorial.SetArrowFromTop(gameObject2.transform);
+			GameObject arrow = Object.Instantiate<GameObject>(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
+			arrow.name = SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab.name;
+			SingletonBehaviour<HubTutorial>.Instance.m_isakArrow = arrow.transform;
+			arrow.SetActive(HubTutorial.State == "CrewSelectIsak");
+			arrow.transform.SetParent(transform, worldPositionStays: false);
+			HubTutorial.SetArrowFromTop(arrow.transform);
 		}
 	}
 
 	private IEnumerator CoUpdate()
 	{
-		while (((Component)m_progress).gameObject.activeSelf)
+		while (m_progress.gameObject.activeSelf)
 		{
 			UpdateDuration();
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 		}
 	}
 
 	private void UpdateDuration()
 	{
-		if (((Component)m_progress).gameObject.activeSelf)
+		if (m_progress.gameObject.activeSelf)
 		{
-			int num = (CrewController.IsTraining(m_cm.ID) ? CrewController.TrainingTimeRemaining() : CrewController.RespecingTimeRemaining());
+			int remaining = (CrewController.IsTraining(m_cm.ID) ? CrewController.TrainingTimeRemaining() : CrewController.RespecingTimeRemaining());
 			// Total time: the next level's training time, or this member's respec time when
 			// respeccing.
-			int num2 = (CrewController.IsTraining(m_cm.ID) ? m_nextLevel.TrainingTime : CrewController.GetRespecTime(m_cm.ID).Value);
+			int total = (CrewController.IsTraining(m_cm.ID) ? m_nextLevel.TrainingTime : CrewController.GetRespecTime(m_cm.ID).Value);
 			// The bar fills with elapsed time; for example total 60 with 45 left gives 15 of 60.
-			m_progress.SetValues(num2 - num, 0f, num2, ShopController.DurationToString(num, 24));
+			m_progress.SetValues(total - remaining, 0f, total, ShopController.DurationToString(remaining, 24));
 		}
 	}
 }
