@@ -52,7 +52,7 @@ public class AccountSelectionList : MonoBehaviour
         int index = 0;
         foreach (AccountEntry p in SingletonPersistentBehaviour<Bootstrap>.Instance.Accounts)
         {
-            GameObject obj = Instantiate(m_accountButtonPrefab) as GameObject;
+            GameObject obj = Instantiate(m_accountButtonPrefab);
             AccountSelectionButton btn = obj.GetComponent<AccountSelectionButton>();
             obj.transform.SetParent(m_accountList, false);
 

@@ -34,7 +34,7 @@ public class AchievementsDialogTab : DialogTab<AchievementsDialogTab>
 
         for (int j = i; j < achievements.Length; ++j)
         {
-            GameObject obj = Instantiate(m_achievementPrefab) as GameObject;
+            GameObject obj = Instantiate(m_achievementPrefab);
             obj.transform.SetParent(m_root, false);
             AchievementEntry entry = obj.GetComponent<AchievementEntry>();
             entry.Prepare(achievements[j], j);

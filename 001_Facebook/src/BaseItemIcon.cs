@@ -92,12 +92,12 @@ public abstract class BaseItemIcon : MonoBehaviour {
     public GameObject LoadGlowEffect(int size) {
 
         int rarity = BaseItemRow.GetRow<BaseItemRow>(TypeID).Rarity;
-        return GameObject.Instantiate(Resources.Load<GameObject>("effects/items/Glow_" + rarity + "_" + size)) as GameObject;
+        return GameObject.Instantiate(Resources.Load<GameObject>("effects/items/Glow_" + rarity + "_" + size));
     }
 
     public GameObject LoadOpenEffect() {
 
         int rarity = BaseItemRow.GetRow<BaseItemRow>(TypeID).Rarity;
-        return GameObject.Instantiate(Resources.Load<GameObject>("effects/items/BoxOpen_" + rarity)) as GameObject;
+        return GameObject.Instantiate(Resources.Load<GameObject>("effects/items/BoxOpen_" + rarity));
     }
 }

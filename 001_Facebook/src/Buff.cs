@@ -154,7 +154,7 @@ public class Buff
                 return null;
             }
 
-            particle = Boat.Instantiate(prefab, effectTarget.MeshRoot.transform.position, Quaternion.FromToRotation(Vector3.up, effectTarget.transform.up)) as GameObject;
+            particle = Boat.Instantiate(prefab, effectTarget.MeshRoot.transform.position, Quaternion.FromToRotation(Vector3.up, effectTarget.transform.up));
             // Parented with no world position kept, then zeroed so it sits at the mesh origin.
             particle.transform.SetParent(effectTarget.MeshRoot.transform, false);
             particle.transform.localPosition = Vector3.zero;

@@ -31,7 +31,7 @@ public class BuyMissingResourcesDialog : Dialog
 
         for (int i = 0; i < missing.Length; ++i)
         {
-            var obj = Instantiate(m_priceLabelPrefab) as GameObject;
+            var obj = Instantiate(m_priceLabelPrefab);
             obj.GetComponent<PriceLabel>().Prepare(missing[i].Value, missing[i].Type, true);
             obj.GetComponent<PriceLabel>().FontSize = 77;
             obj.transform.SetParent(m_priceGroup, false);

@@ -56,7 +56,7 @@ public class Effect
 			if (random != null) {
 				instance = random.InstantiateRandom(position, rotation);
 			} else {
-				instance = Object.Instantiate(prefab, position, rotation) as GameObject;
+				instance = Object.Instantiate(prefab, position, rotation);
 			}
 
 			ShipFollower follower = instance.GetComponent<ShipFollower>();
@@ -241,7 +241,7 @@ public class Effect
 	{
 		GameObject prefab = ResourcesCache.Load<GameObject>(projrow.Visual);
 		if (prefab != null) {
-			GameObject instance = Object.Instantiate(prefab, position, Quaternion.identity) as GameObject;
+			GameObject instance = Object.Instantiate(prefab, position, Quaternion.identity);
 			instance.GetComponent<Projectile>().Initialize(Skill, projrow, v, player, frame, lifetime, projrow.Radius);
 			return instance.GetComponent<Projectile>();
 		}
@@ -831,7 +831,7 @@ public class Effect
 	{
 		GameObject prefab = ResourcesCache.Load<GameObject>(projrow.Visual);
 		// Unlike the other overload, this one does not check for a missing prefab.
-		GameObject instance = Object.Instantiate(prefab, collision.Point, Quaternion.identity) as GameObject;
+		GameObject instance = Object.Instantiate(prefab, collision.Point, Quaternion.identity);
 		var p = instance.GetComponent<Projectile>();
 		p.Initialize(Skill, projrow, Vector3.zero, projectile.m_player, RealtimeConnection.Instance.Frame, this.Static.Duration, projrow.Radius);
 		p.ActivationSequence = projectile.ActivationSequence;

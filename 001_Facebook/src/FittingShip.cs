@@ -151,7 +151,7 @@ public class FittingShip : SingletonBehaviour<FittingShip>, IDropHandler
 
         m_ship.DestroyImmediateChildren(); 
         // Falls back to a default ship model when the prefab path does not load.
-        GameObject m0 = GameObject.Instantiate(Resources.Load<GameObject>(ship.Prefab) ?? Resources.Load<GameObject>("ships/Stinky_1")) as GameObject;
+        GameObject m0 = GameObject.Instantiate(Resources.Load<GameObject>(ship.Prefab) ?? Resources.Load<GameObject>("ships/Stinky_1"));
         m0.transform.SetParent(m_ship, false); 
         LoadFirstWeapon();
     }

@@ -47,7 +47,7 @@ public class InventoryArea : SingletonBehaviour<InventoryArea>, IDropHandler {
 
         for (int i=m_grid.childCount-1; i<size; ++i) {
 
-            var go = GameObject.Instantiate(m_slotPrefab) as GameObject;
+            var go = GameObject.Instantiate(m_slotPrefab);
             var slot = go.GetComponent<ItemSlot>();
 
             go.transform.SetParent(m_grid, false);

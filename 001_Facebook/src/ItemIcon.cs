@@ -51,7 +51,7 @@ public class ItemIcon : BaseItemIcon
     {
 
         var prefab = Resources.Load<GameObject>("prefabs/ItemIcon");
-        var go = GameObject.Instantiate(prefab) as GameObject;
+        var go = GameObject.Instantiate(prefab);
         var item = go.GetComponent<ItemIcon>();
 
         item.Prepare(data);
