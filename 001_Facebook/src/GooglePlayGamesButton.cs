@@ -16,7 +16,7 @@ public class GooglePlayGamesButton : MonoBehaviour
   /// </summary>
   private void Awake()
   {
-    ((Component) this.transform.parent).gameObject.SetActive(this.m_service == GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES);
+    this.transform.parent.gameObject.SetActive(this.m_service == GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES);
   }
 
   private void OnEnable()
@@ -30,16 +30,16 @@ public class GooglePlayGamesButton : MonoBehaviour
   /// </summary>
   public void UpdateSynchedStatus()
   {
-    bool flag1 = this.m_service == GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES ? PlayerPrefs.HasKey(ServerEnvironment.GetKey("GOOGLE_PLAY_GAMES_TOKEN")) : PlayerPrefs.HasKey(ServerEnvironment.GetKey("GAME_CENTER_TOKEN"));
-    if (this.m_synchedText != (Object) null)
-      this.m_synchedText.SetActive(flag1);
-    if (this.m_notSynchedText != (Object) null)
-      this.m_notSynchedText.SetActive(!flag1);
+    bool hasToken = this.m_service == GooglePlayGamesButton.ServiceType.GOOGLE_PLAY_GAMES ? PlayerPrefs.HasKey(ServerEnvironment.GetKey("GOOGLE_PLAY_GAMES_TOKEN")) : PlayerPrefs.HasKey(ServerEnvironment.GetKey("GAME_CENTER_TOKEN"));
+    if (this.m_synchedText != null)
+      this.m_synchedText.SetActive(hasToken);
+    if (this.m_notSynchedText != null)
+      this.m_notSynchedText.SetActive(!hasToken);
     // SocialController may not exist yet, which counts as not authenticated.
-    bool flag2 = (Object) SingletonPersistentBehaviour<SocialController>.Instance != (Object) null && SingletonPersistentBehaviour<SocialController>.Instance.IsAuthenticated();
-    if (!(this.m_loginoutText != (Object) null))
+    bool isAuthenticated = SingletonPersistentBehaviour<SocialController>.Instance != null && SingletonPersistentBehaviour<SocialController>.Instance.IsAuthenticated();
+    if (!(this.m_loginoutText != null))
       return;
-    this.m_loginoutText.text = Singleton<Localization>.Instance.Get(flag2 ? this.m_logoutLocalizationID : this.m_loginLocalizationID);
+    this.m_loginoutText.text = Singleton<Localization>.Instance.Get(isAuthenticated ? this.m_logoutLocalizationID : this.m_loginLocalizationID);
   }
 
   public void Click()
@@ -55,9 +55,9 @@ public class GooglePlayGamesButton : MonoBehaviour
     else
     {
       // Signing out goes through the shared logout dialog configured for Google Play Games.
-      FacebookLogoutDialog component = SingletonBehaviour<DialogAssets>.Instance.FacebookLogoutDialog.GetComponent<FacebookLogoutDialog>();
-      component.SetDialogService(FacebookLogoutDialog.ServiceType.GOOGLE_PLAY_GAMES);
-      SingletonBehaviour<DialogManager>.Instance.PushDialog((Dialog) component);
+      FacebookLogoutDialog logoutDialog = SingletonBehaviour<DialogAssets>.Instance.FacebookLogoutDialog.GetComponent<FacebookLogoutDialog>();
+      logoutDialog.SetDialogService(FacebookLogoutDialog.ServiceType.GOOGLE_PLAY_GAMES);
+      SingletonBehaviour<DialogManager>.Instance.PushDialog(logoutDialog);
     }
   }
 
