@@ -70,11 +70,11 @@ public class ArenaResultsUI : MonoBehaviour
     {
         // The blur shows the rendered scene behind this screen in m_background; with no
         // SimpleCamera the background is left as is.
-        if ((UnityEngine.Object)SingletonBehaviour<SimpleCamera>.Instance != (UnityEngine.Object)null)
+        if (SingletonBehaviour<SimpleCamera>.Instance != null)
         {
-            GaussianBlur blur = ((Component)SingletonBehaviour<SimpleCamera>.Instance.Camera).gameObject.GetComponent<GaussianBlur>();
+            GaussianBlur blur = SingletonBehaviour<SimpleCamera>.Instance.Camera.gameObject.GetComponent<GaussianBlur>();
             blur.m_blurredImage = this.m_background;
-            ((Behaviour)blur).enabled = true;
+            blur.enabled = true;
         }
     }
 
@@ -90,14 +90,14 @@ public class ArenaResultsUI : MonoBehaviour
         WaitForSecondsResultsScreen.timeScale = 1f;
         // The ad reward row appears only when an ad is ready, and in tutorial only if the
         // SHOW_ADS_IN_TUTORIAL config is true.
-        this.m_rewardsWithAds.SetActive((UnityEngine.Object)SingletonPersistentBehaviour<Ads>.Instance != (UnityEngine.Object)null && SingletonPersistentBehaviour<Ads>.Instance.HaveVideoReward && (!this.m_isTutorial || StaticData.GetConfigBoolOrDefault("SHOW_ADS_IN_TUTORIAL", false) == true));
+        this.m_rewardsWithAds.SetActive(SingletonPersistentBehaviour<Ads>.Instance != null && SingletonPersistentBehaviour<Ads>.Instance.HaveVideoReward && (!this.m_isTutorial || StaticData.GetConfigBoolOrDefault("SHOW_ADS_IN_TUTORIAL", false) == true));
         this.m_adButton.SetActive(false);
         // Next is hidden while the ad offer is open; it appears after the ad is watched, and Skip
         // appears once the counting ends.
         this.m_next.SetActive(!this.m_rewardsWithAds.activeSelf);
         this.m_skip.SetActive(false);
         ArenaResult result;
-        if ((UnityEngine.Object)SingletonBehaviour<ArenaController>.Instance != (UnityEngine.Object)null)
+        if (SingletonBehaviour<ArenaController>.Instance != null)
         {
             result = SingletonBehaviour<ArenaController>.Instance.ArenaResult;
         }
@@ -165,9 +165,9 @@ public class ArenaResultsUI : MonoBehaviour
             result.teams[teamIndex].players.Sort((Comparison<ArenaResult.Player>)((l, r) => r.damage_done.CompareTo(l.damage_done)));
             for (int index = 0; index < result.teams[teamIndex].players.Count; ++index)
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(isPlayerTeam ? this.m_resultPlayerFriendlyStatsPrefab : this.m_resultPlayerEnemyStatsPrefab);
-                gameObject.GetComponent<ResultPlayerStats>().Init(result.teams[teamIndex].players[index], isPlayerTeam);
-                gameObject.transform.SetParent(isPlayerTeam ? this.m_friendlyPlayers : this.m_unfriendlyPlayers, false);
+                GameObject statsObject = UnityEngine.Object.Instantiate<GameObject>(isPlayerTeam ? this.m_resultPlayerFriendlyStatsPrefab : this.m_resultPlayerEnemyStatsPrefab);
+                statsObject.GetComponent<ResultPlayerStats>().Init(result.teams[teamIndex].players[index], isPlayerTeam);
+                statsObject.transform.SetParent(isPlayerTeam ? this.m_friendlyPlayers : this.m_unfriendlyPlayers, false);
             }
             ++teamIndex;
         }
@@ -207,7 +207,7 @@ public class ArenaResultsUI : MonoBehaviour
         duration = 0.5f;
         yield return new WaitForSecondsResultsScreen(duration);
         float t = 0.0f;
-        ArenaResult.Player self = (ArenaResult.Player)null;
+        ArenaResult.Player self = null;
         foreach (ArenaResult.Team team in result.teams)
         {
             foreach (ArenaResult.Player player in team.players)
@@ -239,16 +239,16 @@ public class ArenaResultsUI : MonoBehaviour
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
             // Counts from 0 to the target over duration seconds, scaled by timeScale so Skip
             // finishes it in about a hundredth of the time.
-            while ((double)t <= (double)duration)
+            while (t <= duration)
             {
                 t += Time.deltaTime * WaitForSecondsResultsScreen.timeScale;
                 this.m_infamy.text = ((int)Mathf.Lerp(0.0f, (float)max, t / duration)).ToString();
-                yield return (object)null;
+                yield return null;
             }
             bool alive = self.health > 0;
             // Reads the live ArenaController, so the sample result never counts as a win here,
             // even though it is a WIN.
-            bool matchWon = (UnityEngine.Object)SingletonBehaviour<ArenaController>.Instance != (UnityEngine.Object)null && SingletonBehaviour<ArenaController>.Instance.ArenaResult.result == ArenaResult.Result.VICTORY;
+            bool matchWon = SingletonBehaviour<ArenaController>.Instance != null && SingletonBehaviour<ArenaController>.Instance.ArenaResult.result == ArenaResult.Result.VICTORY;
             SingletonPersistentBehaviour<AudioSettings>.Instance.m_playAfterVictoryMusicInHub = matchWon;
             if (!this.m_isTutorial)
             {
@@ -279,11 +279,11 @@ public class ArenaResultsUI : MonoBehaviour
             AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         t = 0.0f;
-        while ((double)t <= (double)duration)
+        while (t <= duration)
         {
             t += Time.deltaTime * WaitForSecondsResultsScreen.timeScale;
             this.m_gold.text = Mathf.Lerp(0.0f, (float)gold, t / duration).ToString("+#;-#;0");
-            yield return (object)null;
+            yield return null;
         }
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.StopAll);
@@ -296,14 +296,14 @@ public class ArenaResultsUI : MonoBehaviour
                 AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
             t = 0.0f;
-            while ((double)t <= (double)duration)
+            while (t <= duration)
             {
                 t += Time.deltaTime * WaitForSecondsResultsScreen.timeScale;
                 // Multiplying by ratio makes the bonus count finish sooner than duration;
                 // Mathf.Lerp clamps past 1, so it stays at the total. Format "+#;-#;0" shows
                 // +150000, -5 or 0.
                 this.m_goldWithAd.text = Mathf.Lerp((float)gold, (float)goldWithAds, t / duration * ratio).ToString("+#;-#;0");
-                yield return (object)null;
+                yield return null;
             }
         }
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
@@ -318,11 +318,11 @@ public class ArenaResultsUI : MonoBehaviour
             AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         t = 0.0f;
-        while ((double)t <= (double)duration)
+        while (t <= duration)
         {
             t += Time.deltaTime * WaitForSecondsResultsScreen.timeScale;
             this.m_sugar.text = Mathf.Lerp(0.0f, (float)sugar, t / duration).ToString("+#;-#;0");
-            yield return (object)null;
+            yield return null;
         }
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
         AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.StopAll);
@@ -335,11 +335,11 @@ public class ArenaResultsUI : MonoBehaviour
                 AudioPlayerWrapper.PostEvent(SingletonPersistentBehaviour<AudioSettings>.Instance.ResultsScoreCounterEvent, EventAction.PlaySound);
 #pragma warning restore CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
             t = 0.0f;
-            while ((double)t <= (double)duration)
+            while (t <= duration)
             {
                 t += Time.deltaTime * WaitForSecondsResultsScreen.timeScale;
                 this.m_sugarWithAd.text = Mathf.Lerp((float)sugar, (float)sugarWithAds, t / duration * ratio).ToString("+#;-#;0");
-                yield return (object)null;
+                yield return null;
             }
         }
 #pragma warning disable CS0618 // 'AudioPlayerWrapper.PostEvent(string, EventAction)' is obsolete: 'Please use another overload.'
@@ -407,7 +407,7 @@ public class ArenaResultsUI : MonoBehaviour
     }
     public void WatchAd()
     {
-        if ((UnityEngine.Object)SingletonPersistentBehaviour<AudioSettings>.Instance != (UnityEngine.Object)null)
+        if (SingletonPersistentBehaviour<AudioSettings>.Instance != null)
         {
             SingletonPersistentBehaviour<AudioSettings>.Instance.MuteMusic(true);
             SingletonPersistentBehaviour<AudioSettings>.Instance.MuteEffects(true);
@@ -426,7 +426,7 @@ public class ArenaResultsUI : MonoBehaviour
 
     private void OnAdHidden()
     {
-        if ((UnityEngine.Object)SingletonPersistentBehaviour<AudioSettings>.Instance != (UnityEngine.Object)null)
+        if (SingletonPersistentBehaviour<AudioSettings>.Instance != null)
         {
             SingletonPersistentBehaviour<AudioSettings>.Instance.MuteMusic(false);
             SingletonPersistentBehaviour<AudioSettings>.Instance.MuteEffects(false);
@@ -436,7 +436,7 @@ public class ArenaResultsUI : MonoBehaviour
     public void AdWatched()
     {
         // Tells the server the ad was watched, then swaps which reward group is highlighted.
-        RealtimeConnection.Send<AdWatched>((AdWatched)null, Channel.Semantic.Reliable);
+        RealtimeConnection.Send<AdWatched>(null, Channel.Semantic.Reliable);
         this.m_rewards.alpha = 0.5f;
         this.m_rewardsWithAdsCG.alpha = 1f;
         this.m_next.SetActive(true);
