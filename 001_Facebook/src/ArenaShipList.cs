@@ -26,16 +26,16 @@ public class ArenaShipList : MonoBehaviour
             this.m_team = m_playerTeam ? SingletonBehaviour<InstanceController>.Instance.PlayerTeam : SingletonBehaviour<InstanceController>.Instance.EnemyTeam;
             // The player's team is ordered lowest infamy first, enemies highest first, mirroring
             // each other across the bar.
-            var list = m_playerTeam
+            var sortedPlayers = m_playerTeam
                 ? InstanceController.ArenaInfo.teams[(int)m_team].players.OrderBy(r => r.infamy).ThenBy(r => r.captain_level)
                 : InstanceController.ArenaInfo.teams[(int)m_team].players.OrderByDescending(r => r.infamy).ThenByDescending(r => r.captain_level);
-            foreach (var player in list)
+            foreach (var player in sortedPlayers)
             {
-                var gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_classIconPrefab);
-                StatusBarPlayerIndicator component = gameObject.GetComponent<StatusBarPlayerIndicator>();
-                component.Init(BaseItemRow.GetRow<ShipRow>(player.ship), player.name);
-                gameObject.transform.SetParent(this.transform, false);
-                this.m_icons[player.user_id] = component;
+                var iconObject = UnityEngine.Object.Instantiate<GameObject>(this.m_classIconPrefab);
+                StatusBarPlayerIndicator indicator = iconObject.GetComponent<StatusBarPlayerIndicator>();
+                indicator.Init(BaseItemRow.GetRow<ShipRow>(player.ship), player.name);
+                iconObject.transform.SetParent(this.transform, false);
+                this.m_icons[player.user_id] = indicator;
             }
         }
     }
@@ -56,11 +56,11 @@ public class ArenaShipList : MonoBehaviour
         // ships.
         if (this.m_playerTeam)
         {
-            ((Component)this.m_icons[killed.ID]).transform.SetAsFirstSibling();
+            this.m_icons[killed.ID].transform.SetAsFirstSibling();
         }
         else
         {
-            ((Component)this.m_icons[killed.ID]).transform.SetAsLastSibling();
+            this.m_icons[killed.ID].transform.SetAsLastSibling();
         }
     }
 }
