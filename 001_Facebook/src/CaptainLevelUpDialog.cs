@@ -51,7 +51,7 @@ public class CaptainLevelUpDialog : Dialog
 		m_items.DestroyChildren();
 		// Single throws unless exactly one captain row matches the current level.
 		CaptainRow captainRow = Extensions.Single(StaticData.Captain.Data, (Predicate<CaptainRow>)((CaptainRow r) => r.LevelID == Captain.Level));
-		BundleRow bundleRow = Enumerable.FirstOrDefault<BundleRow>(Enumerable.Where<BundleRow>((IEnumerable<BundleRow>)StaticData.Bundles.Data, (Func<BundleRow, bool>)((BundleRow r) => r.BundleID == captainRow.RewardBundleID)));
+		BundleRow bundleRow = Enumerable.FirstOrDefault<BundleRow>(Enumerable.Where<BundleRow>(StaticData.Bundles.Data, (Func<BundleRow, bool>)((BundleRow r) => r.BundleID == captainRow.RewardBundleID)));
 		// With no matching bundle the dialog stays empty, since both containers were already
 		// cleared above.
 		if (bundleRow == null)
@@ -79,7 +79,7 @@ public class CaptainLevelUpDialog : Dialog
 		for (int i = 0; i < bundleRow.Items.Length; i++)
 		{
 			BaseItemIcon baseItemIcon = BaseItemIcon.Create(bundleRow.Items[i]);
-			((Component)baseItemIcon).transform.SetParent(m_items, worldPositionStays: false);
+			baseItemIcon.transform.SetParent(m_items, worldPositionStays: false);
 			// Reward icons are display-only, so dragging is turned off.
 			baseItemIcon.DisableDragging();
 		}
@@ -87,11 +87,11 @@ public class CaptainLevelUpDialog : Dialog
 
 	private void InstantiatePriceLabel(int price, Ocean.Data.ResourceType.Type type)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(m_priceLabelPrefab);
-		PriceLabel component = gameObject.GetComponent<PriceLabel>();
-		component.Prepare(price, type, true, false, false, false, false);
+		GameObject labelObject = UnityEngine.Object.Instantiate<GameObject>(m_priceLabelPrefab);
+		PriceLabel priceLabel = labelObject.GetComponent<PriceLabel>();
+		priceLabel.Prepare(price, type, true, false, false, false, false);
 		// Applied after Prepare so this size replaces the font size that Prepare set.
-		component.FontSize = 77;
-		gameObject.transform.SetParent(m_resources, worldPositionStays: false);
+		priceLabel.FontSize = 77;
+		labelObject.transform.SetParent(m_resources, worldPositionStays: false);
 	}
 }
