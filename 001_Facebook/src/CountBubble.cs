@@ -20,7 +20,7 @@ public class CountBubble : MonoBehaviour
 		{
 			m_value = value;
 			m_count.text = value.ToString();
-			((Component)this).gameObject.SetActive(!HubTutorial.IsTutorial && value > 0);
+			gameObject.SetActive(!HubTutorial.IsTutorial && value > 0);
 		}
 	}
 

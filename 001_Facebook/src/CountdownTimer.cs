@@ -28,19 +28,19 @@ public class CountdownTimer : MonoBehaviour
 	{
 		// Fills the text right away so no stale value shows during the first second.
 		UpdateTime();
-		((MonoBehaviour)this).StartCoroutine(CoUpdate());
+		StartCoroutine(CoUpdate());
 	}
 
 	private void OnDisable()
 	{
-		((MonoBehaviour)this).StopAllCoroutines();
+		StopAllCoroutines();
 	}
 
 	private IEnumerator CoUpdate()
 	{
 		while (true)
 		{
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 			UpdateTime();
 		}
 	}
