@@ -25,11 +25,11 @@ public class CrewUI : SingletonBehaviour<CrewUI>
 		m_buttons = new CrewButton[StaticData.Crew.Data.Count];
 		for (int i = 0; i < StaticData.Crew.Data.Count; i++)
 		{
-			GameObject gameObject = Object.Instantiate<GameObject>(m_crewButtonPrefab);
-			m_buttons[i] = gameObject.GetComponent<CrewButton>();
-			((Component)m_buttons[i]).transform.SetParent(m_layoutGroup, worldPositionStays: false);
+			GameObject buttonObject = Object.Instantiate<GameObject>(m_crewButtonPrefab);
+			m_buttons[i] = buttonObject.GetComponent<CrewButton>();
+			m_buttons[i].transform.SetParent(m_layoutGroup, worldPositionStays: false);
 			m_buttons[i].Prepare(StaticData.Crew.Data[i]);
-			gameObject.SetActive(value: true);
+			buttonObject.SetActive(value: true);
 		}
 	}
 
