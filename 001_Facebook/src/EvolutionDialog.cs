@@ -89,14 +89,14 @@ public class EvolutionDialog : Dialog
         // Stats
         var serverItem = item.Item as InventoryItem;
 
-        var item1 = new Ocean.Proto.Item();
-        item1.context = serverItem.Context;
-        item1.index = serverItem.Index;
+        var maxGroupProto = new Ocean.Proto.Item();
+        maxGroupProto.context = serverItem.Context;
+        maxGroupProto.index = serverItem.Index;
         // A copy of the item with the type of its ValueGroupMaxItem row gives the third bar value.
-        item1.type = BaseItemRow.GetRow<ItemRow>(item.ItemData.ValueGroupMaxItem).ID;
-        item1.perks.AddRange(item.Perks);
+        maxGroupProto.type = BaseItemRow.GetRow<ItemRow>(item.ItemData.ValueGroupMaxItem).ID;
+        maxGroupProto.perks.AddRange(item.Perks);
 
-        var assumedItem = new InventoryItem(item1);
+        var assumedItem = new InventoryItem(maxGroupProto);
 
         float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, serverItem, null, null).Value.FinalValue;
         // The int.MaxValue argument gives the value the item would reach at that cap, for the
@@ -147,19 +147,19 @@ public class EvolutionDialog : Dialog
         {
             InventoryItemBase materialItem = null;
 
-            foreach (var i2 in items)
+            foreach (var entry in items)
             {
-                if (i2.Value.BaseData.IDText == m_evolutionRow.Materials[i])
+                if (entry.Value.BaseData.IDText == m_evolutionRow.Materials[i])
                 {
                     // The item being evolved can never feed itself, and the Contains check keeps a
                     // single item from filling two slots that need the same ID.
-                    if (item.TemporaryID != i2.Key)
+                    if (item.TemporaryID != entry.Key)
                     {
-                        if (!m_materialItems.Contains(i2.Key))
+                        if (!m_materialItems.Contains(entry.Key))
                         {
-                            materialItem = i2.Value;
+                            materialItem = entry.Value;
 
-                            m_materialItems.Add(i2.Key);
+                            m_materialItems.Add(entry.Key);
 
                             break;
                         }
@@ -193,13 +193,13 @@ public class EvolutionDialog : Dialog
     private void PrepareNewItem(ItemIcon item)
     {
         ItemRow itemData = BaseItemRow.GetRow<ItemRow>(m_evolutionRow.TargetID);
-        Ocean.Proto.Item item1 = new Ocean.Proto.Item();
-        item1.context = item.Item.Context;
-        item1.index = item.Item.Index;
-        item1.type = itemData.ID;
-        item1.perks.AddRange(item.Perks);
+        Ocean.Proto.Item newItemProto = new Ocean.Proto.Item();
+        newItemProto.context = item.Item.Context;
+        newItemProto.index = item.Item.Index;
+        newItemProto.type = itemData.ID;
+        newItemProto.perks.AddRange(item.Perks);
 
-        InventoryItem newItem = new InventoryItem(item1);
+        InventoryItem newItem = new InventoryItem(newItemProto);
 
         // Icon
         m_iconEvo.Prepare(itemData);
@@ -222,14 +222,14 @@ public class EvolutionDialog : Dialog
         // Stats
         var serverItem = newItem;
 
-        var item2 = new Ocean.Proto.Item();
-        item2.context = serverItem.Context;
-        item2.index = serverItem.Index;
+        var maxGroupProto = new Ocean.Proto.Item();
+        maxGroupProto.context = serverItem.Context;
+        maxGroupProto.index = serverItem.Index;
         // The max-group row comes from the source item's data, not from the evolved one.
-        item2.type = BaseItemRow.GetRow<ItemRow>(item.ItemData.ValueGroupMaxItem).ID;
-        item2.perks.AddRange(item.Perks);
+        maxGroupProto.type = BaseItemRow.GetRow<ItemRow>(item.ItemData.ValueGroupMaxItem).ID;
+        maxGroupProto.perks.AddRange(item.Perks);
 
-        var assumedItem = new InventoryItem(item2);
+        var assumedItem = new InventoryItem(maxGroupProto);
 
         float currentAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, newItem, null, null).Value.FinalValue;
         float assumedAttributeValue = ItemSystem.ComputeStatEx(Ocean.Data.PerksAttribute.Attribute.BASE_VALUE, newItem, null, (uint)int.MaxValue).Value.FinalValue;
