@@ -48,7 +48,7 @@ public class GuildMemberDialog : Dialog
 
   public void Leave()
   {
-    Debug.Log((object) ("gquit " + UserID));
+    Debug.Log("gquit " + UserID);
 
     ConfirmationDialog cd = ConfirmationDialog.Create();
     cd.SetText("GUILD_LEAVE_CONFIRMATION");
@@ -64,7 +64,7 @@ public class GuildMemberDialog : Dialog
 
   public void Kick()
   {
-    Debug.Log((object) ("gkick " + UserID));
+    Debug.Log("gkick " + UserID);
 
     ConfirmationDialog cd = ConfirmationDialog.Create();
     cd.SetText("GUILD_KICK_CONFIRMATION");
@@ -81,14 +81,14 @@ public class GuildMemberDialog : Dialog
 
   public void Reject()
   {
-    Debug.Log((object) ("greject " + UserID));
+    Debug.Log("greject " + UserID);
     RealtimeConnection.Send<DenyJoinRequest>(new DenyJoinRequest { user = UserID }, Channel.Semantic.Reliable);
     Pop();
   }
 
   public void Approve()
   {
-    Debug.Log((object) ("gapprove " + UserID));
+    Debug.Log("gapprove " + UserID);
     // A join request is approved by sending a guild invite to the requesting user.
     RealtimeConnection.Send(new InviteToGroup { group_type = Ocean.Data.Group.Type.Guild, user = UserID }, Channel.Semantic.Reliable);
     Pop();
@@ -96,7 +96,7 @@ public class GuildMemberDialog : Dialog
 
   public void CancelInvite()
   {
-    Debug.Log((object) ("gcancelinv " + UserID));
+    Debug.Log("gcancelinv " + UserID);
     RealtimeConnection.Send(new CancelGuildInvite { user = UserID }, Channel.Semantic.Reliable);
     Pop();
   }
