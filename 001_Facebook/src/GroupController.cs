@@ -118,7 +118,7 @@ public class GroupController : SingletonPersistentBehaviour<GroupController> {
       var joinee = msg.invite.member_info;
       // Falls back to the invitee name carried on the invite, or an empty string, so the member
       // never has a null name.
-      if (string.IsNullOrEmpty(joinee.name)) { joinee.name = (string)msg.invite.invitee_name ?? string.Empty; }
+      if (string.IsNullOrEmpty(joinee.name)) { joinee.name = msg.invite.invitee_name ?? string.Empty; }
 
       // An approval turns a join request into a member; otherwise it is a new outgoing invite.
       if (msg.invite.is_approval) {
