@@ -135,7 +135,7 @@ public class Effect
 						// Each projectile in a spread is the base velocity rotated about the
 						// vertical axis, so only the heading changes and speed and climb stay the
 						// same.
-						Vector3 velo = Quaternion.AngleAxis((float)angle, Vector3.up) * velocity;
+						Vector3 velo = Quaternion.AngleAxis(angle, Vector3.up) * velocity;
 						Projectile projectile = CreateProjectile(position, player, frame, Projectile, velo, this.Static.Duration);
 						if (projectile != null){
 							projectile.ActivationSequence = seq;
@@ -201,7 +201,7 @@ public class Effect
 			// An entry either holds server data waiting for a local projectile or local
 			// projectiles waiting for server data; which one is decided by the first element only.
 			if (dic.ContainsKey(seq)) {
-				l = dic[seq] as List<InstanceController.ProjectileData >;
+				l = dic[seq];
 				var d = l.First();
 				// The first entry is server data that arrived before this projectile: bind the
 				// projectile to that server id and consume the entry instead of queuing it.
