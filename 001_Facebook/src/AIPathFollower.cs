@@ -183,7 +183,7 @@ public class AIPathFollower : MonoBehaviour
         // scans all players on other teams.
         if (m_currentState == AIState.TARGET && m_player.Team != InstanceController.Instance.PlayerTeam)
         {
-            enemyBoats.Add((Boat)InstanceController.Instance.CurrentPlayerBoat);
+            enemyBoats.Add(InstanceController.Instance.CurrentPlayerBoat);
         }
         else
         {
