@@ -51,7 +51,7 @@ public class BoxIcon : BaseItemIcon {
 		// Only the first box icon prepared during the tutorial gets the arrow. It is visible and
 		// highlighted only in the ShipyardOpenBox step.
 		if (HubTutorial.IsTutorial && SingletonBehaviour<HubTutorial>.Instance.m_boxArrow == null) {
-			GameObject arrow = (GameObject)Instantiate(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
+			GameObject arrow = Instantiate(SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab);
 			arrow.name = SingletonBehaviour<HubTutorial>.Instance.m_arrowPrefab.name;
 			SingletonBehaviour<HubTutorial>.Instance.m_boxArrow = arrow.transform;
 			arrow.SetActive(HubTutorial.State == "ShipyardOpenBox");
