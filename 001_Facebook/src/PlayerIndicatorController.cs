@@ -41,11 +41,11 @@ public class PlayerIndicatorController : MonoBehaviour
 	{
 		// Hub maps use one prefab for everyone; elsewhere friend or foe is chosen by team.
 		if (InstanceController.MapData.Type == Ocean.Data.MapType.Type.HUB) {
-			return Instantiate(Resources.Load<GameObject>(m_hubIndicatorPrefab)) as GameObject;
+			return Instantiate(Resources.Load<GameObject>(m_hubIndicatorPrefab));
 		} else if(m_boat.Player.Team == InstanceController.Instance.PlayerTeam) {
-			return Instantiate(Resources.Load<GameObject>(m_friendlyIndicatorPrefab)) as GameObject;
+			return Instantiate(Resources.Load<GameObject>(m_friendlyIndicatorPrefab));
 		} else {
-			return Instantiate(Resources.Load<GameObject>(m_enemyIndicatorPrefab)) as GameObject;
+			return Instantiate(Resources.Load<GameObject>(m_enemyIndicatorPrefab));
 		}
 	}
 

@@ -16,7 +16,7 @@ public class RandomizeEffect : MonoBehaviour
     {
         GameObject prefab = m_prefabs[UnityEngine.Random.Range(0, m_prefabs.Count)];
 
-        GameObject inst = UnityEngine.Object.Instantiate(prefab, position, rotation) as GameObject;
+        GameObject inst = UnityEngine.Object.Instantiate(prefab, position, rotation);
         inst.GetOrAddComponent<EffectBehaviour>();
 
         return inst;

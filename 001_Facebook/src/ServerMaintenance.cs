@@ -31,7 +31,7 @@ public class ServerMaintenance : MonoBehaviour
 		m_scope = msg.scope;
 		
 		var prefab = (GameObject)Resources.Load("prefabs/ServerMaintenance");
-		var prefabInstance = (GameObject)GameObject.Instantiate(prefab);
+		var prefabInstance = GameObject.Instantiate(prefab);
 		
 		var sm = prefabInstance.GetComponent<ServerMaintenance>();
 		sm.Prepare();

@@ -35,7 +35,7 @@ public class ShipButton : BaseItemIcon
 	public static ShipButton Create (ShipRow data, InventoryShip item = null, ShipsArea area = null)
 	{
 		GameObject res = Resources.Load ("prefabs/ShipButton") as GameObject;
-		GameObject obj = Instantiate (res) as GameObject;
+		GameObject obj = Instantiate (res);
 		ShipButton comp = obj.GetComponent<ShipButton> ();
 		comp.Prepare (data, item, area);
 		return comp;
