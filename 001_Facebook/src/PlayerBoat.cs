@@ -446,10 +446,10 @@ public class PlayerBoat : Boat
 
 		if (m_ropes.Count > 0)
 		{
-			var vector = RopeVelocityForFrame(frame);
-			if (vector.HasValue)
+			var ropeVelocity = RopeVelocityForFrame(frame);
+			if (ropeVelocity.HasValue)
 			{
-				st.Velocity = InterpolateRopeVelocity(st.Velocity, vector.Value, 0.5f);
+				st.Velocity = InterpolateRopeVelocity(st.Velocity, ropeVelocity.Value, 0.5f);
 			}
 		}
 	}
