@@ -139,12 +139,12 @@ public class SubdivisionWater : SingletonBehaviour<SubdivisionWater> {
         m_currentTime = CurrentTime();
 
         m_position = new Vector3(m_parent.position.x, 0.0f, m_parent.position.z);
-        Vector3 tmp = new Vector3(m_parent.forward.x, 0.0f, m_parent.forward.z).normalized;
+        Vector3 forwardOffset = new Vector3(m_parent.forward.x, 0.0f, m_parent.forward.z).normalized;
         // Pushes the grid centre ahead of the ship, 5 units short of half the size, so most of the
         // grid lies in front.
-        tmp.x *= m_sizeX / 2 - 5;
-        tmp.z *= m_sizeZ / 2 - 5;
-        m_position += tmp;
+        forwardOffset.x *= m_sizeX / 2 - 5;
+        forwardOffset.z *= m_sizeZ / 2 - 5;
+        m_position += forwardOffset;
         // Snaps to whole grid steps so vertices do not slide across the noise while the ship
         // moves; the int cast truncates toward zero.
         m_position.x = (int)(m_position.x / m_stepX) * m_stepX;
