@@ -21,15 +21,15 @@ public class OfferDialog : IAPShopDialog {
     /// the close button.
     /// </summary>
     public static OfferDialog Create(OfferController.Offer offer) {
-        var obj = SingletonBehaviour<DialogAssets>.Instance.OfferDialog;
-        var dialog = GetInstance<OfferDialog>(obj);
+        var prefab = SingletonBehaviour<DialogAssets>.Instance.OfferDialog;
+        var dialog = GetInstance<OfferDialog>(prefab);
         dialog.Prepare(offer);
         return dialog;
     }
 
     public static OfferDialog CreateForShop(OfferController.Offer offer) {
-        var obj = SingletonBehaviour<DialogAssets>.Instance.OfferDialog;
-        var dialog = Instantiate(obj).GetComponent<OfferDialog>();
+        var prefab = SingletonBehaviour<DialogAssets>.Instance.OfferDialog;
+        var dialog = Instantiate(prefab).GetComponent<OfferDialog>();
         dialog.Prepare(offer, false);
         return dialog;
     }
