@@ -18,12 +18,11 @@ public class ArenaController : SingletonBehaviour<ArenaController>
     {
         get
         {
-            uint endFrameID = m_endFrameId;
             Frame frame = SingletonPersistentBehaviour<RealtimeConnection>.Instance.Frame;
             // Frames run at 30 per second, e.g. 900 frames left gives 30 seconds. Both ids are
             // uint, so the difference is taken as a signed long and goes negative once the current
             // frame passes the end frame.
-            return ((long)endFrameID - (long)frame.Id) / 30f;
+            return ((long)m_endFrameId - frame.Id) / 30f;
         }
     }
     public ArenaState.State ArenaState { get; private set; }
