@@ -11,7 +11,7 @@ namespace OceanServer
     public static class Program
     {
         const string Usage =
-            "GameServer --port 8080 [--data 001_Facebook/data] [--login-status Banned|Suspended|ServerMaintenance|ClientTooOld|MultipleAccounts|...] [--error-message \"...\"]";
+            "GameServer --port 8080 [--data Client/data] [--login-status Banned|Suspended|ServerMaintenance|ClientTooOld|MultipleAccounts|...] [--error-message \"...\"]";
 
         public static int Main(string[] args)
         {
@@ -60,7 +60,7 @@ namespace OceanServer
         public sealed class Options
         {
             public int Port = 8080;
-            public string DataFolder = Path.Combine("001_Facebook", "data");
+            public string DataFolder = Path.Combine("Client", "data");
             /// <summary>
             /// When set, every login is answered with this status (see Login).
             /// </summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plug-in for Unity: the status enums and the types the
-// plug-in files in 001_Facebook/src/GooglePlayGames and /Com name. Data holders only.
+// plug-in files in Client/src/GooglePlayGames and /Com name. Data holders only.
 namespace GooglePlayGames.BasicApi
 {
     public enum CommonStatusCodes

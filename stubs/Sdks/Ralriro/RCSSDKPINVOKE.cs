@@ -1,6 +1,6 @@
 // Stand-in for the managed side of the publisher's native RCS SDK (the SWIG P/Invoke layer).
 // There is no native library: a handle table keyed by IntPtr keeps managed objects that play the
-// native ones, so the SWIG wrappers in 001_Facebook/src/Ralriro work unchanged. Entry points keep
+// native ones, so the SWIG wrappers in Client/src/Ralriro work unchanged. Entry points keep
 // the wrappers' signatures. Events logged through Analytics/AppTrack are kept for tests to read.
 // The ads service loads and shows its placements' ads and reports their states and reward results
 // through the directors the wrapper connected, on the SDK's update (Application.Update).

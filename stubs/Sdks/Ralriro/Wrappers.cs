@@ -1,5 +1,5 @@
 // Stand-in for the publisher's RCS SDK wrapper classes (SWIG-style): the base classes and the
-// service, parameter and data types that 001_Facebook/src/Ralriro/*.cs derive from or pass on.
+// service, parameter and data types that Client/src/Ralriro/*.cs derive from or pass on.
 // Each holds a handle from RCSSDKPINVOKE's handle table.
 using System;
 using System.Collections.Generic;
@@ -61,7 +61,7 @@ namespace Ralriro
         }
     }
 
-    // ---- base classes of the wrappers in 001_Facebook/src/Ralriro ----------------------------
+    // ---- base classes of the wrappers in Client/src/Ralriro ----------------------------------
 
     public class Ads : HandleWrapper
     {

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Ocean.Tests.StaticData
 {
     /// <summary>
-    /// The client's shipped data files (001_Facebook/data), loaded into an Assets the way the
+    /// The client's shipped data files (Client/data), loaded into an Assets the way the
     /// downloader fills it: one entry per file, named after the file without ".csv".
     /// </summary>
     static class ShippedData
@@ -16,11 +16,11 @@ namespace Ocean.Tests.StaticData
         {
             for (var dir = new FileInfo(sourceFile).Directory; dir != null; dir = dir.Parent)
             {
-                var candidate = Path.Combine(dir.FullName, "001_Facebook", "data");
+                var candidate = Path.Combine(dir.FullName, "Client", "data");
                 if (Directory.Exists(candidate))
                     return candidate;
             }
-            throw new DirectoryNotFoundException("001_Facebook/data not found above " + sourceFile);
+            throw new DirectoryNotFoundException("Client/data not found above " + sourceFile);
         }
 
         public static string Read(string name) => File.ReadAllText(Path.Combine(Folder, name + ".csv"));
