@@ -13,7 +13,7 @@ public class DialogCloseButton : MonoBehaviour, UnityEngine.EventSystems.IPointe
 		SingletonBehaviour<DialogManager>.Instance.CloseCurrent();		
 	}
 
-	private static int lastEscapeCloseFrame = -1;
+	private static int sm_lastEscapeCloseFrame = -1;
 
 	/// <summary>
 	/// Every active close button polls Escape, but only one dialog is closed per press.
@@ -25,10 +25,10 @@ public class DialogCloseButton : MonoBehaviour, UnityEngine.EventSystems.IPointe
 			if(HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFusing")
 				return;
 
-			if(lastEscapeCloseFrame == Time.frameCount)
+			if(sm_lastEscapeCloseFrame == Time.frameCount)
 				return;
 
-			lastEscapeCloseFrame = Time.frameCount;
+			sm_lastEscapeCloseFrame = Time.frameCount;
 			SingletonBehaviour<DialogManager>.Instance.CloseCurrent();		
 		}	
 	}
