@@ -6,7 +6,8 @@ public class DialogCloseButton : MonoBehaviour, UnityEngine.EventSystems.IPointe
 {
 	public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
 	{
-		// Closing is blocked in this tutorial step, for the Escape key below as well.
+		// Closing is blocked in this tutorial step, for the Escape key below as well, which closes
+		// through here.
 		if(HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFusing")
 			return;
 
@@ -20,16 +21,10 @@ public class DialogCloseButton : MonoBehaviour, UnityEngine.EventSystems.IPointe
 	/// </summary>
 	void Update()
 	{
-		if(Input.GetKeyDown(UnityEngine.KeyCode.Escape) == true)
+		if(Input.GetKeyDown(UnityEngine.KeyCode.Escape) == true && sm_lastEscapeCloseFrame != Time.frameCount)
 		{
-			if(HubTutorial.IsTutorial && HubTutorial.State == "ShipyardFusing")
-				return;
-
-			if(sm_lastEscapeCloseFrame == Time.frameCount)
-				return;
-
 			sm_lastEscapeCloseFrame = Time.frameCount;
-			SingletonBehaviour<DialogManager>.Instance.CloseCurrent();		
+			OnPointerClick(null);
 		}	
 	}
 }
