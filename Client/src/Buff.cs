@@ -42,6 +42,7 @@ public class Buff
         // StaticEffectsRow - effect - effect.Perk -> perk.Type -> buff.type
 
         ID = (int)id;
+        ProjectileId = -1;
         // The start is local time at creation, not the server's start frame.
         m_startTime = SyncedTime.FrameFixedNow;
         m_endTime = endTime;

@@ -47,12 +47,12 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 {
                     foreach(Buff buff in m_buffs)
                     {
-                        if(buff.Type == PerksBuffType.BuffType.SHIELD)
+                        // The owner's first shield buff that has no projectile yet gets this id.
+                        if(buff.Type == PerksBuffType.BuffType.SHIELD && buff.PlayerID == entry.Value.playerId && buff.ProjectileId < 0)
                         {
-                            // Every projectile-type buff in the list gets this id, and the key may
-                            // be added once per matching buff.
                             buff.ProjectileId = entry.Value.projectileId;
                             m_entriesToBeRemoved.Add(entry.Key);
+                            break;
                         }
                     }
                 }
@@ -73,10 +73,11 @@ public class BuffSystem : SingletonBehaviour<BuffSystem>
                 {
                     foreach (Buff buff in m_buffs)
                     {
-                        if (buff.Type == PerksBuffType.BuffType.SHIELD)
+                        if (buff.Type == PerksBuffType.BuffType.SHIELD && buff.PlayerID == entry.Value.playerId && buff.ProjectileId < 0)
                         {
                             buff.ProjectileId = entry.Value.projectileId;
                             m_entriesToBeRemoved.Add(entry.Key);
+                            break;
                         }
                     }
                 }
