@@ -166,9 +166,8 @@ public class AchievementServiceAndroidImpl : ISocialGameService
 		IEnumerable<AchievementRow> rows = StaticData.Achievements.Data.Where(r => r.ID == id && r.Status == AchievementRow.AchievementStatus.ENABLED);
 		if(rows != null && rows.Count() > 0)
 		{
-			// Single expects exactly one enabled row for this tier. It throws if there are none or
-			// more than one.
-			googlePlayId = rows.Single(r => r.Tier == tier).GooglePlayID;
+			// With no enabled row for this tier nothing is reported; with several, the first is used.
+			googlePlayId = rows.Where(r => r.Tier == tier).Select(r => r.GooglePlayID).FirstOrDefault();
 		}
 		if (!string.IsNullOrEmpty(googlePlayId))
 		{

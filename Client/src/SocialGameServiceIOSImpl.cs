@@ -105,12 +105,12 @@ public class SocialGameServiceIOSImpl : ISocialGameService
 
         if (filteredAchievements != null && filteredAchievements.Count() > 0)
         {
-            // Single throws if no enabled row has this tier, or if more than one does.
-            achievementID = filteredAchievements.Single(r => r.Tier == tier).GameCenterID;
+            // When several rows have this tier, the first is used.
+            achievementID = filteredAchievements.Where(r => r.Tier == tier).Select(r => r.GameCenterID).FirstOrDefault();
         }
 
-        // This stays empty, so nothing is reported, when no enabled row has this id or the row has
-        // no Game Center id.
+        // This holds no id, so nothing is reported, when no enabled row has this id and tier or the
+        // row has no Game Center id.
         if (!string.IsNullOrEmpty(achievementID))
         {
             Social.ReportProgress(achievementID, 100.0, (bool success) =>

@@ -113,6 +113,16 @@ namespace Ocean.Tests.Guilds
             Assert.True(game.Until(() => OceanResources.Get(ResourceKind.HC) == pearls + 10));
             Assert.Equal(1u, (uint)AchievementsController.GetAchievementStatus(Collector).Claimed);
             Assert.True(game.Until(() => !badge.m_notification.activeSelf));
+
+            // A tier with no enabled row (Collector has two) is reported to neither store, and
+            // one with a row is.
+            foreach (ISocialGameService service in new ISocialGameService[] { new AchievementServiceAndroidImpl(), new SocialGameServiceIOSImpl() })
+            {
+                int reports = 0;
+                service.ReportUnlocked(Collector, 3, success => reports++);
+                service.ReportUnlocked(Collector, 2, success => reports++);
+                Assert.Equal(1, reports);
+            }
         }
 
         /// <summary>
